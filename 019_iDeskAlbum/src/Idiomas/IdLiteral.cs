@@ -1,0 +1,86 @@
+namespace iDeskAlbum.Idiomas
+{
+    /// <summary>
+    /// Each member's numeric value comes from its position, since none is assigned explicitly.
+    /// Inserting or reordering members shifts every later value, so anything that stores or indexes
+    /// texts by number must change with it. Adding new identifiers at the end keeps existing values
+    /// stable.
+    /// </summary>
+    public enum IdLiteral
+    {
+        AdvertenciaSinCompletar,
+        ApDebeFinalizar,
+        AplicarAutoAjuste,
+        Archivo,
+        AyudaIntercambiar,
+        AyudaRevisarPedido,
+        BajaCalidad,
+        BotonAceptar,
+        BotonCancelar,
+        BotonContinuar,
+        BotonNo,
+        BotonSalir,
+        BotonSi,
+        CapaMarcos,
+        CapaFondo,
+        CapaClipart,
+        CategoriaFondo1,
+        CategoriaFondo2,
+        CategoriaFondo3,
+        CategoriaFondo4,
+        ColocarFoto,
+        Colores,
+        ComandoDeshacer,
+        ComandoRehacer,
+        DescargandoImagen,
+        ErrorCargarPlantilla,
+        ErrorCargarTrabajo,
+        ErrorLeerCatalogo,
+        ErrorLeerImagenes,
+        ErrorLeerPlantilla,
+        ErrorPrepararCompo,
+        ErrorProductosNoInstalados,
+        EscribirTitulo,
+        Examinando,
+        FaltaFotosMinimo,
+        FaltaHojasMinimo,
+        FueraDeHoja,
+        Guardando,
+        GuardandoNombre,
+        HaOcurridoError,
+        HaOcurridoErrorSevero,
+        Hoja,
+        ImagenEnUso,
+        ImagenNoDisponible,
+        LaFotoSel,
+        LaHojaAct,
+        MensajeSalir,
+        MensajeGuardarFinalizado,
+        MensajeGuardarNoFinalizado,
+        NoExistenImagenesValidas,
+        NumeroDeMarcos,
+        Portada,
+        QuitarAutoAjuste,
+        SobraFotosMaximo,
+        TamañoPapel,
+        Textura,
+        TituloContraportada,
+        TituloContratapa,
+        TituloForro,
+        TituloPortada,
+        TituloTapa,
+        Total,
+        Transparente,
+        ToolTipZoomMas,
+        ToolTipZoomMenos,
+        ToolTipZoomTodo,
+        ToolTipRotarIzq,
+        ToolTipRotarDer,
+        ToolTipEncajar,
+        /// <summary>
+        /// Appended after the tooltip group rather than placed alphabetically, which keeps every
+        /// earlier member's numeric value unchanged.
+        /// </summary>
+        ArchivosDeImagen,
+    }
+}

@@ -1,0 +1,20 @@
+namespace iDeskAlbum.Presentacion.Appearances
+{
+	using fenvavik.ViewInterfaces;
+	using iDeskAlbum.Utils;
+
+
+	//---------------------------------------------------------------------------
+	/// <summary>
+	/// Clase que define la aparencia de la vista Hacer Album
+	/// </summary>
+	public class AppearanceRevisarComposer : IAppearanceBase
+	{
+        /// <summary>
+		/// Inicializa una nueva instancia de la clase <see cref="iDeskAlbum.Presentacion.Appearances.AppearanceRevisarComposer"/>.
+		/// </summary>
+        public AppearanceRevisarComposer()
+		{
+		}
+	}
+}

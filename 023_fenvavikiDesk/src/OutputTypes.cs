@@ -1,0 +1,17 @@
+namespace fenvavik.iDesk
+{
+    /// <summary>
+    /// Output types.
+    /// </summary>
+    public enum OutputTypes
+    {
+        /// <summary>
+        /// Folder is 0, so it is the default value.
+        /// </summary>
+        Folder,
+        /// <summary>
+        /// CD is 1.
+        /// </summary>
+        CD
+    }
+}

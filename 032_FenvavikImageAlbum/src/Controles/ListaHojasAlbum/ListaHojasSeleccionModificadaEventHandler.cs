@@ -1,0 +1,12 @@
+#region Using directives
+
+
+#endregion
+
+namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
+{
+	/// <summary>
+	/// Gestión de eventos de selección modificada en un control de lista de páginas del album
+	/// </summary>
+	public delegate void ListaHojasSeleccionModificadaEventHandler(object sender, ListaHojasSeleccionModificadaEventArgs e);
+}

@@ -1,0 +1,7 @@
+namespace Fenvavik.ImageAlbum.Controles.ListaPlantillasComposer
+{
+	/// <summary>
+	/// Gestión de eventos de doble click en una plantilla de página
+	/// </summary>
+	public delegate void ListaPlantillasDobleClickPlantillaEventHandler(object sender, ListaPlantillasDobleClickPlantillaEventArgs e);
+}

@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+using fenvavik.config.viesus;
+using System.Xml.Serialization;
+
+namespace QuadaLor.ViesusProcessing.Forms
+{
+    /// <summary>
+    /// Event handler for Config Changes
+    /// </summary>
+    /// <param name="sender"></param>
+    /// <param name="config"></param>
+    public delegate void ConfigChangedEventHandler(object sender, ViesusConfig config);
+}

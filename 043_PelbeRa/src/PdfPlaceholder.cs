@@ -1,0 +1,9 @@
+namespace PelbeRa
+{
+    /// <summary>
+    /// No members, so this type holds no data.
+    /// </summary>
+    public class PdfPlaceholder
+    {
+    }
+}
