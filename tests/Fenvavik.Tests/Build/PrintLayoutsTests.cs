@@ -1,0 +1,59 @@
+using System.Drawing;
+using System.IO;
+using fenvavik.PrintLayouts;
+using Xunit;
+
+namespace Fenvavik.Tests.Build
+{
+	public class PrintLayoutsTests
+	{
+		static Layout UnicoLayout()
+		{
+			Layout layout = new Layout();
+			layout.LayoutName = "Unico 10x15";
+			layout.TipoLayOut = TypeLayout.Unico;
+			LayoutPage page = new LayoutPage();
+			page.LayoutPageVerticalOrintacion = true;
+			page.LayoutPageWidth = 100;
+			page.LayoutPageHeight = 150;
+			page.LayoutCenter = true;
+			ImageRectangle frame = new ImageRectangle();
+			frame.CoordinateX2 = 90;
+			frame.CoordinateY2 = 140;
+			page.AddImageRectangle(frame);
+			layout.AddLayoutPage(page);
+			return layout;
+		}
+
+		[Fact]
+		public void MakeLayoutGivesEachImageItsOwnCentredPage()
+		{
+			string[] paths = { "a.jpg", "b.jpg", "c.jpg" };
+			Layout made = new LayoutControler().MakeLayout(UnicoLayout(), paths, new Size(80, 120), 1);
+
+			Assert.Equal(3, made.LayoutPages.Count);
+			for (int i = 0; i < paths.Length; i++)
+			{
+				ImageRectangle frame = (ImageRectangle)((LayoutPage)made.LayoutPages[i]).LayoutImageRectangles[0];
+				Assert.Equal(paths[i], frame.ImagePath);
+				Assert.Equal(10f, frame.CoordinateX);
+				Assert.Equal(15f, frame.CoordinateY);
+			}
+		}
+
+		[Fact]
+		public void SavedLayoutLoadsBackWithItsPagesAndFrames()
+		{
+			string file = Path.GetTempFileName();
+			Assert.True(Layout.Save(UnicoLayout(), file));
+			Layout loaded = Layout.Load(file);
+			File.Delete(file);
+
+			Assert.Equal("Unico 10x15", loaded.LayoutName);
+			Assert.Equal(TypeLayout.Unico, loaded.TipoLayOut);
+			LayoutPage page = (LayoutPage)loaded.LayoutPages[0];
+			Assert.Equal(150f, page.LayoutPageHeight);
+			Assert.Equal(140f, ((ImageRectangle)page.LayoutImageRectangles[0]).CoordinateY2);
+		}
+	}
+}
