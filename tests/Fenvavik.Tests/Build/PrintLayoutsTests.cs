@@ -7,7 +7,8 @@ namespace Fenvavik.Tests.Build
 {
 	public class PrintLayoutsTests
 	{
-		static Layout UnicoLayout()
+		// An automatic layout's template page holds no frame: MakeLayout makes one per page from the image size.
+		static Layout UnicoLayout(bool withFrame)
 		{
 			Layout layout = new Layout();
 			layout.LayoutName = "Unico 10x15";
@@ -17,10 +18,13 @@ namespace Fenvavik.Tests.Build
 			page.LayoutPageWidth = 100;
 			page.LayoutPageHeight = 150;
 			page.LayoutCenter = true;
-			ImageRectangle frame = new ImageRectangle();
-			frame.CoordinateX2 = 90;
-			frame.CoordinateY2 = 140;
-			page.AddImageRectangle(frame);
+			if (withFrame)
+			{
+				ImageRectangle frame = new ImageRectangle();
+				frame.CoordinateX2 = 90;
+				frame.CoordinateY2 = 140;
+				page.AddImageRectangle(frame);
+			}
 			layout.AddLayoutPage(page);
 			return layout;
 		}
@@ -29,7 +33,7 @@ namespace Fenvavik.Tests.Build
 		public void MakeLayoutGivesEachImageItsOwnCentredPage()
 		{
 			string[] paths = { "a.jpg", "b.jpg", "c.jpg" };
-			Layout made = new LayoutControler().MakeLayout(UnicoLayout(), paths, new Size(80, 120), 1);
+			Layout made = new LayoutControler().MakeLayout(UnicoLayout(false), paths, new Size(80, 120), 1);
 
 			Assert.Equal(3, made.LayoutPages.Count);
 			for (int i = 0; i < paths.Length; i++)
@@ -45,7 +49,7 @@ namespace Fenvavik.Tests.Build
 		public void SavedLayoutLoadsBackWithItsPagesAndFrames()
 		{
 			string file = Path.GetTempFileName();
-			Assert.True(Layout.Save(UnicoLayout(), file));
+			Assert.True(Layout.Save(UnicoLayout(true), file));
 			Layout loaded = Layout.Load(file);
 			File.Delete(file);
 
