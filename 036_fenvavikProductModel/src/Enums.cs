@@ -67,7 +67,14 @@ namespace fenvavik.ProductModel
         /// <summary>
         /// Facturación por volumen
         /// </summary>
-        VOLUMEN = 4
+        VOLUMEN = 4,
+        Ranges = TRAMOS,
+        BillingSetupFee = COSTEFIJO,
+        AREA = 5,
+        UNIT = 6,
+        LINEAL = 7,
+        RATE = 8,
+        INITIAL_VALUE = 9
     }
 
     /// <summary>

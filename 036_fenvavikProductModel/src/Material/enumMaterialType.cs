@@ -13,5 +13,11 @@ namespace fenvavik.ProductModel.Material
         Background = 1,
         Clipart = 2,
         Mask = 3,
+        Texture = 4,
+        Cliparts = Clipart,
+        Backgroud = Background,
+        enumMaterialTypeBackground = Background,
+        enumMaterialTypeCliparts = Clipart,
+        enumMaterialTypeMasks = Mask,
     }
 }

@@ -19,6 +19,12 @@ namespace fenvavik.ProductModel.Products {
     Background = 2,
     Remote = 3,
     Pdf = 4,
-    RemoteRenderJPG = 5
+    RemoteRenderJPG = 5,
+    JPEG = 6,
+    REMOTE = 7,
+    CANVAS = 8,
+    GALERY = 9,
+    SVG5 = 10,
+    SVGFILE = 11
   }
 }
