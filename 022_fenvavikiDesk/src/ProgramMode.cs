@@ -7,6 +7,8 @@ namespace fenvavik.iDesk
     public enum ProgramMode
     {
         IDESK,
-        CONSOLE
+        CONSOLE,
+        OFFLINE,
+        CDBurning
     }
 }

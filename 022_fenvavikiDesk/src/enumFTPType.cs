@@ -6,6 +6,15 @@ namespace fenvavik.iDesk
     public enum enumFTPType
     {
         StandardFTP,
-        SecureFTP
+        SecureFTP,
+        // Transfer mode, kept in the same setting: Passive shares 0 so that a laboratory's
+        // transfer type 0 reads back as Passive; Active has a value of its own.
+        Active,
+        STANDARD = StandardFTP,
+        FTP = StandardFTP,
+        SECURE = SecureFTP,
+        SFTP = SecureFTP,
+        Passive = StandardFTP,
+        Pasive = StandardFTP
     };
 }
