@@ -8,7 +8,7 @@ namespace fenvavik.ProductModel
     [Serializable]
     public class ObjectLangCode
     {
-        public int IDObject { get; set; }
+        public uint IDObject { get; set; }
         public string LangCode { get; set; }
         public string LangNombre { get; set; }
         public string LangDescripcion { get; set; }

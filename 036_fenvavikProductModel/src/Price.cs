@@ -9,12 +9,12 @@ namespace fenvavik.ProductModel
     public class Price
     {
         public int PriceID { get; set; }
-        public int IDProducto { get; set; }
+        public uint IDProducto { get; set; }
         public int PriceFrom { get; set; }
         public int PriceTo { get; set; }
         /// <summary>Valor como viene en el catalogo.</summary>
         public string PriceValue { get; set; }
-        public double PriceNumericalValue { get; set; }
+        public decimal PriceNumericalValue { get; set; }
         public enumBilling BillingMode { get; set; }
     }
 }

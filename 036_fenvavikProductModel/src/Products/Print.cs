@@ -14,8 +14,6 @@ namespace fenvavik.ProductModel.Products
         public static string MarginTranslated;
         public static string NoMarginTranslated;
 
-        /// <summary>Margen blanco de la copia; 0 sin margen.</summary>
-        public int Border { get; set; }
         /// <summary>Album que se ofrece cuando el numero de imagenes queda entre AlbumMinImagesUpsell y AlbumMaxImagesUpsell.</summary>
         public string AlbumCode { get; set; }
         public int AlbumMinImagesUpsell { get; set; }

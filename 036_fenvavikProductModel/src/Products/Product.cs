@@ -15,7 +15,7 @@ namespace fenvavik.ProductModel.Products
         public const int GIFT = 3;
         public const int COMPOSITION = 4;
 
-        public int IDProducto { get; set; }
+        public uint IDProducto { get; set; }
         public int iWorkType { get; set; }
         /// <summary>PRINT, ALBUM, GIFT o COMPOSITION, como se escribe en el pedido.</summary>
         public string WorkType { get; set; }
@@ -35,6 +35,8 @@ namespace fenvavik.ProductModel.Products
         public int IdPapel { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
+        /// <summary>Margen blanco de la copia; 0 sin margen.</summary>
+        public int Border { get; set; }
         public double ProductWeight { get; set; }
         public string Path { get; set; }
         public string PathMiniatura { get; set; }
