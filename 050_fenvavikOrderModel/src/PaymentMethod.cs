@@ -10,7 +10,7 @@ namespace fenvavik.OrderModel
 	{
 		public enum enumPaymentMethod
 		{
-			Contrareembolso = 1, Reembolso, Protection, Delegacion, TPV, TPVM, Credit, CreditCard,
+			Contrareembolso = 0, Reembolso, Protection, Delegacion, TPV, TPVM, Credit, CreditCard,
 			CreditCustomer, CreditCustomerPick, CreditCustomerSend, CreditCardPCustomerPick,
 			CreditCard4PCustomerPick, CreditCard4UPCustomerPick, BalanceCustomer, CashToCollect,
 			DeferredPayment, TransferenciaCuentaBancaria, CONTRA_REEMBOLSO, FENVAVIK_TPV, MOBILE_WEB,

@@ -45,7 +45,8 @@ namespace fenvavik.ProductModel.Products
         public DateTime LastModifyDate { get; set; }
         public bool TemplateDownload { get; set; }
         public int RenderMode { get; set; }
-        public JobRenderMode RenderModeType { get; set; }
+        /// <summary>JPEG mientras el catalogo no diga otro.</summary>
+        public JobRenderMode RenderModeType { get; set; } = JobRenderMode.JPEG;
         public string LangCode { get; set; }
         public ObjectLangCode[] ProductLanguage { get; set; }
 
