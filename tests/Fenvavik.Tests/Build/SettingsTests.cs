@@ -1,6 +1,6 @@
 using System.IO;
-using System.Xml.Serialization;
 using fenvavik.iDesk;
+using fenvavik.utils;
 using Xunit;
 
 namespace Fenvavik.Tests.Build
@@ -13,8 +13,7 @@ namespace Fenvavik.Tests.Build
 			File.WriteAllText(file, xml);
 			try
 			{
-				using (FileStream fs = File.OpenRead(file))
-					return (T)new XmlSerializer(typeof(T)).Deserialize(fs);
+				return (T)ConfigManager.Load(file, typeof(T));
 			}
 			finally { File.Delete(file); }
 		}

@@ -600,6 +600,11 @@ namespace fenvavik.utils.Diagnostic
 			}
 		}
 
+		public static void Add(string tracername,string directorypath,string folder,string filename,int maxsize,int maxfiles)
+		{
+			Add(tracername,directorypath,folder,filename,maxsize,maxfiles,maxlevel,defaultFormat);
+		}
+
 
 		public static void Add(string tracername,string directorypath,string folder,string filename,int maxsize,int maxfiles,TraceLevel maxlevel,TraceFormat formattype)
 		{
