@@ -1,0 +1,52 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Net.NetworkInformation;
+
+namespace fenvavik.utils.CheckRequeriments.Objects
+{
+	public class CheckDiskSpace
+	{
+		/// <summary>
+		/// Free megabytes of the drive of the given root ("C:\").
+		/// </summary>
+		public double GetDiskSpace(string root)
+		{
+			return new DriveInfo(root).AvailableFreeSpace / (1024.0 * 1024.0);
+		}
+	}
+
+	public class CheckInternet
+	{
+		/// <summary>
+		/// Whether this machine has a working network connection.
+		/// </summary>
+		public bool checkInternet()
+		{
+			return NetworkInterface.GetIsNetworkAvailable();
+		}
+	}
+
+	public class CheckWindowsVersion
+	{
+		private readonly ArrayList accepted;
+
+		/// <summary>
+		/// accepted: the versions the caller takes (empty: any).
+		/// </summary>
+		public CheckWindowsVersion(ArrayList accepted)
+		{
+			this.accepted = accepted;
+		}
+
+		public OperatingSystem GetWindowsVersion()
+		{
+			return Environment.OSVersion;
+		}
+
+		public bool Is64Bit()
+		{
+			return Environment.Is64BitOperatingSystem;
+		}
+	}
+}
