@@ -131,6 +131,14 @@ namespace Fenvavik.IOF
 	}
 
 	/// <summary>
+	/// The order file an album model works on (set on the model; the editing goes through
+	/// IEditorIOF).
+	/// </summary>
+	public sealed class DocumentoIOF
+	{
+	}
+
+	/// <summary>
 	/// Edits the order file of the order being made: its frames (image files), its jobs and the
 	/// prints of each job. Frame and job numbers count from 1.
 	/// </summary>
