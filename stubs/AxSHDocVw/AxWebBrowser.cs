@@ -1,0 +1,219 @@
+// Stand-in for the Internet Explorer browser control (AxSHDocVw.AxWebBrowser): a plain control with no
+// browser engine. Navigate loads file and http(s) URLs, shows the page's title and text, keeps the markup
+// as Document and raises the events our code handles. Only the members our code calls.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using imaxelmshtml;
+
+namespace AxSHDocVw
+{
+	public class DWebBrowserEvents2_BeforeNavigate2Event
+	{
+		public object uRL;
+		public bool cancel;
+	}
+
+	public class DWebBrowserEvents2_NavigateComplete2Event
+	{
+		public object uRL;
+	}
+
+	public class DWebBrowserEvents2_DocumentCompleteEvent
+	{
+		public object uRL;
+	}
+
+	public class DWebBrowserEvents2_NavigateErrorEvent
+	{
+		public object uRL;
+		public object statusCode;
+	}
+
+	public class DWebBrowserEvents2_NewWindow2Event
+	{
+		public object ppDisp;
+	}
+
+	public class DWebBrowserEvents2_WindowClosingEvent
+	{
+	}
+
+	public class DWebBrowserEvents2_UpdatePageStatusEvent
+	{
+	}
+
+	public delegate void DWebBrowserEvents2_BeforeNavigate2EventHandler(object sender, DWebBrowserEvents2_BeforeNavigate2Event e);
+	public delegate void DWebBrowserEvents2_NavigateComplete2EventHandler(object sender, DWebBrowserEvents2_NavigateComplete2Event e);
+	public delegate void DWebBrowserEvents2_DocumentCompleteEventHandler(object sender, DWebBrowserEvents2_DocumentCompleteEvent e);
+	public delegate void DWebBrowserEvents2_NavigateErrorEventHandler(object sender, DWebBrowserEvents2_NavigateErrorEvent e);
+	public delegate void DWebBrowserEvents2_NewWindow2EventHandler(object sender, DWebBrowserEvents2_NewWindow2Event e);
+	public delegate void DWebBrowserEvents2_WindowClosingEventHandler(object sender, DWebBrowserEvents2_WindowClosingEvent e);
+	public delegate void DWebBrowserEvents2_UpdatePageStatusEventHandler(object sender, DWebBrowserEvents2_UpdatePageStatusEvent e);
+
+	public class AxWebBrowser : Control, ISupportInitialize
+	{
+		readonly Label title = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold) };
+		readonly TextBox text = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, BorderStyle = BorderStyle.None };
+		int navigation;
+		byte[] lastPost;
+		string lastHeaders;
+
+		public AxWebBrowser()
+		{
+			Controls.Add(text);
+			Controls.Add(title);
+		}
+
+		public event DWebBrowserEvents2_BeforeNavigate2EventHandler BeforeNavigate2;
+		public event DWebBrowserEvents2_NavigateComplete2EventHandler NavigateComplete2;
+		public event DWebBrowserEvents2_DocumentCompleteEventHandler DocumentComplete;
+		public event DWebBrowserEvents2_NavigateErrorEventHandler NavigateError;
+		/// <summary>A plain control opens no windows of its own: never raised.</summary>
+		public event DWebBrowserEvents2_NewWindow2EventHandler NewWindow2;
+		/// <summary>Pages run no script that could close the window: never raised.</summary>
+		public event DWebBrowserEvents2_WindowClosingEventHandler WindowClosing;
+		public event DWebBrowserEvents2_UpdatePageStatusEventHandler UpdatePageStatus;
+		public event EventHandler OnQuit;
+
+		public ContainerControl ContainingControl { get; set; }
+		public AxHost.State OcxState { get; set; }
+		public bool Silent { get; set; }
+		public bool TheaterMode { get; set; }
+		public string LocationURL { get; private set; } = "";
+		/// <summary>The loaded page as an IHTMLDocument2, or null before the first page.</summary>
+		public object Document { get; private set; }
+		public object Application { get { return this; } }
+
+		public object GetOcx()
+		{
+			return this;
+		}
+
+		/// <summary>Loads url (GET, or POST when postData holds bytes) on a worker thread; the events come back on
+		/// the control's thread.</summary>
+		public void Navigate(string url, ref object flags, ref object targetFrameName, ref object postData, ref object headers)
+		{
+			DWebBrowserEvents2_BeforeNavigate2Event before = new DWebBrowserEvents2_BeforeNavigate2Event { uRL = url };
+			BeforeNavigate2?.Invoke(this, before);
+			if (before.cancel)
+				return;
+			lastPost = postData as byte[];
+			lastHeaders = headers as string;
+			Load(url, lastPost, lastHeaders);
+		}
+
+		public override void Refresh()
+		{
+			base.Refresh();
+			if (LocationURL != "")
+				Load(LocationURL, lastPost, lastHeaders);
+		}
+
+		/// <summary>Forgets the page being loaded: its events are not raised.</summary>
+		public void Stop()
+		{
+			Interlocked.Increment(ref navigation);
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				Stop();
+				OnQuit?.Invoke(this, EventArgs.Empty);
+			}
+			base.Dispose(disposing);
+		}
+
+		void Load(string url, byte[] post, string headers)
+		{
+			int id = Interlocked.Increment(ref navigation);
+			if (!IsHandleCreated)
+				CreateHandle();
+			ThreadPool.QueueUserWorkItem(_ =>
+			{
+				string html = null;
+				object status = null;
+				try
+				{
+					html = Fetch(url, post, headers);
+				}
+				catch (WebException ex)
+				{
+					HttpWebResponse response = ex.Response as HttpWebResponse;
+					status = response != null ? (int)response.StatusCode : (int)ex.Status;
+				}
+				catch (Exception)
+				{
+					status = -1;
+				}
+				try
+				{
+					BeginInvoke((MethodInvoker)(() => Loaded(id, url, html, status)));
+				}
+				catch (InvalidOperationException)
+				{
+					// the control is gone
+				}
+			});
+		}
+
+		static string Fetch(string url, byte[] post, string headers)
+		{
+			Uri uri = new Uri(url);
+			if (uri.IsFile)
+				return File.ReadAllText(uri.LocalPath);
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
+			request.Timeout = 60000;
+			if (!string.IsNullOrEmpty(headers))
+				foreach (string line in headers.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
+					if (line.Contains(":"))
+						request.Headers[line.Substring(0, line.IndexOf(':')).Trim()] = line.Substring(line.IndexOf(':') + 1).Trim();
+			if (post != null && post.Length > 0)
+			{
+				request.Method = "POST";
+				if (request.ContentType == null)
+					request.ContentType = "application/x-www-form-urlencoded";
+				using (Stream body = request.GetRequestStream())
+					body.Write(post, 0, post.Length);
+			}
+			using (WebResponse response = request.GetResponse())
+			using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+				return reader.ReadToEnd();
+		}
+
+		void Loaded(int id, string url, string html, object status)
+		{
+			if (id != navigation || IsDisposed)
+				return;
+			if (status != null)
+			{
+				NavigateError?.Invoke(this, new DWebBrowserEvents2_NavigateErrorEvent { uRL = url, statusCode = status });
+				html = "<html><head><title>" + WebUtility.HtmlEncode(url) + "</title></head><body>" + status + "</body></html>";
+			}
+			HTMLDocument document = new HTMLDocument(html);
+			Document = document;
+			LocationURL = url;
+			title.Text = document.title;
+			text.Text = WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(html, "<(script|style)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]+>", " ")).Trim();
+			NavigateComplete2?.Invoke(this, new DWebBrowserEvents2_NavigateComplete2Event { uRL = url });
+			UpdatePageStatus?.Invoke(this, new DWebBrowserEvents2_UpdatePageStatusEvent());
+			DocumentComplete?.Invoke(this, new DWebBrowserEvents2_DocumentCompleteEvent { uRL = url });
+		}
+	}
+}
