@@ -181,9 +181,17 @@ namespace AxSHDocVw
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(uri);
 			request.Timeout = 60000;
 			if (!string.IsNullOrEmpty(headers))
-				foreach (string line in headers.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries))
-					if (line.Contains(":"))
-						request.Headers[line.Substring(0, line.IndexOf(':')).Trim()] = line.Substring(line.IndexOf(':') + 1).Trim();
+				foreach (string line in headers.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+				{
+					int colon = line.IndexOf(':');
+					if (colon < 0)
+						continue;
+					string name = line.Substring(0, colon).Trim(), value = line.Substring(colon + 1).Trim();
+					if (name.Equals("Content-Type", StringComparison.OrdinalIgnoreCase))
+						request.ContentType = value;
+					else if (!WebHeaderCollection.IsRestricted(name))
+						request.Headers[name] = value;
+				}
 			if (post != null && post.Length > 0)
 			{
 				request.Method = "POST";
