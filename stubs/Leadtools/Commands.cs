@@ -22,10 +22,13 @@ namespace Leadtools.ImageProcessing
 		protected static unsafe void ForEachPixel(RasterImage image, PixelChange change)
 		{
 			System.Drawing.Drawing2D.GraphicsPath region = image.Region;
-			for (int y = 0; y < image.Height; y++)
+			Rectangle area = new Rectangle(0, 0, image.Width, image.Height);
+			if (region != null)
+				area.Intersect(Rectangle.Ceiling(region.GetBounds()));
+			for (int y = area.Top; y < area.Bottom; y++)
 			{
-				byte* p = (byte*)image.Data + y * image.BytesPerLine;
-				for (int x = 0; x < image.Width; x++, p += 4)
+				byte* p = (byte*)image.Data + y * image.BytesPerLine + area.Left * 4;
+				for (int x = area.Left; x < area.Right; x++, p += 4)
 					if (region == null || region.IsVisible(x, y))
 						change(ref p[0], ref p[1], ref p[2]);
 			}
