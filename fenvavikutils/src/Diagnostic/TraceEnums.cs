@@ -23,7 +23,7 @@ namespace fenvavik.utils.Diagnostic
 	{
 		Normal = 0, normal = 0, Default = 0, Info = 0, Information = 0, Informational = 0, TT_INFO = 0, TraceLog = 0, TraceWrite = 0,
 		Start = 1, begin = 1, TraceInit = 1, TraceLogInit = 1, CLASS_INITIALIZATION = 1,
-		End = 2, end = 2, TraceEnd = 2, TraceLogEnd = 2, ExitWithResult = 2,
+		end = 2, TraceEnd = 2, TraceLogEnd = 2, ExitWithResult = 2,
 		Warning = 3, WARNING = 3, warning = 3, TT_WARNING = 3, TraceWarning = 3,
 		Error = 4, error = 4, TT_ERROR = 4, TraceError = 4,
 		Exception = 5, EXCEPTION = 5

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using fenvavik.utils.MultiLanguage;
 
 namespace fenvavik.utils.Threads
@@ -25,7 +24,7 @@ namespace fenvavik.utils.Threads
 		/// <summary>
 		/// Thumbnail of the image being sent.
 		/// </summary>
-		public Image Image;
+		public System.Drawing.Image Image;
 
 		public void Begin(long bytesperorder, int numfiles)
 		{
