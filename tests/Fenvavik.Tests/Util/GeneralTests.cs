@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using fenvavik.utils;
 using fenvavik.utils.FileManagement;
+using fenvavik.utils.INI;
 using Xunit;
 
 namespace Fenvavik.Tests.Util
@@ -47,6 +48,29 @@ namespace Fenvavik.Tests.Util
 			{
 				if (Directory.Exists(root)) Directory.Delete(root, true);
 			}
+		}
+
+		[Fact]
+		public void IniFileReadsBackWhatItWroteBySectionAndFallsBackToTheDefault()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				IniFile ini = new IniFile(file);
+				ini.WriteValue("Gpars", "shpstrength", 0.75f);
+				ini.WriteValue("Config", "SKIPmode", 2);
+				ini.WriteValue("Gpars", "r", -1.5);
+				ini.WriteValue("Gpars", "shpstrength", 0.25f);
+
+				IniFile read = new IniFile(file);
+				Assert.Equal(new[] { "Gpars", "Config" }, read.GetSectionNames());
+				Assert.Equal(0.25, read.GetDouble("Gpars", "shpstrength", 0.5), 5);
+				Assert.Equal(-1.5, read.GetDouble("Gpars", "r", 0.0), 5);
+				Assert.Equal(2, read.GetInt32("Config", "SKIPmode", 0));
+				Assert.Equal(1, read.GetInt32("Config", "SHPmode", 1));
+				Assert.Equal(0.5, read.GetDouble("Config", "shpstrength", 0.5), 5);
+			}
+			finally { File.Delete(file); }
 		}
 	}
 }
