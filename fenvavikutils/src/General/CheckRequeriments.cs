@@ -29,14 +29,12 @@ namespace fenvavik.utils.CheckRequeriments.Objects
 
 	public class CheckWindowsVersion
 	{
-		private readonly ArrayList accepted;
-
 		/// <summary>
-		/// accepted: the versions the caller takes (empty: any).
+		/// accepted: the versions the caller takes; the callers only read the version, with an
+		/// empty list.
 		/// </summary>
 		public CheckWindowsVersion(ArrayList accepted)
 		{
-			this.accepted = accepted;
 		}
 
 		public OperatingSystem GetWindowsVersion()

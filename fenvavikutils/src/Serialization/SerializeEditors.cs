@@ -71,13 +71,11 @@ namespace fenvavik.utils
 
 	/// <summary>
 	/// Property grid editor of an image or file name of the appearance files: the file is picked
-	/// with a dialog and stored by its name relative to the folder of the appearance file being
-	/// edited (the dialog's start folder, the program folder by default).
+	/// with a dialog and stored by its name relative to the program folder (as it is when it lies
+	/// elsewhere).
 	/// </summary>
 	public class RelativeFileNameEditor : UITypeEditor
 	{
-		public static string BaseFolder = Application.StartupPath;
-
 		public override UITypeEditorEditStyle GetEditStyle(ITypeDescriptorContext context)
 		{
 			return UITypeEditorEditStyle.Modal;
@@ -87,11 +85,11 @@ namespace fenvavik.utils
 		{
 			using (OpenFileDialog dlg = new OpenFileDialog())
 			{
-				dlg.InitialDirectory = BaseFolder;
+				dlg.InitialDirectory = Application.StartupPath;
 				dlg.FileName = value as string;
 				if (dlg.ShowDialog() != DialogResult.OK)
 					return value;
-				string folder = Path.GetFullPath(BaseFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+				string folder = Path.GetFullPath(Application.StartupPath).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 				string file = Path.GetFullPath(dlg.FileName);
 				return file.StartsWith(folder, StringComparison.OrdinalIgnoreCase) ? file.Substring(folder.Length) : file;
 			}
