@@ -1,11 +1,13 @@
 using System.Threading;
 
-namespace fenvavik.utils
+namespace fenvavik
 {
 	/// <summary>
 	/// A process that runs on its own thread: Start calls InitializeProcess and, when it succeeds,
 	/// calls DoProcess over and over until Stop; while paused, ProcessPause is called instead.
 	/// Stop waits for the pass running to end and then calls FinalizeProcess.
+	/// It lies in the root namespace: its subclasses (021, 025, 027) share no fenvavik.utils
+	/// namespace among their imports, and all of them lie under fenvavik.
 	/// </summary>
 	public abstract class ProcessMachine
 	{
