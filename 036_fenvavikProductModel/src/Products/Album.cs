@@ -31,5 +31,11 @@ namespace fenvavik.ProductModel.Products
         /// <summary>Lomo = ParametroLomoA * hojas + ParametroLomoB.</summary>
         public float ParametroLomoA { get; set; }
         public float ParametroLomoB { get; set; }
+
+        public static Album[] interpretarCatalogo(System.Data.DataTable dtProducto, System.Data.DataTable dtAlbum, System.Data.DataTable dtPrecios,
+            ref System.Collections.ArrayList arBadProductos, ref System.Collections.ArrayList arBadPrecios, string labName)
+        {
+            return interpretarCatalogo<Album>(dtProducto, dtAlbum, dtPrecios, ref arBadProductos, ref arBadPrecios, labName, ALBUM);
+        }
     }
 }

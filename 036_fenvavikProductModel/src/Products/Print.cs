@@ -18,5 +18,11 @@ namespace fenvavik.ProductModel.Products
         public string AlbumCode { get; set; }
         public int AlbumMinImagesUpsell { get; set; }
         public int AlbumMaxImagesUpsell { get; set; }
+
+        public static Print[] interpretarCatalogo(System.Data.DataTable dtProducto, System.Data.DataTable dtPrint, System.Data.DataTable dtPrecios,
+            ref System.Collections.ArrayList arBadProductos, ref System.Collections.ArrayList arBadPrecios, string labName)
+        {
+            return interpretarCatalogo<Print>(dtProducto, dtPrint, dtPrecios, ref arBadProductos, ref arBadPrecios, labName, PRINT);
+        }
     }
 }
