@@ -7,6 +7,9 @@ namespace fenvavik.iDesk
     public enum ProgramMode
     {
         IDESK,
-        CONSOLE
+        CONSOLE,
+        ONLINE,
+        OFFLINE,
+        CDBurning
     }
 }

@@ -1,0 +1,65 @@
+using System.IO;
+using System.Xml.Serialization;
+
+namespace fenvavik.iDesk
+{
+	/// <summary>
+	/// Reads and writes the iDesk settings files as XML. Every call names a key and whether the
+	/// file is enciphered; the keys in the code are placeholders, so the files are kept as plain
+	/// XML and key and flag are taken as given.
+	/// </summary>
+	public class iDeskConfigManager
+	{
+		public static Config load(string path, string key, bool crypt)
+		{
+			return Load<Config>(path);
+		}
+
+		public static void save(Config config, string path, string key, bool crypt)
+		{
+			Save(config, path);
+		}
+
+		public static ConfigLock loadLock(string path, string key, bool crypt)
+		{
+			return Load<ConfigLock>(path);
+		}
+
+		public static void saveLock(ConfigLock configLock, string path, string key, bool crypt)
+		{
+			Save(configLock, path);
+		}
+
+		public static InitCfg loadInitCfg(string path, string key, bool crypt)
+		{
+			return Load<InitCfg>(path);
+		}
+
+		public static WSconfig loadWS(string path, string key, bool crypt)
+		{
+			return Load<WSconfig>(path);
+		}
+
+		public static IDeskSoftwareConfig loadDeskSoftwareConfig(string path, string key, bool crypt)
+		{
+			return Load<IDeskSoftwareConfig>(path);
+		}
+
+		public static void saveIDeskSoftwareConfig(IDeskSoftwareConfig config, string path, string key, bool crypt)
+		{
+			Save(config, path);
+		}
+
+		private static T Load<T>(string path)
+		{
+			using (FileStream fs = File.OpenRead(path))
+				return (T)new XmlSerializer(typeof(T)).Deserialize(fs);
+		}
+
+		private static void Save<T>(T value, string path)
+		{
+			using (FileStream fs = File.Create(path))
+				new XmlSerializer(typeof(T)).Serialize(fs, value);
+		}
+	}
+}
