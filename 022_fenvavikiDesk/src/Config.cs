@@ -36,7 +36,7 @@ namespace fenvavik.iDesk
 		public string FtpUser { get; set; } = "";
 		public string FtpPsw { get; set; } = "";
 		public int FtpPort { get; set; } = 21;
-		public enumFTPType FTPType { get; set; } = enumFTPType.Passive;
+		public enumFTPType FTPType { get; set; }
 		public string CatalogFtpAddress { get; set; } = "";
 		public string CatalogFtpUser { get; set; } = "";
 		public string CatalogFtpPsw { get; set; } = "";

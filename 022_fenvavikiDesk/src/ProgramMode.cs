@@ -7,9 +7,6 @@ namespace fenvavik.iDesk
     public enum ProgramMode
     {
         IDESK,
-        CONSOLE,
-        ONLINE,
-        OFFLINE,
-        CDBurning
+        CONSOLE
     }
 }
