@@ -25,12 +25,12 @@ namespace Fenvavik.Tests.Database
 		{
 			AccessDatabase bd = TestDatabase.Create();
 			bd.BeginTransaction();
-			bd.DoCommand("INSERT INTO ODSTATUS (StatusID, StatusInternalDescription) VALUES (?, ?)", 1, "x");
+			bd.DoCommand("INSERT INTO ODDEALERBANKDATA (DealerID) VALUES (?)", 1);
 			bd.Disconnect();
 			bd.Reconnect();
 
 			DataSet ds = new DataSet();
-			bd.DoQuery("SELECT * FROM ODSTATUS", ds);
+			bd.DoQuery("SELECT * FROM ODDEALERBANKDATA", ds);
 			Assert.Equal(0, ds.Tables[0].Rows.Count);
 		}
 	}

@@ -3,7 +3,7 @@
 
 CREATE TABLE ODDEALERDATA (
 	DealerInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
-	IdLaboratory INT, MachineID INT, DealerID TEXT, DealerCompanyName TEXT, DealerChain TEXT,
+	IdLaboratory INTEGER, MachineID INTEGER, DealerID TEXT, DealerCompanyName TEXT, DealerChain TEXT,
 	DealerFirstName TEXT, DealerLastName TEXT, DealerAddress TEXT, DealerPostalCode TEXT, DealerCity TEXT,
 	DealerProvince TEXT, DealerCountry TEXT, DealerTelephoneNumber TEXT, DealerMobilNumber TEXT,
 	DealerEmail TEXT, DealerRoute TEXT, DealerPromoURL TEXT, DealerTermsOfUse TEXT,
@@ -12,44 +12,43 @@ CREATE TABLE ODDEALERDATA (
 
 CREATE TABLE ODDEALERBANKDATA (
 	IdBankData INTEGER PRIMARY KEY AUTOINCREMENT,
-	DealerID INT, BankDataFuc TEXT, BankDataTerminalCode TEXT, BankDataPassword TEXT,
-	BankDataType INT, BankDataAcquireBin TEXT
+	DealerID INTEGER, BankDataFuc TEXT, BankDataTerminalCode TEXT, BankDataPassword TEXT,
+	BankDataType INTEGER, BankDataAcquireBin TEXT
 );
 
 CREATE TABLE ODLABORATORYDATA (
-	IdLaboratory INTEGER PRIMARY KEY AUTOINCREMENT,
-	DealerID INT, LaboratoryName TEXT, LaboratoryAddress TEXT, LaboratoryEmail TEXT,
-	LaboratoryTelephoneNumber TEXT, LaboratoryFtpAddress TEXT, LaboratoryFtpUser TEXT,
-	LaboratoryFtpPassword TEXT, LaboratoryFtpPort INT
+	LaboratoryInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
+	DealerID INTEGER, LaboratoryName TEXT, LaboratoryCryptWord TEXT, LaboratoryFtpAddress TEXT,
+	LaboratoryFtpUser TEXT, LaboratoryFtpPassword TEXT, LaboratoryPort INTEGER, LaboratoryFtpTransferType INTEGER
 );
 
 CREATE TABLE ODCUSTOMERDATA (
 	CustomerInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
-	DealerID INT, MachineID INT, CustomerID TEXT, CustomerLogin TEXT, CustomerPassword TEXT,
+	DealerID INTEGER, MachineID INTEGER, CustomerID TEXT, CustomerLogin TEXT, CustomerPassword TEXT,
 	CustomerFirstName TEXT, CustomerLastName TEXT, CustomerCompanyName TEXT, CustomerAddress TEXT,
 	CustomerPostalCode TEXT, CustomerCity TEXT, CustomerProvince TEXT, CustomerCountry TEXT,
-	CustomerTelephoneNumber TEXT, CustomerMobilNumber TEXT, CustomerEmail TEXT, CustomerLocked BIT,
+	CustomerTelephoneNumber TEXT, CustomerMobilNumber TEXT, CustomerEmail TEXT, CustomerNif TEXT, CustomerLocked BIT,
 	CustomerCredit DOUBLE, CustomerBalance DOUBLE,
 	CreationDate DATETIME, LastModifyDate DATETIME, CreationUser TEXT, LastModifyUser TEXT, ModifyLocked BIT
 );
 
 CREATE TABLE ODDELIVERYMETHOD (
 	DeliveryID INTEGER PRIMARY KEY AUTOINCREMENT,
-	DealerID INT, DeliveryName TEXT, DeliveryDescription TEXT, DeliveryTime TEXT, DeliveryCost DOUBLE,
-	DeliveryCurrency TEXT, DeliveryTrackNumber TEXT,
+	DealerID INTEGER, DeliveryName TEXT, DeliveryDescription TEXT, DeliveryTime DOUBLE, DeliveryCost DOUBLE,
+	DeliveryExtraCost DOUBLE, DeliveryCurrency TEXT, DeliveryTrackNumber TEXT, LangCode TEXT,
 	CreationDate DATETIME, LastModifyDate DATETIME, CreationUser TEXT, LastModifyUser TEXT, ModifyLocked BIT
 );
 
 CREATE TABLE ODPAYMENTMETHOD (
 	PaymentInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
-	DealerID INT, PaymentTypeID INT, PaymentMethodDescription TEXT, PaymentInstructions TEXT,
-	PaymentCreditLimit DOUBLE, PaymentRestrictSend BIT, PaymentRestrictPick BIT, PaymentDefaultPickSend TEXT,
+	DealerID INTEGER, PaymentType INTEGER, PaymentMethodDescription TEXT, PaymentInstructions TEXT,
+	PaymentCreditLimit DOUBLE, PaymentRestrictSend BIT, PaymentRestrictPick BIT, PaymentDefaultPickSend TEXT, LangCode TEXT,
 	CreationDate DATETIME, LastModifyDate DATETIME, CreationUser TEXT, LastModifyUser TEXT, ModifyLocked BIT
 );
 
 CREATE TABLE ODPICKPOINTDATA (
 	PickPointInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
-	DealerID INT, PickPointID TEXT, PickPointName TEXT, PickPointAddress TEXT, PickPointPostalCode TEXT,
+	DealerID INTEGER, PickPointID TEXT, PickPointName TEXT, PickPointAddress TEXT, PickPointPostalCode TEXT,
 	PickPointCity TEXT, PickPointProvince TEXT, PickPointCountry TEXT, PickPointTelephoneNumber TEXT,
 	PickPointMobilNumber TEXT, PickPointEmail TEXT, PickPointKey TEXT, PickPointInstructions TEXT,
 	PickPointRoute TEXT, PickPointCost DOUBLE, PickPointCurrency TEXT,
@@ -58,17 +57,35 @@ CREATE TABLE ODPICKPOINTDATA (
 
 CREATE TABLE ODORDERDATA (
 	OrderID INTEGER PRIMARY KEY AUTOINCREMENT,
-	RecipientID INT, PickPointID INT, PaymentMethodID INT, DeliveryID INT, DealerID INT, CustomerID INT,
-	BillingID INT, StatusID INT, IOFPath TEXT, IOFVersion TEXT, DealerOrderNumber TEXT,
+	RecipientID INTEGER, PickPointID INTEGER, PaymentMethodID INTEGER, DeliveryID INTEGER, DealerID INTEGER, CustomerID INTEGER,
+	BillingID INTEGER, StatusID INTEGER, IOFPath TEXT, IOFVersion TEXT, DealerOrderNumber TEXT,
 	CreationDateAndTime DATETIME, OrderPriceAmount DOUBLE, OrderTaxAmount DOUBLE, OrderTaxDescription TEXT,
-	NumberOfJobs INT, NumberOfFrames INT, ReceptionDateAndTime DATETIME, ProductionOrderNumber TEXT,
-	PickOrSend TEXT, StatusMessage TEXT, ProcessedDateAndTime DATETIME, Printed BIT, Paid BIT, KioskID INT,
-	RetailID INT, SoftwareID INT, MailSended BIT, PickPointKey TEXT, DealerOrderNumberCounter TEXT,
-	DealerOrderNumberWeb TEXT, MachineSessionID INT, PromotionCode TEXT, PromotionDiscount DOUBLE,
-	SoftwareVersion TEXT, EnvelopeName TEXT, UserID INT, PaymentDataID INT
+	NumberOfJobs INTEGER, NumberOfFrames INTEGER, ReceptionDateAndTime DATETIME, ProductionOrderNumber TEXT,
+	PickOrSend TEXT, StatusMessage TEXT, ProcessedDateAndTime DATETIME, Printed BIT, Paid BIT, KioskID INTEGER,
+	RetailID INTEGER, SoftwareID INTEGER, MailSended BIT, PickPointKey TEXT, DealerOrderNumberCounter TEXT,
+	DealerOrderNumberWeb TEXT, MachineSessionID INTEGER, PromotionCode TEXT, PromotionDiscount DOUBLE,
+	SoftwareVersion TEXT, EnvelopeName TEXT, UserID INTEGER, PaymentDataID INTEGER, CryptMask TEXT, DeliveryExtraCost DOUBLE
 );
 
-CREATE TABLE ODSTATUS (
-	StatusID INTEGER PRIMARY KEY,
-	StatusInternalDescription TEXT
+-- the jobs and frames of each order; JobInternalID/FrameInternalID of ODFRAMESJOB are the
+-- order's own JobID/FrameID
+CREATE TABLE ODJOBS (
+	JobInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
+	OrderID INTEGER, JobID INTEGER, JobNumber INTEGER, StatusID INTEGER, StatusMessage TEXT, WorkType TEXT,
+	LocalProductCode TEXT, LocalProductCodeDescription TEXT, LocalVariantCode TEXT, LocalVariantCodeDescription TEXT,
+	ProductInvoiceCode TEXT, ProductGroup TEXT, ProductAdjust TEXT, PaperSurfaceID INTEGER, PrintWidth INTEGER,
+	PrintHeight INTEGER, BorderWidth INTEGER, BorderColor INTEGER, PrintsRequested INTEGER, JobQuantity INTEGER, JobPriceAmount DOUBLE,
+	JobWeight DOUBLE, ListCount INTEGER, PrintedSheets INTEGER, PrintedSheetSize TEXT, RenderMode TEXT, SpoolFile TEXT,
+	WorkPath TEXT, ProjectTitle TEXT, ProjectSubTitle TEXT
+);
+
+CREATE TABLE ODFRAMES (
+	FrameInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
+	OrderID INTEGER, FrameID INTEGER, FrameNumber INTEGER, ImageID TEXT, ImageName TEXT, ImageEncrypted BIT, SrcPath TEXT,
+	CRC32 TEXT, FileSize INTEGER
+);
+
+CREATE TABLE ODFRAMESJOB (
+	FramesJobInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
+	OrderID INTEGER, JobInternalID INTEGER, FrameInternalID INTEGER, PrintsRequested INTEGER, ProductAdjust TEXT, BackPrintText TEXT
 );
