@@ -47,7 +47,8 @@ namespace fenvavik.ODBDManager.Bases
 		/// <summary>
 		/// INSERT of the properties that have a column in the table; an item whose key is still 0
 		/// gets the next autonumber. Returns the key of the new row. A column the item has no
-		/// property for (the order a job row belongs to) may be given apart.
+		/// property for, or a value the item leaves unset (the order a job row belongs to), may be
+		/// given apart.
 		/// </summary>
 		protected ulong InsertRow(string table, string key, object item, string column = null, object value = null)
 		{
@@ -59,7 +60,9 @@ namespace fenvavik.ODBDManager.Bases
 				columns.RemoveAt(k);
 				values.RemoveAt(k);
 			}
-			if (column != null)
+			if (column != null && columns.Contains(column))
+				values[columns.IndexOf(column)] = value;
+			else if (column != null)
 			{
 				columns.Add(column);
 				values.Add(value);
