@@ -89,3 +89,43 @@ CREATE TABLE ODFRAMESJOB (
 	FramesJobInternalID INTEGER PRIMARY KEY AUTOINCREMENT,
 	OrderID INTEGER, JobInternalID INTEGER, FrameInternalID INTEGER, PrintsRequested INTEGER, ProductAdjust TEXT, BackPrintText TEXT
 );
+
+-- the catalog: products of every work type (iWorkType 1 print, 2 album, 3 gift, 4 composition),
+-- their prices, folders, the product list header and the downloaded materials
+CREATE TABLE PRPRODUCTS (
+	IDProducto INTEGER PRIMARY KEY AUTOINCREMENT,
+	LabID INTEGER, Manufacturer BIT, iWorkType INTEGER, WorkType TEXT, iMetodoProduccion INTEGER,
+	NivelOptimizacion INTEGER, CodigoFacturacion TEXT, CodigoProducto TEXT, Nombre TEXT, Descripcion TEXT,
+	Orden INTEGER, Remoto TEXT, ErrDPI INTEGER, MinDPI INTEGER, Blocked BIT, IdCarpeta INTEGER, IdPapel INTEGER,
+	Width INTEGER, Height INTEGER, Border INTEGER, ProductWeight DOUBLE, Path TEXT, PathMiniatura TEXT,
+	DateCreated TEXT, DateModified TEXT, LastModifyDate DATETIME, TemplateDownload BIT, RenderMode INTEGER,
+	RenderModeType INTEGER, LangCode TEXT,
+	MinHojas INTEGER, MaxHojas INTEGER, MinimoFotosPorHoja INTEGER, MaximoFotosPorHoja INTEGER,
+	MediaFotosPorHoja INTEGER, EsMultiplantilla BIT, TemplateEditMode INTEGER, TapaWidth DOUBLE,
+	TapaHeight DOUBLE, ContraTapaWidth DOUBLE, ContraTapaHeight DOUBLE, ForroWidth DOUBLE, ForroHeight DOUBLE,
+	EsTapaVariable BIT, EsContratapaVariable BIT, EsForroVariable BIT, AnchuraMinimaTapa DOUBLE,
+	AnchuraMinimaContratapa DOUBLE, AnchuraMinimaForro DOUBLE, ParametroLomoA DOUBLE, ParametroLomoB DOUBLE,
+	AlbumCode TEXT, AlbumMinImagesUpsell INTEGER, AlbumMaxImagesUpsell INTEGER
+);
+
+CREATE TABLE PRPRICES (
+	PriceID INTEGER PRIMARY KEY AUTOINCREMENT,
+	IDProducto INTEGER, ListProductID INTEGER, PriceFrom INTEGER, PriceTo INTEGER, PriceValue TEXT,
+	PriceNumericalValue DOUBLE, BillingMode INTEGER
+);
+
+CREATE TABLE PRFOLDERSTRUCT (
+	IdFolder INTEGER PRIMARY KEY AUTOINCREMENT,
+	IdParentFolder INTEGER, IdWorkType INTEGER, FolderName TEXT, FolderDescription TEXT, FolderComments TEXT,
+	FolderIcon TEXT, FolderPath TEXT, FolderOrder INTEGER, LangCode TEXT, LastModifyDate DATETIME
+);
+
+CREATE TABLE PRLISTPRODUCTS (
+	IDLista INTEGER PRIMARY KEY,
+	IDContador INTEGER, FechaModificacion TEXT
+);
+
+CREATE TABLE PRMATERIALS (
+	MaterialID INTEGER PRIMARY KEY,
+	Downloaded BIT
+);
