@@ -52,7 +52,8 @@ namespace fenvavik.PRBDManager.Products
 
 		public void modifyAccess(ref T product, bool transaction)
 		{
-			Run(transaction, () => UpdateRow("PRPRODUCTS", "IDProducto", product));
+			T item = product;
+			Run(transaction, () => UpdateRow("PRPRODUCTS", "IDProducto", item));
 		}
 
 		public void modify(ref T product, bool transaction)
