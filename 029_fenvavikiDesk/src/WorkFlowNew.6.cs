@@ -526,6 +526,11 @@ namespace fenvavik.iDesk
 
                         TraceLogInit("LoadBDConnection", "Se ha copiado correctamente la BD desde %ProgramFiles% a %AppData%");
                     }
+                    else if (!File.Exists(AppDatadatabaseFilePath))
+                    {
+                        // Sin BD instalada: se crea la BD vacía con el esquema de Data\DB\iDesk.sql
+                        AccessDatabase.CreateDatabase(AppDatadatabaseFilePath, Path.Combine(iDeskConstants.GetDBInstallerFolderPath(), "DB\\iDesk.sql"));
+                    }
 
                     TraceLog("GetDataBaseFilePath", "Se va a registrar MDAC");
                     RegisterMDAC.Register();

@@ -49,6 +49,7 @@ namespace fenvavik.utils.Database
 		/// </summary>
 		public static void CreateDatabase(string databaseFilePath, string sqlScriptPath)
 		{
+			databaseFilePath = LocalPath(databaseFilePath);
 			string dir = Path.GetDirectoryName(Path.GetFullPath(databaseFilePath));
 			if (!Directory.Exists(dir))
 				Directory.CreateDirectory(dir);
@@ -57,7 +58,7 @@ namespace fenvavik.utils.Database
 				conn.Open();
 				using (SqliteCommand cmd = conn.CreateCommand())
 				{
-					cmd.CommandText = File.ReadAllText(sqlScriptPath);
+					cmd.CommandText = File.ReadAllText(LocalPath(sqlScriptPath));
 					cmd.ExecuteNonQuery();
 				}
 			}
@@ -69,8 +70,7 @@ namespace fenvavik.utils.Database
 		}
 
 		/// <summary>
-		/// Data Source=...;Provider="Microsoft.Jet.OLEDB.4.0";... : the value of Data Source,
-		/// unquoted, with the Windows separators turned into this system's.
+		/// Data Source=...;Provider="Microsoft.Jet.OLEDB.4.0";... : the value of Data Source, unquoted.
 		/// </summary>
 		private static string ParseDataSource(string connectionString)
 		{
@@ -79,11 +79,19 @@ namespace fenvavik.utils.Database
 				int eq = part.IndexOf('=');
 				if (eq > 0 && part.Substring(0, eq).Trim().Equals("Data Source", StringComparison.OrdinalIgnoreCase))
 				{
-					string source = part.Substring(eq + 1).Trim().Trim('"');
-					return source.Replace('\\', Path.DirectorySeparatorChar).Replace(new string(Path.DirectorySeparatorChar, 2), Path.DirectorySeparatorChar.ToString());
+					return LocalPath(part.Substring(eq + 1).Trim().Trim('"'));
 				}
 			}
 			throw new BDException("No Data Source in the connection string");
+		}
+
+		/// <summary>
+		/// The path with the Windows separators turned into this system's (SQLite opens the file
+		/// itself, past Mono's path mapping).
+		/// </summary>
+		private static string LocalPath(string path)
+		{
+			return path.Replace('\\', Path.DirectorySeparatorChar).Replace(new string(Path.DirectorySeparatorChar, 2), Path.DirectorySeparatorChar.ToString());
 		}
 
 		private static DbConnection Open(string dataSource)
