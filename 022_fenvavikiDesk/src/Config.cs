@@ -53,6 +53,7 @@ namespace fenvavik.iDesk
 		public int PrintsNumberOfCopies { get; set; } = 1;
 		public bool RestrictedCollectionByFirstJob { get; set; }
 		public bool ShowDeliveryMethod { get; set; }
+		public ulong FavouritePickPointID { get; set; }
 		public bool UsePromoCode { get; set; }
 		public bool SendAutomaticOrderMail { get; set; }
 		public bool SendAutomaticErrorMail { get; set; }
