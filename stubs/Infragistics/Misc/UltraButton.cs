@@ -1,0 +1,97 @@
+// Stand-in for the Infragistics library, written from our callers: UltraButton, UltraLabel and UltraDropDownButton
+// built on the Windows Forms Button and Label.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+	public class UltraButton : Button
+	{
+		readonly AppearanceHost host;
+		UIElementButtonStyle buttonStyle;
+
+		public UltraButton() { host = new AppearanceHost(this); }
+
+		public new Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
+		public Appearance HotTrackAppearance { get { return host.Hot; } set { host.Hot = value; } }
+		public Appearance PressedAppearance { get; set; }
+		public UIElementButtonStyle ButtonStyle
+		{
+			get { return buttonStyle; }
+			set
+			{
+				buttonStyle = value;
+				bool flat = value == UIElementButtonStyle.Borderless || value == UIElementButtonStyle.FlatBorderless || value == UIElementButtonStyle.Flat
+					|| value == UIElementButtonStyle.PopupSoftBorderless;
+				FlatStyle = flat ? FlatStyle.Flat : FlatStyle.Standard;
+				FlatAppearance.BorderSize = value == UIElementButtonStyle.Flat ? 1 : 0;
+			}
+		}
+		public bool ShowFocusRect { get; set; }
+		public bool ShowOutline { get; set; }
+		public bool SupportThemes { get; set; }
+		public DefaultableBoolean UseOsThemes { get; set; }
+		public DefaultableBoolean UseAppStyling { get; set; }
+		public bool UseHotTracking { get; set; }
+		public Size ImageSize { get; set; }
+		public new bool AutoSize { get { return base.AutoSize; } set { base.AutoSize = value; } }
+		public bool WrapText { get; set; }
+		public object ImageList { get; set; }
+		public bool FlatMode { get; set; }
+		public bool HotTracking { get; set; }
+		public Color ImageTransparentColor { get; set; }
+		/// <summary>The outline image of a shaped button; the button stays rectangular.</summary>
+		public Image ShapeImage { get; set; }
+	}
+
+	public class UltraDropDownButton : UltraButton
+	{
+		public object PopupItem { get; set; }
+		public bool ShowFocus { get; set; }
+		public object Style { get; set; }
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			DropDown();
+		}
+
+		public void DropDown()
+		{
+			UltraPopupControlContainer popup = PopupItem as UltraPopupControlContainer;
+			if (popup != null) popup.Show(this);
+		}
+
+		public void CloseUp()
+		{
+			UltraPopupControlContainer popup = PopupItem as UltraPopupControlContainer;
+			if (popup != null) popup.Close();
+		}
+	}
+
+	public class UltraLabel : Label
+	{
+		readonly AppearanceHost host;
+
+		public UltraLabel() { host = new AppearanceHost(this); }
+
+		public new Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
+		public Appearance HotTrackAppearance { get { return host.Hot; } set { host.Hot = value; } }
+		public UIElementBorderStyle BorderStyleOuter
+		{
+			get { return outer; }
+			set { outer = value; BorderStyle = value == UIElementBorderStyle.None || value == UIElementBorderStyle.Default ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+		UIElementBorderStyle outer;
+		public UIElementBorderStyle BorderStyleInner { get; set; }
+		public Size ImageSize { get; set; }
+		public bool WrapText { get; set; }
+		public bool FlatMode { get; set; }
+		public bool HotTracking { get; set; }
+		public Color ImageTransparentColor { get; set; }
+		public bool SupportThemes { get; set; }
+		public DefaultableBoolean UseAppStyling { get; set; }
+	}
+}

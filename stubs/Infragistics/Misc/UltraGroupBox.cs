@@ -1,0 +1,69 @@
+// Stand-in for the Infragistics library, written from our callers: group boxes built on the Windows Forms GroupBox.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.Misc
+{
+	public class UltraGroupBox : GroupBox, ISupportInitialize
+	{
+		readonly AppearanceHost host;
+		readonly AppearanceHost content;
+
+		public UltraGroupBox() { host = new AppearanceHost(this); content = new AppearanceHost(this); }
+
+		public Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
+		public Appearance ContentAreaAppearance { get { return content.Normal; } set { content.Normal = value; } }
+		public Appearance HeaderAppearance { get; set; }
+		public Appearance HotTrackAppearance { get; set; }
+		public GroupBoxBorderStyle BorderStyle { get; set; }
+		public UIElementBorderStyle HeaderBorderStyle { get; set; }
+		public GroupBoxViewStyle ViewStyle { get; set; }
+		public GroupBoxCaptionAlignment CaptionAlignment { get; set; }
+		public GroupBoxHeaderPosition HeaderPosition { get; set; }
+		public bool SupportThemes { get; set; }
+		public DefaultableBoolean UseOsThemes { get; set; }
+		public DefaultableBoolean UseAppStyling { get; set; }
+		public bool WrapText { get; set; }
+		public Padding ContentPadding { get { return Padding; } set { Padding = value; } }
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+
+	public class UltraExpandableGroupBoxPanel : Panel
+	{
+	}
+
+	public class UltraExpandableGroupBox : UltraGroupBox
+	{
+		bool expanded = true;
+		Size expandedSize;
+
+		public event EventHandler ExpandedStateChanged;
+
+		public UltraExpandableGroupBox() { Click += delegate { if (HeaderClickAction == GroupBoxHeaderClickAction.Toggle) Expanded = !Expanded; }; }
+
+		public bool Expanded
+		{
+			get { return expanded; }
+			set
+			{
+				if (expanded == value) return;
+				if (expanded) expandedSize = Size;
+				expanded = value;
+				Size = expanded ? expandedSize : new Size(Width, Font.Height + 8);
+				foreach (Control c in Controls) c.Visible = expanded;
+				if (ExpandedStateChanged != null) ExpandedStateChanged(this, EventArgs.Empty);
+			}
+		}
+		public Size ExpandedSize { get { return expanded ? Size : expandedSize; } set { expandedSize = value; if (expanded) Size = value; } }
+		public GroupBoxHeaderClickAction HeaderClickAction { get; set; }
+		public bool ShowFocus { get; set; }
+		public GroupBoxExpansionIndicator ExpansionIndicator { get; set; }
+		public Image ExpansionIndicatorExpanded { get; set; }
+		public Image ExpansionIndicatorCollapsed { get; set; }
+		public Appearance HeaderExpandedAppearance { get; set; }
+		public Appearance HeaderCollapsedAppearance { get; set; }
+	}
+}
