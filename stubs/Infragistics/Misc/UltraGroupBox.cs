@@ -9,12 +9,11 @@ namespace Infragistics.Win.Misc
 	public class UltraGroupBox : GroupBox, ISupportInitialize
 	{
 		readonly AppearanceHost host;
-		readonly AppearanceHost content;
 
-		public UltraGroupBox() { host = new AppearanceHost(this); content = new AppearanceHost(this); }
+		public UltraGroupBox() { host = new AppearanceHost(this); }
 
 		public Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
-		public Appearance ContentAreaAppearance { get { return content.Normal; } set { content.Normal = value; } }
+		public Appearance ContentAreaAppearance { get { return host.Content; } set { host.Content = value; } }
 		public Appearance HeaderAppearance { get; set; }
 		public Appearance HotTrackAppearance { get; set; }
 		public GroupBoxBorderStyle BorderStyle { get; set; }

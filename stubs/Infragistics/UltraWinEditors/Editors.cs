@@ -127,10 +127,16 @@ namespace Infragistics.Win.UltraWinEditors
 			if (CheckedValueChanged != null) CheckedValueChanged(this, e);
 		}
 
+		Color uncheckedBack = Color.Empty, uncheckedFore;
+		bool showsChecked;
+
 		void ApplyChecked()
 		{
-			host.Apply();
-			if (Checked && checkedAppearance != null) checkedAppearance.ApplyTo(this);
+			bool show = Checked && checkedAppearance != null;
+			if (show == showsChecked) return;
+			showsChecked = show;
+			if (show) { uncheckedBack = BackColor; uncheckedFore = ForeColor; checkedAppearance.ApplyTo(this); }
+			else { try { BackColor = uncheckedBack; } catch (ArgumentException) { } ForeColor = uncheckedFore; }
 		}
 	}
 

@@ -204,6 +204,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public class UltraGrid : DataGridView, ISupportInitialize
 	{
 		readonly Dictionary<DataGridViewRow, UltraGridRow> rows = new Dictionary<DataGridViewRow, UltraGridRow>();
+		readonly HashSet<DataGridViewRow> initialized = new HashSet<DataGridViewRow>();
 		bool layoutInitialized;
 		UltraGridCell lastCell;
 
@@ -356,21 +357,42 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			base.OnDataBindingComplete(e);
 			rows.Clear();
-			ApplyLayout();
-			if (!layoutInitialized)
-			{
-				layoutInitialized = true;
-				if (InitializeLayout != null) InitializeLayout(this, new InitializeLayoutEventArgs(DisplayLayout));
-			}
-			if (InitializeRow != null) foreach (UltraGridRow row in Rows) InitializeRow(this, new InitializeRowEventArgs(row, false));
+			initialized.Clear();
+			if (!layoutInitialized) InitLayout(); else ApplyLayout();
+			foreach (DataGridViewRow r in DataRows) InitRow(r);
+		}
+
+		protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+		{
+			base.OnColumnAdded(e);
+			LayoutColumn(e.Column).GridColumn = e.Column;
 		}
 
 		protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
 		{
 			base.OnRowsAdded(e);
-			if (InitializeRow == null || !layoutInitialized) return;
-			for (int i = e.RowIndex; i < e.RowIndex + e.RowCount && i < Rows.Count; i++)
-				InitializeRow(this, new InitializeRowEventArgs(Rows[i], false));
+			if (!layoutInitialized) InitLayout();
+			for (int i = e.RowIndex; i < e.RowIndex + e.RowCount && i < Rows.Count; i++) InitRow(DataRows[i]);
+		}
+
+		/// <summary>Rows the grid adds without telling (new rows of a bound list) get InitializeRow before they show.</summary>
+		protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
+		{
+			if (e.RowIndex >= 0 && e.RowIndex < Rows.Count) InitRow(DataRows[e.RowIndex]);
+			base.OnRowPrePaint(e);
+		}
+
+		void InitRow(DataGridViewRow r)
+		{
+			if (r.IsNewRow || !initialized.Add(r)) return;
+			if (InitializeRow != null) InitializeRow(this, new InitializeRowEventArgs(Row(r), false));
+		}
+
+		void InitLayout()
+		{
+			ApplyLayout();
+			layoutInitialized = true;
+			if (InitializeLayout != null) InitializeLayout(this, new InitializeLayoutEventArgs(DisplayLayout));
 		}
 
 		protected override void OnSelectionChanged(EventArgs e)

@@ -1,5 +1,5 @@
-// Stand-in for the Infragistics library, written from our callers: keeps a control's normal and hot-tracking
-// appearances applied to it.
+// Stand-in for the Infragistics library, written from our callers: keeps a control's appearances applied to it,
+// the hot-tracking one while the mouse is over it.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,43 +9,55 @@ namespace Infragistics.Win
 	internal class AppearanceHost
 	{
 		readonly Control control;
-		Appearance normal, hot;
+		Appearance normal, content, hot;
 		bool over;
 		Color plainBack, plainFore;
 		Image plainImage;
-		bool saved;
 
 		public AppearanceHost(Control control)
 		{
 			this.control = control;
-			control.MouseEnter += delegate { over = true; if (hot != null) Apply(); };
-			control.MouseLeave += delegate { over = false; if (hot != null) Apply(); };
+			control.MouseEnter += delegate { if (hot != null && !over) { over = true; Save(); hot.ApplyTo(control); } };
+			control.MouseLeave += delegate { if (over) { over = false; Restore(); } };
 		}
 
 		public Appearance Normal { get { return normal ?? (Normal = new Appearance()); } set { normal = Appearance.Bind(normal, value, Changed); } }
-		public Appearance Hot { get { return hot ?? (Hot = new Appearance()); } set { hot = Appearance.Bind(hot, value, Changed); } }
+		/// <summary>Applied over the normal appearance (a group box's content area).</summary>
+		public Appearance Content { get { return content ?? (Content = new Appearance()); } set { content = Appearance.Bind(content, value, Changed); } }
+		public Appearance Hot { get { return hot ?? (Hot = new Appearance()); } set { hot = Appearance.Bind(hot, value, HotChanged); } }
 
-		void Changed(object sender, EventArgs e) { Apply(); }
+		void Changed(object sender, EventArgs e)
+		{
+			((Appearance)sender).ApplyTo(control);
+			if (over && hot != null) { Save(); hot.ApplyTo(control); }
+		}
 
+		void HotChanged(object sender, EventArgs e)
+		{
+			if (over) ((Appearance)sender).ApplyTo(control);
+		}
+
+		void Save()
+		{
+			plainBack = control.BackColor;
+			plainFore = control.ForeColor;
+			plainImage = control is ButtonBase ? ((ButtonBase)control).Image : control is Label ? ((Label)control).Image : null;
+		}
+
+		void Restore()
+		{
+			try { control.BackColor = plainBack; } catch (ArgumentException) { }
+			control.ForeColor = plainFore;
+			if (control is ButtonBase) ((ButtonBase)control).Image = plainImage;
+			else if (control is Label) ((Label)control).Image = plainImage;
+		}
+
+		/// <summary>Applies the appearances again (after a state change of the control).</summary>
 		public void Apply()
 		{
-			if (!saved) { saved = true; plainBack = control.BackColor; plainFore = control.ForeColor; plainImage = GetImage(); }
-			else { try { control.BackColor = plainBack; } catch (ArgumentException) { } control.ForeColor = plainFore; SetImage(plainImage); }
 			if (normal != null) normal.ApplyTo(control);
+			if (content != null) content.ApplyTo(control);
 			if (over && hot != null) hot.ApplyTo(control);
-		}
-
-		Image GetImage()
-		{
-			if (control is ButtonBase) return ((ButtonBase)control).Image;
-			if (control is Label) return ((Label)control).Image;
-			return null;
-		}
-
-		void SetImage(Image img)
-		{
-			if (control is ButtonBase) ((ButtonBase)control).Image = img;
-			else if (control is Label) ((Label)control).Image = img;
 		}
 	}
 }
