@@ -33,8 +33,6 @@ namespace Infragistics.Win.Misc
 		public bool ShowOutline { get; set; }
 		public bool SupportThemes { get; set; }
 		public DefaultableBoolean UseOsThemes { get; set; }
-		public DefaultableBoolean UseAppStyling { get; set; }
-		public bool UseHotTracking { get; set; }
 		public Size ImageSize { get; set; }
 		public new bool AutoSize { get { return base.AutoSize; } set { base.AutoSize = value; } }
 		public bool WrapText { get; set; }
@@ -92,6 +90,5 @@ namespace Infragistics.Win.Misc
 		public bool HotTracking { get; set; }
 		public Color ImageTransparentColor { get; set; }
 		public bool SupportThemes { get; set; }
-		public DefaultableBoolean UseAppStyling { get; set; }
 	}
 }

@@ -2,6 +2,7 @@
 // container out in rows (or columns), UltraPopupControlContainer shows a control in a drop-down,
 // UltraMessageBoxManager shows message boxes.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -27,7 +28,6 @@ namespace Infragistics.Win.Misc
 			}
 		}
 		public FlowLayoutAlignment Alignment { get; set; }
-		public FlowLayoutAlignment VerticalAlignment { get; set; }
 		public int HorizontalGap { get; set; }
 		public int VerticalGap { get; set; }
 		public bool WrapItems { get; set; } = true;
@@ -42,40 +42,43 @@ namespace Infragistics.Win.Misc
 		public void BeginInit() { }
 		public void EndInit() { if (container != null) container.PerformLayout(); }
 
+		/// <summary>Places the container's controls in their order along lines, each line aligned as Alignment says
+		/// and its controls centred across it.</summary>
 		void OnLayout(object sender, LayoutEventArgs e)
 		{
 			Rectangle area = container.DisplayRectangle;
 			area = new Rectangle(area.X + Margins.Left, area.Y + Margins.Top, area.Width - Margins.Left - Margins.Right, area.Height - Margins.Top - Margins.Bottom);
 			bool horizontal = Orientation == Orientation.Horizontal;
-			int lineStart = 0, pos = 0, across = 0, lineSize = 0;
-			var line = new System.Collections.Generic.List<Control>();
-			Action flush = delegate
+			int gapAlong = horizontal ? HorizontalGap : VerticalGap, gapAcross = horizontal ? VerticalGap : HorizontalGap;
+			int room = horizontal ? area.Width : area.Height;
+			var lines = new List<List<Control>>();
+			var line = new List<Control>();
+			int pos = 0;
+			foreach (Control c in container.Controls)
 			{
-				int used = pos - (horizontal ? HorizontalGap : VerticalGap);
-				int room = (horizontal ? area.Width : area.Height) - used;
-				int shift = Alignment == FlowLayoutAlignment.Center ? room / 2 : Alignment == FlowLayoutAlignment.Far ? room : 0;
-				if (shift < 0) shift = 0;
-				foreach (Control c in line)
-					c.Location = horizontal ? new Point(c.Left + shift, c.Top) : new Point(c.Left, c.Top + shift);
-				line.Clear();
-			};
-			for (int i = container.Controls.Count - 1; i >= 0; i--)
-			{
-				Control c = container.Controls[i];
 				if (!c.Visible && container.Visible) continue;
 				int size = horizontal ? c.Width : c.Height;
-				if (WrapItems && line.Count > 0 && pos + size > (horizontal ? area.Width : area.Height))
-				{
-					flush();
-					across += lineSize + (horizontal ? VerticalGap : HorizontalGap);
-					pos = 0; lineSize = 0;
-				}
-				c.Location = horizontal ? new Point(area.X + pos, area.Y + across) : new Point(area.X + across, area.Y + pos);
+				if (WrapItems && line.Count > 0 && pos + size > room) { lines.Add(line); line = new List<Control>(); pos = 0; }
 				line.Add(c);
-				pos += size + (horizontal ? HorizontalGap : VerticalGap);
-				lineSize = Math.Max(lineSize, horizontal ? c.Height : c.Width);
+				pos += size + gapAlong;
 			}
-			flush();
+			if (line.Count > 0) lines.Add(line);
+			int across = 0;
+			foreach (List<Control> l in lines)
+			{
+				int length = -gapAlong, thickness = 0;
+				foreach (Control c in l) { length += (horizontal ? c.Width : c.Height) + gapAlong; thickness = Math.Max(thickness, horizontal ? c.Height : c.Width); }
+				if (lines.Count == 1) thickness = Math.Max(thickness, horizontal ? area.Height : area.Width);
+				int free = Math.Max(0, room - length);
+				int at = Alignment == FlowLayoutAlignment.Center ? free / 2 : Alignment == FlowLayoutAlignment.Far ? free : 0;
+				foreach (Control c in l)
+				{
+					int offset = (thickness - (horizontal ? c.Height : c.Width)) / 2;
+					c.Location = horizontal ? new Point(area.X + at, area.Y + across + offset) : new Point(area.X + across + offset, area.Y + at);
+					at += (horizontal ? c.Width : c.Height) + gapAlong;
+				}
+				across += thickness + gapAcross;
+			}
 		}
 	}
 
@@ -124,7 +127,6 @@ namespace Infragistics.Win.Misc
 
 		public void Show() { if (Open()) DropDown.Show(Cursor.Position); }
 		public void Show(Control owner) { if (Open()) DropDown.Show(owner, new Point(0, owner.Height)); }
-		public void Show(Point location) { if (Open()) DropDown.Show(location); }
 		public void Close() { if (dropDown != null) dropDown.Close(); }
 		internal ToolStripDropDown GetDropDown() { return DropDown; }
 	}

@@ -23,7 +23,6 @@ namespace Infragistics.Win.Misc
 		public GroupBoxHeaderPosition HeaderPosition { get; set; }
 		public bool SupportThemes { get; set; }
 		public DefaultableBoolean UseOsThemes { get; set; }
-		public DefaultableBoolean UseAppStyling { get; set; }
 		public bool WrapText { get; set; }
 		public Padding ContentPadding { get { return Padding; } set { Padding = value; } }
 		public void BeginInit() { }

@@ -6,9 +6,8 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	public class InitializeRowEventArgs : EventArgs
 	{
-		public InitializeRowEventArgs(UltraGridRow row, bool reInitialize) { Row = row; ReInitialize = reInitialize; }
+		public InitializeRowEventArgs(UltraGridRow row) { Row = row; }
 		public UltraGridRow Row { get; private set; }
-		public bool ReInitialize { get; private set; }
 	}
 	public delegate void InitializeRowEventHandler(object sender, InitializeRowEventArgs e);
 

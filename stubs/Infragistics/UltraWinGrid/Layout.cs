@@ -113,7 +113,6 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly UltraGridBand band;
 		internal ColumnsCollection(UltraGridBand band) { this.band = band; }
 
-		public UltraGridColumn this[UltraGridColumn column] { get { return column; } }
 		public UltraGridColumn Add(string key) { return Add(new UltraGridColumn(key)); }
 		public void AddRange(object[] columns) { foreach (UltraGridColumn c in columns) Add(c); }
 		protected override void OnAdded(UltraGridColumn item) { item.Band = band; }
@@ -131,11 +130,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public SummarySettings(string key, SummaryType type, object customSummary, string sourceColumn, int sourceColumnIndex, bool sourceColumnIsBound,
 			string band, int bandIndex, SummaryPosition position, string positionColumn, int positionColumnIndex, bool positionColumnIsBound)
 		{
-			Key = key; SummaryType = type; SourceColumnKey = sourceColumn; SummaryPosition = position;
+			Key = key; SummaryType = type; SummaryPosition = position;
 		}
 		public string Key { get; private set; }
 		public SummaryType SummaryType { get; private set; }
-		public string SourceColumnKey { get; private set; }
 		public SummaryPosition SummaryPosition { get; private set; }
 		public string DisplayFormat { get; set; }
 		public Appearance Appearance { get; set; }
@@ -202,15 +200,11 @@ namespace Infragistics.Win.UltraWinGrid
 		public RowLayoutSizing AllowRowLayoutLabelSizing { get; set; }
 		public RowLayoutSizing AllowRowLayoutCellSizing { get; set; }
 		public UIElementBorderStyle BorderStyleHeader { get; set; }
-		public UIElementBorderStyle BorderStyleRow { get; set; }
-		public UIElementBorderStyle BorderStyleCell { get; set; }
 		public Appearance ActiveCellAppearance { get; set; }
 		public Appearance ActiveRowAppearance { get; set; }
 		public Appearance CardAreaAppearance { get; set; }
 		public Appearance CellAppearance { get; set; }
 		public Appearance HeaderAppearance { get; set; }
-		public Appearance RowAppearance { get; set; }
-		public Appearance RowAlternateAppearance { get; set; }
 		public Appearance RowSelectorAppearance { get; set; }
 		public Appearance SelectedRowAppearance { get; set; }
 	}
@@ -229,7 +223,6 @@ namespace Infragistics.Win.UltraWinGrid
 		public ScrollStyle ScrollStyle { get; set; }
 		public Scrollbars Scrollbars { get; set; }
 		public int MaxRowScrollRegions { get; set; }
-		public int MaxColScrollRegions { get; set; }
 		public UIElementBorderStyle BorderStyle { get; set; }
 		public ScrollBarLook ScrollBarLook { get; set; } = new ScrollBarLook();
 		public RowScrollRegionsCollection RowScrollRegions { get { return new RowScrollRegionsCollection(Grid); } }
@@ -255,14 +248,6 @@ namespace Infragistics.Win.UltraWinGrid
 				return rows.ToArray();
 			}
 		}
-
-		public UltraGridRow FirstRow
-		{
-			get { int i = grid.FirstDisplayedScrollingRowIndex; return i >= 0 && i < grid.Rows.Count ? grid.Rows[i] : null; }
-			set { if (value != null) grid.FirstDisplayedScrollingRowIndex = value.Index; }
-		}
-
-		public void ScrollRowIntoView(UltraGridRow row) { if (row != null) grid.FirstDisplayedScrollingRowIndex = row.Index; }
 	}
 
 	public class VisibleRow

@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (!appearance.BackColor.IsEmpty) GridCell.Style.BackColor = appearance.BackColor;
 			if (!appearance.ForeColor.IsEmpty) GridCell.Style.ForeColor = appearance.ForeColor;
-			Image img = appearance.GetImage(null);
+			Image img = appearance.GetImage();
 			if (img != null && GridCell is DataGridViewImageCell) GridCell.Value = img;
 		}
 
@@ -116,13 +116,10 @@ namespace Infragistics.Win.UltraWinGrid
 		internal DataGridViewRow GridRow { get; private set; }
 		public CellsCollection Cells { get; private set; }
 		public int Index { get { return GridRow.Index; } }
-		public int ListIndex { get { return GridRow.Index; } }
-		public object ListObject { get { return GridRow.DataBoundItem; } }
 		public UltraGridBand Band { get { return Grid.DisplayLayout.Bands[0]; } }
 		public bool Selected { get { return GridRow.Selected; } set { GridRow.Selected = value; } }
 		public bool Hidden { get { return !GridRow.Visible; } set { Grid.SetRowVisible(GridRow, !value); } }
 		public int Height { get { return GridRow.Height; } set { GridRow.Height = Math.Max(value, GridRow.MinimumHeight); } }
-		public bool IsActiveRow { get { return Grid.CurrentRow == GridRow; } }
 		public Appearance Appearance
 		{
 			get { return appearance ?? (Appearance = new Appearance()); }
@@ -385,7 +382,7 @@ namespace Infragistics.Win.UltraWinGrid
 		void InitRow(DataGridViewRow r)
 		{
 			if (r.IsNewRow || !initialized.Add(r)) return;
-			if (InitializeRow != null) InitializeRow(this, new InitializeRowEventArgs(Row(r), false));
+			if (InitializeRow != null) InitializeRow(this, new InitializeRowEventArgs(Row(r)));
 		}
 
 		void InitLayout()

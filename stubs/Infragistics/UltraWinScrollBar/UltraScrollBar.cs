@@ -10,10 +10,7 @@ namespace Infragistics.Win.UltraWinScrollBar
 	{
 		public Appearance Appearance { get; set; } = new Appearance();
 		public Appearance AppearanceVertical { get; set; } = new Appearance();
-		public Appearance AppearanceHorizontal { get; set; } = new Appearance();
 		public Appearance ButtonAppearance { get; set; }
-		public Appearance ThumbAppearance { get; set; }
-		public Appearance TrackAppearance { get; set; }
 	}
 
 	public class ScrollBarInfo

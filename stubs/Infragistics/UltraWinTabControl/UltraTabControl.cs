@@ -44,7 +44,6 @@ namespace Infragistics.Win.UltraWinTabControl
 		public object Tag { get; set; }
 		public Appearance Appearance { get; set; }
 		public Appearance ActiveAppearance { get; set; }
-		public Appearance SelectedAppearance { get; set; }
 		public Appearance HotTrackAppearance { get; set; }
 		public DefaultableInteger FixedWidth { get; set; }
 		public DefaultableBoolean AllowMoving { get; set; }
@@ -66,8 +65,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 	public class SelectedTabChangedEventArgs : EventArgs
 	{
-		public SelectedTabChangedEventArgs(UltraTab previous, UltraTab tab) { PreviousSelectedTab = previous; Tab = tab; }
-		public UltraTab PreviousSelectedTab { get; private set; }
+		public SelectedTabChangedEventArgs(UltraTab tab) { Tab = tab; }
 		public UltraTab Tab { get; private set; }
 	}
 
@@ -99,7 +97,6 @@ namespace Infragistics.Win.UltraWinTabControl
 
 		public Appearance Appearance { get; set; }
 		public Appearance ActiveTabAppearance { get; set; }
-		public Appearance SelectedTabAppearance { get; set; }
 		public Appearance ClientAreaAppearance { get; set; }
 		public Appearance HotTrackAppearance { get; set; }
 		public UltraTabControlStyle Style { get; set; }
@@ -171,9 +168,8 @@ namespace Infragistics.Win.UltraWinTabControl
 			UltraTabPageControl page = base.SelectedTab as UltraTabPageControl;
 			UltraTab now = page != null ? page.Tab : null;
 			if (now == selected) return;
-			UltraTab previous = selected;
 			selected = now;
-			if (SelectedTabChanged != null) SelectedTabChanged(this, new SelectedTabChangedEventArgs(previous, now));
+			if (SelectedTabChanged != null) SelectedTabChanged(this, new SelectedTabChangedEventArgs(now));
 		}
 	}
 

@@ -28,7 +28,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public string Category { get; set; }
 		public string CustomizerCaption { get; set; }
 		public ToolDisplayStyle DisplayStyle { get; set; }
-		public Shortcut Shortcut { get; set; }
 		public int Width { get; set; }
 		public object Tag { get; set; }
 		public AppearancesHolder AppearancesSmall { get; } = new AppearancesHolder();
@@ -80,7 +79,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public InstanceProps InstanceProps { get; } = new InstanceProps();
 		/// <summary>The root tool's shared properties once the tool is in a manager.</summary>
 		public SharedProps SharedProps { get { ToolBase r = Root; return r == this ? ownShared : r.SharedProps; } }
-		public bool IsRootTool { get { return Root == this; } }
 
 		/// <summary>The toolbar, menu or manager holding this tool.</summary>
 		internal object Owner { get; set; }
@@ -116,7 +114,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			bool large = !inMenu && m != null && m.UseLargeImagesOnToolbar;
 			Appearance a = (large ? sp.AppearancesLarge.Appearance : sp.AppearancesSmall.Appearance)
 				?? sp.AppearancesSmall.Appearance ?? sp.AppearancesLarge.Appearance;
-			Image img = a == null ? null : a.GetImage(m == null ? null : (large ? m.ImageListLarge : m.ImageListSmall) as ImageList);
+			Image img = a == null ? null : a.GetImage();
 			if (img != null) item.Image = img;
 			ToolDisplayStyle style = sp.DisplayStyle != ToolDisplayStyle.Default ? sp.DisplayStyle
 				: m != null ? m.ToolbarSettings.ToolDisplayStyle : ToolDisplayStyle.Default;
@@ -192,7 +190,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (r != null && r != this) { r.Checked = value; return; }
 				if (isChecked == value) return;
 				isChecked = value;
-				if (value && OptionSetKey != null && ToolbarsManager != null)
+				if (value && !string.IsNullOrEmpty(OptionSetKey) && ToolbarsManager != null)
 					foreach (ToolBase t in ToolbarsManager.Tools)
 					{
 						StateButtonTool s = t as StateButtonTool;
@@ -212,7 +210,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			item.Click += delegate
 			{
 				UltraToolbarsManager m = ToolbarsManager;
-				OptionSet set = OptionSetKey == null || m == null ? null : m.OptionSets.Find(OptionSetKey);
+				OptionSet set = string.IsNullOrEmpty(OptionSetKey) || m == null ? null : m.OptionSets.Find(OptionSetKey);
 				Checked = set != null && !set.AllowAllUp ? true : !Checked;
 				RaiseClick();
 			};

@@ -36,7 +36,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Point FloatingLocation { get; set; }
 		public Size FloatingSize { get; set; }
 		public bool ShowInToolbarList { get; set; }
-		public bool IsMainMenuBar { get; set; }
 		public ToolbarSettings Settings { get; } = new ToolbarSettings();
 		public bool Visible
 		{
@@ -71,7 +70,6 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		readonly UltraToolbarsManager owner;
 		internal ToolbarsCollection(UltraToolbarsManager owner) { this.owner = owner; }
-		public UltraToolbar AddToolbar(string key) { return Add(new UltraToolbar(key)); }
 		protected override void OnAdded(UltraToolbar item) { item.ToolbarsManager = owner; }
 		protected override void OnChanged() { owner.Build(); }
 	}
@@ -97,11 +95,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public Appearance Appearance { get; set; }
 		public Appearance DockAreaAppearance { get; set; }
 		public Appearance DockAreaVerticalAppearance { get; set; }
-		public Appearance MenuSettingsAppearance { get; set; }
-		public object ImageListSmall { get; set; }
-		public object ImageListLarge { get; set; }
 		public Size ImageSizeLarge { get; set; }
-		public Size ImageSizeSmall { get; set; }
 		public bool UseLargeImagesOnToolbar { get; set; }
 		public bool AlwaysShowFullMenus { get; set; }
 		public int DesignerFlags { get; set; }

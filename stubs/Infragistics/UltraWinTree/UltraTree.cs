@@ -25,7 +25,6 @@ namespace Infragistics.Win.UltraWinTree
 
 		public int Count { get { return nodes.Count; } }
 		public UltraTreeNode this[int index] { get { return (UltraTreeNode)nodes[index]; } }
-		public UltraTreeNode this[string key] { get { return (UltraTreeNode)nodes[key]; } }
 		public UltraTreeNode Add(string key, string text) { var n = new UltraTreeNode(key, text); nodes.Add(n); return n; }
 		public UltraTreeNode Add(string key) { return Add(key, key); }
 		public void Add(UltraTreeNode node) { nodes.Add(node); }
@@ -63,15 +62,5 @@ namespace Infragistics.Win.UltraWinTree
 		public new TreeNodesCollection Nodes { get; private set; }
 		public NodeOverride Override { get; } = new NodeOverride();
 		public NodeConnectorStyle NodeConnectorStyle { get; set; }
-		public UltraTreeNode ActiveNode
-		{
-			get { return SelectedNode as UltraTreeNode; }
-			set { SelectedNode = value; }
-		}
-		public UltraTreeNode GetNodeByKey(string key)
-		{
-			TreeNode[] found = base.Nodes.Find(key, true);
-			return found.Length > 0 ? found[0] as UltraTreeNode : null;
-		}
 	}
 }

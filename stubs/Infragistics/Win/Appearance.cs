@@ -11,26 +11,24 @@ namespace Infragistics.Win
 		internal event EventHandler Changed;
 		string name;
 		float sizeInPoints;
-		DefaultableBoolean bold, italic, underline, strikeout;
+		DefaultableBoolean bold, underline;
 
 		public string Name { get { return name; } set { name = value; OnChanged(); } }
 		public float SizeInPoints { get { return sizeInPoints; } set { sizeInPoints = value; OnChanged(); } }
 		public DefaultableBoolean Bold { get { return bold; } set { bold = value; OnChanged(); } }
 		public string BoldAsString { get { return Bold.ToString(); } set { Bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
-		public DefaultableBoolean Italic { get { return italic; } set { italic = value; OnChanged(); } }
 		public DefaultableBoolean Underline { get { return underline; } set { underline = value; OnChanged(); } }
-		public DefaultableBoolean Strikeout { get { return strikeout; } set { strikeout = value; OnChanged(); } }
 
-		public void Reset() { name = null; sizeInPoints = 0; bold = italic = underline = strikeout = DefaultableBoolean.Default; OnChanged(); }
+		public void Reset() { name = null; sizeInPoints = 0; bold = underline = DefaultableBoolean.Default; OnChanged(); }
 
-		internal bool IsSet { get { return name != null || sizeInPoints > 0 || bold != 0 || italic != 0 || underline != 0 || strikeout != 0; } }
+		internal bool IsSet { get { return name != null || sizeInPoints > 0 || bold != 0 || underline != 0; } }
 
 		internal Font CreateFont(Font baseFont)
 		{
 			if (!IsSet) return null;
 			FontStyle style = baseFont.Style;
-			style = Flag(style, FontStyle.Bold, bold); style = Flag(style, FontStyle.Italic, italic);
-			style = Flag(style, FontStyle.Underline, underline); style = Flag(style, FontStyle.Strikeout, strikeout);
+			style = Flag(style, FontStyle.Bold, bold);
+			style = Flag(style, FontStyle.Underline, underline);
 			try { return new Font(name ?? baseFont.FontFamily.Name, sizeInPoints > 0 ? sizeInPoints : baseFont.SizeInPoints, style, GraphicsUnit.Point); }
 			catch (ArgumentException) { return null; }
 		}
@@ -43,7 +41,7 @@ namespace Infragistics.Win
 		void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
 	}
 
-	public class Appearance : ICloneable
+	public class Appearance
 	{
 		internal event EventHandler Changed;
 		Color backColor = Color.Empty, backColor2 = Color.Empty, foreColor = Color.Empty, borderColor = Color.Empty;
@@ -56,9 +54,7 @@ namespace Infragistics.Win
 		readonly FontData fontData = new FontData();
 
 		public Appearance() { fontData.Changed += delegate { OnChanged(); }; }
-		public Appearance(string key) : this() { Key = key; }
 
-		public string Key { get; set; }
 		public Color BackColor { get { return backColor; } set { backColor = value; OnChanged(); } }
 		public Color BackColor2 { get { return backColor2; } set { backColor2 = value; OnChanged(); } }
 		public Color ForeColor { get { return foreColor; } set { foreColor = value; OnChanged(); } }
@@ -69,7 +65,6 @@ namespace Infragistics.Win
 		public Color BackColorDisabled2 { get; set; }
 		public string TextHAlignAsString { get { return TextHAlign.ToString(); } set { TextHAlign = (HAlign)Enum.Parse(typeof(HAlign), value, true); } }
 		public string TextVAlignAsString { get { return TextVAlign.ToString(); } set { TextVAlign = (VAlign)Enum.Parse(typeof(VAlign), value, true); } }
-		/// <summary>An Image, or an index into the owner's image list.</summary>
 		public object Image { get { return image; } set { image = value; OnChanged(); } }
 		public Image ImageBackground { get { return imageBackground; } set { imageBackground = value; OnChanged(); } }
 		public ImageBackgroundStyle ImageBackgroundStyle { get { return imageBackgroundStyle; } set { imageBackgroundStyle = value; OnChanged(); } }
@@ -89,8 +84,6 @@ namespace Infragistics.Win
 		public Cursor Cursor { get; set; }
 		public FontData FontData { get { return fontData; } }
 
-		public object Clone() { return MemberwiseClone(); }
-
 		void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
 
 		/// <summary>Calls apply now and every time the appearance changes; returns the appearance for the caller's field.</summary>
@@ -101,13 +94,7 @@ namespace Infragistics.Win
 			return value;
 		}
 
-		internal Image GetImage(ImageList list)
-		{
-			Image img = image as Image;
-			if (img == null && image is int && list != null && (int)image >= 0 && (int)image < list.Images.Count)
-				img = list.Images[(int)image];
-			return img;
-		}
+		internal Image GetImage() { return image as Image; }
 
 		/// <summary>Sets the Windows Forms properties of the control from this appearance.</summary>
 		internal void ApplyTo(Control c)
@@ -132,7 +119,7 @@ namespace Infragistics.Win
 			if (Cursor != null) c.Cursor = Cursor;
 			Label label = c as Label;
 			ButtonBase button = c as ButtonBase;
-			Image img = GetImage(null);
+			Image img = GetImage();
 			if (label != null)
 			{
 				if (img != null) { label.Image = img; label.ImageAlign = Align(imageHAlign, imageVAlign, ContentAlignment.MiddleCenter); }
@@ -173,8 +160,6 @@ namespace Infragistics.Win
 	{
 		readonly int? value;
 		public DefaultableInteger(int value) { this.value = value; }
-		public int Value { get { return value ?? 0; } }
-		public bool IsDefault { get { return value == null; } }
 		public static implicit operator DefaultableInteger(int value) { return new DefaultableInteger(value); }
 	}
 }

@@ -14,7 +14,6 @@ namespace Infragistics.Win
 		public object DataValue { get; set; }
 		string displayText;
 		public string DisplayText { get { return displayText ?? (DataValue == null ? "" : DataValue.ToString()); } set { displayText = value; } }
-		public object Tag { get; set; }
 		public Appearance Appearance { get; set; }
 		public override string ToString() { return DisplayText; }
 	}
@@ -52,6 +51,5 @@ namespace Infragistics.Win
 		public ValueListItemsCollection ValueListItems { get; private set; }
 		public ValueListSortStyle SortStyle { get; set; }
 		public int DropDownListMinWidth { get; set; }
-		public string Key { get; set; }
 	}
 }
