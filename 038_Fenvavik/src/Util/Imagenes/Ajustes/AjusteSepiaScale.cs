@@ -1,6 +1,4 @@
 using Fenvavik.Util.Imagenes.Ajustes;
-using Fenvavik.Util.Imagenes.IU;
-using Fenvavik.Util.Resources;
 
 namespace Fenvavik.Util.Imagenes.Ajustes
 {
