@@ -153,3 +153,20 @@ namespace Fenvavik.Geometria
 		}
 	}
 }
+
+namespace Fenvavik.Geometria
+{
+	public static class Vertices
+	{
+		/// <summary>
+		/// Copia de los vértices desplazada.
+		/// </summary>
+		public static System.Drawing.PointF[] CopiarYDesplazar(System.Drawing.PointF[] vertices, System.Drawing.SizeF desplazamiento)
+		{
+			System.Drawing.PointF[] copia = new System.Drawing.PointF[vertices.Length];
+			for (int i = 0; i < vertices.Length; i++)
+				copia[i] = new System.Drawing.PointF(vertices[i].X + desplazamiento.Width, vertices[i].Y + desplazamiento.Height);
+			return copia;
+		}
+	}
+}

@@ -41,22 +41,4 @@ namespace Fenvavik.Util.Imagenes
 			B = b;
 		}
 	}
-
-	/// <summary>
-	/// Utilidades para trabajar con imágenes.
-	/// </summary>
-	public sealed class UtilesImagenes
-	{
-		private UtilesImagenes() { }
-
-		/// <summary>
-		/// Bitmap ARGB de 32 bits vacío del tamaño y la resolución (ppp) dados.
-		/// </summary>
-		public static Bitmap CrearBitmap(Size tamaño, int resolucion)
-		{
-			Bitmap bitmap = new Bitmap(tamaño.Width, tamaño.Height, PixelFormat.Format32bppArgb);
-			bitmap.SetResolution(resolucion, resolucion);
-			return bitmap;
-		}
-	}
 }

@@ -1,0 +1,162 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+
+namespace Fenvavik.Util.Imagenes
+{
+	/// <summary>
+	/// Utilidades para trabajar con imágenes.
+	/// </summary>
+	public sealed class UtilesImagenes
+	{
+		private UtilesImagenes() { }
+
+		/// <summary>
+		/// Bitmap ARGB de 32 bits vacío del tamaño y la resolución (ppp) dados.
+		/// </summary>
+		public static Bitmap CrearBitmap(Size tamaño, float resolucion)
+		{
+			Bitmap bitmap = new Bitmap(tamaño.Width, tamaño.Height, PixelFormat.Format32bppArgb);
+			bitmap.SetResolution(resolucion, resolucion);
+			return bitmap;
+		}
+
+		public static void AlmacenarPng(Image imagen, string ubicacion)
+		{
+			imagen.Save(ubicacion, ImageFormat.Png);
+		}
+
+		/// <summary>
+		/// Guarda en JPEG con la calidad dada (0 a 100).
+		/// </summary>
+		public static void AlmacenarJpeg(Image imagen, string ubicacion, long calidad)
+		{
+			AlmacenarImagen(imagen, ubicacion, ImageFormat.Jpeg, calidad);
+		}
+
+		/// <summary>
+		/// Guarda en el formato dado; la calidad solo cuenta para JPEG.
+		/// </summary>
+		public static void AlmacenarImagen(Image imagen, string ubicacion, ImageFormat formato, long calidad)
+		{
+			if (!formato.Equals(ImageFormat.Jpeg))
+			{
+				imagen.Save(ubicacion, formato);
+				return;
+			}
+			ImageCodecInfo codec = Array.Find(ImageCodecInfo.GetImageEncoders(), c => c.FormatID == ImageFormat.Jpeg.Guid);
+			using (EncoderParameters parametros = new EncoderParameters(1))
+			{
+				parametros.Param[0] = new EncoderParameter(Encoder.Quality, Math.Max(0L, Math.Min(100L, calidad)));
+				imagen.Save(ubicacion, codec, parametros);
+			}
+		}
+
+		/// <summary>
+		/// Copia reducida que cabe en el tamaño dado, con las proporciones de la imagen; una
+		/// imagen que ya cabe se copia a su tamaño.
+		/// </summary>
+		public static Image CrearMiniatura(Image imagen, Size tamaño)
+		{
+			SizeF encajado = Encajado.EncajarMarco(tamaño, imagen.Size, OpcionesEncajado.NoAmpliar);
+			Bitmap miniatura = new Bitmap(Math.Max(1, (int)Math.Round(encajado.Width)), Math.Max(1, (int)Math.Round(encajado.Height)), PixelFormat.Format32bppArgb);
+			miniatura.SetResolution(imagen.HorizontalResolution, imagen.VerticalResolution);
+			using (Graphics g = Graphics.FromImage(miniatura))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(imagen, new Rectangle(Point.Empty, miniatura.Size));
+			}
+			return miniatura;
+		}
+
+		/// <summary>
+		/// Miniatura del archivo centrada sobre un fondo del color dado, del tamaño exacto pedido.
+		/// </summary>
+		public static Image CargarBitmapMiniatura(string ubicacion, Size tamaño, Color fondo)
+		{
+			Bitmap resultado = new Bitmap(tamaño.Width, tamaño.Height, PixelFormat.Format32bppArgb);
+			using (Image original = Image.FromFile(ubicacion))
+			using (Image miniatura = CrearMiniatura(original, tamaño))
+			using (Graphics g = Graphics.FromImage(resultado))
+			{
+				g.Clear(fondo);
+				g.DrawImage(miniatura, (tamaño.Width - miniatura.Width) / 2, (tamaño.Height - miniatura.Height) / 2, miniatura.Width, miniatura.Height);
+			}
+			return resultado;
+		}
+
+		/// <summary>
+		/// Tamaño en milímetros de una imagen de tantos píxeles a la resolución dada (ppp).
+		/// </summary>
+		public static SizeF TamañoImagenMm(Size pixels, float resolucion)
+		{
+			return new SizeF(pixels.Width * 25.4f / resolucion, pixels.Height * 25.4f / resolucion);
+		}
+
+		public static Rectangle SizeARectangle(Size tamaño)
+		{
+			return new Rectangle(Point.Empty, tamaño);
+		}
+
+		public static SizeF SizeASizeF(Size tamaño)
+		{
+			return new SizeF(tamaño.Width, tamaño.Height);
+		}
+
+		public static RectangleF SizeFARectangleF(SizeF tamaño)
+		{
+			return new RectangleF(PointF.Empty, tamaño);
+		}
+	}
+
+	/// <summary>
+	/// Opciones de <see cref="Encajado.EncajarMarco"/>.
+	/// </summary>
+	[Flags]
+	public enum OpcionesEncajado
+	{
+		Ninguna = 0,
+		/// <summary>
+		/// Una imagen menor que el marco se queda a su tamaño.
+		/// </summary>
+		NoAmpliar = 1
+	}
+
+	/// <summary>
+	/// Cálculos para encajar una imagen en un marco.
+	/// </summary>
+	public sealed class Encajado
+	{
+		private Encajado() { }
+
+		/// <summary>
+		/// Escala con la que la imagen cubre todo el marco (el lado más justo manda): una imagen
+		/// de 100x50 en un marco de 50x50 da 1.
+		/// </summary>
+		public static float EscalarParaRellenar(SizeF marco, SizeF imagen)
+		{
+			return Math.Max(marco.Width / imagen.Width, marco.Height / imagen.Height);
+		}
+
+		/// <summary>
+		/// Tamaño de la imagen escalada para caber entera en el marco, con sus proporciones: una
+		/// imagen de 400x200 en un marco de 100x100 da 100x50.
+		/// </summary>
+		public static SizeF EncajarMarco(SizeF marco, SizeF imagen, OpcionesEncajado opciones)
+		{
+			float escala = Math.Min(marco.Width / imagen.Width, marco.Height / imagen.Height);
+			if ((opciones & OpcionesEncajado.NoAmpliar) != 0 && escala > 1)
+				escala = 1;
+			return new SizeF(imagen.Width * escala, imagen.Height * escala);
+		}
+
+		/// <summary>
+		/// 1 horizontal, -1 vertical, 0 cuadrada.
+		/// </summary>
+		public static int ObtenerOrientacion(SizeF tamaño)
+		{
+			return Math.Sign(tamaño.Width - tamaño.Height);
+		}
+	}
+}
