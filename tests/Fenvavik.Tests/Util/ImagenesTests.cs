@@ -1,0 +1,53 @@
+using System.Drawing;
+using Fenvavik.Util.Imagenes;
+using Xunit;
+
+namespace Fenvavik.Tests.Util
+{
+	public class ImagenesTests
+	{
+		// The red-eye editor: the adjustment is duplicated, the image's own is reset to neutral for editing, and
+		// cancelling copies the saved one back whole; the copy is independent of the original.
+		[Fact]
+		public void AdjustmentSavedBeforeRedEyeEditingComesBackOnCancel()
+		{
+			AjusteImagen ajuste = new AjusteImagen();
+			ajuste.Escala = 150;
+			ajuste.Desplazamiento = new SizeF(3, -2);
+			ajuste.Operaciones.AjusteAutoColorLevel.Invertir();
+			ajuste.Operaciones.AjusteRedEyes.Establecer(new Size(800, 600), new[] { new Rectangle(10, 10, 5, 5) });
+
+			AjusteImagen guardado = ajuste.Duplicar();
+			ajuste.Restaurar();
+			Assert.True(ajuste.EsNeutro);
+			Assert.False(guardado.EsNeutro);
+
+			ajuste.CopiarDe(guardado);
+			Assert.Equal(150, ajuste.Escala);
+			Assert.Equal(new SizeF(3, -2), ajuste.Desplazamiento);
+			Assert.True(ajuste.Operaciones.TieneAjusteActivo(TipoOpAjusteImagen.AjusteAuto));
+			Assert.True(ajuste.Operaciones.TieneAjusteActivo(TipoOpAjusteImagen.RedEyes));
+			Assert.False(ajuste.EsVectorial);
+		}
+
+		// The three editors name the two automatic enhancements differently; each name finds the same operation.
+		[Fact]
+		public void EveryEditorsNameOfTheAutomaticEnhancementsFindsIt()
+		{
+			OpsAjusteImagen ops = new AjusteImagen().Operaciones;
+			ops.TienePerfectlyClear = true;
+			Assert.True(ops.TieneAjusteActivo(TipoOpAjusteImagen.PerfeytCollor));
+			Assert.True(ops.TieneAjusteActivo(TipoOpAjusteImagen.MejoraPerfectClear));
+			Assert.False(ops.TieneAjusteActivo(TipoOpAjusteImagen.Regular));
+		}
+
+		// A photo is fitted inside the render box keeping its shape (for the spool copy) and scaled to cover the frame.
+		[Fact]
+		public void FitKeepsTheShapeAndFillCoversTheFrame()
+		{
+			Assert.Equal(new SizeF(100, 50), Encajado.EncajarMarco(new SizeF(100, 100), new SizeF(400, 200), OpcionesEncajado.Ninguna));
+			Assert.Equal(1f, Encajado.EscalarParaRellenar(new SizeF(50, 50), new SizeF(100, 50)));
+			Assert.Equal(270f, AjusteImagen.NormalizarAngulo(-90f));
+		}
+	}
+}
