@@ -1,0 +1,66 @@
+using System;
+
+namespace Fenvavik.Util.Traza
+{
+	/// <summary>
+	/// Ámbito de un suceso de traza. Se combinan con '|' (por ejemplo Configuracion|PreFlight).
+	/// </summary>
+	[Flags]
+	public enum AmbitoTraza : long
+	{
+		General = 1L << 0,
+		Aplicacion = 1L << 1,
+		Configuracion = 1L << 2,
+		ConfiguracionDatos = 1L << 3,
+		Operacion = 1L << 4,
+		Operativo = 1L << 5,
+		Comando = 1L << 6,
+		COMANDOS = Comando,
+		Modelo = 1L << 7,
+		Vista = 1L << 8,
+		VISTA = Vista,
+		Presentacion = 1L << 9,
+		IU = 1L << 10,
+		ControlUsuario = 1L << 11,
+		Error = 1L << 12,
+		Excepcion = 1L << 13,
+		Suceso = 1L << 14,
+		Depuracion = 1L << 15,
+		Depurado = Depuracion,
+		DESARROLLO = 1L << 16,
+		Almacenamiento = 1L << 17,
+		Fichero = 1L << 18,
+		LECTURA = 1L << 19,
+		Salida = 1L << 20,
+		Datos = 1L << 21,
+		Recurso = 1L << 22,
+		Falta_recurso = 1L << 23,
+		AlbumImagenes = 1L << 24,
+		ComposicionAlbum = 1L << 25,
+		fondoComposicion = 1L << 26,
+		Maquetacion = 1L << 27,
+		RenderizadorAlbum = 1L << 28,
+		Renderizados = 1L << 29,
+		PreFlight = 1L << 30,
+		Trabajo = 1L << 31,
+		EJECUCION_TAREA = 1L << 32,
+		CargaGestion = 1L << 33,
+		ModoEjecucion = 1L << 34,
+		Infraestructura = 1L << 35,
+		Inicializacion = 1L << 36,
+		Herramientas = 1L << 37,
+		Tecnica = 1L << 38,
+		UExterna = 1L << 39,
+		Negocio = 1L << 40,
+		producto = 1L << 41,
+		usuario = 1L << 42,
+		CONTEXTOS_DE_USUARIO = usuario,
+		TPerfilUsuario = 1L << 43,
+		TPerfilRendimiento = 1L << 44,
+		CONTROLADOR = 1L << 45,
+		AUXILIAR = 1L << 46,
+		AMBITO_INCIDENCIA = 1L << 47,
+		Ignorar = 1L << 48,
+		Alplicación = Aplicacion,
+	}
+}
