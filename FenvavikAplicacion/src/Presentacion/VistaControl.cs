@@ -1,0 +1,102 @@
+using System;
+using System.Windows.Forms;
+using Fenvavik.Util.Traza;
+using Fenvavik.Aplicacion.Idiomas;
+using Fenvavik.Aplicacion.Operacion;
+
+namespace Fenvavik.Aplicacion.Presentacion
+{
+	/// <summary>
+	/// Vista: un control que un formulario muestra de una en una (GestorVistas). Recibe su
+	/// formulario (AlEstablecerFormulario) y los avisos de mostrarse y ocultarse; sus métodos
+	/// marcados con [Comando] se registran al establecer el formulario.
+	/// </summary>
+	public class VistaControl : UserControl
+	{
+		private FormularioAplicacion formulario;
+		private bool esVisible;
+
+		public FormularioAplicacion Formulario
+		{
+			get { return formulario; }
+		}
+
+		public ISesionAplicacion Sesion
+		{
+			get { return formulario == null ? null : formulario.Sesion; }
+		}
+
+		public AplicacionBase Aplicacion
+		{
+			get { return formulario == null ? null : formulario.Aplicacion; }
+		}
+
+		public ControladorBase Controlador
+		{
+			get { return formulario == null ? null : formulario.Controlador; }
+		}
+
+		public GestorComandos Comandos
+		{
+			get { return formulario.Comandos; }
+		}
+
+		public IContextoTraza Traza
+		{
+			get { return formulario.Traza; }
+		}
+
+		public ITraductorFormulario TraductorForm
+		{
+			get { return formulario.TraductorForm; }
+		}
+
+		/// <summary>True mientras la vista es la activa de su formulario.</summary>
+		public bool EsVisible
+		{
+			get { return esVisible; }
+		}
+
+		internal void EstablecerFormulario(FormularioAplicacion formulario)
+		{
+			this.formulario = formulario;
+			if (formulario.Sesion != null)
+				Comandos.AgregarComandos(this);
+			AlEstablecerFormulario();
+		}
+
+		internal void Mostrar()
+		{
+			esVisible = true;
+			Visible = true;
+			BringToFront();
+			AlMostrarVista();
+		}
+
+		internal void Ocultar()
+		{
+			esVisible = false;
+			AlOcultarVista();
+			Visible = false;
+		}
+
+		protected virtual void AlEstablecerFormulario()
+		{
+		}
+
+		protected virtual void AlMostrarVista()
+		{
+		}
+
+		protected virtual void AlOcultarVista()
+		{
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && formulario != null && formulario.Sesion != null)
+				formulario.Comandos.QuitarComandos(this);
+			base.Dispose(disposing);
+		}
+	}
+}
