@@ -7,25 +7,23 @@ using Fenvavik.Util.Traza;
 namespace Fenvavik.Aplicacion.Operacion
 {
 	/// <summary>
-	/// Enlaza un comando con un tipo de control (botón, barra de herramientas...): el control
-	/// efectúa el comando y sigue su estado habilitado.
+	/// Enlaza un comando con un tipo de control (botón, barra de herramientas...): el control sigue
+	/// el estado habilitado del comando. Efectuarlo al pulsar el control es cosa del formulario
+	/// (DiferirComando con el control, su Tag o la Key de la herramienta).
 	/// </summary>
 	public interface IEnlazadorComando
 	{
 		/// <summary>True si el control es del tipo que enlaza.</summary>
 		bool Admite(object control);
 
-		/// <summary>Hace que el control efectúe el comando a través del gestor.</summary>
-		void Enlazar(GestorComandos gestor, Comando comando, object control);
-
 		/// <summary>Refleja en el control el estado habilitado del comando.</summary>
 		void Habilitar(Comando comando, object control, bool habilitado);
 	}
 
 	/// <summary>
-	/// Comandos de una sesión: se registran por clave, se habilitan y deshabilitan, y se efectúan en
-	/// el momento (EfectuarComando, o un control enlazado) o en la próxima vuelta del bucle de
-	/// mensajes (DiferirComando). Las claves se comparan por su texto, así que un comando
+	/// Comandos de una sesión: se registran por clave, se habilitan y deshabilitan (y con ellos los
+	/// controles enlazados), y se efectúan en el momento (EfectuarComando) o en la próxima vuelta del
+	/// bucle de mensajes (DiferirComando). Las claves se comparan por su texto, así que un comando
 	/// IdComando.GUARDAR se alcanza también con "GUARDAR" o con un botón cuyo Tag sea "GUARDAR".
 	/// </summary>
 	public sealed class GestorComandos : EmisorTraza
@@ -71,7 +69,6 @@ namespace Fenvavik.Aplicacion.Operacion
 					{
 						if (enlazador.Admite(control))
 						{
-							enlazador.Enlazar(this, comando, control);
 							comando.Controles.Add(control);
 							enlazador.Habilitar(comando, control, comando.Habilitado);
 							break;
@@ -200,19 +197,13 @@ namespace Fenvavik.Aplicacion.Operacion
 		}
 
 		/// <summary>
-		/// Enlace de los controles de Windows Forms: el clic efectúa el comando.
+		/// Enlace de los controles de Windows Forms: Enabled sigue al comando.
 		/// </summary>
 		private sealed class EnlazadorControl : IEnlazadorComando
 		{
 			public bool Admite(object control)
 			{
 				return control is Control;
-			}
-
-			public void Enlazar(GestorComandos gestor, Comando comando, object control)
-			{
-				object clave = comando.Clave;
-				((Control)control).Click += delegate { gestor.EfectuarComando(clave); };
 			}
 
 			public void Habilitar(Comando comando, object control, bool habilitado)

@@ -17,6 +17,9 @@ namespace Fenvavik.Aplicacion.Presentacion
 		private object parametros;
 		private GestorVistas vistas;
 
+		/// <summary>Lo consulta el formulario derivado para aceptar o no su cierre.</summary>
+		public bool PermitirCerrar = true;
+
 		public ISesionAplicacion Sesion
 		{
 			get { return sesion; }

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Fenvavik.Util.Traza;
 using Fenvavik.Aplicacion.Idiomas;
@@ -15,6 +16,20 @@ namespace Fenvavik.Aplicacion.Presentacion
 	{
 		private FormularioAplicacion formulario;
 		private bool esVisible;
+		private readonly StringFormat formatoTexto = new StringFormat(StringFormatFlags.NoWrap);
+
+		public VistaControl()
+		{
+			formatoTexto.Alignment = StringAlignment.Center;
+			formatoTexto.LineAlignment = StringAlignment.Center;
+			formatoTexto.Trimming = StringTrimming.EllipsisCharacter;
+		}
+
+		/// <summary>Formato de los textos que pinta la vista: centrados, en una línea, con puntos suspensivos.</summary>
+		public StringFormat FormatoTexto
+		{
+			get { return formatoTexto; }
+		}
 
 		public FormularioAplicacion Formulario
 		{
