@@ -92,6 +92,7 @@ namespace Fenvavik.Aplicacion.Presentacion
 		{
 			esVisible = false;
 			AlOcultarVista();
+			AlOcultarControles();
 			Visible = false;
 		}
 
@@ -104,6 +105,11 @@ namespace Fenvavik.Aplicacion.Presentacion
 		}
 
 		protected virtual void AlOcultarVista()
+		{
+		}
+
+		/// <summary>Última ocasión de cambiar los controles de la vista antes de ocultarla.</summary>
+		protected virtual void AlOcultarControles()
 		{
 		}
 
