@@ -77,13 +77,25 @@ namespace Fenvavik.Aplicacion
 
 			PrepararTraza();
 			traza.RegistrarSucesoF(AmbitoTraza.Aplicacion, "Start application [{0}]", nombre);
-			if (!Preparar())
+			try
 			{
+				if (!Preparar())
+				{
+					terminate();
+					return;
+				}
+				ISesionAplicacion sesion = IniciarSesion();
+				if (sesion != null) contexto.IniciarSesion(sesion);
+			}
+			catch (Exception ex)
+			{
+				// Un fallo al iniciar termina la aplicación; el programa que aloja la aplicación
+				// recibe la excepción, un programa propio sale con su ExitCode.
+				traza.RegistrarExcepcion(AmbitoTraza.Aplicacion, ex);
 				terminate();
+				if (this is AplicacionAlojada) throw;
 				return;
 			}
-			ISesionAplicacion sesion = IniciarSesion();
-			if (sesion != null) contexto.IniciarSesion(sesion);
 			Ejecutar();
 		}
 

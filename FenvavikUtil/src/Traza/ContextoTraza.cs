@@ -14,7 +14,11 @@ namespace Fenvavik.Util.Traza
 		public void AgregarReceptor(IReceptorTraza receptor)
 		{
 			if (receptor == null) throw new ArgumentNullException("receptor");
-			lock (receptores) receptores.Add(receptor);
+			// Un receptor igual a otro que ya está (el mismo archivo) no se añade dos veces.
+			lock (receptores)
+			{
+				if (!receptores.Contains(receptor)) receptores.Add(receptor);
+			}
 		}
 
 		public void RegistrarSuceso(AmbitoTraza ambito, string texto)

@@ -67,5 +67,22 @@ namespace Fenvavik.Util.Traza
 		public void Finalizar()
 		{
 		}
+
+		/// <summary>Dos receptores son iguales si escriben en el mismo archivo.</summary>
+		public override bool Equals(object obj)
+		{
+			ReceptorArchivoTexto otro = obj as ReceptorArchivoTexto;
+			return otro != null && string.Equals(Ubicacion(), otro.Ubicacion(), StringComparison.OrdinalIgnoreCase);
+		}
+
+		public override int GetHashCode()
+		{
+			return Ubicacion().ToLowerInvariant().GetHashCode();
+		}
+
+		private string Ubicacion()
+		{
+			return Path.GetFullPath(Path.Combine(carpeta, nomenclador.ObtenerNombre(DateTime.Now)));
+		}
 	}
 }
