@@ -1,0 +1,66 @@
+using System;
+
+namespace Fenvavik.Util.Traza
+{
+	/// <summary>
+	/// Ámbito de un suceso de traza. Se combinan con '|' (por ejemplo Configuracion|PreFlight).
+	/// </summary>
+	[Flags]
+	public enum AmbitoTraza : long
+	{
+		General = 1L << 0,
+		Aplicacion = 1L << 1,
+		Configuracion = 1L << 2,
+		ConfiguracionDatos = 1L << 3,
+		Operacion = 1L << 4,
+		Operativo = 1L << 5,
+		Comando = 1L << 6,
+		COMANDOS = 1L << 7,
+		Modelo = 1L << 8,
+		Vista = 1L << 9,
+		VISTA = 1L << 10,
+		Presentacion = 1L << 11,
+		IU = 1L << 12,
+		ControlUsuario = 1L << 13,
+		Error = 1L << 14,
+		Excepcion = 1L << 15,
+		Suceso = 1L << 16,
+		Depuracion = 1L << 17,
+		Depurado = 1L << 18,
+		DESARROLLO = 1L << 19,
+		Almacenamiento = 1L << 20,
+		Fichero = 1L << 21,
+		LECTURA = 1L << 22,
+		Salida = 1L << 23,
+		Datos = 1L << 24,
+		Recurso = 1L << 25,
+		Falta_recurso = 1L << 26,
+		AlbumImagenes = 1L << 27,
+		ComposicionAlbum = 1L << 28,
+		fondoComposicion = 1L << 29,
+		Maquetacion = 1L << 30,
+		RenderizadorAlbum = 1L << 31,
+		Renderizados = 1L << 32,
+		PreFlight = 1L << 33,
+		Trabajo = 1L << 34,
+		EJECUCION_TAREA = 1L << 35,
+		CargaGestion = 1L << 36,
+		ModoEjecucion = 1L << 37,
+		Infraestructura = 1L << 38,
+		Inicializacion = 1L << 39,
+		Herramientas = 1L << 40,
+		Tecnica = 1L << 41,
+		UExterna = 1L << 42,
+		Negocio = 1L << 43,
+		producto = 1L << 44,
+		usuario = 1L << 45,
+		CONTEXTOS_DE_USUARIO = 1L << 46,
+		TPerfilUsuario = 1L << 47,
+		TPerfilRendimiento = 1L << 48,
+		CONTROLADOR = 1L << 49,
+		AUXILIAR = 1L << 50,
+		AMBITO_INCIDENCIA = 1L << 51,
+		Ignorar = 1L << 52,
+		Alplicación = 1L << 53,
+	}
+}
