@@ -3,7 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections;
-using Fenvavik.MediaManager.FileSystem.Native;
+
 
 namespace Fenvavik.MediaManager.FileSystem
 {
