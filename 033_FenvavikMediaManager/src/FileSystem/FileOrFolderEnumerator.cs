@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections;
 
-
 namespace Fenvavik.MediaManager.FileSystem
 {
 	/// <summary>
