@@ -141,6 +141,17 @@ namespace fenvavik.Windows.Forms.VisualObjects {
 			penEditArea.DashStyle = dashStyle;
 		}
 		#endregion //Variables
+		/// <summary>
+		/// Builds the pens and brushes each state draws with.
+		/// </summary>
+		public VOBase() {
+			SetDrawingProperties_Normal(Color.Red, 1, DashStyle.Solid);
+			SetDrawingProperties_Focused(Color.Green, 2, DashStyle.Solid);
+			SetDrawingProperties_Edit(Color.Blue, 1, DashStyle.Dash);
+			SetDrawingProperties_EditArea(Color.Blue, 1, DashStyle.Solid);
+			SetDrawingProperties_DoubleArrow(Color.Black, 1, DashStyle.Solid);
+			SetDrawingProperties_EndArrow(Color.Black, 1, DashStyle.Solid);
+		}
 		#region Properties
 		public Control Parent {
 			get {

@@ -10,6 +10,19 @@ namespace fenvavik.Windows.Forms.VisualObjects
         float top;
         float right;
         float bottom;
+        /// <summary>
+        /// A shape at (x, y) of width by height in image pixels, shown at zoom and shifted by the scroll.
+        /// </summary>
+        public VOEllipse(float x, float y, float width, float height, float zoom, float scrollX, float scrollY)
+        {
+            this.zoomFactor = zoom;
+            this.scrollX = scrollX;
+            this.scrollY = scrollY;
+            left = x * zoom - scrollX;
+            top = y * zoom - scrollY;
+            right = left + width * zoom;
+            bottom = top + height * zoom;
+        }
         public RectangleF UserRect
         {
             get

@@ -15,6 +15,19 @@ namespace fenvavik.Windows.Forms.VisualObjects
 		float top = 0f;
 		float right = 0f;
 		float bottom = 0f;
+		/// <summary>
+		/// A shape at (x, y) of width by height in image pixels, shown at zoom and shifted by the scroll.
+		/// </summary>
+		public VORectangle(float x, float y, float width, float height, float zoom, float scrollX, float scrollY)
+		{
+			this.zoomFactor = zoom;
+			this.scrollX = scrollX;
+			this.scrollY = scrollY;
+			left = x * zoom - scrollX;
+			top = y * zoom - scrollY;
+			right = left + width * zoom;
+			bottom = top + height * zoom;
+		}
 		RectangleF rcUser;
 		RectangleF rcEdit;
 		RectangleF rcMove;
