@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using fenvavik.OrderModel;
 
 namespace fenvavik.iDesk
 {
@@ -36,13 +37,15 @@ namespace fenvavik.iDesk
 		public string FtpUser { get; set; } = "";
 		public string FtpPsw { get; set; } = "";
 		public int FtpPort { get; set; } = 21;
-		public enumFTPType FTPType { get; set; }
+		public enumFTPType FTPType { get; set; } = enumFTPType.Passive;
 		public string CatalogFtpAddress { get; set; } = "";
 		public string CatalogFtpUser { get; set; } = "";
 		public string CatalogFtpPsw { get; set; } = "";
 		public int CatalogFTPPort { get; set; } = 21;
 		public bool DownloadThumbnailOnBackground { get; set; }
 
+		public enumSendMethods SendMethod { get; set; }
+		public Country[] Countries { get; set; }
 		public string CurrencyFormat { get; set; } = "{0:F}€";
 		public string DefaultFont { get; set; } = "";
 		public string TermsOfUse { get; set; }
