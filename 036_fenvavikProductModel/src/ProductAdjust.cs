@@ -13,6 +13,15 @@ namespace fenvavik.ProductModel
         public static string LocaleFill;
         public static string LocaleFree;
 
+        public ProductAdjust()
+        {
+        }
+
+        public ProductAdjust(string paperAdjust)
+        {
+            this.PaperAdjust = paperAdjust;
+        }
+
         public string PaperAdjust { get; set; }
 
         public override string ToString()

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace fenvavik.OrderModel
 {
@@ -8,6 +9,21 @@ namespace fenvavik.OrderModel
 	[Serializable]
 	public class Frame
 	{
+		public Frame()
+		{
+		}
+
+		// Constructor de copia
+		public Frame(Frame frame)
+		{
+			if (frame != null)
+			{
+				foreach (PropertyInfo p in typeof(Frame).GetProperties())
+					if (p.CanWrite)
+						p.SetValue(this, p.GetValue(frame, null), null);
+			}
+		}
+
 		public ulong FrameID { get; set; }
 		public ulong OrderID { get; set; }
 		public int FrameNumber { get; set; }

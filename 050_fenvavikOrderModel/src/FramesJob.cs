@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace fenvavik.OrderModel
 {
@@ -8,6 +9,21 @@ namespace fenvavik.OrderModel
 	[Serializable]
 	public class FramesJob
 	{
+		public FramesJob()
+		{
+		}
+
+		// Constructor de copia
+		public FramesJob(FramesJob framesjob)
+		{
+			if (framesjob != null)
+			{
+				foreach (PropertyInfo p in typeof(FramesJob).GetProperties())
+					if (p.CanWrite)
+						p.SetValue(this, p.GetValue(framesjob, null), null);
+			}
+		}
+
 		public ulong JobInternalID { get; set; }
 		public ulong FrameInternalID { get; set; }
 		public int PrintsRequested { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace fenvavik.OrderModel
 {
@@ -13,6 +14,25 @@ namespace fenvavik.OrderModel
 		{
 			ORDERSTATUS_CANCEL = 5,
 			ORDERSTATUS_REMOVED = 6
+		}
+
+		public Job()
+		{
+		}
+
+		// Constructor de copia
+		public Job(Job job)
+		{
+			if (job != null)
+			{
+				foreach (PropertyInfo p in typeof(Job).GetProperties())
+					if (p.CanWrite)
+						p.SetValue(this, p.GetValue(job, null), null);
+				if (job.FramesJobList != null)
+					this.FramesJobList = Array.ConvertAll(job.FramesJobList, f => new FramesJob(f));
+				if (job.VariantsJobList != null)
+					this.VariantsJobList = (VariantsJob[])job.VariantsJobList.Clone();
+			}
 		}
 
 		public ulong JobID { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace fenvavik.OrderModel
 {
@@ -8,6 +9,21 @@ namespace fenvavik.OrderModel
 	[Serializable]
 	public class Laboratory
 	{
+		public Laboratory()
+		{
+		}
+
+		// Constructor de copia
+		public Laboratory(Laboratory laboratory)
+		{
+			if (laboratory != null)
+			{
+				foreach (PropertyInfo p in typeof(Laboratory).GetProperties())
+					if (p.CanWrite)
+						p.SetValue(this, p.GetValue(laboratory, null), null);
+			}
+		}
+
 		public int LaboratoryInternalID { get; set; }
 		public ulong DealerID { get; set; }
 		public string LaboratoryName { get; set; }

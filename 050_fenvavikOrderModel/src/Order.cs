@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 
 namespace fenvavik.OrderModel
 {
@@ -15,6 +16,26 @@ namespace fenvavik.OrderModel
 		public enum enumOrderStatus
 		{
 			ORDERSTATUS_PENDING_PAYMENT_INTER = 14
+		}
+
+		public Order()
+		{
+		}
+
+		// Constructor de copia
+		public Order(Order order)
+		{
+			if (order != null)
+			{
+				foreach (PropertyInfo p in typeof(Order).GetProperties())
+					if (p.CanWrite)
+						p.SetValue(this, p.GetValue(order, null), null);
+				// Las listas se copian elemento a elemento, para que quitar trabajos de la copia no toque el original.
+				if (order.JobList != null)
+					this.JobList = Array.ConvertAll(order.JobList, j => new Job(j));
+				if (order.FrameList != null)
+					this.FrameList = Array.ConvertAll(order.FrameList, f => new Frame(f));
+			}
 		}
 
 		public ulong OrderID { get; set; }
