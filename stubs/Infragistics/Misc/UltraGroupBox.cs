@@ -27,6 +27,13 @@ namespace Infragistics.Win.Misc
 		public Padding ContentPadding { get { return Padding; } set { Padding = value; } }
 		public void BeginInit() { }
 		public void EndInit() { }
+
+		/// <summary>Without a border style the box shows only its caption.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (BorderStyle != GroupBoxBorderStyle.None) { base.OnPaint(e); return; }
+			if (Text.Length > 0) TextRenderer.DrawText(e.Graphics, Text, Font, new Point(6, 0), ForeColor);
+		}
 	}
 
 	public class UltraExpandableGroupBoxPanel : Panel

@@ -31,16 +31,19 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance Appearance
 		{
 			get { return appearance ?? (Appearance = new Appearance()); }
-			set { appearance = Appearance.Bind(appearance, value, delegate { ApplyStyle(); }); }
+			set { Appearance.Bind(ref appearance, value, delegate { ApplyStyle(); }); }
 		}
 		Appearance appearance;
+
+		internal Appearance SetAppearance { get { return appearance; } }
 
 		void ApplyStyle()
 		{
 			if (!appearance.BackColor.IsEmpty) GridCell.Style.BackColor = appearance.BackColor;
 			if (!appearance.ForeColor.IsEmpty) GridCell.Style.ForeColor = appearance.ForeColor;
-			Image img = appearance.GetImage();
-			if (img != null && GridCell is DataGridViewImageCell) GridCell.Value = img;
+			Font f = appearance.FontData.CreateFont(Row.Grid.Font);
+			if (f != null) GridCell.Style.Font = f;
+			Row.Grid.InvalidateCell(GridCell);
 		}
 
 		public void Activate() { GridCell.DataGridView.CurrentCell = GridCell; }
@@ -123,16 +126,23 @@ namespace Infragistics.Win.UltraWinGrid
 		public Appearance Appearance
 		{
 			get { return appearance ?? (Appearance = new Appearance()); }
-			set { appearance = Appearance.Bind(appearance, value, delegate { ApplyStyle(); }); }
+			set { Appearance.Bind(ref appearance, value, delegate { ApplyStyle(); }); }
 		}
 		Appearance appearance;
 
 		void ApplyStyle()
 		{
+			if (GridRow.Index < 0) return;
 			if (!appearance.BackColor.IsEmpty) GridRow.DefaultCellStyle.BackColor = appearance.BackColor;
 			if (!appearance.ForeColor.IsEmpty) GridRow.DefaultCellStyle.ForeColor = appearance.ForeColor;
 			Font f = appearance.FontData.CreateFont(Grid.Font);
 			if (f != null) GridRow.DefaultCellStyle.Font = f;
+		}
+
+		internal UltraGridCell Existing(DataGridViewCell c)
+		{
+			UltraGridCell cell;
+			return cells.TryGetValue(c, out cell) ? cell : null;
 		}
 
 		internal UltraGridCell Cell(DataGridViewCell c)
@@ -468,6 +478,30 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 			base.OnColumnHeaderMouseClick(e);
 			if (AfterSortChange != null) AfterSortChange(this, new BandEventArgs(DisplayLayout.Bands[0]));
+		}
+
+		/// <summary>Draws the background image and the image a cell's appearance holds, the image before the text.</summary>
+		protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
+		{
+			base.OnCellPainting(e);
+			UltraGridRow row;
+			if (e.Handled || e.RowIndex < 0 || e.ColumnIndex < 0 || !rows.TryGetValue(DataRows[e.RowIndex], out row)) return;
+			UltraGridCell cell = row.Existing(DataRows[e.RowIndex].Cells[e.ColumnIndex]);
+			Appearance a = cell == null ? null : cell.SetAppearance;
+			Image img = a == null ? null : a.GetImage();
+			if (a == null || img == null && a.ImageBackground == null) return;
+			e.PaintBackground(e.CellBounds, true);
+			Rectangle r = e.CellBounds;
+			if (a.ImageBackground != null) e.Graphics.DrawImage(a.ImageBackground, r);
+			if (img != null)
+			{
+				int h = Math.Min(img.Height, r.Height - 2), w = img.Height == 0 ? 0 : img.Width * h / img.Height;
+				e.Graphics.DrawImage(img, r.X + 2, r.Y + (r.Height - h) / 2, w, h);
+				r = new Rectangle(r.X + w + 4, r.Y, Math.Max(0, r.Width - w - 4), r.Height);
+			}
+			TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, r, e.CellStyle.ForeColor,
+				TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+			e.Handled = true;
 		}
 
 		UltraGridCell CellAt(int row, int column) { return Row(DataRows[row]).Cell(DataRows[row].Cells[column]); }

@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinProgressBar
 		public Appearance FillAppearance
 		{
 			get { return fill ?? (FillAppearance = new Appearance()); }
-			set { fill = Appearance.Bind(fill, value, delegate { if (!fill.BackColor.IsEmpty) ForeColor = fill.BackColor; }); }
+			set { Appearance.Bind(ref fill, value, delegate { if (!fill.BackColor.IsEmpty) ForeColor = fill.BackColor; }); }
 		}
 		public new ProgressBarStyle Style
 		{

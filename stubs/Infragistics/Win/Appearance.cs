@@ -86,12 +86,12 @@ namespace Infragistics.Win
 
 		void OnChanged() { if (Changed != null) Changed(this, EventArgs.Empty); }
 
-		/// <summary>Calls apply now and every time the appearance changes; returns the appearance for the caller's field.</summary>
-		internal static Appearance Bind(Appearance old, Appearance value, EventHandler apply)
+		/// <summary>Puts the appearance in the caller's field and calls apply now and every time it changes.</summary>
+		internal static void Bind(ref Appearance field, Appearance value, EventHandler apply)
 		{
-			if (old != null) old.Changed -= apply;
+			if (field != null) field.Changed -= apply;
+			field = value;
 			if (value != null) { value.Changed += apply; apply(value, EventArgs.Empty); }
-			return value;
 		}
 
 		internal Image GetImage() { return image as Image; }

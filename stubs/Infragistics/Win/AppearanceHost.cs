@@ -21,10 +21,10 @@ namespace Infragistics.Win
 			control.MouseLeave += delegate { if (over) { over = false; Restore(); } };
 		}
 
-		public Appearance Normal { get { return normal ?? (Normal = new Appearance()); } set { normal = Appearance.Bind(normal, value, Changed); } }
+		public Appearance Normal { get { return normal ?? (Normal = new Appearance()); } set { Appearance.Bind(ref normal, value, Changed); } }
 		/// <summary>Applied over the normal appearance (a group box's content area).</summary>
-		public Appearance Content { get { return content ?? (Content = new Appearance()); } set { content = Appearance.Bind(content, value, Changed); } }
-		public Appearance Hot { get { return hot ?? (Hot = new Appearance()); } set { hot = Appearance.Bind(hot, value, HotChanged); } }
+		public Appearance Content { get { return content ?? (Content = new Appearance()); } set { Appearance.Bind(ref content, value, Changed); } }
+		public Appearance Hot { get { return hot ?? (Hot = new Appearance()); } set { Appearance.Bind(ref hot, value, HotChanged); } }
 
 		void Changed(object sender, EventArgs e)
 		{
