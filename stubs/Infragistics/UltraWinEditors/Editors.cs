@@ -151,8 +151,7 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public UltraOptionSet()
 		{
-			var list = new System.Collections.ArrayList();
-			items = new ValueListItemsCollection(new NotifyingList(list, Rebuild));
+			items = new ValueListItemsCollection(new NotifyingList(Rebuild));
 			host = new AppearanceHost(this);
 			ItemSpacingVertical = 4;
 		}
@@ -184,6 +183,14 @@ namespace Infragistics.Win.UltraWinEditors
 		public int TextIndentation { get; set; }
 		public bool FlatMode { get; set; }
 
+		/// <summary>Shows item texts changed since the buttons were made.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			for (int i = 0; i < items.Count && i < Controls.Count; i++)
+				if (Controls[i].Text != items[i].DisplayText) Controls[i].Text = items[i].DisplayText;
+			base.OnPaint(e);
+		}
+
 		void Rebuild()
 		{
 			Controls.Clear();
@@ -202,7 +209,7 @@ namespace Infragistics.Win.UltraWinEditors
 		class NotifyingList : System.Collections.CollectionBase
 		{
 			readonly Action changed;
-			public NotifyingList(System.Collections.ArrayList unused, Action changed) { this.changed = changed; }
+			public NotifyingList(Action changed) { this.changed = changed; }
 			protected override void OnInsertComplete(int index, object value) { changed(); }
 			protected override void OnRemoveComplete(int index, object value) { changed(); }
 			protected override void OnClearComplete() { changed(); }
