@@ -87,6 +87,44 @@ namespace Fenvavik.Util.Imagenes
 		}
 
 		/// <summary>
+		/// Copia independiente de la imagen en 24 bits RGB, a 72 ppp (la resolución y los
+		/// metadatos del original no pasan).
+		/// </summary>
+		public static Bitmap DuplicarImagen24Rgb(Image imagen)
+		{
+			return Duplicar(imagen, new Rectangle(Point.Empty, imagen.Size), PixelFormat.Format24bppRgb);
+		}
+
+		/// <summary>
+		/// Copia independiente de la imagen en 32 bits ARGB.
+		/// </summary>
+		public static Bitmap DuplicarImagen32Argb(Image imagen)
+		{
+			return Duplicar(imagen, new Rectangle(Point.Empty, imagen.Size), PixelFormat.Format32bppArgb);
+		}
+
+		/// <summary>
+		/// Copia en 32 bits ARGB de la parte de la imagen dada por el rectángulo (en píxeles).
+		/// </summary>
+		public static Bitmap DuplicarImagen32Argb(Image imagen, Rectangle area)
+		{
+			return Duplicar(imagen, area, PixelFormat.Format32bppArgb);
+		}
+
+		private static Bitmap Duplicar(Image imagen, Rectangle area, PixelFormat formato)
+		{
+			Bitmap copia = new Bitmap(Math.Max(1, area.Width), Math.Max(1, area.Height), formato);
+			copia.SetResolution(72, 72);
+			using (Graphics g = Graphics.FromImage(copia))
+			{
+				if (formato == PixelFormat.Format24bppRgb)
+					g.Clear(Color.White);
+				g.DrawImage(imagen, new Rectangle(Point.Empty, copia.Size), area, GraphicsUnit.Pixel);
+			}
+			return copia;
+		}
+
+		/// <summary>
 		/// Tamaño en milímetros de una imagen de tantos píxeles a la resolución dada (ppp).
 		/// </summary>
 		public static SizeF TamañoImagenMm(Size pixels, float resolucion)
