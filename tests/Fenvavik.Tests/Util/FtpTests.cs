@@ -5,7 +5,10 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using fenvavik.iDesk;
+using fenvavik.OrderModel;
 using fenvavik.utils.FTP;
+using fenvavik.utils.Ftp;
 using Xunit;
 
 namespace Fenvavik.Tests.Util
@@ -102,15 +105,19 @@ namespace Fenvavik.Tests.Util
 			Assert.Equal(zip.Length, recibidos);
 		}
 
+		// A card payment is registered only when the laboratory's FTP takes its user: a wrong password refuses it.
 		[Fact]
-		public void LoginWithAWrongPasswordFails()
+		public void CardPaymentCheckPassesOnlyWithTheLaboratorysLogin()
 		{
-			FTPFactory ftp = new FTPFactory();
-			ftp.setRemoteHost("127.0.0.1");
-			ftp.setRemoteUser("lab");
-			ftp.setRemotePass("otra");
-			ftp.setRemotePort(servidor.Puerto);
-			Assert.ThrowsAny<WebException>(() => ftp.login());
+			Laboratory lab = new Laboratory();
+			lab.LaboratoryFtpAddress = "127.0.0.1";
+			lab.LaboratoryFtpUser = "lab";
+			lab.LaboratoryFtpPassword = "secreto";
+			lab.LaboratoryPort = servidor.Puerto;
+			Assert.True(new CheckFTP().Check(null, null, new Order(), lab, enumFTPType.StandardFTP));
+
+			lab.LaboratoryFtpPassword = "otra";
+			Assert.False(new CheckFTP().Check(null, null, new Order(), lab, enumFTPType.StandardFTP));
 		}
 
 		// The order upload: order folder made and entered, a file left half sent by a broken upload is completed
