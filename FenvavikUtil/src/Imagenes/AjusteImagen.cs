@@ -40,36 +40,31 @@ namespace Fenvavik.Util.Imagenes
 
 	/// <summary>
 	/// Las operaciones de ajuste de una imagen del álbum: escala de grises, sepia, mejora
-	/// automática de color, Perfectly Clear y ojos rojos.
+	/// automática de color, Perfectly Clear, ojos rojos, y las de edición avanzada (contraste,
+	/// densidad, flash, balance, saturación) una vez establecidas. Hay una de cada tipo.
 	/// </summary>
 	public class OpsAjusteImagen : ListaOpAjusteImagen
 	{
-		private readonly AjusteGrayScale grayScale = new AjusteGrayScale();
-		private readonly AjusteSepiaScale sepiaScale = new AjusteSepiaScale();
-		private readonly AjusteAutoColorLevel autoColorLevel = new AjusteAutoColorLevel(false);
-		private readonly AjustePerfectlyClear perfectlyClear = new AjustePerfectlyClear(false);
-		private readonly AjusteRedEyesIsys redEyesIsys = new AjusteRedEyesIsys(false);
-		private readonly AjusteRedEyes redEyes = new AjusteRedEyes();
 		private bool requierePluginIsys;
 		private bool mejoraAutomaticaDesactivada;
 
 		public OpsAjusteImagen()
 		{
-			operaciones.AddRange(new OpAjuste[] { grayScale, sepiaScale, autoColorLevel, perfectlyClear, redEyesIsys, redEyes });
+			Restaurar();
 		}
 
-		public AjusteGrayScale AjusteGrayScale { get { return grayScale; } }
-		public AjusteSepiaScale AjusteSepiaScale { get { return sepiaScale; } }
-		public AjusteAutoColorLevel AjusteAutoColorLevel { get { return autoColorLevel; } }
-		public AjustePerfectlyClear AjustePerfeclyClear { get { return perfectlyClear; } }
-		public AjusteRedEyesIsys AjusteRedEyesIsys { get { return redEyesIsys; } }
-		public AjusteRedEyes AjusteRedEyes { get { return redEyes; } }
+		public AjusteGrayScale AjusteGrayScale { get { return (AjusteGrayScale)Buscar(TipoOpAjusteImagen.GrayScale); } }
+		public AjusteSepiaScale AjusteSepiaScale { get { return (AjusteSepiaScale)Buscar(TipoOpAjusteImagen.SepiaScale); } }
+		public AjusteAutoColorLevel AjusteAutoColorLevel { get { return (AjusteAutoColorLevel)Buscar(TipoOpAjusteImagen.AjusteAuto); } }
+		public AjustePerfectlyClear AjustePerfeclyClear { get { return (AjustePerfectlyClear)Buscar(TipoOpAjusteImagen.PerfectColorNetServer); } }
+		public AjusteRedEyesIsys AjusteRedEyesIsys { get { return (AjusteRedEyesIsys)Buscar(TipoOpAjusteImagen.RedEyesIsys); } }
+		public AjusteRedEyes AjusteRedEyes { get { return (AjusteRedEyes)Buscar(TipoOpAjusteImagen.RedEyes); } }
 
-		public bool TieneGrayScale { get { return grayScale.Valor; } set { grayScale.Valor = value; } }
-		public bool TieneSepiaScale { get { return sepiaScale.Valor; } set { sepiaScale.Valor = value; } }
-		public bool TieneAutoColorLevel { get { return autoColorLevel.Valor; } set { autoColorLevel.Valor = value; } }
-		public bool TienePerfectlyClear { get { return perfectlyClear.Valor; } set { perfectlyClear.Valor = value; } }
-		public bool TieneRedEyesIsys { get { return redEyesIsys.Valor; } set { redEyesIsys.Valor = value; } }
+		public bool TieneGrayScale { get { return AjusteGrayScale.Valor; } set { AjusteGrayScale.Valor = value; } }
+		public bool TieneSepiaScale { get { return AjusteSepiaScale.Valor; } set { AjusteSepiaScale.Valor = value; } }
+		public bool TieneAutoColorLevel { get { return AjusteAutoColorLevel.Valor; } set { AjusteAutoColorLevel.Valor = value; } }
+		public bool TienePerfectlyClear { get { return AjustePerfeclyClear.Valor; } set { AjustePerfeclyClear.Valor = value; } }
+		public bool TieneRedEyesIsys { get { return AjusteRedEyesIsys.Valor; } set { AjusteRedEyesIsys.Valor = value; } }
 
 		/// <summary>
 		/// Las operaciones se aplican con el plug-in ISYS.
@@ -81,30 +76,71 @@ namespace Fenvavik.Util.Imagenes
 		/// </summary>
 		public bool TieneMejoraAutomaticaDesactivada { get { return mejoraAutomaticaDesactivada; } set { mejoraAutomaticaDesactivada = value; } }
 
+		/// <summary>
+		/// Pone la operación en lugar de la de su tipo.
+		/// </summary>
+		public void EstablecerOp(OpAjuste op)
+		{
+			OpAjuste actual = Buscar(op.Tipo);
+			if (actual != null)
+				operaciones[operaciones.IndexOf(actual)] = op;
+			else
+				operaciones.Add(op);
+		}
+
 		public void QuitarRedEyes()
 		{
-			redEyes.Desactivar();
+			AjusteRedEyes.Desactivar();
 		}
 
 		public void CopiarDe(OpsAjusteImagen otra)
 		{
-			TieneGrayScale = otra.TieneGrayScale;
-			TieneSepiaScale = otra.TieneSepiaScale;
-			TieneAutoColorLevel = otra.TieneAutoColorLevel;
-			TienePerfectlyClear = otra.TienePerfectlyClear;
-			TieneRedEyesIsys = otra.TieneRedEyesIsys;
-			redEyes.Establecer(otra.redEyes.Marco, otra.redEyes.Regiones);
+			operaciones.Clear();
+			foreach (OpAjuste op in otra.operaciones)
+				operaciones.Add(op.Duplicar());
 			requierePluginIsys = otra.requierePluginIsys;
 			mejoraAutomaticaDesactivada = otra.mejoraAutomaticaDesactivada;
 		}
 
+		/// <summary>
+		/// Sin operaciones activas.
+		/// </summary>
 		public void Restaurar()
 		{
-			foreach (OpAjuste op in operaciones)
-				op.Desactivar();
+			operaciones.Clear();
+			operaciones.AddRange(new OpAjuste[] { new AjusteGrayScale(), new AjusteSepiaScale(), new AjusteAutoColorLevel(false),
+				new AjustePerfectlyClear(false), new AjusteRedEyesIsys(false), new AjusteRedEyes() });
 			requierePluginIsys = false;
 			mejoraAutomaticaDesactivada = false;
 		}
+
+		private OpAjuste Buscar(TipoOpAjusteImagen tipo)
+		{
+			foreach (OpAjuste op in operaciones)
+				if (op.Tipo == tipo)
+					return op;
+			return null;
+		}
+	}
+
+	/// <summary>
+	/// Las operaciones de un paso de edición avanzada, que AjusteImagen.AplicarAjustes pone en
+	/// la imagen.
+	/// </summary>
+	public class ParametrosAjusteImagen
+	{
+		private readonly OpsAjusteImagen operaciones = new OpsAjusteImagen();
+		private readonly ArrayList establecidas = new ArrayList();
+
+		public OpsAjusteImagen Operaciones { get { return operaciones; } }
+
+		public void EstablecerOp(OpAjuste op)
+		{
+			operaciones.EstablecerOp(op);
+			establecidas.Add(op);
+		}
+
+		internal ICollection Establecidas { get { return establecidas; } }
 	}
 
 	/// <summary>
@@ -174,6 +210,17 @@ namespace Fenvavik.Util.Imagenes
 			SizeF tamaño = new SizeF(areaRelleno.Width * factor, areaRelleno.Height * factor);
 			return new RectangleF(areaRelleno.X + (areaRelleno.Width - tamaño.Width) / 2f,
 				areaRelleno.Y + (areaRelleno.Height - tamaño.Height) / 2f, tamaño.Width, tamaño.Height);
+		}
+
+		/// <summary>
+		/// Pone las operaciones establecidas en los parámetros (cada una en lugar de la de su
+		/// tipo) y su uso del plug-in ISYS.
+		/// </summary>
+		public void AplicarAjustes(ParametrosAjusteImagen parametros)
+		{
+			foreach (OpAjuste op in parametros.Establecidas)
+				operaciones.EstablecerOp(op.Duplicar());
+			operaciones.RequierePluginIsys = parametros.Operaciones.RequierePluginIsys;
 		}
 
 		public AjusteImagen Duplicar()

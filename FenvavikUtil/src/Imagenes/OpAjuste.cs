@@ -21,7 +21,12 @@ namespace Fenvavik.Util.Imagenes
 		PerfeytCollor = PerfectColorNetServer,
 		MejoraPerfectClear = PerfectColorNetServer,
 		RedEyesIsys,
-		RedEyes
+		RedEyes,
+		Contraste,
+		Densidad,
+		Flash,
+		Balance,
+		Saturacion
 	}
 }
 
@@ -109,6 +114,90 @@ namespace Fenvavik.Util.Imagenes.Ajustes
 			AjusteRedEyes copia = new AjusteRedEyes();
 			copia.Establecer(marco, regiones);
 			return copia;
+		}
+	}
+
+	/// <summary>
+	/// Contraste, brillo e intensidad; 0 deja la imagen igual.
+	/// </summary>
+	public class AjusteContraste : OpAjuste
+	{
+		private float contraste, brillo, intensidad;
+
+		public AjusteContraste(float contraste, float brillo, float intensidad) : base(TipoOpAjusteImagen.Contraste)
+		{
+			this.contraste = contraste;
+			this.brillo = brillo;
+			this.intensidad = intensidad;
+		}
+
+		public float Contraste { get { return contraste; } }
+		public float Brillo { get { return brillo; } }
+		public float Intensidad { get { return intensidad; } }
+		public override bool RequiereAplicar { get { return contraste != 0 || brillo != 0 || intensidad != 0; } }
+		public override void Desactivar() { contraste = brillo = intensidad = 0; }
+		public override OpAjuste Duplicar() { return new AjusteContraste(contraste, brillo, intensidad); }
+	}
+
+	/// <summary>
+	/// Un ajuste de un solo valor (densidad, flash, saturación); 0 deja la imagen igual.
+	/// </summary>
+	public abstract class AjusteValor : OpAjuste
+	{
+		private int valor;
+
+		protected AjusteValor(TipoOpAjusteImagen tipo, int valor) : base(tipo)
+		{
+			this.valor = valor;
+		}
+
+		public int Valor { get { return valor; } }
+		public override bool RequiereAplicar { get { return valor != 0; } }
+		public override void Desactivar() { valor = 0; }
+	}
+
+	public class AjusteDensidad : AjusteValor
+	{
+		public AjusteDensidad(int valor) : base(TipoOpAjusteImagen.Densidad, valor) { }
+		public override OpAjuste Duplicar() { return new AjusteDensidad(Valor); }
+	}
+
+	public class AjusteFlash : AjusteValor
+	{
+		public AjusteFlash(int valor) : base(TipoOpAjusteImagen.Flash, valor) { }
+		public override OpAjuste Duplicar() { return new AjusteFlash(Valor); }
+	}
+
+	public class AjusteSaturacion : AjusteValor
+	{
+		public AjusteSaturacion(int valor) : base(TipoOpAjusteImagen.Saturacion, valor) { }
+		public override OpAjuste Duplicar() { return new AjusteSaturacion(Valor); }
+	}
+
+	/// <summary>
+	/// Factores de los canales rojo, verde y azul; 0 y 1 dejan el canal igual.
+	/// </summary>
+	public class AjusteBalance : OpAjuste
+	{
+		private float r, g, b;
+
+		public AjusteBalance(float r, float g, float b) : base(TipoOpAjusteImagen.Balance)
+		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
+		}
+
+		public float R { get { return r; } }
+		public float G { get { return g; } }
+		public float B { get { return b; } }
+		public override bool RequiereAplicar { get { return !Neutro(r) || !Neutro(g) || !Neutro(b); } }
+		public override void Desactivar() { r = g = b = 0; }
+		public override OpAjuste Duplicar() { return new AjusteBalance(r, g, b); }
+
+		private static bool Neutro(float factor)
+		{
+			return factor == 0f || factor == 1f;
 		}
 	}
 }

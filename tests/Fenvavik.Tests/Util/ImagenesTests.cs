@@ -30,6 +30,26 @@ namespace Fenvavik.Tests.Util
 			Assert.False(ajuste.EsVectorial);
 		}
 
+		// Each advanced-editing step replaces the operation of its kind on the image; a neutral balance (factors 0 or 1)
+		// changes nothing.
+		[Fact]
+		public void AdvancedEditingStepReplacesTheOperationOfItsKind()
+		{
+			AjusteImagen ajuste = new AjusteImagen();
+			ParametrosAjusteImagen paso = new ParametrosAjusteImagen();
+			paso.EstablecerOp(new Fenvavik.Util.Imagenes.Ajustes.AjusteContraste(20, 0, 0));
+			paso.Operaciones.RequierePluginIsys = true;
+			ajuste.AplicarAjustes(paso);
+			Assert.True(ajuste.Operaciones.TieneAjusteActivo(TipoOpAjusteImagen.Contraste));
+			Assert.True(ajuste.Operaciones.RequierePluginIsys);
+
+			paso = new ParametrosAjusteImagen();
+			paso.EstablecerOp(new Fenvavik.Util.Imagenes.Ajustes.AjusteContraste(0, 0, 0));
+			paso.EstablecerOp(new Fenvavik.Util.Imagenes.Ajustes.AjusteBalance(1, 0, 1));
+			ajuste.AplicarAjustes(paso);
+			Assert.True(ajuste.EsNeutro);
+		}
+
 		// The three editors name the two automatic enhancements differently; each name finds the same operation.
 		[Fact]
 		public void EveryEditorsNameOfTheAutomaticEnhancementsFindsIt()
