@@ -125,6 +125,53 @@ namespace Fenvavik.Util.Imagenes
 		}
 
 		/// <summary>
+		/// Copia reducida (o ampliada) de la superficie al tamaño exacto dado.
+		/// </summary>
+		public static ISuperficieRaster CrearMiniaturaNativa(ISuperficieRaster original, Size tamaño)
+		{
+			Bitmap origen = original.ObtenerBitmapGdi();
+			Bitmap copia = new Bitmap(tamaño.Width, tamaño.Height, origen.PixelFormat == PixelFormat.Format24bppRgb ? PixelFormat.Format24bppRgb : PixelFormat.Format32bppArgb);
+			copia.SetResolution(origen.HorizontalResolution * tamaño.Width / origen.Width, origen.VerticalResolution * tamaño.Height / origen.Height);
+			using (Graphics g = Graphics.FromImage(copia))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(origen, new Rectangle(Point.Empty, tamaño));
+			}
+			return new SuperficieRasterGdi(copia, true);
+		}
+
+		/// <summary>
+		/// Extensión de archivo (con el punto) de un formato de salida ("jpg", "PNG", "tiff"...).
+		/// </summary>
+		public static string ExtensionArchivo(string formato)
+		{
+			string f = (formato ?? "").Trim().TrimStart('.').ToLowerInvariant();
+			switch (f)
+			{
+				case "jpeg": return ".jpg";
+				case "tiff": return ".tif";
+				default: return "." + f;
+			}
+		}
+
+		/// <summary>
+		/// ImageFormat de un formato de salida; porDefecto si no se conoce.
+		/// </summary>
+		public static ImageFormat LeerImageFormat(string formato, ImageFormat porDefecto)
+		{
+			switch (ExtensionArchivo(formato))
+			{
+				case ".jpg": return ImageFormat.Jpeg;
+				case ".png": return ImageFormat.Png;
+				case ".bmp": return ImageFormat.Bmp;
+				case ".tif": return ImageFormat.Tiff;
+				case ".gif": return ImageFormat.Gif;
+				case ".emf": return ImageFormat.Emf;
+				default: return porDefecto;
+			}
+		}
+
+		/// <summary>
 		/// Tamaño en milímetros de una imagen de tantos píxeles a la resolución dada (ppp).
 		/// </summary>
 		public static SizeF TamañoImagenMm(Size pixels, float resolucion)
