@@ -170,3 +170,39 @@ namespace Fenvavik.Geometria
 		}
 	}
 }
+
+namespace Fenvavik.Geometria
+{
+	/// <summary>
+	/// Región poligonal de coordenadas enteras (píxeles de una imagen), con su rectángulo envolvente.
+	/// </summary>
+	public class RegionI
+	{
+		private readonly System.Drawing.Point[] vertices;
+
+		public RegionI(System.Drawing.Point[] vertices)
+		{
+			this.vertices = (System.Drawing.Point[])vertices.Clone();
+		}
+
+		public System.Drawing.Point[] Vertices { get { return (System.Drawing.Point[])vertices.Clone(); } }
+
+		public System.Drawing.Rectangle Limites
+		{
+			get
+			{
+				if (vertices.Length == 0)
+					return System.Drawing.Rectangle.Empty;
+				int minX = int.MaxValue, minY = int.MaxValue, maxX = int.MinValue, maxY = int.MinValue;
+				foreach (System.Drawing.Point p in vertices)
+				{
+					minX = System.Math.Min(minX, p.X);
+					minY = System.Math.Min(minY, p.Y);
+					maxX = System.Math.Max(maxX, p.X);
+					maxY = System.Math.Max(maxY, p.Y);
+				}
+				return System.Drawing.Rectangle.FromLTRB(minX, minY, maxX, maxY);
+			}
+		}
+	}
+}
