@@ -87,6 +87,91 @@ namespace Fenvavik.Util.Imagenes
 		}
 
 		/// <summary>
+		/// Copia independiente de la imagen en 24 bits RGB, a 72 ppp (la resolución y los
+		/// metadatos del original no pasan).
+		/// </summary>
+		public static Bitmap DuplicarImagen24Rgb(Image imagen)
+		{
+			return Duplicar(imagen, new Rectangle(Point.Empty, imagen.Size), PixelFormat.Format24bppRgb);
+		}
+
+		/// <summary>
+		/// Copia independiente de la imagen en 32 bits ARGB.
+		/// </summary>
+		public static Bitmap DuplicarImagen32Argb(Image imagen)
+		{
+			return Duplicar(imagen, new Rectangle(Point.Empty, imagen.Size), PixelFormat.Format32bppArgb);
+		}
+
+		/// <summary>
+		/// Copia en 32 bits ARGB de la parte de la imagen dada por el rectángulo (en píxeles).
+		/// </summary>
+		public static Bitmap DuplicarImagen32Argb(Image imagen, Rectangle area)
+		{
+			return Duplicar(imagen, area, PixelFormat.Format32bppArgb);
+		}
+
+		private static Bitmap Duplicar(Image imagen, Rectangle area, PixelFormat formato)
+		{
+			Bitmap copia = new Bitmap(Math.Max(1, area.Width), Math.Max(1, area.Height), formato);
+			copia.SetResolution(72, 72);
+			using (Graphics g = Graphics.FromImage(copia))
+			{
+				if (formato == PixelFormat.Format24bppRgb)
+					g.Clear(Color.White);
+				g.DrawImage(imagen, new Rectangle(Point.Empty, copia.Size), area, GraphicsUnit.Pixel);
+			}
+			return copia;
+		}
+
+		/// <summary>
+		/// Copia reducida (o ampliada) de la superficie al tamaño exacto dado.
+		/// </summary>
+		public static ISuperficieRaster CrearMiniaturaNativa(ISuperficieRaster original, Size tamaño)
+		{
+			Bitmap origen = original.ObtenerBitmapGdi();
+			Bitmap copia = new Bitmap(tamaño.Width, tamaño.Height, origen.PixelFormat == PixelFormat.Format24bppRgb ? PixelFormat.Format24bppRgb : PixelFormat.Format32bppArgb);
+			copia.SetResolution(origen.HorizontalResolution * tamaño.Width / origen.Width, origen.VerticalResolution * tamaño.Height / origen.Height);
+			using (Graphics g = Graphics.FromImage(copia))
+			{
+				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+				g.DrawImage(origen, new Rectangle(Point.Empty, tamaño));
+			}
+			return new SuperficieRasterGdi(copia, true);
+		}
+
+		/// <summary>
+		/// Extensión de archivo (con el punto) de un formato de salida ("jpg", "PNG", "tiff"...).
+		/// </summary>
+		public static string ExtensionArchivo(string formato)
+		{
+			string f = (formato ?? "").Trim().TrimStart('.').ToLowerInvariant();
+			switch (f)
+			{
+				case "jpeg": return ".jpg";
+				case "tiff": return ".tif";
+				default: return "." + f;
+			}
+		}
+
+		/// <summary>
+		/// ImageFormat de un formato de salida; porDefecto si no se conoce.
+		/// </summary>
+		public static ImageFormat LeerImageFormat(string formato, ImageFormat porDefecto)
+		{
+			switch (ExtensionArchivo(formato))
+			{
+				case ".jpg": return ImageFormat.Jpeg;
+				case ".png": return ImageFormat.Png;
+				case ".bmp": return ImageFormat.Bmp;
+				case ".tif": return ImageFormat.Tiff;
+				case ".gif": return ImageFormat.Gif;
+				case ".emf": return ImageFormat.Emf;
+				default: return porDefecto;
+			}
+		}
+
+		/// <summary>
 		/// Tamaño en milímetros de una imagen de tantos píxeles a la resolución dada (ppp).
 		/// </summary>
 		public static SizeF TamañoImagenMm(Size pixels, float resolucion)
