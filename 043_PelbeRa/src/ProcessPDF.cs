@@ -401,9 +401,9 @@ namespace PelbeRa
 						else 
 							m_adjust		= QuadaLorRender.ImageToPaperAdjust.Mosaic;
 						
-						// m_sheetPDF is filled by reference with the rendered sheet size, and each
+						// m_sheetPDF is filled (out) with the rendered sheet size, and each
 						// page below takes its width and height from it.
-						bmpImagen				= m_render.BitmapRenderGdiPlus(pathImagen,Color.White,m_sheet,m_adjust,ref m_sheetPDF);
+						bmpImagen				= m_render.BitmapRenderGdiPlus(pathImagen,Color.White,m_sheet,m_adjust,out m_sheetPDF);
 						iCopia			= Convert.ToInt32(arrayReturn[2]);
 
 						result			= "Obtenida renderización de imagen " + pathImagen + " total de copias " + iCopia.ToString() + " con ajuste " + strAdjust;
@@ -611,7 +611,7 @@ namespace PelbeRa
 						{							
 							if (imgRect.ImagePath!=null && imgRect.ImagePath!="")
 							{
-							bmpImagen				= m_render.BitmapRenderGdiPlus(imgRect.ImagePath,imgRect.ColorMargin,m_sheet,m_adjust, ref m_sheetPDF);
+							bmpImagen				= m_render.BitmapRenderGdiPlus(imgRect.ImagePath,imgRect.ColorMargin,m_sheet,m_adjust, out m_sheetPDF);
 							p.Canvas.DrawImage(bmpImagen,imgRect.CoordinateX ,imgRect.CoordinateY,imgRect.Width,imgRect.Height,0,KeepAspectRatio.None,pDF2.LevelCompresion,1,pDF2.TipoCompresion);
 							}
 						}

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using fenvavik.config.viesus;
 using System.Xml.Serialization;
 
 namespace QuadaLor.ViesusProcessing.Forms

@@ -1,5 +1,3 @@
-using FenvavikUtils;
-using FenvavikUtils.Resources;
 namespace fenvavik.utils.Image
 {
 	/// <summary>

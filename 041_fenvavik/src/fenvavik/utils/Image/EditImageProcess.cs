@@ -9,8 +9,6 @@ using Leadtools.Codecs;
 using Leadtools.ImageProcessing.Color;
 
 using fenvavik.utils.Image.ImageEdit;
-using fenvavik.utils.Registry;
-using fenvavik.util;
 
 
 

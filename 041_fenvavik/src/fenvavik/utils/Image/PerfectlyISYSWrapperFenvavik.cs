@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using Leadtools;
 using Leadtools.ImageProcessing;
-using fenvavik.utils.Cfg;
 using Fenvavik.Util.Imagenes;
 using Fenvavik.Util.Imagenes.Raster;
 using Fenvavik.Util;

@@ -35,7 +35,12 @@ namespace fenvavik.utils.Image
             /// <summary>
             /// Adjust paper sheet to image proportions, sheet height will be maintained
             /// </summary>
-            AdjustPaperToImageSizeKeepHeight
+            AdjustPaperToImageSizeKeepHeight,
+
+            /// <summary>Names PelbeRa gives them: the whole image inside the paper, the paper filled, the paper's width kept</summary>
+            Uniform = AdjustImageToPaper,
+            Mosaic = FillImageInPaper,
+            Horizontal = AdjustPaperToImageSizeKeepWidth
         };
 
         // Used for testing if image ratio and paper ratio are the same
@@ -400,6 +405,28 @@ namespace fenvavik.utils.Image
             // Border
             DrawBorder(g, canvasSize, hborder, borderColor);
         }
+
+		/// <summary>
+		/// The paper takes the image's proportions, keeping its width or its height: the image fills the
+		/// canvas (inside the border) and finalSize is the canvas the new paper holds, to which the
+		/// canvas is stretched when drawn at the new paper size. True when the paper changed.
+		/// </summary>
+		private bool RenderAdjustPaperToImageGdiPlus(Graphics g, Size canvasSize,
+			Bitmap image, int dpi, int borderWidth, Color borderColor,
+			ImageToPaperAdjust adjust, out Size finalSize)
+		{
+			int hborder = (int)((double)borderWidth/25.4*dpi);
+			DrawImageSameRatio(g, image, hborder, canvasSize);
+			DrawBorder(g, canvasSize, hborder, borderColor);
+
+			if(adjust == ImageToPaperAdjust.AdjustPaperToImageSizeKeepWidth)
+				finalSize = new Size(canvasSize.Width, 2*hborder + (int)Math.Round(
+					(double)(canvasSize.Width-2*hborder)*image.Height/image.Width));
+			else
+				finalSize = new Size(2*hborder + (int)Math.Round(
+					(double)(canvasSize.Height-2*hborder)*image.Width/image.Height), canvasSize.Height);
+			return finalSize != canvasSize;
+		}
 
 		private void DrawImageSameRatio(Graphics g, Bitmap image, int borderPixelWidth, Size canvasSize)
 		{

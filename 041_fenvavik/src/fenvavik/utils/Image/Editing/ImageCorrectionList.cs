@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using Leadtools;
 using fenvavik.utils.Image;
-using FenvavikUtils;
 
 namespace fenvavik.utils.Image.Editing
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using Leadtools;
-using FenvavikUtils;
-using FenvavikUtils.Resources;
 
 namespace fenvavik.utils.Image.Editing
 {
