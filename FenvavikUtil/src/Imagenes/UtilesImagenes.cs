@@ -22,20 +22,6 @@ namespace Fenvavik.Util.Imagenes
 			return bitmap;
 		}
 
-		/// <summary>
-		/// Copia de la imagen en un bitmap ARGB de 32 bits de su tamaño y resolución.
-		/// </summary>
-		public static Bitmap DuplicarImagen32Argb(Image imagen)
-		{
-			Bitmap copia = CrearBitmap(imagen.Size, imagen.HorizontalResolution);
-			using (Graphics g = Graphics.FromImage(copia))
-			{
-				g.CompositingMode = CompositingMode.SourceCopy;
-				g.DrawImage(imagen, new Rectangle(Point.Empty, imagen.Size));
-			}
-			return copia;
-		}
-
 		public static void AlmacenarPng(Image imagen, string ubicacion)
 		{
 			imagen.Save(ubicacion, ImageFormat.Png);
