@@ -121,11 +121,21 @@ namespace fenvavik.utils.FTP
 			// The data port is reached on the host of the session: a server behind NAT may
 			// announce an address that is not reachable from here.
 			datos = Conectar(host, int.Parse(m.Groups[5].Value) * 256 + int.Parse(m.Groups[6].Value));
-			if (desde > 0)
-				Esperar("REST " + desde, 350);
-			Esperar(comando, 125, 150);
-			Stream s = datos.GetStream();
-			return ssl ? Cifrar(s) : s;
+			try
+			{
+				if (desde > 0)
+					Esperar("REST " + desde, 350);
+				Esperar(comando, 125, 150);
+				Stream s = datos.GetStream();
+				return ssl ? Cifrar(s) : s;
+			}
+			catch
+			{
+				if (datos != null)
+					datos.Close();
+				datos = null;
+				throw;
+			}
 		}
 
 		public void FinDatos()
