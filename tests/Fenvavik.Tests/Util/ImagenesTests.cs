@@ -68,6 +68,21 @@ namespace Fenvavik.Tests.Util
 			Assert.Equal(new SizeF(100, 50), Encajado.EncajarMarco(new SizeF(100, 100), new SizeF(400, 200), OpcionesEncajado.Ninguna));
 			Assert.Equal(1f, Encajado.EscalarParaRellenar(new SizeF(50, 50), new SizeF(100, 50)));
 			Assert.Equal(270f, AjusteImagen.NormalizarAngulo(-90f));
+
+			// A 200x100 photo in a 100x100 mm frame of a 25.4 ppp reference: the frame is 100x100 px, the whole photo
+			// fits as 100x50 in its middle, and filling takes the 100x100 px of the photo's centre.
+			using (Bitmap referencia = new Bitmap(10, 10))
+			{
+				referencia.SetResolution(25.4f, 25.4f);
+				using (Graphics g = Graphics.FromImage(referencia))
+				{
+					g.PageUnit = GraphicsUnit.Millimeter;
+					MarcoImagen marco = new MarcoImagen(new Size(200, 100), g, new RectangleF(0, 0, 100, 100));
+					Assert.Equal(new RectangleF(0, 0, 100, 100), marco.AreaMarcoPixF);
+					Assert.Equal(new RectangleF(0, 25, 100, 50), marco.EncajarImagenPixF());
+					Assert.Equal(new RectangleF(50, 0, 100, 100), marco.RellenarMarcoPixF());
+				}
+			}
 		}
 	}
 }
