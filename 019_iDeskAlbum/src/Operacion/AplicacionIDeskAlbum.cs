@@ -8,7 +8,7 @@ using iDeskAlbum.Presentacion;
 using iDeskAlbum.Operacion;
 
 using fenvavik.iDesk;
-using fenvavik.Factory;
+using PhotoProducts.Albums;
 using fenvavik.ViewInterfaces;
 
 using iDeskAlbum.Presentacion.Vistas;

@@ -2,6 +2,7 @@ using Fenvavik.Aplicacion;
 using Fenvavik.Aplicacion.Operacion;
 using iDeskAlbum.Configuracion;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 
 namespace iDeskAlbum.Operacion
 {

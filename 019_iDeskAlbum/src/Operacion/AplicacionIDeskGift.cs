@@ -1,4 +1,5 @@
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.Aplicacion;
 using iDeskAlbum.Configuracion;

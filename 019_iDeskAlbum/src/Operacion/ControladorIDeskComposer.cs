@@ -12,13 +12,13 @@ namespace iDeskAlbum.Operacion
         /// <summary>
         /// Receives every state change that NotificarEstadoOperacion maps to a host state.
         /// </summary>
-        fenvavik.iDesk.iDeskComposerControler deskControler;
+        PhotoProducts.Albums.iDeskComposerControler deskControler;
 
         /// <summary>
         /// Constructor
         /// </summary>
         public ControladorIDeskComposer(Fenvavik.Util.Traza.IContextoTraza traza, 
-            fenvavik.iDesk.iDeskComposerControler deskControler)
+            PhotoProducts.Albums.iDeskComposerControler deskControler)
             : base(traza)
         {
             this.deskControler = deskControler;
@@ -30,7 +30,7 @@ namespace iDeskAlbum.Operacion
         /// entorno iDeskComposer
         /// </summary>
         /// <returns></returns>
-        public fenvavik.iDesk.iDeskComposerControler ObtenerDeskController()
+        public PhotoProducts.Albums.iDeskComposerControler ObtenerDeskController()
         {
             return this.deskControler;
         }
@@ -60,42 +60,42 @@ namespace iDeskAlbum.Operacion
         public override void NotificarEstadoOperacion(IdEstadoOperacion estado)
         {
             // traduce el estado al del entorno iDeskComposer
-            fenvavik.iDesk.iDeskComposerState estadoDeskComposer;
+            PhotoProducts.Albums.iDeskComposerState estadoDeskComposer;
             // States with no matching host state reach the default branch and are not reported.
             switch (estado)
             {
                 case IdEstadoOperacion.Inicializando:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Initializing;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Initializing;
                     break;
                 case IdEstadoOperacion.Cargando:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Loading;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Loading;
                     break;
                 case IdEstadoOperacion.Componiendo:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Composing;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Composing;
                     break;
                 case IdEstadoOperacion.Editando:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Editing;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Editing;
                     break;
                 case IdEstadoOperacion.Produciendo:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Rendering;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Rendering;
                     break;
                 case IdEstadoOperacion.Finalizado:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Finished;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Finished;
                     break;
                 case IdEstadoOperacion.Cancelado:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Cancelled;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Cancelled;
                     break;
                 case IdEstadoOperacion.ErrorRenderizado:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.RenderingError;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Error;
                     break;
                 case IdEstadoOperacion.Guardado:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Saved;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Saved;
                     break;
                 case IdEstadoOperacion.Abortado:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Aborted;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Aborted;
                     break;
                 case IdEstadoOperacion.Disposed:
-                    estadoDeskComposer = fenvavik.iDesk.iDeskComposerState.Disposed;
+                    estadoDeskComposer = PhotoProducts.Albums.iDeskComposerState.Disposed;
                     break;
                 default:
                     return;

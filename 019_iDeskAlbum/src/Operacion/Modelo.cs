@@ -5,7 +5,6 @@ using Fenvavik.Aplicacion;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.Util.Configuracion;
 using Fenvavik.Util.Traza;
-using Fenvavik.Util.Archivos;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Almacenamiento;

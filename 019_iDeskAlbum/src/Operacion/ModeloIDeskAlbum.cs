@@ -12,6 +12,7 @@ namespace iDeskAlbum.Operacion
   using Fenvavik.ImageAlbum.Composicion;
 
   using fenvavik.iDesk;
+  using PhotoProducts.Albums;
   using fenvavik.OrderModel;
 
   /// <summary>

@@ -20,7 +20,7 @@ namespace iDeskAlbum.Operacion
 	{
 		#region Constructores
 
-        public ModeloIDeskComposer(Fenvavik.Util.Traza.IContextoTraza traza, fenvavik.iDesk.iDeskComposerControler deskController)
+        public ModeloIDeskComposer(Fenvavik.Util.Traza.IContextoTraza traza, PhotoProducts.Albums.iDeskComposerControler deskController)
             : base(traza)
 		{
 			if (deskController == null)
@@ -33,14 +33,14 @@ namespace iDeskAlbum.Operacion
 
 		#region Variables Locales
 
-        fenvavik.iDesk.iDeskComposerControler deskController;
+        PhotoProducts.Albums.iDeskComposerControler deskController;
         ListaProductosIDeskComposer deskProductList;
 
 		#endregion
 	
 		#region Propiedades
 
-        public fenvavik.iDesk.iDeskComposerControler DeskController
+        public PhotoProducts.Albums.iDeskComposerControler DeskController
 		{
 			get
 			{

@@ -1,5 +1,6 @@
 using System;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using fenvavik.OrderModel;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
@@ -7,7 +8,6 @@ using Fenvavik.ImageAlbum.Composicion;
 
 using Fenvavik.ImageAlbum;
 using Fenvavik.Util.Traza;
-using Fenvavik.Util.QuadaLor;
 using System.IO;
 using Fenvavik.IOF;
 

@@ -1,13 +1,10 @@
 using System;
 using System.Xml.Serialization;
 
-using fenvavik.QuadaLor;
 using fenvavik.OrderModel;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
 
-using Fenvavik.Util.Diagnostico;
-using Fenvavik.Util.Cadenas;
 
 using Fenvavik.ImageAlbum.Composicion;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Fenvavik;
 using Fenvavik.ImageAlbum;
-using Fenvavik.Infra.Aplicacion.IOF;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.IOF;
 using Fenvavik.Util;

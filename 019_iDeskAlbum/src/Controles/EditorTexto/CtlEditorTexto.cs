@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Fenvavik.Aplicacion;
-using Fenvavik.Aplicacion.Formularios;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Fenvavik.ImageAlbum;

@@ -7,6 +7,7 @@ namespace iDeskAlbum.Controles.RollingCalendars
     using System.Drawing;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
+    using Appearance = Infragistics.Win.Appearance;
 
     public class Calendar : UserControl
     {

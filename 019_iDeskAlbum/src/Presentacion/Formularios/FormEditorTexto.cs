@@ -8,11 +8,6 @@ using Fenvavik.ImageAlbum.UI.Utilidad.Traducciones;
 using Fenvavik.ImageAlbum.PrintDocuments.DisenyoMarcos;
 using Fenvavik.Infra.Aplicacion.Presentacion;
 using Fenvavik.Aplicacion.Presentacion;
-using Fenvavik.Aplicacion.Configuracion;
-using Fenvavik.Aplicacion.Seguridad;
-using Fenvavik.Aplicacion.Comun.Logs;
-using Fenvavik.Aplicacion.Comun.DatosBasicos;
-using Fenvavik.Aplicacion.Comun.Errores;
 
 namespace iDeskAlbum.Presentacion.Formularios
 {

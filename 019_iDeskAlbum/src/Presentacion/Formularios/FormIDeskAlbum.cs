@@ -15,6 +15,7 @@ using iDeskAlbum.Controles.PaletaColor;
 using fenvavik.utils;
 using iDeskAlbum.Presentacion.Appearances;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 
 namespace iDeskAlbum.Presentacion.Formularios
 {
@@ -194,7 +195,7 @@ namespace iDeskAlbum.Presentacion.Formularios
       // Direct cast: a controller of another type throws InvalidCastException here, unlike the
       // type check in PrepararVistas.
       ControladorIDeskAlbum c = (ControladorIDeskAlbum)ObtenerControlador();
-      fenvavik.iDesk.iDeskAlbumControler controler = c.ObtenerDeskController();
+      PhotoProducts.Albums.iDeskAlbumControler controler = c.ObtenerDeskController();
       this.WindowState = controler.WindowState;
       this.MinimumSize = controler.MinimumSize;
       this.Icon = controler.Icon;

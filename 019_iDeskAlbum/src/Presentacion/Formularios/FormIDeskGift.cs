@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Fenvavik.Aplicacion.Presentacion;
-using Fenvavik.Infra.Aplicacion.Cabecero;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
@@ -11,6 +10,7 @@ using Infragistics.Win.UltraWinToolbars;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Vistas;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using fenvavik.CommonControls;
 
 namespace iDeskAlbum.Presentacion.Formularios {

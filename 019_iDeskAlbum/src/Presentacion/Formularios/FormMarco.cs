@@ -17,21 +17,16 @@ using Fenvavik.ImageAlbum.Tarea;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Tareas;
 using Fenvavik.Util.Traza;
-using Fenvavik.Util.Mensajeria;
 using fenvavik.ProductModel.Products;
 
 using Fenvavik.Aplicacion.Presentacion;
-using Fenvavik.Aplicacion.Personalizacion;
-using Fenvavik.Aplicacion.Presentacion.Comandos;
-using Fenvavik.Aplicacion.Presentacion.FormatoVisual;
 using Fenvavik.Aplicacion.Idiomas;
 using Fenvavik.Aplicacion.Operacion;
-using Fenvavik.Aplicacion.Operacion.Comandos;
-using Fenvavik.Aplicacion.Mensajeria;
 
 using fenvavik.OrderModel;
 using fenvavik.CommonControls;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 
 using iDeskAlbum.Operacion.Idiomas;
 using iDeskAlbum.Idiomas;

@@ -5,8 +5,6 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.IOF;
-using Fenvavik.Presentacion.Controles;
-using Fenvavik.Util.Sesiones;
 using Fenvavik.Util.Traza;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;

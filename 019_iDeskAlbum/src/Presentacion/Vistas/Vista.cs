@@ -17,6 +17,7 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using fenvavik.OrderModel;
 using Fenvavik.IOF;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using fenvavik.CommonControls;
 using fenvavik.utils;
 

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.IO;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.Aplicacion.Idiomas;
-using Fenvavik.Aplicacion.Recursos;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;

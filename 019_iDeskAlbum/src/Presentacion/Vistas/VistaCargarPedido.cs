@@ -14,7 +14,6 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using iDeskAlbum.Presentacion.Appearances;
 
 using fenvavik.utils;
-using Fenvavik.Util.QuadaLor;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {

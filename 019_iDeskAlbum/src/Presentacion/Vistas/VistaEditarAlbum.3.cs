@@ -10,8 +10,6 @@ using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
-using Fenvavik.Plantillas;
-using Fenvavik.PE;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinMaskedEdit;
@@ -19,6 +17,7 @@ using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using fenvavik.CommonControls;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
@@ -521,15 +520,15 @@ namespace iDeskAlbum.Presentacion.Vistas
 
             // Advanced editing in the tools palette is left unchanged when there is no desk
             // controller.
-            fenvavik.iDesk.iDeskAlbumControler controlIDESKALBUM = ((ControladorIDeskAlbum)this.ObtenerControlador()).ObtenerDeskController();
+            PhotoProducts.Albums.iDeskAlbumControler controlIDESKALBUM = ((ControladorIDeskAlbum)this.ObtenerControlador()).ObtenerDeskController();
             if (controlIDESKALBUM != null)
             {
                 paletaHerramientasEditor.EdicionAvanzadaActiva = controlIDESKALBUM.AdvancedEdit;
             }
 
             // The size slider is driven by the thumbnail width only.
-            this.trackImageSize.Value = this.EstiloPresentacion.TamañoMiniaturaImagenes.Width;
-            listaFotos.TamañoMiniaturas = this.EstiloPresentacion.TamañoMiniaturaImagenes;
+            this.trackImageSize.Value = EstiloPresentacion.TamañoMiniaturaImagenes.Width;
+            listaFotos.TamañoMiniaturas = EstiloPresentacion.TamañoMiniaturaImagenes;
             listaFotos.Alignment = ListViewAlignment.Top;
             listaFotos.AutoArrange = true;
             listaFotos.TextoDescargandoImagen = LiteralesAplicacion.DescargandoImagen;
@@ -545,7 +544,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.listaFotos.ColorSeleccionado = EstiloPresentacion.ColorSeleccionListas;
             this.listaHojas.ColorSeleccionado = EstiloPresentacion.ColorSeleccionListas;
             this.listaHojas.ColorMarcador = Color.FromArgb(78, 96, 105);
-            this.listaHojas.TamañoMiniaturas = this.EstiloPresentacion.TamañoMiniaturaHojas;
+            this.listaHojas.TamañoMiniaturas = EstiloPresentacion.TamañoMiniaturaHojas;
 
             this.editorTexto = this.ObtenerControlador().ObtenerFormEditorTexto();
             // The text editor is owned by the main form, so it stays above it and closes with it.

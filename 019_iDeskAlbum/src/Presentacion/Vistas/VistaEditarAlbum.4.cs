@@ -20,7 +20,6 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.Util.Traza;
 using Fenvavik.Util.Imagenes;
 using Fenvavik.Util.Imagenes.Ajustes;
-using IDeskImage.Buscador;
 
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Formularios;

@@ -3,7 +3,6 @@
 using System;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTabControl;
-using Fenvavik.Infra.Aplicacion.Comandos;
 using Fenvavik.ImageAlbum;
 using Fenvavik.Util.Catalogacion;
 using Fenvavik.ImageAlbum.Composicion;
@@ -26,7 +25,6 @@ using System.Text;
 using fenvavik.CommonControls;
 using System.Threading;
 using System.Windows.Forms;
-using fenvavik.TipoMaterial;
 
 #endregion // Using
 

@@ -2,7 +2,6 @@ using Fenvavik.ImageAlbum.Catalogacion.Mascaras;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
-using Fenvavik.Operaciones;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Comandos;
@@ -17,7 +16,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaMascaras;
-using Fenvavik.Controles.ListaFormatos;
 using Fenvavik.ImageAlbum.Comandos;
 using Fenvavik.Util;
 

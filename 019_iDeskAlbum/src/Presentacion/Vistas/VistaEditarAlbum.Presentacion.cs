@@ -14,7 +14,6 @@ using Infragistics.Win.UltraWinEditors;
 using Fenvavik;
 using Fenvavik.Aplicacion;
 using Fenvavik.Aplicacion.Operacion;
-using Fenvavik.Aplicacion.Configuracion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Configuracion;
 using Fenvavik.ImageAlbum.Catalogacion;
@@ -33,6 +32,7 @@ using iDeskAlbum.Presentacion.Formularios;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Util;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using fenvavik.iDesk.MaterialNavigator;
 
 namespace iDeskAlbum.Presentacion.Vistas

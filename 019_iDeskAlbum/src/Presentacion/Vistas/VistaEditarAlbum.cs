@@ -19,18 +19,11 @@ using iDeskAlbum.Idiomas;
 
 
 using fenvavik;
-using fenvavik.Idiomas;
-using fenvavik.imaging;
 using fenvavik.utils;
-using fenvavik.product;
-using fenvavik.product.Calculadora;
-using fenvavik.product.Pedido;
 using Fenvavik.ImageAlbum.Operacion.Eventos;
 using Fenvavik.ImageAlbum.Controles.Browser;
 using Fenvavik.ImageAlbum.Util;
-using fenvavik.composicion;
 using Fenvavik.ImageAlbum.Composicion;
-using fenvavik.product.Material;
 using Fenvavik.ImageAlbum.Composicion.Busquedas;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion.Paginas;

@@ -10,6 +10,7 @@ using Fenvavik.ImageAlbum.UI.Dialogos;
 using Fenvavik.Infra.Aplicacion;
 using Fenvavik.Util.Imagenes.Ajustes;
 using fenvavik.iDesk;
+using PhotoProducts.Albums;
 using fenvavik.iDesk.MaterialNavigator;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
@@ -17,7 +18,6 @@ using iDeskAlbum.Operacion.Tareas;
 using fenvavik.ProductModel.Material;
 using Infragistics.Win.UltraWinToolbars;
 using System.Windows.Forms;
-using Fenvavik.Wiew.Infra.Aplicacion;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using iDeskAlbum.Idiomas;
-using Fenvavik.Aplicacion.Formateadores;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion;
@@ -31,11 +30,8 @@ using iDeskAlbum.Presentacion.Dialogos;
 using iDeskAlbum.Presentacion.Utiles;
 using iDeskAlbum.Presentacion.Utiles.Diseno;
 using iDeskAlbum.Sesion;
-using CommonControls.Controls;
 using iDeskProductNavigator.Elementos;
 using iDeskProductNavigator;
-using ProductModel;
-using OrderModel;
 using WiewInterfaces;
 
 namespace iDeskAlbum.Presentacion.Vistas
@@ -578,7 +574,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             // This runs on both paths, so on a worker thread it executes after the marshalled call
             // has already run on the UI thread, touching the control a second time off that
             // thread.
-            listaFotos.SetItemsSpacing(this.EstiloPresentacion.MiniaturasSpacingImagenes.Width, this.EstiloPresentacion.MiniaturasSpacingImagenes.Height);
+            listaFotos.SetItemsSpacing(EstiloPresentacion.MiniaturasSpacingImagenes.Width, EstiloPresentacion.MiniaturasSpacingImagenes.Height);
         }
         #endregion
 
@@ -696,18 +692,5 @@ namespace iDeskAlbum.Presentacion.Vistas
             Comandos.DiferirComando(IdComando.AGREGAR_ARCHIVOS);
         }
 
-        #region Gestión del cierre
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-            {
-                // Detaching events is attempted before base disposal; an exception there is
-                // swallowed so base.Dispose still runs.
-                try { DesacoplarEventos(); }
-                catch { }
-            }
-            base.Dispose(disposing);
-        }
-        #endregion
     }
 }

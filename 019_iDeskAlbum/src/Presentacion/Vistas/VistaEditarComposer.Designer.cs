@@ -13,9 +13,14 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// <param name="disposing">true si los recursos administrados se deben eliminar; false en caso contrario, false.</param>
         protected override void Dispose( bool disposing )
         {
-            if( disposing && (components != null) )
+            if( disposing )
             {
-                components.Dispose();
+                // Detaching events is attempted before base disposal; an exception there is
+                // swallowed so base.Dispose still runs.
+                try { DesacoplarEventos(); }
+                catch { }
+                if( components != null )
+                    components.Dispose();
             }
             base.Dispose( disposing );
         }

@@ -19,8 +19,6 @@ using Leadtools;
 using Leadtools.ImageProcessing;
 using iDeskAlbum.Presentacion.Controles.PaletaColor;
 using fenvavik.utils;
-using Fenvavik.Aplicacion.Operations;
-using Fenvavik.Aplicacion.Configuracion;
 using Fenvavik.ImageAlbum.Controles.ListaCliparts;
 using Fenvavik.ImageAlbum.Controles.ListaTexturas;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;

@@ -10,7 +10,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
 
-using Fenvavik.Util.Diagnostico;
 using Fenvavik.Util.Imagenes;
 using Fenvavik.Util.Catalogacion;
 
@@ -40,13 +39,10 @@ using iDeskAlbum.Idiomas;
 using Fenvavik.IOF;
 using Fenvavik.ImageAlbum.Productos;
 
-using fenvavik.CommonControls.Descriptions;
-using fenvavik.Shopping;
 using iDeskAlbum.Utils;
 
 using Fenvavik.ImageAlbum.UI.ProgressDialog;
 
-using fenvavik.ImageAlbum.Misc;
 using fenvavik;
 
 namespace iDeskAlbum.Presentacion.Vistas

@@ -6,10 +6,7 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Reflection;
 using Infragistics.Win.UltraWinTabControl;
 
-using fenvavik.corp;
 using fenvavik.utils;
-using fenvavik.model;
-using fenvavik.image;
 
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Task;
@@ -20,8 +17,6 @@ using fenvavik.ProductModel.Material;
 using iDeskProductNavigator;
 
 using Fenvavik.Aplicacion;
-using Fenvavik.Aplicacion.Comun;
-using Fenvavik.Aplicacion.Utils;
 
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Controles;

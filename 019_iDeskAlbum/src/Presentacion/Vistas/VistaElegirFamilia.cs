@@ -1,6 +1,5 @@
 using System;
 using Fenvavik;
-using Fenvavik.Visor;
 using Infragistics.Win.Misc;
 using System.Drawing;
 using System.Windows.Forms;
@@ -16,7 +15,7 @@ using Fenvavik.Util.Imagenes;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {
-	public class VistaElegirFamilia : Fenvavik.Aplicacion.Presentacion.Vista
+	public class VistaElegirFamilia : Vista
 	{
 		private iDeskAlbum.Presentacion.Appearances.AppearanceElegirFamilia appearance;
 		private Infragistics.Win.Misc.UltraButton botonSiguiente;

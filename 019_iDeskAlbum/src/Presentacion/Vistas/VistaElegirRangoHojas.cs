@@ -8,7 +8,6 @@ using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
 using Infragistics.Win;
-using Fenvavik.Aplicacion.Vistas;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {

@@ -13,7 +13,6 @@ using System.IO;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.Aplicacion;
 using iDeskAlbum.Operacion.Tareas;
-using fenvavik.aplicacion.handlers.exp;
 using Fenvavik.Util;
 using fenvavik.utils;
 

@@ -7,9 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using Fenvavik.Aplicacion ;
-using Fenvavik.Aplicacion.Comunicacion ;
 using Fenvavik.Aplicacion.Operacion;
-using Fenvavik.Aplicacion.Traduccion;
 using Fenvavik.ImageAlbum ;
 using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes ;

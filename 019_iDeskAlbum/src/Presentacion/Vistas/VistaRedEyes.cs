@@ -19,7 +19,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 	/// <summary>
 	/// Vista de corrección de ojos rojos.
 	/// </summary>
-	public class VistaRedEyes : iDeskAlbum.Presentacion.Vista
+	public class VistaRedEyes : Vista
 	{
 		#region Variables
 

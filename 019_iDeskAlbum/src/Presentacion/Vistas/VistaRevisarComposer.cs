@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Fenvavik.Aplicacion.Operacion;
-using Fenvavik.Util.Herramientas;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;

@@ -1,9 +1,8 @@
 using Leadtools.ImageProcessing.Color;
-using Fenvavik.Aplicacion.Appearances;
 using iDeskAlbum.Operacion;
 using Fenvavik.Aplicacion;
 
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
     /// <summary>
     /// Clase que contendrá el aspecto de la aplicación
@@ -89,6 +88,32 @@ namespace fenvavik.iDesk
 		public int LowResolutionThreshold = 55;
 		#endregion Datos para la configuración del Fototransformer
         
+    }
+
+    /// <summary>
+    /// Clase que contendrá el aspecto del editor de álbumes
+    /// </summary>
+	public sealed class iDeskAlbumAppearance : IDeskAppearanceBase
+    {
+        public string LogFolder = string.Empty;
+		public string FlashFolder = string.Empty;
+		public string MaterialFolder = string.Empty;
+		public string CodecsFolder = string.Empty;
+		/// <summary>
+		/// Muestra las dimensiones del producto como ayuda emergente.
+		/// </summary>
+		public bool ProductDimensionsAsTip;
+    }
+
+    /// <summary>
+    /// Clase que contendrá el aspecto del editor de regalos
+    /// </summary>
+	public sealed class iDeskGiftAppearance : IDeskAppearanceBase
+    {
+        public string LogFolder = string.Empty;
+		public string FlashFolder = string.Empty;
+		public string MaterialFolder = string.Empty;
+		public string CodecsFolder = string.Empty;
     }
 
 }

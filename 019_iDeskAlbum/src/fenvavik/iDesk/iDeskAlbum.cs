@@ -5,7 +5,6 @@ using Fenvavik.ImageAlbum.UI.Componentes;
 using Fenvavik.ImageAlbum.UI.Configurador;
 using Fenvavik.Aplicacion;
 using iDeskAlbum.Operacion;
-using Fenvavik.Plugin;
 using iDeskAlbum.Presentacion.Formularios;
 using Fenvavik.ImageAlbum.UI.Controles;
 using Fenvavik.ImageAlbum;
@@ -17,7 +16,7 @@ using System.Windows.Forms;
 using Fenvavik.ImageAlbum.Apl;
 #endregion
 
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
 	///////////////////////////////////////////////////////////////////////////////
 	// Estado de iDeskAlbum
@@ -35,7 +34,7 @@ namespace fenvavik.iDesk
 		Saved,
 		Finished,
 		Cancelled,
-		RenderingError,
+		Error,
 		Aborted,
 		/// <summary>
 		/// Disposed is last; any state added after it has to be added in the same position in the
@@ -63,7 +62,7 @@ namespace fenvavik.iDesk
 		Saved,
 		Finished,
 		Cancelled,
-		RenderingError,
+		Error,
 		Aborted,
 		Disposed
 	}
@@ -83,7 +82,7 @@ namespace fenvavik.iDesk
 		Saved,
 		Finished,
 		Cancelled,
-		RenderingError,
+		Error,
 		Aborted,
 		Disposed,
 	}

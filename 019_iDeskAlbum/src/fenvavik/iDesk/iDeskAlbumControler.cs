@@ -3,11 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 using System.Runtime.CompilerServices;
-using Fenvavik.Aplicacion.Comandos;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.Componentes;
 using Fenvavik.Util.Imagenes;
-using ImageAlbum.Editor.Entrada;
 using iDeskAlbum.Configuracion;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Tareas;
@@ -33,10 +30,11 @@ using Fenvavik.ImageAlbum.Productos;
 using Leadtools.ImageProcessing.Color;
 using fenvavik.CommonControls;
 using Fenvavik.Aplicacion;
+using fenvavik.iDesk;
 using Fenvavik.ImageAlbum.CatalogoClipArtsService;
 
 
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
     /// <summary>
     /// Summary description for iDeskAlbumControler.
@@ -94,6 +92,11 @@ namespace fenvavik.iDesk
         /// The finalizer and Dispose both terminate the application and swallow any error. Only
         /// explicit disposal clears the reference, so a second Dispose does nothing.
         /// </summary>
+        public iDeskAlbumControler(iDeskAlbumAppearance appearance, iDeskAlbumLocalization localization)
+        {
+            InitializeApplication(appearance, localization);
+        }
+
         ~iDeskAlbumControler() { Dispose(false); }
         private void Dispose(bool disposing)
         {

@@ -1,4 +1,4 @@
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
     public sealed class iDeskAlbumLocalization
     {

@@ -1,4 +1,4 @@
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
 	/// <summary>
 	/// Argumentos del evento que se genera cuando se cambia el estado de un imaxelalbum

@@ -1,4 +1,4 @@
-namespace fenvavik.iDesk {
+namespace PhotoProducts.Albums {
 	/// <summary>
 	/// .NET controller for iDeskAlbum component.
 	/// </summary>
@@ -10,7 +10,6 @@ namespace fenvavik.iDesk {
 	using Fenvavik.Aplicacion.Operacion;
 	using Fenvavik.Infra.Aplicacion;
 	using Fenvavik.Util;
-	using Fenvavik.Util.Impresion;
 	using Fenvavik.ImageAlbum.Comun.Tareas;
 	using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 	using Fenvavik.ImageAlbum.Material;
@@ -26,6 +25,7 @@ namespace fenvavik.iDesk {
 	using iDeskAlbum.Presentacion;
 	using iDeskAlbum.Operacion;
 	using fenvavik.ProductModel.Products;
+	using fenvavik.iDesk;
 
 	/// <summary>
 	/// Represents the state of a Desk Album component.
@@ -165,6 +165,10 @@ namespace fenvavik.iDesk {
 			// instance.
 			Fenvavik.ImageAlbum.ContextoImageAlbum.EstablecerResampling(MaxMP, MinMP, active);
 		}	
+
+		public iDeskComposerControler(iDeskComposerAppearance appearance, iDeskComposerLocalization localization) {
+			InitializeApplication(appearance, localization);
+		}
 
 		/// <summary>
 		/// Destructor of iDeskComposerControler class.

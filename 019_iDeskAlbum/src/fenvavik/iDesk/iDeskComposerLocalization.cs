@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
 	/// <summary>
 	/// Display settings for the shop. All three values start with defaults and can be replaced

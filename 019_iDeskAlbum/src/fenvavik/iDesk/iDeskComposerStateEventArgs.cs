@@ -1,7 +1,7 @@
 using System;
 
 
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
     /// <summary>
     /// Evento de cambio de estado

@@ -1,4 +1,4 @@
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
 	/// <summary>
 	/// Summary description for iDeskControler.

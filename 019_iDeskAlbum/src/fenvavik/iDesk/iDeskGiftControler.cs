@@ -1,6 +1,7 @@
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
     using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+    using fenvavik.iDesk;
     using fenvavik.OrderModel;
     using fenvavik.ProductModel;
     using fenvavik.ProductModel.Material;
@@ -134,6 +135,11 @@ namespace fenvavik.iDesk
             Fenvavik.ImageAlbum.ContextoImageAlbum.EstablecerResampling(MaxMP, MinMP, active);
         }
         #endregion
+
+        public iDeskGiftControler(iDeskGiftAppearance appearance, iDeskGiftLocalization localization)
+        {
+            InitializeApplication(appearance, localization);
+        }
 
         /// <summary>
         /// Runs only if Dispose was never called, because Dispose suppresses finalization.

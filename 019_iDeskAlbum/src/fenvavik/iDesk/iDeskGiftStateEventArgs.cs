@@ -1,6 +1,6 @@
 using System;
 
-namespace fenvavik.iDesk
+namespace PhotoProducts.Albums
 {
     /// <summary>
     /// Evento de cambio de estado para presentación de Gift
