@@ -46,6 +46,7 @@ namespace AplicacionFenvavik.Idiomas
 		public static string PfThisSheetHasWarn = "This sheet has warnings";
 		public static string PfOk = "Ok";
 		public static string PfSheets = "Sheets";
+		public static string PfCancel = "Cancel";
 		// Application
 		public static string ApUnableToLoadOrder = "There was an error while loading your order.";
 		public static string ApCannotContinue = "Cannot continue, the application will stop.";
