@@ -1093,7 +1093,8 @@ namespace fenvavik.PrintLayouts
 			Dash,
 			DasDot,
 			Dot,
-			Custom
+			Custom,
+			Guillotine
 		}//fin TypeLayoutLine
 		#endregion
 		/// <summary>

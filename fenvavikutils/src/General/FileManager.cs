@@ -50,6 +50,25 @@ namespace fenvavik.utils.FileManagement
 	{
 		public string DriveLetter;
 
+		/// <summary>
+		/// Free and total bytes of the drive.
+		/// </summary>
+		public ulong FreeSpace;
+		public ulong Size;
+
+		/// <summary>
+		/// The drive of the letter ("C:"); on a system without drive letters, the root drive.
+		/// </summary>
+		public static Unit GetUnitByDriveLetter(string driveLetter)
+		{
+			DriveInfo drive = new DriveInfo(Path.DirectorySeparatorChar == '\\' ? driveLetter : "/");
+			Unit unit = new Unit();
+			unit.DriveLetter = drive.RootDirectory.FullName;
+			unit.FreeSpace = (ulong)drive.AvailableFreeSpace;
+			unit.Size = (ulong)drive.TotalSize;
+			return unit;
+		}
+
 		public static Unit[] GetAvailableUnits(DriveType type)
 		{
 			ArrayList units = new ArrayList();
