@@ -25,6 +25,13 @@ namespace fenvavik.PrintLayouts
 		A_4,
 		A_5_Wide,
 		A_5,
+		Letter,
+		Legal,
+		// Los nombres del diseño de PluginModels
+		A4 = A_4,
+		A3 = A_3,
+		SuperA3 = A_3_PlusPlus,
+		Custom = FREE,
 	}
 	/// <summary>
 	/// Descripcion del Tipo de Layout
@@ -38,7 +45,11 @@ namespace fenvavik.PrintLayouts
 		Unico,
 		Z,
 		Manual,
-		Composer
+		Composer,
+		// Los del diseño de PluginModels: copias en el pliego, una imagen por pliego, librito
+		Laboratorio = Copias,
+		Completo = Unico,
+		Firma = Librito
 	}
 	#region LayoutPage
 	/// <summary>

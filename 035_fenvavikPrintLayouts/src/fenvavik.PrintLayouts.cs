@@ -743,6 +743,14 @@ namespace fenvavik.PrintLayouts
 					Medida.Width	=	210;
 					Medida.Height	=	297;
 					break;
+				case LayoutSize.Letter:
+					Medida.Width	=	216;
+					Medida.Height	=	279;
+					break;
+				case LayoutSize.Legal:
+					Medida.Width	=	216;
+					Medida.Height	=	356;
+					break;
 				case LayoutSize.A_5:
 					Medida.Width	=	148;
 					Medida.Height	=	210;

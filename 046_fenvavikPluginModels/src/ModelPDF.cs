@@ -6,7 +6,6 @@ using fenvavik.OrderLabManager.Plugin;
 using fenvavik.PrintLayouts;
 using fenvavik.ProductModel.Customers;
 using fenvavik.OrderLabManager.Common;
-using fenvavik.PluginModels.Destination;
 using System.Reflection;
 using fenvavik.PluginModels.Configuracion;
 using fenvavik.utils.Database;
@@ -70,7 +69,7 @@ namespace fenvavik.PluginModels
             int iResult = 0;
             string strAlbumName = "";
             string strPrintName = "";
-            Layout objAlbum = null;
+            fenvavik.PrintLayouts.Layout objAlbum = null;
             ProductPDF2 objPrint = null;
             ProcessPDF pdf = null;
             DataSet dsOrder;
@@ -79,9 +78,10 @@ namespace fenvavik.PluginModels
             try
             {
 
-                // parameters[0] must be the order DataSet holding a "Jobs" table; a missing or
-                // differently typed argument throws and ends in the catch below.
-                dsOrder = (DataSet)parameters[0];
+                // parameters[0] is the order DataSet holding a "Jobs" table, or the database the
+                // order of the job is read from; a missing or other argument throws and ends in the
+                // catch below.
+                dsOrder = parameters[0] as DataSet ?? ProccesDataOrder((AccessDatabase)parameters[0], jobID);
                 // A new configuration form is built on every call so the saved configuration is
                 // read fresh for each order.
                 frmConfig = new FomrConfig2();
@@ -381,12 +381,30 @@ namespace fenvavik.PluginModels
             return dsConfig;
         }
 
-        private DataSet ProccesDataOrder(AccessDatabase db)
+        /// <summary>
+        /// The order of the job (ODJOBS.JobInternalID = jobID) as ProcessPDF reads it: OrderData,
+        /// Jobs (with the job's internal id as JobID) and Frame_Job, whose frames are also Frames,
+        /// row for row; in the database the frames of a job point at the order's own job id.
+        /// </summary>
+        private DataSet ProccesDataOrder(AccessDatabase db, int jobID)
         {
-
-            DataSet dsOrder =  null;
+            string[,] tables = {
+                { "OrderData", "SELECT o.* FROM ODORDERDATA o JOIN ODJOBS j ON j.OrderID = o.OrderID WHERE j.JobInternalID = ?" },
+                { "Jobs", "SELECT JobInternalID AS JobID, JobNumber, LocalProductCode, JobQuantity, BorderColor, BorderWidth, PrintWidth, PrintHeight FROM ODJOBS WHERE JobInternalID = ?" },
+                { "Frame_Job", "SELECT j.JobInternalID, fj.PrintsRequested, fj.ProductAdjust, f.ImageID, f.ImageName FROM ODJOBS j"
+                    + " JOIN ODFRAMESJOB fj ON fj.OrderID = j.OrderID AND fj.JobInternalID = j.JobID"
+                    + " JOIN ODFRAMES f ON f.OrderID = fj.OrderID AND f.FrameID = fj.FrameInternalID"
+                    + " WHERE j.JobInternalID = ? ORDER BY fj.FramesJobInternalID" } };
+            DataSet dsOrder = new DataSet();
+            for (int i = 0; i < tables.GetLength(0); i++)
+            {
+                db.DoQuery(tables[i, 1], dsOrder, jobID);
+                dsOrder.Tables["Table"].TableName = tables[i, 0];
+            }
+            DataTable frames = dsOrder.Tables["Frame_Job"].Copy();
+            frames.TableName = "Frames";
+            dsOrder.Tables.Add(frames);
             return dsOrder;
-           
         }
 
         /// <summary>

@@ -112,7 +112,7 @@ namespace fenvavik.PluginModels {
 				// Throws on empty, non-numeric or out-of-range text; the catch below reports it,
 				// so ProcessOrder never runs with a bad number.
 				OrderId = Convert.ToInt32(this.txtJob.Text);
-				AccessDatabase database = new AccessDatabase("Data Source=C:\\\\Archivos de programa\\\\Fenvavik\\\\ImageDesk Pelrerix\\\\Data\\\\iDesk.mdb;Provider=\"Microsoft.Jet.OLEDB.4.0\";User ID=Admin;");
+				AccessDatabase database = new AccessDatabase("Data Source=" + Application.StartupPath + "\\Data\\iDesk.mdb;Provider=\"Microsoft.Jet.OLEDB.4.0\";User ID=Admin;");
 				// Only a return of 0 counts as success; any other value shows the message the
 				// plugin placed in mensaje.
 				if (this.pdf.ProcessOrder(OrderId, ref mensaje, database) == 0)
@@ -132,7 +132,7 @@ namespace fenvavik.PluginModels {
 		{
 			try
 			{
-				AccessDatabase database = new AccessDatabase("Data Source=C:\\\\Archivos de programa\\\\Fenvavik\\\\ImageDesk Pelrerix\\\\Data\\\\iDesk.mdb;Provider=\"Microsoft.Jet.OLEDB.4.0\";User ID=Admin;");
+				AccessDatabase database = new AccessDatabase("Data Source=" + Application.StartupPath + "\\Data\\iDesk.mdb;Provider=\"Microsoft.Jet.OLEDB.4.0\";User ID=Admin;");
 				this.pdf.Config(database);
 
 			}

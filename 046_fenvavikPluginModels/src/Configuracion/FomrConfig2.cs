@@ -633,11 +633,9 @@ namespace fenvavik.PluginModels.Configuracion
 
 		private bool SaveCFG()
 		{
-			string dir = System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().CodeBase.ToString());
-			// CodeBase is a URI, so GetDirectoryName gives a string like "file:\C:\Plugins".
-			// Dropping everything up to the first backslash leaves "C:\Plugins". LoadCFG uses the
-			// same step, so both read and write the same file.
-			dir = dir.Substring(dir.IndexOf("\\",0)+1);
+			// The folder of the assembly's file; LoadCFG uses the same, so both read and write the
+			// same file.
+			string dir = System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 			FileStream fs = null;
 			try
 			{
@@ -658,8 +656,7 @@ namespace fenvavik.PluginModels.Configuracion
 
 		private bool LoadCFG()
 		{
-			string dir = System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().CodeBase.ToString());
-			dir = dir.Substring(dir.IndexOf("\\",0)+1);
+			string dir = System.IO.Path.GetDirectoryName(Assembly.GetCallingAssembly().Location);
 
 			// Without a file, the empty Config from the field initializer stays in place and every
 			// list starts empty.
