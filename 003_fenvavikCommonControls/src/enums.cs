@@ -7,6 +7,8 @@ namespace fenvavik.CommonControls
         ButtonForward = 0,
         ButtonBackward = 1,
         ButtonCancel = 2,
+        IDeskTransparentAlbumBackButtonLeft,
+        IDeskTransparentAlbumSelectButtonRight
     }
 
     /// <summary>
@@ -16,7 +18,9 @@ namespace fenvavik.CommonControls
     {
         ButtonForward = 0,
         ButtonBackward = 1,
-        ButtonCancel = 2
+        ButtonCancel = 2,
+        Style1, Style2, Right, Left, RightNext, LeftPrevious, Next, Cancel,
+        NEXT_RIGHT_ICON, PREVIOUS_LEFT_ICON, SmallRound, SmallImage_Text
     }
 
     public enum VisualStyles
@@ -48,7 +52,9 @@ namespace fenvavik.CommonControls
         AdjustToSize = 0,
         RepeatVerticalAdjustHorizontal = 1,
         RepeatHorizontalVertical = 2,
-        RepeatHorizontalAdjustVertical = 3
+        RepeatHorizontalAdjustVertical = 3,
+        Normal, Horizontal, Horizontally, TiledHorizontal, WestEast, Vertical, Tiled, Both, FillAndRepeat,
+        PixelPatternWithImage, CenteredOnce, CenteredHV, HVCenter, BestFit, FullRectFit, FillAndStretch, WhiteImage
     }
 
     /// <summary>

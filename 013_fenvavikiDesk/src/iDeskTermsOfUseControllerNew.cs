@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using fenvavik.utils;
-using fenvavik.utils.General;
 using fenvavik.iDesk.Common;
 using fenvavik.CommonControls;
 using fenvavik.ViewInterfaces;

@@ -6,7 +6,6 @@ using System.Media;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
-using FenvavikUtils;
 
 namespace fenvavik.iDesk
 {

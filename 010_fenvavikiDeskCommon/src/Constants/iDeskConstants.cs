@@ -3,12 +3,7 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using System.Data.SqlClient;
-using fenvavik.iDesk.Config.ser.config;
-using fenvavik.iDesk.Config.ser;
-using fenvavik.iDesk.Config;
 using Microsoft.Win32;
-using Utilidades;
-using fenvavik.inter;
 
 namespace fenvavik.iDesk.Common.Constants
 {
