@@ -99,9 +99,8 @@ namespace Fenvavik.ImageAlbum {
             // built this way.
             CentroMarcoMm = centroMarco;
             // The caller's flag is combined with the flag read from the adjustment's operation
-            // list, so either source alone disables enhancement; the cast requires Operaciones to
-            // be a ListaOpAjusteImagen or it throws InvalidCastException.
-            DesactivarMejoraAutomatica = desactivarMejora || ((Fenvavik.Util.Imagenes.Ajustes.ListaOpAjusteImagen)ajuste.Operaciones).TieneMejoraAutomaticaDesactivada;
+            // list, so either source alone disables enhancement.
+            DesactivarMejoraAutomatica = desactivarMejora || ajuste.Operaciones.TieneMejoraAutomaticaDesactivada;
             FormaMarco = formaMarco;
         }
 

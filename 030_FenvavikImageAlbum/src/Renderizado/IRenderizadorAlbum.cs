@@ -3,7 +3,6 @@ using System.Drawing.Drawing2D;
 
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.Misc;
 
 namespace Fenvavik.ImageAlbum.Renderizado
 {

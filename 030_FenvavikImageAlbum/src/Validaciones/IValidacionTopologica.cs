@@ -1,5 +1,4 @@
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.Misc;
 
 namespace Fenvavik.ImageAlbum.Validaciones
 {

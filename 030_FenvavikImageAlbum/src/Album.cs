@@ -1,0 +1,86 @@
+using System;
+using System.Drawing;
+using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum
+{
+	/// <summary>
+	/// Álbum: conjunto de plantillas de hoja de un tamaño de papel, con las imágenes y catálogos
+	/// que usan. El álbum maestro guarda los recursos; los modelos los comparten con él.
+	/// </summary>
+	public abstract class Album : EmisorTraza, IDisposable
+	{
+		private string claveModelo;
+		private ColeccionPlantillasAlbum plantillas = new ColeccionPlantillasAlbum();
+
+		protected Album(IContextoTraza traza, string claveModelo) : base(traza)
+		{
+			this.claveModelo = (claveModelo == null) ? string.Empty : claveModelo;
+		}
+
+		public string ClaveModelo
+		{
+			get { return claveModelo; }
+		}
+
+		/// <summary>Plantillas de hoja del álbum, en el orden del álbum.</summary>
+		public ColeccionPlantillasAlbum Plantillas
+		{
+			get { return plantillas; }
+		}
+
+		public abstract AlbumMaestro Maestro { get; }
+
+		public abstract bool EsAlbumMaestro { get; }
+
+		/// <summary>Tamaño del papel de una hoja en milímetros.</summary>
+		public abstract SizeF TamañoPapel { get; }
+
+		public abstract GestorImagenesAlbum GestorImagenes { get; }
+
+		public abstract bool TieneCatalogoImagenes { get; }
+
+		public abstract CatalogoImagenes CatalogoImagenes { get; }
+
+		public abstract void EstablecerCatalogoImagenes(CatalogoImagenes catalogoImagenes);
+
+		public virtual bool UtilizaImagen(string clave)
+		{
+			foreach (PlantillaAlbum plantilla in plantillas)
+			{
+				if (plantilla.UtilizaImagen(clave))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		#region PreFlight
+
+		/// <summary>Imágenes de los marcos que no se encuentran.</summary>
+		public abstract void ValidarImagenesFiguras(ContextoPreFlight contexto);
+		/// <summary>Imágenes que el álbum lleva consigo y no se encuentran.</summary>
+		public abstract void ValidarImagenesIncrustadas(ContextoPreFlight contexto);
+		public abstract void ValidarClipartsIncrustadas(ContextoPreFlight contexto);
+		public abstract void ValidarMascarasIncrustadas(ContextoPreFlight contexto);
+		public abstract void ValidarTexturasIncrustadas(ContextoPreFlight contexto);
+		/// <summary>Fuentes de los textos que no están instaladas.</summary>
+		public abstract void ValidarFuentesIncrustadas(ContextoPreFlight contexto);
+
+		#endregion
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+	}
+}

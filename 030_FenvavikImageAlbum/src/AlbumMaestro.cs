@@ -1,0 +1,116 @@
+using System.Drawing;
+using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Figuras;
+using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum
+{
+	/// <summary>
+	/// Álbum maestro: el que guarda el papel, las imágenes, las fuentes y los catálogos que sus
+	/// modelos comparten.
+	/// </summary>
+	public sealed class AlbumMaestro : Album
+	{
+		private SizeF tamañoPapel;
+		private GestorImagenesAlbum gestorImagenes;
+		private GestorFuentesAlbum gestorFuentes = new GestorFuentesAlbum();
+		private CatalogoImagenes catalogoImagenes;
+
+		public AlbumMaestro(IContextoTraza traza, string claveModelo, SizeF tamañoPapel) : base(traza, claveModelo)
+		{
+			this.tamañoPapel = tamañoPapel;
+			gestorImagenes = new GestorImagenesAlbum(traza);
+		}
+
+		public override AlbumMaestro Maestro
+		{
+			get { return this; }
+		}
+
+		public override bool EsAlbumMaestro
+		{
+			get { return true; }
+		}
+
+		public override SizeF TamañoPapel
+		{
+			get { return tamañoPapel; }
+		}
+
+		public override GestorImagenesAlbum GestorImagenes
+		{
+			get { return gestorImagenes; }
+		}
+
+		public GestorFuentesAlbum GestorFuentes
+		{
+			get { return gestorFuentes; }
+		}
+
+		public override bool TieneCatalogoImagenes
+		{
+			get { return catalogoImagenes != null; }
+		}
+
+		public override CatalogoImagenes CatalogoImagenes
+		{
+			get { return catalogoImagenes; }
+		}
+
+		public override void EstablecerCatalogoImagenes(CatalogoImagenes catalogoImagenes)
+		{
+			this.catalogoImagenes = catalogoImagenes;
+			gestorImagenes.Catalogo = catalogoImagenes;
+		}
+
+		public override void ValidarImagenesFiguras(ContextoPreFlight contexto)
+		{
+			foreach (PlantillaAlbum plantilla in Plantillas)
+			{
+				foreach (Figura figura in plantilla.Diseño.Figuras)
+				{
+					MarcoConImagen marco = figura as MarcoConImagen;
+					if (marco != null && marco.TieneImagen && !gestorImagenes.ExisteImagen(marco.ClaveImagen))
+					{
+						contexto.AgregarFaltante(marco.ClaveImagen);
+					}
+				}
+			}
+		}
+
+		public override void ValidarImagenesIncrustadas(ContextoPreFlight contexto)
+		{
+			gestorImagenes.Validar(contexto);
+		}
+
+		// El álbum no lleva cliparts, máscaras ni texturas propias: no hay nada que falte.
+		public override void ValidarClipartsIncrustadas(ContextoPreFlight contexto)
+		{
+		}
+
+		public override void ValidarMascarasIncrustadas(ContextoPreFlight contexto)
+		{
+		}
+
+		public override void ValidarTexturasIncrustadas(ContextoPreFlight contexto)
+		{
+		}
+
+		public override void ValidarFuentesIncrustadas(ContextoPreFlight contexto)
+		{
+			gestorFuentes.Validar(contexto);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				gestorImagenes.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

@@ -1,0 +1,280 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Figuras;
+using Fenvavik.ImageAlbum.Productos;
+using Fenvavik.ImageAlbum.Renderizado;
+using Fenvavik.IOF;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum.Almacenamiento
+{
+	/// <summary>
+	/// Guarda y recupera álbumes (plantillas), composiciones y trabajos de renderizado en
+	/// archivos XML. Una composición se guarda con su álbum, sus hojas y las fichas del catálogo
+	/// de las fotos que usa, de modo que se recupera entera.
+	/// </summary>
+	public sealed class GestorAlmacenamientoAlbum : EmisorTraza, IDisposable
+	{
+		private const string Version = "1";
+
+		public GestorAlmacenamientoAlbum(IContextoTraza traza) : base(traza)
+		{
+		}
+
+		#region Álbumes
+
+		/// <summary>Abre un álbum de plantillas.</summary>
+		public Album RecuperarAlbum(IAlmacenamientoAlbum almacenamiento, IProcesadorImagenesAlbum procesadorImagenes, string ubicacion)
+		{
+			XmlDocument documento = CargarDocumento(ubicacion);
+			almacenamiento.AbrirAlbum(ubicacion);
+			XmlElement raiz = documento.DocumentElement;
+			XmlElement elemAlbum = (raiz.Name == "Album") ? raiz : ObtenerElemento(raiz, "Album");
+			return LeerAlbum(elemAlbum, procesadorImagenes);
+		}
+
+		public void AlmacenarAlbum(Album album, IAlmacenamientoAlbum almacenamiento, string ubicacion)
+		{
+			XmlDocument documento = new XmlDocument();
+			documento.AppendChild(EscribirAlbum(documento, album));
+			GuardarDocumento(documento, ubicacion);
+			almacenamiento.AbrirAlbum(ubicacion);
+		}
+
+		private XmlElement EscribirAlbum(XmlDocument documento, Album album)
+		{
+			XmlElement elemAlbum = documento.CreateElement("Album");
+			elemAlbum.SetAttribute("Clave", album.ClaveModelo);
+			elemAlbum.SetAttribute("AnchoPapel", album.TamañoPapel.Width.ToString(CultureInfo.InvariantCulture));
+			elemAlbum.SetAttribute("AltoPapel", album.TamañoPapel.Height.ToString(CultureInfo.InvariantCulture));
+			foreach (PlantillaAlbum plantilla in album.Plantillas)
+			{
+				XmlElement elemPlantilla = documento.CreateElement("Plantilla");
+				plantilla.Escribir(elemPlantilla);
+				elemAlbum.AppendChild(elemPlantilla);
+			}
+			return elemAlbum;
+		}
+
+		private AlbumMaestro LeerAlbum(XmlElement elemAlbum, IProcesadorImagenesAlbum procesadorImagenes)
+		{
+			SizeF papel = new SizeF(Figura.LeerFloat(elemAlbum, "AnchoPapel", 0f), Figura.LeerFloat(elemAlbum, "AltoPapel", 0f));
+			AlbumMaestro album = new AlbumMaestro(Traza, elemAlbum.GetAttribute("Clave"), papel);
+			album.GestorImagenes.Procesador = procesadorImagenes;
+			foreach (XmlElement elemPlantilla in elemAlbum.GetElementsByTagName("Plantilla"))
+			{
+				PlantillaAlbum plantilla = PlantillaAlbum.Leer(elemPlantilla);
+				if (plantilla.Diseño.Tamaño.IsEmpty)
+				{
+					plantilla.Diseño.Tamaño = papel;
+				}
+				album.Plantillas.Agregar(plantilla);
+			}
+			Traza.RegistrarSucesoF(AmbitoTraza.Fichero, "Album [{0}] templates [{1}]", album.ClaveModelo, album.Plantillas.Cuenta);
+			return album;
+		}
+
+		#endregion
+
+		#region Composiciones
+
+		public void AlmacenarComposicion(ComposicionAlbum composicion, IAlmacenamientoAlbum almacenamiento, string ubicacion)
+		{
+			XmlDocument documento = EscribirComposicion(composicion, almacenamiento);
+			GuardarDocumento(documento, ubicacion);
+			almacenamiento.AbrirAlbum(ubicacion);
+			Traza.RegistrarSucesoF(AmbitoTraza.Fichero, "Composition saved [{0}]", ubicacion);
+		}
+
+		public ComposicionAlbum RecuperarComposicion(IAlmacenamientoAlbum almacenamiento, IProcesadorImagenesAlbum procesadorImagenes, CatalogoImagenes catalogoImagenes, Producto producto, string ubicacion)
+		{
+			XmlDocument documento = CargarDocumento(ubicacion);
+			almacenamiento.AbrirAlbum(ubicacion);
+			return LeerComposicion(documento.DocumentElement, procesadorImagenes, catalogoImagenes, producto);
+		}
+
+		private XmlDocument EscribirComposicion(ComposicionAlbum composicion, IAlmacenamientoAlbum almacenamiento)
+		{
+			XmlDocument documento = new XmlDocument();
+			XmlElement raiz = documento.CreateElement("Composicion");
+			raiz.SetAttribute("Version", Version);
+			raiz.SetAttribute("Editable", almacenamiento.EsEditable ? "1" : "0");
+			if (composicion.Producto != null)
+			{
+				raiz.SetAttribute("Producto", composicion.Producto.CodigoProducto);
+				raiz.SetAttribute("NombreProducto", composicion.Producto.Nombre);
+				raiz.SetAttribute("WorkType", composicion.Producto.WorkTypeIOF.ToString());
+			}
+			raiz.SetAttribute("OpacidadFondo", composicion.OpacidadFondo.ToString(CultureInfo.InvariantCulture));
+			documento.AppendChild(raiz);
+			raiz.AppendChild(EscribirAlbum(documento, composicion.Album));
+			raiz.AppendChild(EscribirFotos(documento, composicion));
+			XmlElement elemHojas = documento.CreateElement("Hojas");
+			foreach (PaginaComposicionBase hoja in composicion.Hojas)
+			{
+				XmlElement elemHoja = documento.CreateElement("Hoja");
+				elemHoja.SetAttribute("Clave", hoja.Clave);
+				elemHoja.SetAttribute("Plantilla", hoja.Plantilla.Clave);
+				hoja.ObtenerDiseño().Escribir(elemHoja);
+				elemHojas.AppendChild(elemHoja);
+			}
+			raiz.AppendChild(elemHojas);
+			return documento;
+		}
+
+		/// <summary>Fichas del catálogo de las fotos que usan las hojas.</summary>
+		private XmlNode EscribirFotos(XmlDocument documento, ComposicionAlbum composicion)
+		{
+			composicion.ActualizarCuentaDeUsoRecursos();
+			System.Collections.ArrayList fichas = new System.Collections.ArrayList();
+			CatalogoImagenes catalogo = composicion.CatalogoImagenes;
+			if (catalogo != null)
+			{
+				foreach (string clave in composicion.GestorImagenesAlbum.ClavesUtilizadas)
+				{
+					ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(clave);
+					if (archivo != null)
+					{
+						fichas.Add(archivo.InfoPicture);
+					}
+				}
+			}
+			InfoPictureList lista = new InfoPictureList();
+			lista.Items = (InfoPicture[])fichas.ToArray(typeof(InfoPicture));
+			XmlDocument fragmento = new XmlDocument();
+			using (XmlWriter escritor = fragmento.CreateNavigator().AppendChild())
+			{
+				new XmlSerializer(typeof(InfoPictureList)).Serialize(escritor, lista);
+			}
+			return documento.ImportNode(fragmento.DocumentElement, true);
+		}
+
+		private ComposicionAlbum LeerComposicion(XmlElement raiz, IProcesadorImagenesAlbum procesadorImagenes, CatalogoImagenes catalogoImagenes, Producto producto)
+		{
+			if (raiz.Name != "Composicion")
+			{
+				throw new FormatException("The file is not an album composition");
+			}
+			AlbumMaestro album = LeerAlbum(ObtenerElemento(raiz, "Album"), procesadorImagenes);
+			XmlElement elemFotos = ObtenerElemento(raiz, "Pictures");
+			using (XmlNodeReader lector = new XmlNodeReader(elemFotos))
+			{
+				InfoPictureList lista = (InfoPictureList)new XmlSerializer(typeof(InfoPictureList)).Deserialize(lector);
+				if (lista.Items != null)
+				{
+					foreach (InfoPicture info in lista.Items)
+					{
+						catalogoImagenes.AgregarFicha(info);
+					}
+				}
+			}
+			album.EstablecerCatalogoImagenes(catalogoImagenes);
+			ComposicionAlbum composicion = new ComposicionAlbum(Traza, album, producto);
+			composicion.OpacidadFondo = Figura.LeerFloat(raiz, "OpacidadFondo", 100f);
+			foreach (XmlElement elemHoja in ObtenerElemento(raiz, "Hojas").GetElementsByTagName("Hoja"))
+			{
+				string clavePlantilla = elemHoja.GetAttribute("Plantilla");
+				PlantillaAlbum plantilla = album.Plantillas.Buscar(clavePlantilla);
+				if (plantilla == null)
+				{
+					throw new FormatException("Template not found [" + clavePlantilla + "]");
+				}
+				composicion.AgregarHoja(elemHoja.GetAttribute("Clave"), plantilla, Diseño.Leer(elemHoja));
+			}
+			Traza.RegistrarSucesoF(AmbitoTraza.Fichero, "Composition loaded sheets [{0}]", composicion.Hojas.Cuenta);
+			return composicion;
+		}
+
+		#endregion
+
+		#region Trabajos de renderizado
+
+		/// <summary>Guarda el spool de un trabajo: la composición y sus parámetros de salida.</summary>
+		public void AlmacenarTrabajoRenderizado(TrabajoRenderizadoAlbum trabajo, IAlmacenamientoAlbum almacenamiento, string ubicacion)
+		{
+			XmlDocument documento = EscribirComposicion(trabajo.Composicion, almacenamiento);
+			ParametrosTrabajoRenderizado parametros = trabajo.Parametros;
+			XmlElement elemTrabajo = documento.CreateElement("Trabajo");
+			elemTrabajo.SetAttribute("Carpeta", parametros.CarpetaSalida);
+			elemTrabajo.SetAttribute("Prefijo", parametros.PrefijoArchivo);
+			elemTrabajo.SetAttribute("Numero", parametros.NumeroTrabajo.ToString(CultureInfo.InvariantCulture));
+			elemTrabajo.SetAttribute("Formato", parametros.FormatoSalida);
+			elemTrabajo.SetAttribute("Dpi", parametros.DpiSalida.ToString(CultureInfo.InvariantCulture));
+			documento.DocumentElement.AppendChild(elemTrabajo);
+			GuardarDocumento(documento, ubicacion);
+			almacenamiento.AbrirAlbum(ubicacion);
+		}
+
+		/// <summary>Recupera el trabajo de un spool; sus fotos forman un catálogo nuevo.</summary>
+		public TrabajoRenderizadoAlbum RecuperarTrabajoRenderizado(IAlmacenamientoAlbum almacenamiento, IProcesadorImagenesAlbum procesadorImagenes, IGestorImportacionAlbum gestorImportacion, string ubicacion)
+		{
+			XmlDocument documento = CargarDocumento(ubicacion);
+			almacenamiento.AbrirAlbum(ubicacion);
+			XmlElement raiz = documento.DocumentElement;
+			Producto producto = new Producto(raiz.GetAttribute("Producto"), raiz.GetAttribute("NombreProducto"));
+			if (raiz.HasAttribute("WorkType"))
+			{
+				producto.WorkTypeIOF = (WorkTypeIOF)Enum.Parse(typeof(WorkTypeIOF), raiz.GetAttribute("WorkType"));
+			}
+			CatalogoImagenes catalogo = new CatalogoImagenes(Traza, gestorImportacion);
+			ComposicionAlbum composicion = LeerComposicion(raiz, procesadorImagenes, catalogo, producto);
+			ParametrosTrabajoRenderizado parametros;
+			XmlNodeList trabajos = raiz.GetElementsByTagName("Trabajo");
+			if (trabajos.Count > 0)
+			{
+				XmlElement elemTrabajo = (XmlElement)trabajos[0];
+				parametros = new ParametrosTrabajoRenderizado(composicion, elemTrabajo.GetAttribute("Carpeta"),
+					elemTrabajo.GetAttribute("Prefijo"), int.Parse(elemTrabajo.GetAttribute("Numero"), CultureInfo.InvariantCulture),
+					elemTrabajo.GetAttribute("Formato"));
+				parametros.DpiSalida = int.Parse(elemTrabajo.GetAttribute("Dpi"), CultureInfo.InvariantCulture);
+			}
+			else
+			{
+				parametros = new ParametrosTrabajoRenderizado(composicion, Path.GetDirectoryName(ubicacion), string.Empty, 1, "Jpeg");
+			}
+			return new TrabajoRenderizadoAlbum(Traza, parametros);
+		}
+
+		#endregion
+
+		private static XmlDocument CargarDocumento(string ubicacion)
+		{
+			if (!File.Exists(ubicacion))
+			{
+				throw new FileNotFoundException("Album file not found", ubicacion);
+			}
+			XmlDocument documento = new XmlDocument();
+			documento.Load(ubicacion);
+			return documento;
+		}
+
+		private static void GuardarDocumento(XmlDocument documento, string ubicacion)
+		{
+			string carpeta = Path.GetDirectoryName(Path.GetFullPath(ubicacion));
+			Directory.CreateDirectory(carpeta);
+			documento.Save(ubicacion);
+		}
+
+		private static XmlElement ObtenerElemento(XmlElement padre, string nombre)
+		{
+			foreach (XmlNode nodo in padre.ChildNodes)
+			{
+				if (nodo is XmlElement && nodo.Name == nombre)
+				{
+					return (XmlElement)nodo;
+				}
+			}
+			throw new FormatException("Element not found [" + nombre + "]");
+		}
+
+		public void Dispose()
+		{
+		}
+	}
+}

@@ -1,0 +1,150 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.IO;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum.Almacenamiento
+{
+	/// <summary>
+	/// Imágenes que usan los marcos de un álbum: las busca por su clave en el catálogo de imágenes,
+	/// las carga (con una caché que se vacía entre hojas) y lleva la cuenta de su uso.
+	/// </summary>
+	public sealed class GestorImagenesAlbum : EmisorTraza, IDisposable
+	{
+		private CatalogoImagenes catalogo;
+		private IProcesadorImagenesAlbum procesador;
+		private Hashtable cache = new Hashtable();
+		private Hashtable cuentasUso = new Hashtable();
+
+		public GestorImagenesAlbum(IContextoTraza traza) : base(traza)
+		{
+		}
+
+		public CatalogoImagenes Catalogo
+		{
+			get { return catalogo; }
+			set
+			{
+				VaciarCaches();
+				catalogo = value;
+			}
+		}
+
+		/// <summary>Procesador con que se cargan las imágenes; sin él se cargan con System.Drawing.</summary>
+		public IProcesadorImagenesAlbum Procesador
+		{
+			get { return procesador; }
+			set { procesador = value; }
+		}
+
+		/// <summary>Ubicación del original de la imagen; vacía si la clave no está en el catálogo.</summary>
+		public string ObtenerUbicacion(string clave)
+		{
+			if (catalogo == null)
+			{
+				return string.Empty;
+			}
+			ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(clave);
+			return (archivo == null) ? string.Empty : archivo.UbicacionOriginal;
+		}
+
+		public bool ExisteImagen(string clave)
+		{
+			string ubicacion = ObtenerUbicacion(clave);
+			return ubicacion.Length > 0 && File.Exists(ubicacion);
+		}
+
+		/// <summary>La imagen de la clave, o null si no se encuentra o no se puede leer.</summary>
+		public Image CargarImagen(string clave)
+		{
+			Image imagen = (Image)cache[clave];
+			if (imagen != null)
+			{
+				return imagen;
+			}
+			if (!ExisteImagen(clave))
+			{
+				Traza.RegistrarErrorF(AmbitoTraza.Fichero, "Image not available [{0}]", clave);
+				return null;
+			}
+			try
+			{
+				if (procesador != null)
+				{
+					imagen = procesador.CargarImagen(ObtenerUbicacion(clave));
+				}
+				else
+				{
+					// Se copia para no dejar el archivo bloqueado.
+					using (Image archivo = Image.FromFile(ObtenerUbicacion(clave)))
+					{
+						imagen = new Bitmap(archivo);
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Traza.RegistrarErrorF(AmbitoTraza.Fichero, "Error reading image [{0}] {1}", clave, ex.Message);
+				return null;
+			}
+			cache[clave] = imagen;
+			return imagen;
+		}
+
+		public void VaciarCaches()
+		{
+			foreach (Image imagen in cache.Values)
+			{
+				imagen.Dispose();
+			}
+			cache.Clear();
+		}
+
+		#region Cuenta de uso
+
+		public void VaciarCuentasUso()
+		{
+			cuentasUso.Clear();
+		}
+
+		public void RegistrarUso(string clave)
+		{
+			object cuenta = cuentasUso[clave];
+			cuentasUso[clave] = (cuenta == null) ? 1 : (int)cuenta + 1;
+		}
+
+		public int ObtenerCuentaUso(string clave)
+		{
+			object cuenta = cuentasUso[clave];
+			return (cuenta == null) ? 0 : (int)cuenta;
+		}
+
+		/// <summary>Claves de las imágenes con uso registrado.</summary>
+		public ICollection ClavesUtilizadas
+		{
+			get { return cuentasUso.Keys; }
+		}
+
+		#endregion
+
+		/// <summary>Anota como faltantes las imágenes usadas que no se encuentran.</summary>
+		public void Validar(ContextoPreFlight contexto)
+		{
+			foreach (string clave in cuentasUso.Keys)
+			{
+				if (!ExisteImagen(clave))
+				{
+					contexto.AgregarFaltante(clave);
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			VaciarCaches();
+		}
+	}
+}

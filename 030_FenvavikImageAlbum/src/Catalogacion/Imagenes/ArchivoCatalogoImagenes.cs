@@ -1,0 +1,73 @@
+using System;
+using System.Drawing;
+using System.IO;
+
+namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
+{
+	/// <summary>
+	/// Foto del catálogo: su ficha, si está seleccionada para el álbum y su estado de lectura.
+	/// </summary>
+	public sealed class ArchivoCatalogoImagenes
+	{
+		private InfoPicture infoPicture;
+		private bool seleccionado;
+
+		public ArchivoCatalogoImagenes(InfoPicture infoPicture)
+		{
+			if (infoPicture == null)
+			{
+				throw new ArgumentNullException("infoPicture");
+			}
+			this.infoPicture = infoPicture;
+		}
+
+		public InfoPicture InfoPicture
+		{
+			get { return infoPicture; }
+		}
+
+		/// <summary>Clave con que los marcos se refieren a la foto.</summary>
+		public string Clave
+		{
+			get { return (infoPicture.Key != null && infoPicture.Key.Length > 0) ? infoPicture.Key : infoPicture.Original; }
+		}
+
+		/// <summary>Ubicación del archivo original de la foto.</summary>
+		public string UbicacionOriginal
+		{
+			get { return (infoPicture.Original != null && infoPicture.Original.Length > 0) ? infoPicture.Original : infoPicture.OriginalPath; }
+		}
+
+		public bool Seleccionado
+		{
+			get { return seleccionado; }
+			set { seleccionado = value; }
+		}
+
+		public DateTime FechaArchivo
+		{
+			get { return infoPicture.Date; }
+		}
+
+		public Size TamañoPx
+		{
+			get { return new Size(infoPicture.Width, infoPicture.Height); }
+		}
+
+		public bool ExisteErrorLectura
+		{
+			get { return infoPicture.IsCorrupt; }
+		}
+
+		public bool OriginalDisponible
+		{
+			get { return File.Exists(UbicacionOriginal); }
+		}
+
+		/// <summary>La foto se puede usar en un marco.</summary>
+		public bool EsValido
+		{
+			get { return !infoPicture.IsCorrupt && infoPicture.IsUsable; }
+		}
+	}
+}

@@ -1,0 +1,263 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.Figuras;
+using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Productos;
+using Fenvavik.Util.Configuracion.Idiomas;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum.Composicion
+{
+	/// <summary>
+	/// Composición del cliente: las hojas de un producto hechas con las plantillas de un álbum y
+	/// rellenas con sus fotos y textos.
+	/// </summary>
+	public sealed class ComposicionAlbum : EmisorTraza, IDisposable
+	{
+		/// <summary>Resolución por debajo de la cual una foto se imprime mal (puntos por pulgada).</summary>
+		public const float ResolucionMinima = 150f;
+
+		private Album album;
+		private Producto producto;
+		private ColeccionHojasComposicion hojas = new ColeccionHojasComposicion();
+		private int siguienteClaveHoja = 1;
+		private int marcosMaximoPorHoja = int.MaxValue;
+		private int marcosMinimoPorHoja = 1;
+		private int modoProcesadoAlgoritmo;
+		private int numeroHistogramas;
+		private float opacidadFondo = 100f;
+
+		public ComposicionAlbum(IContextoTraza traza, Album album, Producto producto) : base(traza)
+		{
+			if (album == null)
+			{
+				throw new ArgumentNullException("album");
+			}
+			this.album = album;
+			this.producto = producto;
+		}
+
+		public Album Album
+		{
+			get { return album; }
+		}
+
+		public Producto Producto
+		{
+			get { return producto; }
+		}
+
+		public ColeccionHojasComposicion Hojas
+		{
+			get { return hojas; }
+		}
+
+		public CatalogoImagenes CatalogoImagenes
+		{
+			get { return album.CatalogoImagenes; }
+		}
+
+		public GestorImagenesAlbum GestorImagenesAlbum
+		{
+			get { return album.GestorImagenes; }
+		}
+
+		public int MarcosMaximoPorHoja
+		{
+			get { return marcosMaximoPorHoja; }
+			set { marcosMaximoPorHoja = value; }
+		}
+
+		public int MarcosMinimoPorHoja
+		{
+			get { return marcosMinimoPorHoja; }
+			set { marcosMinimoPorHoja = value; }
+		}
+
+		/// <summary>Modo del algoritmo de reparto de fotos (PictureDispatcher).</summary>
+		public int ModoProcesadoAlgoritmo
+		{
+			get { return modoProcesadoAlgoritmo; }
+			set { modoProcesadoAlgoritmo = value; }
+		}
+
+		/// <summary>Histogramas que prueba el algoritmo de reparto de fotos.</summary>
+		public int NumeroHistogramas
+		{
+			get { return numeroHistogramas; }
+			set { numeroHistogramas = value; }
+		}
+
+		/// <summary>Opacidad del papel de las hojas en porcentaje.</summary>
+		public float OpacidadFondo
+		{
+			get { return opacidadFondo; }
+			set { opacidadFondo = value; }
+		}
+
+		/// <summary>Añade al final una hoja hecha con la plantilla.</summary>
+		public PaginaComposicion AgregarHoja(PlantillaAlbum plantilla)
+		{
+			return AgregarHoja(null, plantilla, null);
+		}
+
+		internal PaginaComposicion AgregarHoja(string clave, PlantillaAlbum plantilla, Diseño diseño)
+		{
+			if (clave == null || clave.Length == 0)
+			{
+				clave = "H" + siguienteClaveHoja.ToString(CultureInfo.InvariantCulture);
+			}
+			siguienteClaveHoja++;
+			PaginaComposicion hoja = new PaginaComposicion(this, clave, plantilla, diseño);
+			hojas.Agregar(hoja);
+			return hoja;
+		}
+
+		public void Vaciar()
+		{
+			hojas.Vaciar();
+			siguienteClaveHoja = 1;
+		}
+
+		/// <summary>Da a cada hoja su nombre en el idioma del traductor.</summary>
+		public void PrepararPaginas(ITraductor traductor)
+		{
+			int numeroHoja = 0;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.EsForro) hoja.Nombre = traductor.Traducir("Forro", LiteralesAlbum.Forro);
+				else if (hoja.EsTapa) hoja.Nombre = traductor.Traducir("Tapa", LiteralesAlbum.Tapa);
+				else if (hoja.EsContratapa) hoja.Nombre = traductor.Traducir("Contratapa", LiteralesAlbum.Contratapa);
+				else if (hoja.EsPortada) hoja.Nombre = traductor.Traducir("Portada", LiteralesAlbum.Portada);
+				else if (hoja.EsContraportada) hoja.Nombre = traductor.Traducir("Contraportada", LiteralesAlbum.Contraportada);
+				else if (hoja.EsHojaEspecial) hoja.Nombre = hoja.Plantilla.Clave;
+				else
+				{
+					numeroHoja++;
+					hoja.Nombre = traductor.Traducir("Hoja", LiteralesAlbum.Hoja) + numeroHoja.ToString(CultureInfo.InvariantCulture);
+				}
+			}
+		}
+
+		/// <summary>Hojas que se producen: las especiales y las que tienen contenido.</summary>
+		public int ContarHojasUtilizadas()
+		{
+			int total, especiales, normales;
+			ContarHojasUtilizadas(out total, out especiales, out normales);
+			return total;
+		}
+
+		public void ContarHojasUtilizadas(out int total, out int especiales, out int normales)
+		{
+			especiales = 0;
+			normales = 0;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.EsHojaEspecial)
+				{
+					especiales++;
+				}
+				else if (hoja.TieneContenido)
+				{
+					normales++;
+				}
+			}
+			total = especiales + normales;
+		}
+
+		/// <summary>
+		/// El siguiente marco de foto sin foto después del dado, en esta hoja o en las siguientes.
+		/// </summary>
+		public MarcoFoto MarcoLibreSiguiente(MarcoFoto marco)
+		{
+			bool pasado = (marco == null);
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				foreach (MarcoFoto candidato in hoja.MarcosFoto)
+				{
+					if (!pasado)
+					{
+						pasado = object.ReferenceEquals(candidato, marco);
+						continue;
+					}
+					if (!candidato.TieneImagen)
+					{
+						return candidato;
+					}
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Anota como advertencia en su hoja cada foto que se imprimiría por debajo de la
+		/// resolución mínima; cuenta las hojas afectadas.
+		/// </summary>
+		public void ValidarResolucion(IContextoTraza traza, out int cuenta)
+		{
+			cuenta = 0;
+			GestorImagenesAlbum imagenes = GestorImagenesAlbum;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				bool hojaConAlerta = false;
+				foreach (MarcoFoto marco in hoja.MarcosFoto)
+				{
+					if (!marco.TieneImagen)
+					{
+						continue;
+					}
+					Image imagen = imagenes.CargarImagen(marco.ClaveImagen);
+					if (imagen == null)
+					{
+						continue;
+					}
+					float resolucion = marco.CalcularResolucion(imagen.Size);
+					if (resolucion < ResolucionMinima)
+					{
+						traza.RegistrarAdvertenciaF(AmbitoTraza.PreFlight, "Low resolution [{0:F0}]dpi image [{1}] sheet [{2}]", resolucion, marco.ClaveImagen, hoja.Clave);
+						hoja.SituacionPreFlight.AgregarAdvertencia(CategoriaPreFlight.ResolucionBaja, marco.ClaveImagen);
+						hojaConAlerta = true;
+					}
+				}
+				imagenes.VaciarCaches();
+				if (hojaConAlerta)
+				{
+					cuenta++;
+				}
+			}
+		}
+
+		/// <summary>Registra el uso de imágenes y fuentes de todas las hojas.</summary>
+		public void ActualizarCuentaDeUsoRecursos()
+		{
+			GestorImagenesAlbum imagenes = GestorImagenesAlbum;
+			GestorFuentesAlbum fuentes = album.Maestro.GestorFuentes;
+			imagenes.VaciarCuentasUso();
+			fuentes.VaciarCuentasUso();
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				foreach (Figura figura in hoja.ObtenerDiseño().Figuras)
+				{
+					MarcoConImagen marco = figura as MarcoConImagen;
+					if (marco != null && marco.TieneImagen)
+					{
+						imagenes.RegistrarUso(marco.ClaveImagen);
+					}
+					MarcoTexto texto = figura as MarcoTexto;
+					if (texto != null && texto.TieneTexto)
+					{
+						fuentes.RegistrarUso(texto.Fuente);
+					}
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			hojas.Vaciar();
+		}
+	}
+}

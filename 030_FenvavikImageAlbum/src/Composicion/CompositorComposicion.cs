@@ -1,0 +1,60 @@
+using System;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.Productos;
+using Fenvavik.Util.Configuracion.Idiomas;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum.Composicion
+{
+	/// <summary>
+	/// Compone la composición de un cliente: el maquetador crea las hojas y, si se pide, las
+	/// fotos seleccionadas del catálogo se reparten por orden de fecha en los marcos libres.
+	/// </summary>
+	public sealed class CompositorComposicion : EmisorTraza
+	{
+		private ITraductor traductor;
+		private bool asignarFotos;
+		private float porcentajeOpacidadFondo;
+
+		public CompositorComposicion(IContextoTraza traza, ITraductor traductor, bool asignarFotos, float porcentajeOpacidadFondo) : base(traza)
+		{
+			if (traductor == null)
+			{
+				throw new ArgumentNullException("traductor");
+			}
+			this.traductor = traductor;
+			this.asignarFotos = asignarFotos;
+			this.porcentajeOpacidadFondo = porcentajeOpacidadFondo;
+		}
+
+		public void ComponerComposicion(Album album, Producto producto, ComposicionAlbum composicion, Maquetador maquetador)
+		{
+			if (maquetador == null)
+			{
+				throw new ArgumentNullException("maquetador");
+			}
+			composicion.Vaciar();
+			composicion.OpacidadFondo = porcentajeOpacidadFondo;
+			maquetador.Maquetar(this, album, producto, composicion);
+			if (asignarFotos && album.TieneCatalogoImagenes)
+			{
+				AsignarFotos(composicion, album.CatalogoImagenes);
+			}
+			composicion.PrepararPaginas(traductor);
+		}
+
+		private void AsignarFotos(ComposicionAlbum composicion, CatalogoImagenes catalogo)
+		{
+			ArchivoCatalogoImagenes[] fotos = catalogo.ObtenerArchivosSeleccionados(true, int.MaxValue, TipoOrdenacionFotos.PorFechaAsc);
+			int indiceFoto = 0;
+			MarcoFoto marco = composicion.MarcoLibreSiguiente(null);
+			while (marco != null && indiceFoto < fotos.Length)
+			{
+				marco.EstablecerImagen(fotos[indiceFoto].Clave, 0f);
+				indiceFoto++;
+				marco = composicion.MarcoLibreSiguiente(marco);
+			}
+			Traza.RegistrarSucesoF(AmbitoTraza.Modelo, "Photos placed [{0}] of [{1}]", indiceFoto, fotos.Length);
+		}
+	}
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Xml;
+using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Atributos;
+using Fenvavik.ImageAlbum.Renderizado;
+
+namespace Fenvavik.ImageAlbum.Figuras
+{
+	/// <summary>
+	/// Diseño de una hoja: su tamaño en milímetros, el papel (fondo) y las capas con sus figuras.
+	/// </summary>
+	public sealed class Diseño
+	{
+		private SizeF tamaño;
+		private Estilo papel = new Estilo();
+		private ColeccionCapas capas = new ColeccionCapas();
+
+		public Diseño(SizeF tamaño)
+		{
+			this.tamaño = tamaño;
+			papel.ColorRelleno = Color.White;
+		}
+
+		/// <summary>Tamaño de la hoja en milímetros.</summary>
+		public SizeF Tamaño
+		{
+			get { return tamaño; }
+			set { tamaño = value; }
+		}
+
+		/// <summary>Estilo del papel: su relleno es el fondo de la hoja.</summary>
+		public Estilo Papel
+		{
+			get { return papel; }
+		}
+
+		public ColeccionCapas Capas
+		{
+			get { return capas; }
+		}
+
+		/// <summary>Todas las figuras del diseño, capa a capa, en orden de dibujo.</summary>
+		public ColeccionFiguras Figuras
+		{
+			get
+			{
+				ColeccionFiguras todas = new ColeccionFiguras();
+				foreach (Capa capa in capas)
+				{
+					foreach (Figura figura in capa.Figuras)
+					{
+						todas.Agregar(figura);
+					}
+				}
+				return todas;
+			}
+		}
+
+		/// <summary>La capa de encima, que se crea si el diseño no tiene ninguna.</summary>
+		public Capa ObtenerCapaSuperior()
+		{
+			if (capas.Cuenta == 0)
+			{
+				capas.Agregar(new Capa("figuras"));
+			}
+			return capas[capas.Cuenta - 1];
+		}
+
+		public Diseño Duplicar()
+		{
+			Diseño copia = new Diseño(tamaño);
+			copia.papel.ColorRelleno = papel.ColorRelleno;
+			foreach (Capa capa in capas)
+			{
+				copia.capas.Agregar(capa.Duplicar());
+			}
+			return copia;
+		}
+
+		/// <summary>
+		/// Dibuja el papel y las capas; la superficie ha de estar preparada en milímetros.
+		/// </summary>
+		public void Renderizar(IRenderizadorDiseño renderizador, GestorImagenesAlbum imagenes, float opacidadFondo)
+		{
+			ISuperficieRenderizado superficie = renderizador.Superficie;
+			Color fondo = papel.ColorRelleno;
+			if (fondo.A != 0)
+			{
+				int alfa = (int)Math.Round(fondo.A * Math.Max(0f, Math.Min(100f, opacidadFondo)) / 100f);
+				using (Brush brush = new SolidBrush(Color.FromArgb(alfa, fondo)))
+				{
+					superficie.FillPolygon(brush, new PointF[] {
+						new PointF(0, 0), new PointF(tamaño.Width, 0),
+						new PointF(tamaño.Width, tamaño.Height), new PointF(0, tamaño.Height) });
+				}
+			}
+			foreach (Capa capa in capas)
+			{
+				renderizador.ComenzarCapa(capa);
+				foreach (Figura figura in capa.Figuras)
+				{
+					renderizador.ComenzarFigura(capa, figura);
+					IEstadoSuperficie estado = superficie.Save();
+					try
+					{
+						figura.Renderizar(renderizador, imagenes);
+					}
+					finally
+					{
+						superficie.Restore(estado);
+					}
+					renderizador.FinalizarFigura();
+				}
+				renderizador.FinalizarCapa();
+			}
+		}
+
+		#region Almacenamiento
+
+		internal void Escribir(XmlElement elemento)
+		{
+			elemento.SetAttribute("Ancho", tamaño.Width.ToString(CultureInfo.InvariantCulture));
+			elemento.SetAttribute("Alto", tamaño.Height.ToString(CultureInfo.InvariantCulture));
+			elemento.SetAttribute("Papel", Estilo.EscribirColor(papel.ColorRelleno));
+			foreach (Capa capa in capas)
+			{
+				XmlElement elemCapa = elemento.OwnerDocument.CreateElement("Capa");
+				elemCapa.SetAttribute("Clave", capa.Clave);
+				foreach (Figura figura in capa.Figuras)
+				{
+					XmlElement elemFigura = elemento.OwnerDocument.CreateElement(figura.TipoFigura);
+					figura.Escribir(elemFigura);
+					elemCapa.AppendChild(elemFigura);
+				}
+				elemento.AppendChild(elemCapa);
+			}
+		}
+
+		internal static Diseño Leer(XmlElement elemento)
+		{
+			Diseño diseño = new Diseño(new SizeF(Figura.LeerFloat(elemento, "Ancho", 0f), Figura.LeerFloat(elemento, "Alto", 0f)));
+			diseño.papel.ColorRelleno = Estilo.LeerColor(elemento.GetAttribute("Papel"), Color.White);
+			foreach (XmlNode nodoCapa in elemento.ChildNodes)
+			{
+				XmlElement elemCapa = nodoCapa as XmlElement;
+				if (elemCapa == null || elemCapa.Name != "Capa")
+				{
+					continue;
+				}
+				Capa capa = new Capa(elemCapa.GetAttribute("Clave"));
+				foreach (XmlNode nodoFigura in elemCapa.ChildNodes)
+				{
+					if (nodoFigura is XmlElement)
+					{
+						capa.Figuras.Agregar(Figura.Leer((XmlElement)nodoFigura));
+					}
+				}
+				diseño.capas.Agregar(capa);
+			}
+			return diseño;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.Xml;
+using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Renderizado;
+
+namespace Fenvavik.ImageAlbum.Figuras
+{
+	/// <summary>
+	/// Elemento gráfico de un diseño: ocupa una caja en milímetros sobre la hoja, con un ángulo,
+	/// y sabe dibujarse y guardarse.
+	/// </summary>
+	public abstract class Figura
+	{
+		private string clave = string.Empty;
+		private RectangleF caja;
+		private float angulo;
+		private EstiloFigura estilo = new EstiloFigura();
+
+		protected Figura()
+		{
+		}
+
+		/// <summary>Clave de la figura, única dentro del diseño.</summary>
+		public string Clave
+		{
+			get { return clave; }
+			set { clave = (value == null) ? string.Empty : value; }
+		}
+
+		/// <summary>Caja de la figura en milímetros, relativa a la esquina de la hoja.</summary>
+		public RectangleF Caja
+		{
+			get { return caja; }
+			set { caja = value; }
+		}
+
+		public float Angulo
+		{
+			get { return angulo; }
+			set { angulo = value; }
+		}
+
+		public PointF Centro
+		{
+			get { return new PointF(caja.X + caja.Width / 2f, caja.Y + caja.Height / 2f); }
+		}
+
+		public EstiloFigura Estilo
+		{
+			get { return estilo; }
+			set { estilo = (value == null) ? new EstiloFigura() : value; }
+		}
+
+		/// <summary>Nombre del elemento con que la figura se guarda.</summary>
+		public abstract string TipoFigura { get; }
+
+		/// <summary>Copia independiente de la figura (las hojas copian las figuras de su plantilla).</summary>
+		public Figura Duplicar()
+		{
+			Figura copia = CrearFigura(TipoFigura);
+			copia.CopiarDe(this);
+			return copia;
+		}
+
+		protected virtual void CopiarDe(Figura otra)
+		{
+			clave = otra.clave;
+			caja = otra.caja;
+			angulo = otra.angulo;
+			estilo = otra.estilo.Duplicar();
+		}
+
+		/// <summary>Vértices de la caja girada alrededor de su centro.</summary>
+		public PointF[] ObtenerVertices()
+		{
+			PointF[] vertices = new PointF[] {
+				new PointF(caja.Left, caja.Top), new PointF(caja.Right, caja.Top),
+				new PointF(caja.Right, caja.Bottom), new PointF(caja.Left, caja.Bottom) };
+			if (angulo != 0f)
+			{
+				using (System.Drawing.Drawing2D.Matrix m = new System.Drawing.Drawing2D.Matrix())
+				{
+					m.RotateAt(angulo, Centro);
+					m.TransformPoints(vertices);
+				}
+			}
+			return vertices;
+		}
+
+		/// <summary>
+		/// Dibuja la figura en la superficie del renderizador; la superficie trabaja en milímetros.
+		/// </summary>
+		public virtual void Renderizar(IRenderizadorDiseño renderizador, GestorImagenesAlbum imagenes)
+		{
+			ISuperficieRenderizado superficie = renderizador.Superficie;
+			PointF[] vertices = ObtenerVertices();
+			if (estilo.Sombreado)
+			{
+				ConfiguracionSombra sombra = new ConfiguracionSombra();
+				sombra.VerticesFigura = vertices;
+				sombra.Desplazamiento = new SizeF(1.5f, 1.5f);
+				sombra.ColorSombra = Color.FromArgb(96, Color.Black);
+				sombra.TamañoFigura = caja.Size;
+				sombra.CentroFigura = Centro;
+				sombra.Angulo = angulo;
+				IEstadoSuperficie estado = superficie.Save();
+				superficie.DibujarSombra(sombra);
+				superficie.Restore(estado);
+			}
+			if (estilo.ColorRelleno.A != 0)
+			{
+				using (Brush brush = new SolidBrush(estilo.ColorRelleno))
+				{
+					superficie.FillPolygon(brush, vertices);
+				}
+			}
+			RenderizarContenido(superficie, imagenes);
+			if (estilo.GrosorBorde > 0f && estilo.ColorBorde.A != 0)
+			{
+				using (Pen pen = new Pen(estilo.ColorBorde, estilo.GrosorBorde))
+				{
+					superficie.DrawPolygon(pen, vertices);
+				}
+			}
+		}
+
+		protected abstract void RenderizarContenido(ISuperficieRenderizado superficie, GestorImagenesAlbum imagenes);
+
+		#region Almacenamiento
+
+		internal void Escribir(XmlElement elemento)
+		{
+			elemento.SetAttribute("Clave", clave);
+			elemento.SetAttribute("Caja", EscribirCaja(caja));
+			elemento.SetAttribute("Angulo", angulo.ToString(CultureInfo.InvariantCulture));
+			estilo.Escribir(elemento);
+			EscribirEstado(elemento);
+		}
+
+		internal static Figura Leer(XmlElement elemento)
+		{
+			Figura figura = CrearFigura(elemento.Name);
+			figura.clave = elemento.GetAttribute("Clave");
+			figura.caja = LeerCaja(elemento.GetAttribute("Caja"));
+			figura.angulo = LeerFloat(elemento, "Angulo", 0f);
+			figura.estilo.Leer(elemento);
+			figura.LeerEstado(elemento);
+			return figura;
+		}
+
+		protected abstract void EscribirEstado(XmlElement elemento);
+
+		protected abstract void LeerEstado(XmlElement elemento);
+
+		private static Figura CrearFigura(string tipo)
+		{
+			switch (tipo)
+			{
+				case "MarcoFoto":
+					return new Fenvavik.ImageAlbum.Composicion.MarcoFoto();
+				case "MarcoTexto":
+					return new MarcoTexto();
+				default:
+					throw new NotSupportedException("Unknown figure [" + tipo + "]");
+			}
+		}
+
+		internal static float LeerFloat(XmlElement elemento, string atributo, float omision)
+		{
+			string valor = elemento.GetAttribute(atributo);
+			if (valor.Length == 0)
+			{
+				return omision;
+			}
+			return float.Parse(valor, CultureInfo.InvariantCulture);
+		}
+
+		internal static string EscribirCaja(RectangleF caja)
+		{
+			return string.Format(CultureInfo.InvariantCulture, "{0};{1};{2};{3}", caja.X, caja.Y, caja.Width, caja.Height);
+		}
+
+		internal static RectangleF LeerCaja(string texto)
+		{
+			string[] partes = texto.Split(';');
+			if (partes.Length != 4)
+			{
+				throw new FormatException("Bad box [" + texto + "]");
+			}
+			return new RectangleF(
+				float.Parse(partes[0], CultureInfo.InvariantCulture), float.Parse(partes[1], CultureInfo.InvariantCulture),
+				float.Parse(partes[2], CultureInfo.InvariantCulture), float.Parse(partes[3], CultureInfo.InvariantCulture));
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,58 @@
+using System.Collections;
+using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum.PreFlight
+{
+	/// <summary>
+	/// Contexto de una comprobación PreFlight: reúne los recursos que faltan. Se restaura antes
+	/// de cada comprobación para contar cada una por separado.
+	/// </summary>
+	public sealed class ContextoPreFlight : EmisorTraza
+	{
+		private GestorImagenesAlbum gestorImagenes;
+		private bool comprobarCuentaUso;
+		private ArrayList faltantes = new ArrayList();
+
+		public ContextoPreFlight(IContextoTraza traza, GestorImagenesAlbum gestorImagenes) : base(traza)
+		{
+			this.gestorImagenes = gestorImagenes;
+		}
+
+		public GestorImagenesAlbum GestorImagenes
+		{
+			get { return gestorImagenes; }
+		}
+
+		/// <summary>Si es cierto solo se comprueban los recursos con uso registrado.</summary>
+		public bool ComprobarCuentaUso
+		{
+			get { return comprobarCuentaUso; }
+			set { comprobarCuentaUso = value; }
+		}
+
+		public int TotalFaltantes
+		{
+			get { return faltantes.Count; }
+		}
+
+		public IEnumerable ListaFaltantes
+		{
+			get { return (ArrayList)faltantes.Clone(); }
+		}
+
+		public void AgregarFaltante(string recurso)
+		{
+			if (!faltantes.Contains(recurso))
+			{
+				Traza.RegistrarAdvertenciaF(AmbitoTraza.PreFlight, "Missing resource [{0}]", recurso);
+				faltantes.Add(recurso);
+			}
+		}
+
+		public void Restaurar()
+		{
+			faltantes.Clear();
+		}
+	}
+}

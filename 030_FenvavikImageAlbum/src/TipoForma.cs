@@ -1,0 +1,11 @@
+namespace Fenvavik.ImageAlbum
+{
+	/// <summary>
+	/// Forma del contorno de un marco.
+	/// </summary>
+	public enum TipoForma
+	{
+		Rectangulo,
+		Elipse
+	}
+}
