@@ -90,6 +90,12 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 				Traza.RegistrarErrorF(AmbitoTraza.Fichero, "Error reading image [{0}] {1}", clave, ex.Message);
 				return null;
 			}
+			// Las superficies dibujan con la resolución de la imagen; una imagen sin ella (los
+			// bitmaps nuevos de libgdiplus) toma la de GDI+ en Windows.
+			if (imagen.HorizontalResolution <= 0f && imagen is Bitmap)
+			{
+				((Bitmap)imagen).SetResolution(96f, 96f);
+			}
 			cache[clave] = imagen;
 			return imagen;
 		}

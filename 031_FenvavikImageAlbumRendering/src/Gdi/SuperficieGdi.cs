@@ -70,6 +70,25 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi {
         /// </summary>
         /// <param name="graphics">Graphics asociado al metafile de renderizado</param>
         /// <param name="cfgImg">Configuración de la imagen a dibujar</param>
+        /// <summary>
+        /// Dibuja las líneas del bloque con su alineación; la sombra, si se pide, va debajo
+        /// desplazada un 5 % del tamaño de la fuente.
+        /// </summary>
+        protected void DibujarBloqueTexto(Graphics graphics, BloqueTexto texto, Font font, Brush brush, bool sombreado,
+                                          RectangleF cajaTexto) {
+            using (StringFormat formato = texto.CrearStringFormat()) {
+                if (sombreado) {
+                    float desplazamiento = font.SizeInPoints * 25.4f / 72f * 0.05f;
+                    RectangleF cajaSombra = cajaTexto;
+                    cajaSombra.Offset(desplazamiento, desplazamiento);
+                    using (Brush brushSombra = new SolidBrush(Color.FromArgb(128, Color.Black))) {
+                        graphics.DrawString(texto.Texto, font, brushSombra, cajaSombra, formato);
+                    }
+                }
+                graphics.DrawString(texto.Texto, font, brush, cajaTexto, formato);
+            }
+        }
+
         protected void DibujarImagenModoVectorial(Graphics graphics, ConfiguracionImagen cfgImg) {
             //
             // Ajustes de imagen

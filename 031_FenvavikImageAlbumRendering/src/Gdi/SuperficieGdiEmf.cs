@@ -361,6 +361,10 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi {
             return graphicsSalida.MeasureString(texto, font, tamañoTexto, sformat);
         }
 
+        public void DibujarBloqueTexto(BloqueTexto texto, Font font, Brush brush, bool sombreado, RectangleF cajaTexto) {
+            DibujarBloqueTexto(graphicsSalida, texto, font, brush, sombreado, cajaTexto);
+        }
+
         #endregion
 
         public override void ComenzarHoja(ParametrosTrabajoRenderizado parametros, ConfiguracionHoja configuracion) {

@@ -318,6 +318,11 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 			return this.graphicsSalida.MeasureString(texto, font, tamañoTexto, sformat);
 		}
 
+		public void DibujarBloqueTexto(BloqueTexto texto, Font font, Brush brush, bool sombreado, RectangleF cajaTexto)
+		{
+			this.DibujarBloqueTexto(this.graphicsSalida, texto, font, brush, sombreado, cajaTexto);
+		}
+
 		public IEstadoSuperficie Save()
 		{
 			return new EstadoSuperficieGdi(this, this.graphicsSalida.Save());
