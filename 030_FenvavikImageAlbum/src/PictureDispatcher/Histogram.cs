@@ -48,6 +48,45 @@ namespace PictureDispatcher
 		public bool Algoconvergence;
 
 		/// <summary>
+		/// Builds the histogram of a sorted list of timestamps over NbCells cells: the first
+		/// timestamp is the offset and each cell spans Scale time units.
+		/// </summary>
+		/// <param name="Data">Sorted list of timestamps.</param>
+		/// <param name="NbCells">Number of cells of the histogram.</param>
+		/// <param name="KeepInput">Keeps the list in InputData to iterate on it again.</param>
+		public Histogram(ArrayList Data, int NbCells, bool KeepInput)
+		{
+			if (NbCells < 1)
+				NbCells = 1;
+			this.NbCells = NbCells;
+			this.NbElements = Data.Count;
+			this.Histo = new int[NbCells];
+			this.HistoCum = new int[NbCells];
+			this.CreatedSheets = new ArrayList();
+			if (KeepInput)
+				this.InputData = Data;
+			if (Data.Count == 0)
+				return;
+			int First = (int)Data[0];
+			int Last = (int)Data[Data.Count - 1];
+			this.DataOffset = First;
+			this.Scale = (float)(Last - First) / NbCells;
+			foreach (int Date in Data)
+			{
+				int Cell = (this.Scale != 0) ? (int)((Date - First) / this.Scale) : 0;
+				if (Cell >= NbCells)
+					Cell = NbCells - 1;
+				this.Histo[Cell]++;
+			}
+			int Sum = 0;
+			for (int i = 0; i < NbCells; i++)
+			{
+				Sum += this.Histo[i];
+				this.HistoCum[i] = Sum;
+			}
+		}
+
+		/// <summary>
 		/// Wanted to be a copy contructor, but finally redefined all the values one by one.
 		/// </summary>
 		/// <param name="ToCopy">The histogram to copy.</param>
