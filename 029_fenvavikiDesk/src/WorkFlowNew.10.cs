@@ -521,7 +521,7 @@ namespace fenvavik.iDesk
 
                     try
                     {
-                        ftpfoldertemplate = myCatalog.MustDownloadTemplate(product, ref isdefaulttemplate);
+                        ftpfoldertemplate = myCatalog.MustDownloadTemplate(product, out isdefaulttemplate);
                         TraceLog("RunCheckTemplate", "Chequeo plantilla: Carpeta FTP {0}, Debe descargar: {1}", ftpfoldertemplate, isdefaulttemplate);
                     }
                     catch (Exception ex)

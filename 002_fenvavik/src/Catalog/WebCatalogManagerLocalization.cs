@@ -1,7 +1,3 @@
-using fenvavik.Interfaces;
-using fenvavik.Catalog.DownloadCatalogKiosk.Layout;
-using fenvavik.Databases;
-using fenvavik.products;
 using System.Drawing.Design;
 
 namespace fenvavik.Catalog

@@ -1,9 +1,6 @@
 using System.Threading;
 
-using Fenvavik.FenvavikUtils.Catalog;
-using Fenvavik.FenvavikUtils.Catalog.Catalog_WebExt;
 
-using fenvavik.Framework.Interfaces;
 
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Resources;
