@@ -1,0 +1,47 @@
+using System.IO;
+using fenvavik.Catalog;
+using fenvavik.PRBDManager.Albums;
+using fenvavik.ProductModel.Products;
+using fenvavik.utils.Database;
+using Fenvavik.Tests.Database;
+using Xunit;
+
+namespace Fenvavik.Tests.Catalog
+{
+	public class TemplateTests : IClassFixture<CatalogServers>
+	{
+		readonly CatalogServers servers;
+
+		public TemplateTests(CatalogServers servers)
+		{
+			this.servers = servers;
+		}
+
+		// An album whose template is flagged for download: the web service names its FTP path, the manager
+		// fetches it into the catalogue folder and reports the end without error.
+		[Fact]
+		public void AlbumTemplateFlaggedIsCheckedAndDownloaded()
+		{
+			byte[] template = new byte[30000];
+			new System.Random(1).NextBytes(template);
+			servers.FtpFile("Albums/A20x20.tpl", template);
+			AccessDatabase bd = TestDatabase.Create();
+			Album album = new Album { IDProducto = 201, CodigoProducto = "A20x20", Nombre = "Album 20x20", TemplateDownload = true };
+			new AlbumControl(bd).insertAccess(ref album, 7, true);
+			string data = CatalogServers.NewDataFolder();
+			Directory.CreateDirectory(Path.Combine(data, "catalogo", "Albums"));
+			XmlCatalogManager catalog = new XmlCatalogManager(servers.Config(), bd, servers.Url, servers.Url, 1, true, data);
+
+			bool mustDownload;
+			string ftpPath = catalog.MustDownloadTemplate(album, out mustDownload);
+			Assert.True(mustDownload);
+			Assert.Equal("\\Albums\\A20x20.tpl", ftpPath);
+
+			bool? error = null;
+			catalog.OnDownloadTemplateEnd += delegate (bool failed, Product product) { error = failed; };
+			Assert.True(catalog.DownloadTemplate(album));
+			Assert.False(error);
+			Assert.Equal(template, File.ReadAllBytes(Path.Combine(data, "catalogo", "Albums", "A20x20.tpl")));
+		}
+	}
+}
