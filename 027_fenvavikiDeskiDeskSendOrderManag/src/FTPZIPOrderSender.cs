@@ -724,7 +724,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
         private string GetZipFilePath(string iofpath, IOF3 iof, bool usetempdir, bool deleteold)
         {
             string foldernametozip = iofpath;
-            string tempfolder = Environment.GetEnvironmentVariable("Temp");
+            string tempfolder = Path.GetTempPath();
             if (usetempdir)
             {
                 if (Directory.Exists(tempfolder))
@@ -792,7 +792,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
             zipper.ZipEntry += new ZipEntryEventHandler(OnZipFile_ZipEntry);
             zipper.ZipEnd += new ZipEndEventHandler(OnZipFile_ZipEnd);
 
-            string tempfolder = Environment.GetEnvironmentVariable("Temp");
+            string tempfolder = Path.GetTempPath();
             string tmpzipfilepath = Path.Combine(tempfolder, Path.GetFileName(zipFilePath));
             // A stale temp archive with the same name is removed so the zipper starts from an
             // empty file. Failure to delete it is ignored.

@@ -14,6 +14,24 @@ namespace fenvavik
 		private Thread thread;
 		private volatile bool running;
 		private volatile bool paused;
+		private readonly string name;
+
+		protected ProcessMachine()
+		{
+		}
+
+		/// <summary>
+		/// name: the name of the process thread (027 SendOrderManager).
+		/// </summary>
+		protected ProcessMachine(string name)
+		{
+			this.name = name;
+		}
+
+		/// <summary>
+		/// Milliseconds slept after each pass; 0 runs the passes back to back.
+		/// </summary>
+		public int WaitDelay { get; set; }
 
 		protected abstract bool InitializeProcess();
 		protected abstract void FinalizeProcess();
@@ -34,6 +52,7 @@ namespace fenvavik
 			paused = false;
 			thread = new Thread(Run);
 			thread.IsBackground = true;
+			thread.Name = name;
 			thread.Start();
 			return true;
 		}
@@ -68,6 +87,8 @@ namespace fenvavik
 					ProcessPause();
 				else
 					DoProcess();
+				if (WaitDelay > 0 && running)
+					Thread.Sleep(WaitDelay);
 			}
 		}
 	}
