@@ -64,7 +64,16 @@ namespace GardeRio
         /// <summary>
         /// DVD-ROM
         /// </summary>
-        DVDROM = 4
+        DVDROM = 4,
+        /// <summary>
+        /// DVD grabable
+        /// </summary>
+        DVD = 5,
+        /// <summary>
+        /// No hay disco (como NoMedia)
+        /// </summary>
+        VOID = NoMedia,
+        MediaDummy = NoMedia
     } 
 
     /// <summary>
@@ -142,5 +151,5 @@ namespace GardeRio
     /// Ordered from least to most filled, so Empty 0 &lt; Incomplete 1 &lt; Complete 2 holds if
     /// values are compared as numbers.
     /// </summary>
-    public enum InfoStatus { Empty = 0, Incomplete = 1, Complete = 2};
+    public enum InfoStatus { Empty = 0, Incomplete = 1, Complete = 2, DiskBlank = Empty};
 }

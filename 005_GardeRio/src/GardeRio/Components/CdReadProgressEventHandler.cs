@@ -1,5 +1,4 @@
 using System;
-using FenvavikUtils;
 
 namespace GardeRio.Components
 {

@@ -5,6 +5,12 @@ namespace GardeRio.Components
         DeviceChangeEventArgs ea
         );
 
+    internal class DeviceChangeEventArgs : System.EventArgs
+    {
+        public DeviceChangeEventType Type;
+        public DeviceType DeviceType;
+    }
+
     internal enum DeviceChangeEventType
     {
         DeviceInserted,
