@@ -12,6 +12,8 @@ namespace fenvavik.iDesk
         /// <summary>
         /// CD is 1.
         /// </summary>
-        CD
+        CD,
+        FTP,
+        USB
     }
 }

@@ -32,6 +32,12 @@ namespace Fenvavik.Tests.Checkout
 			Order order = new Order();
 			order.OrderID = 7;
 			order.DealerOrderNumber = number;
+			return MakeOrderFolder(order, parent);
+		}
+
+		public static Order MakeOrderFolder(Order order, string parent)
+		{
+			string number = order.DealerOrderNumber;
 			order.Dealer = new Dealer();
 			order.Dealer.DealerID = "DL1";
 			order.Customer = new Customer();
