@@ -30,6 +30,26 @@ namespace Fenvavik.Tests.Util
 			Assert.False(ajuste.EsVectorial);
 		}
 
+		// Each advanced-editing step replaces the operation of its kind on the image; a neutral balance (factors 0 or 1)
+		// changes nothing.
+		[Fact]
+		public void AdvancedEditingStepReplacesTheOperationOfItsKind()
+		{
+			AjusteImagen ajuste = new AjusteImagen();
+			ParametrosAjusteImagen paso = new ParametrosAjusteImagen();
+			paso.EstablecerOp(new Fenvavik.Util.Imagenes.Ajustes.AjusteContraste(20, 0, 0));
+			paso.Operaciones.RequierePluginIsys = true;
+			ajuste.AplicarAjustes(paso);
+			Assert.True(ajuste.Operaciones.TieneAjusteActivo(TipoOpAjusteImagen.Contraste));
+			Assert.True(ajuste.Operaciones.RequierePluginIsys);
+
+			paso = new ParametrosAjusteImagen();
+			paso.EstablecerOp(new Fenvavik.Util.Imagenes.Ajustes.AjusteContraste(0, 0, 0));
+			paso.EstablecerOp(new Fenvavik.Util.Imagenes.Ajustes.AjusteBalance(1, 0, 1));
+			ajuste.AplicarAjustes(paso);
+			Assert.True(ajuste.EsNeutro);
+		}
+
 		// The three editors name the two automatic enhancements differently; each name finds the same operation.
 		[Fact]
 		public void EveryEditorsNameOfTheAutomaticEnhancementsFindsIt()
@@ -48,6 +68,21 @@ namespace Fenvavik.Tests.Util
 			Assert.Equal(new SizeF(100, 50), Encajado.EncajarMarco(new SizeF(100, 100), new SizeF(400, 200), OpcionesEncajado.Ninguna));
 			Assert.Equal(1f, Encajado.EscalarParaRellenar(new SizeF(50, 50), new SizeF(100, 50)));
 			Assert.Equal(270f, AjusteImagen.NormalizarAngulo(-90f));
+
+			// A 200x100 photo in a 100x100 mm frame of a 25.4 ppp reference: the frame is 100x100 px, the whole photo
+			// fits as 100x50 in its middle, and filling takes the 100x100 px of the photo's centre.
+			using (Bitmap referencia = new Bitmap(10, 10))
+			{
+				referencia.SetResolution(25.4f, 25.4f);
+				using (Graphics g = Graphics.FromImage(referencia))
+				{
+					g.PageUnit = GraphicsUnit.Millimeter;
+					MarcoImagen marco = new MarcoImagen(new Size(200, 100), g, new RectangleF(0, 0, 100, 100));
+					Assert.Equal(new RectangleF(0, 0, 100, 100), marco.AreaMarcoPixF);
+					Assert.Equal(new RectangleF(0, 25, 100, 50), marco.EncajarImagenPixF());
+					Assert.Equal(new RectangleF(50, 0, 100, 100), marco.RellenarMarcoPixF());
+				}
+			}
 		}
 	}
 }
