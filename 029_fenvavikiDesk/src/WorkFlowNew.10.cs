@@ -6,32 +6,15 @@ using System.Windows.Forms;
 using fenvavik.OrderManager;
 using fenvavik.OrderModel;
 using fenvavik.utils;
-using fenvavik.utils.Helpers;
 using fenvavik.CommonControls;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.ImageHandling;
-using fenvavik.ImageHandling.iDeskIImage.Scripting;
-using fenvavik.iDesk.iDeskCatalog;
-using fenvavik.iDesk.iDeskCatalog.CatalogManager;
-using fenvavik.iDesk.iDeskDownloadCatalog;
-using fenvavik.iDesk.iDeskOrderNavigator;
 using fenvavik.iDesk.iDeskSendOrderManager;
-using fenvavik.iDesk.iDeskLoginManager;
-using fenvavik.iDesk.iDeskManagement;
-using fenvavik.iDesk.iDeskMaterial;
-using fenvavik.iDesk.iDeskProcess;
-using fenvavik.iDesk.iDeskRestore;
 #if !MODE_WITHOUT_NOTICE
-using fenvavik.iDesk.iDeskNotice;
 #endif
-using fenvavik.iDesk.SelectFolder;
-using fenvavik.iDesk.iDeskSummary;
-using fenvavik.iDesk.iDeskCustomer;
 using fenvavik.ODBDManager.OrderTurn;
 using fenvavik.PRBDManager.Prizes;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
-using fenvavik.CatalogManager.WSServices;
 using fenvavik.UpdaterWebServices;
 using fenvavik.iDesk.Common;
 

@@ -10,45 +10,21 @@ using fenvavik.ODBDManager.Orders;
 using fenvavik.ODBDManager.Retails;
 using fenvavik.OrderModel;
 using fenvavik.OrderModel.Size;
-using fenvavik.OrderManager.Orders; 
 using fenvavik.PRBDManager.Prizes;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Material;
 using fenvavik.ProductModel.Products;
 using fenvavik.utils;
 using fenvavik.utils.Database;
-using fenvavik.utils.ExtendedException;
 using fenvavik.utils.Image.ImageEdit;
-using fenvavik.utils.Trace;
-using fenvavik.utils.iDeskExtendedException;
 using fenvavik.utils.MultiLanguage;
-using Fenvavik.ImageAlbum.CatalogacionImagenes;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using fenvavik.ProductModelAlbum;
-using Fenvavik.PlantillasProfesionales.Analisis;
-using Fenvavik.PlantillasProfesionales.Personalizacion;
-using fenvavik.PlantillasProfesionales.Utils;
-using Fenvavik.AlbumUtilities.PGexf;
-using Fenvavik.DesactivarFotosError;
-using Fenvavik.PlantillasProfesionales.Error;
-using fenvavik.utils.Trace.Queue;
-using Fenvavik.ImageAlbum.ModuleResult;
-using fenvavik.iDesk.WorkFlowGift;
-using fenvavik.iDesk.WorkFlowComposition;
 
 
 namespace fenvavik.iDesk
 {
     public partial class WorkFlowNew
     {
-        //enums
-        enum ModuleSelection
-        {
-            ALBUMCOMPOSERGIFT,
-            PRINT,
-            PRINTGIFT,
-        }
-
         #region isAlbumRendered
 
         /// <summary>
@@ -752,8 +728,7 @@ namespace fenvavik.iDesk
             }
 
             // mySelection must be set before calling this method. OpenPrints sets PRINT first, but
-            // the gift and composition editors rely on whatever value it already holds. PRINTGIFT
-            // has no case, so no control receives the order or the folders.
+            // the gift and composition editors rely on whatever value it already holds.
             switch (mySelection)
             {
                 case ModuleSelection.PRINT:

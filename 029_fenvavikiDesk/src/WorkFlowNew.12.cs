@@ -9,7 +9,6 @@ using System.Text;
 
 using fenvavik.utils;
 using fenvavik.utils.Image;
-using fenvavik.utils.MessageManager;
 
 using fenvavik.CommonControls;
 using fenvavik.ProductModel.Products;

@@ -11,18 +11,13 @@ using Microsoft.Win32;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.PRBDManager;
 using fenvavik.EmbeddedNavigator;
-using fenvavik.Splash;
 using fenvavik.iDesk.iDeskSendOrderManager;
 using fenvavik.utils;
 using fenvavik.utils.Database;
-using fenvavik.iDesk.iDeskCatalogNavigator;
-using fenvavik.fenvavikCatalogManager;
 using fenvavik.OrderModel;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.OrderWebServices;
 using fenvavik.UpdaterWebServices;
-using fenvavik.UpdaterManager;
-using fenvavik.iDesk.Catalog;
 
 namespace fenvavik.iDesk
 {

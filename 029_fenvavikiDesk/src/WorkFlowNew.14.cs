@@ -5,12 +5,7 @@ using fenvavik.OrderModel;
 using fenvavik.ProductModel.Products;
 using fenvavik.utils;
 using fenvavik.utils.Diagnostic;
-using fenvavik.utils.Input;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.iDesk.Common.UserControls;
-using fenvavik.iDesk.Common.Helpers;
-using fenvavik.iDesk.Common.Commands;
-using fenvavik.Printing;
 using iDeskBurn.Burning;
 #endregion
 
@@ -27,7 +22,6 @@ using Infragistics.Win.Misc;
 using System.Data.SqlClient;
 using System.Security.Principal;
 using ActiveUp.Mail.Common;
-using static fenvavik.iDesk.Common.Helpers.DataValidation;
 
 #endregion
 

@@ -6,24 +6,10 @@ using System.Xml.XPath;
 using fenvavik;
 using fenvavik.CommonControls;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.iDesk.Common.Controls;
-using fenvavik.iDesk.Common.Logic;
-using fenvavik.iDeskAlbum;
-using fenvavik.iDeskCart;
 using fenvavik.iDeskDownloadCatalog;
-using fenvavik.iDeskMoreProducts;
-using fenvavik.iDeskOrderOutput;
-using fenvavik.iDeskPrint;
-using fenvavik.iDeskPrintEditor;
-using fenvavik.iDeskSelectModule;
-using fenvavik.iDeskSummary;
 using Fenvavik.ImageAlbum;
-using fenvavik.QuadaLor;
-using fenvavik.FenvavikUtils.MultiLanguage;
-using fenvavik.iMix.iDesk;
 using fenvavik.utils;
 using fenvavik.utils.Diagnostic;
-using fenvavik.utils.ZIP;
 
 
 using Products = fenvavik.ProductModel.Products;

@@ -7,17 +7,6 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 
 using fenvavik.CommonControls;
-using fenvavik.iDeskSelectModule;
-using fenvavik.iDeskCatalogNavigator;
-using fenvavik.iDeskCart;
-using fenvavik.iDeskSummary;
-using fenvavik.iDeskTermsOfUse;
-using fenvavik.iDeskPrint;
-using fenvavik.iDeskPrintEditor;
-using fenvavik.iDeskOrderOutput;
-using fenvavik.iDeskMoreProducts;
-using fenvavik.iDeskProductNavigator;
-using fenvavik.iDeskAlbum;
 
 using Infragistics.Win.UltraWinGrid;
 

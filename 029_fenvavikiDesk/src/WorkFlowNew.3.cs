@@ -7,40 +7,18 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using fenvavik.PRBDManager;
-using fenvavik.CatalogManager;
 using fenvavik.ManagementWebServices;
 using fenvavik.iDesk;
-using fenvavik.CommonTags;
-using fenvavik.iDeskPrint;
-using fenvavik.iDesk.Common.Utils;
 using fenvavik.iDesk.Common.Constants;
 
 using fenvavik.CommonControls;
-using fenvavik.Splash;
-using fenvavik.Fenvavik.iDeskDownloadCatalog;
-using fenvavik.iDeskSelectModule;
-using fenvavik.iDeskSendManager;
 using fenvavik.UpdaterWebServices;
-using fenvavik.Fenvavik.iDesk.iDeskCatalogNavigator;
-using fenvavik.TheImageDealer.iDeskProductNavigator;
-using fenvavik.Fenvavik.iDeskAlbum;
 using fenvavik.OrderManager;
-using fenvavik.utils.Mapping;
-using fenvavik.iDeskOrderOutput;
 using fenvavik.utils.MultiLanguage;
-using fenvavik.iDeskBurn;
 
-using fenvavik.iDesk.iDeskSelectFolder;
-using fenvavik.PrintModule;
 using fenvavik.OrderModel;
-using fenvavik.Fenvavik.iDeskCart;
 using fenvavik.ProductModel.Products;
 using fenvavik.ProductModel;
-using fenvavik.PrintModule.PrintCartObjects;
-using fenvavik.iDeskSummary;
-using fenvavik.TheImageDealer.iDeskTermsOfUse;
-using fenvavik.iDeskPrintEditor;
-using fenvavik.ImageAlbum;
 
 namespace fenvavik.iDesk 
 {

@@ -10,14 +10,10 @@ using fenvavik.iDesk.WiewInterfaces;
 using fenvavik.OrderModel;
 using fenvavik.OrderManager;
 using fenvavik.OrderWebServices;
-using fenvavik.ExceptionHandling;
-using fenvavik.Splash;
 using fenvavik.utils;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.utils.Image;
 using fenvavik.utils.CheckRequeriments.Objects;
-using fenvavik.utils.TraceLogFolderCleaner;
-using iDeskSendManager;
 
 
 namespace fenvavik.iDesk
@@ -276,7 +272,7 @@ namespace fenvavik.iDesk
                         oWSconfig.OrderServicesUrl, oWSconfig.WSTimeOut,
                         userConfig.UseProxyServer, userConfig.ProxyServerAddress, userConfig.ProxyServerPort,
                         userConfig.ProxyUser, userConfig.ProxyPassword);
-                    os.validateSoftPickPoint(strKey, oConfig.DealerId, ref iPickPoint);
+                    os.validateSoftPickPoint(strKey, oConfig.DealerId, out iPickPoint);
 
                 }
                 catch (Exception e)

@@ -3,28 +3,18 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using fenvavik.OrderModel;
-using iDeskCommon.Manager;
 using iDeskConfig.Model;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.iDesk.Common;
-using IDeskSendManager.Manager;
-using OrderManager;
-using FenvavikUtils;
-using iDesk;
 using fenvavik.ManagementWebServices;
 using fenvavik.utils.Database;
-using fenvavik.Splash;
 using OrderWebServices;
 using fenvavik.utils.MultiLanguage;
 using System.Collections;
 using fenvavik.utils;
 using fenvavik.ProductWebServices.Manager;
 using fenvavik.UpdaterWebServices;
-using FenvavikModel;
 using Microsoft.Win32;
-using FenvavikORM;
-using fenvavik.Model;
-using fenvavik.Printer;
 
 namespace fenvavik.iDesk
 {

@@ -17,16 +17,11 @@ using fenvavik.OrderModel;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
 
-using fenvavik.iDesk.iDeskOrderOutput;
 
-using fenvavik.Splash;
 
-using fenvavik.SelectFolder;
 using fenvavik.iDesk.Common.Constants;
 
-using fenvavik.Fenvavik.ImageAlbum;
 
-using fenvavik.WebUpdator;
 using fenvavik.UpdaterWebServices.UpdaterWebServices;
 
 namespace fenvavik.iDesk

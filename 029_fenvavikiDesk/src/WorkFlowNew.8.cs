@@ -5,15 +5,9 @@ using System.Security.Cryptography;
 using fenvavik.CommonControls;
 using fenvavik.utils;
 using fenvavik.utils.MultiLanguage;
-using fenvavik.utils.zip;
-using fenvavik.utils.Zip;
-using fenvavik.product;
-using fenvavik.iDesk.ODBDManager;
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Interfaces;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.iDesk.Common.NavigatorControl;
-using fenvavik.iDesk.DownloadCatalog.Update;
 using fenvavik.OrderWebServices;
 using fenvavik.OrderModel;
 using fenvavik.UpdaterWebServices;
@@ -734,7 +728,7 @@ namespace fenvavik.iDesk
 		private void RunCheckPromotion()
 		{
 			bool ret = false;
-			enumPromotionError toret = enumPromotionError.PROMOTION_NOT_FOUND; // PROMOTION_NOT_FOUND == 2
+			enumPromotionError toret = enumPromotionError.PROMOTION_NOT_VALID; // == 2
 			Order order = null;
 			bool checkexist = true;
 			try

@@ -11,21 +11,9 @@ using System.Collections;
 using fenvavik.CommonControls;
 
 using fenvavik.iDesk.Common;
-using fenvavik.iDesk.Common.Properties;
-using fenvavik.iDesk.Common.PluginsClass;
-using fenvavik.iDesk.Common.Controllers;
-using fenvavik.iDesk.Common.Plugins;
-using fenvavik.iDesk.Common.Managers;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.iDesk.iDeskHelp;
-using fenvavik.iDesk.CommonHelp;
-using fenvavik.iDesk.iDeskAlbum;
-using fenvavik.iDesk.iDeskMoreProducts;
 
 using fenvavik.utils.Database;
-using fenvavik.utils.Files;
-using fenvavik.utils.Network;
-using fenvavik.utils.Threading;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.OrderManager;
 using fenvavik.OrderModel;
@@ -33,29 +21,14 @@ using fenvavik.OrderModel;
 using fenvavik.ProductModel.Products;
 using fenvavik.ProductModel.Decoration;
 
-using fenvavik.iDeskAlbumModel;
 using Fenvavik.ImageAlbum;
 
 using fenvavik.ODBDManager.PickPoints;
 
-using fenvavik.iDesk.iDeskSelectModule;
-using fenvavik.iDesk.iDeskCatalogNavigator;
-using fenvavik.iDesk.iDeskCart;
-using fenvavik.iDesk.iDeskCartVentasAlmacen;
-using fenvavik.iDesk.iDeskSummary;
-using fenvavik.iDesk.iDeskSummaryVentasAlmacen;
 
-using fenvavik.iDesk.iDeskAlbumModel;
-using fenvavik.iDesk.iDeskPrintEditor;
-using fenvavik.iDesk.iDeskOrderOutput;
 
 using fenvavik.iDesk.iDeskSendOrderManager;
-using fenvavik.iDesk.iDeskPrintInterfaceManager;
-using fenvavik.iDesk.iDeskCompositionInterfaceManager;
-using fenvavik.iDesk.iDeskCompositionInterfaceManager.Wizards;
 
-using ImageDesk.Controllers.CommonUtils;
-using PrintModule.Common.Models.EditableProduct;
 
 namespace fenvavik.iDesk
 {

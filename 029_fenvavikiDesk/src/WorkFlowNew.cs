@@ -15,19 +15,14 @@ using System.Web.Services;
 using System.Timers;
 using fenvavik.utils.Database;
 using ActiveUp.Net.Mail;
-using fenvavik.utils.Ftp;
 using fenvavik.utils.FTP;
-using fenvavik.utils.Zip;
 using iDeskConfig;
-using FenvavikUtils;
 using fenvavik;
-using fenvavik.utils.Network.ActiveSocket;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
 using fenvavik.OrderModel;
 using fenvavik.OrderManager;
-using fenvavik.DatabaseUtils;
 using fenvavik.utils;
 using fenvavik.utils.Image;
 using fenvavik.PRBDManager;
@@ -42,7 +37,6 @@ using Product_WS.Backgrounds;
 using PictureRefer;
 using fenvavik.iDesk;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.utils.Compression;
 
 namespace fenvavik.iDesk
 {

@@ -6,7 +6,7 @@ using fenvavik.CommonControls;
 
 namespace fenvavik.iDesk
 {
-    public class iDeskFormNew : fenvavik.CommonControls.fenvavikForm	
+    public class iDeskForm : fenvavik.CommonControls.fenvavikForm	
 	{
 	    #region Private vars
 	    private System.ComponentModel.Container components = null;
@@ -67,7 +67,7 @@ namespace fenvavik.iDesk
 
 		#region Constructors
 
-		public iDeskFormNew()
+		public iDeskForm()
 		{
 			//
 			// Required for Windows Form Designer support
