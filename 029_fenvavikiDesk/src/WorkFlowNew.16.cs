@@ -11,6 +11,7 @@ using fenvavik.OrderModel;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Tablas;
 using fenvavik.utils;
+using fenvavik.utils.Database;
 
 namespace fenvavik.iDesk
 {
@@ -462,7 +463,7 @@ namespace fenvavik.iDesk
 				LoadControl(oCatalogNavigatorControl.Control);
 
 				appearancePath = iDeskConstants.GetSelectFolderAppearancePath();
-				oSelectFolderControl = new SelectFolderControllerNew(imagesPath, translator, imgProc, (SelectFolderAppearanceNew)AppearanceManager.LoadAppearance(appearancePath, typeof(SelectFolderAppearanceNew)), SelectPicturesSelectionMode.MULTIPLE, IDESK_IMAGES_EXTENSIONS_ALLOWED, oIDeskToolbarAppearance);
+				oSelectFolderControl = new SelectFolderControllerNew(imagesPath, translator, imgProc, (SelectFolderAppearanceNew)AppearanceManager.LoadAppearance(appearancePath, typeof(SelectFolderAppearanceNew)), SelectPicturesSelectionMode.MultipleSelectMultipleFolders, IDESK_IMAGES_EXTENSIONS_ALLOWED, oIDeskToolbarAppearance);
 				oSelectFolderControl.OnRight1Click      += OnViewSelectFolder_ButtonNextClick;
 				oSelectFolderControl.OnRight2Click      += OnViewSelectFolder_ButtonPreviousClick;
 				oSelectFolderControl.OpenCartClick      += OnViewSelectFolder_OpenCartClick;
@@ -499,7 +500,7 @@ namespace fenvavik.iDesk
 				LoadControl(oMoreProductsController.Control);
 
 				appearancePath = iDeskConstants.GetDownloadCatalogAppearancePath();
-				fenvavik.Catalog.CatalogConfig catalogConfig = new fenvavik.Catalog.CatalogConfig();
+				fenvavik.Catalog.DownloadCatalog.CatalogConfig catalogConfig = new fenvavik.Catalog.DownloadCatalog.CatalogConfig();
 				catalogConfig.LabId = (int)myLaboratory.LaboratoryInternalID;
 				catalogConfig.LabName = myLaboratory.LaboratoryName;
 				catalogConfig.ListProductID = 1;
