@@ -65,6 +65,10 @@ namespace fenvavik.iDesk
 		public string VirtualTpvUrlOk { get; set; } = "";
 		public string VirtualTpvUrlKo { get; set; } = "";
 
-		public IDeskSoftwareConfig IDeskSoftwareConfig { get; set; }
+		/// <summary>
+		/// The software settings as the remote manager sends them (the XML text of an
+		/// IDeskSoftwareConfig); LoadSoftwareSettings writes them over the local settings file.
+		/// </summary>
+		public string IDeskSoftwareConfig { get; set; }
 	}
 }

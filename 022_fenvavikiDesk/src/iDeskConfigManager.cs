@@ -50,6 +50,14 @@ namespace fenvavik.iDesk
 			Save(config, path);
 		}
 
+		/// <summary>
+		/// Writes the settings text as it comes (the remote manager's copy).
+		/// </summary>
+		public static void saveIDeskSoftwareConfig(string text, string path, string key, bool crypt)
+		{
+			File.WriteAllText(path, text);
+		}
+
 		private static T Load<T>(string path)
 		{
 			using (FileStream fs = File.OpenRead(path))

@@ -11,7 +11,7 @@ namespace Fenvavik.Tests.Database
 		{
 			string file = Path.GetTempFileName();
 			File.WriteAllText(file, "<Config><DealerId>12</DealerId><ActivationKey>K-1</ActivationKey><UseWebService>false</UseWebService>" +
-				"<IDeskSoftwareConfig><IDesk><AllowSaveOrders>false</AllowSaveOrders></IDesk></IDeskSoftwareConfig></Config>");
+				"<IDeskSoftwareConfig>&lt;SoftwareConfig /&gt;</IDeskSoftwareConfig></Config>");
 
 			Config cfg = iDeskConfigManager.load(file, "CONFIG_KEY_PLACEHOLDER", true);
 			cfg.Language = "es";
@@ -24,7 +24,7 @@ namespace Fenvavik.Tests.Database
 			Assert.False(cfg.UseWebService);
 			Assert.Equal("es", cfg.Language);
 			Assert.Equal("iDesk.mdb", cfg.DataBaseFile);
-			Assert.False(cfg.IDeskSoftwareConfig.IDesk.AllowSaveOrders);
+			Assert.Equal("<SoftwareConfig />", cfg.IDeskSoftwareConfig);
 		}
 	}
 }
