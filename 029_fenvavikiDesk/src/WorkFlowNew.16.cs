@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using fenvavik.CommonControls;
+using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.OrderManager;
 using fenvavik.OrderModel;
