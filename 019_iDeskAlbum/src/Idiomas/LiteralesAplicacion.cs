@@ -28,6 +28,8 @@ namespace iDeskAlbum.Idiomas
         public static String BajaCalidad;
         public static String BotonAceptar;
         public static String BotonAnterior;
+        public static String BotonAutomatico;
+        public static String BotonManual;
         public static String BotonCancelar;
         public static String BotonConfirmar;
         public static String BotonContinuar;
