@@ -36,7 +36,6 @@ using Fenvavik.Util.Traza;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using Fenvavik.Util.Imagenes;
-using iDeskAlbum.Operacion.Controladores;
 
 namespace iDeskAlbum.Controles.PaletaMaterial
 {

@@ -2,7 +2,6 @@ namespace iDeskAlbum.Operacion.Tareas
 {
     using Fenvavik.Aplicacion.Operacion;
     using Fenvavik.Util.Traza;
-    using iDeskAlbum.Operacion.Productos;
     using System;
 
     public sealed class TareaCatalogarAlbumes : TareaBase

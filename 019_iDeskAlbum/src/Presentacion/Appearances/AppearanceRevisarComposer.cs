@@ -1,7 +1,6 @@
 namespace iDeskAlbum.Presentacion.Appearances
 {
 	using fenvavik.ViewInterfaces;
-	using iDeskAlbum.Utils;
 
 
 	//---------------------------------------------------------------------------

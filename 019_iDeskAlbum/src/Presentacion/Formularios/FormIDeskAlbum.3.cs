@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using fenvavik.ViewInterfaces;
 using Infragistics.Win.UltraWinTabControl;
-using iDeskAlbum.Dominio;
 
 namespace iDeskAlbum.Presentacion.Formularios
 {

@@ -28,7 +28,6 @@ using fenvavik.CommonControls;
 using fenvavik.iDesk;
 using PhotoProducts.Albums;
 
-using iDeskAlbum.Operacion.Idiomas;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Presentacion.Dialogos;
 

@@ -16,7 +16,6 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using iDeskAlbum.Presentacion.Appearances;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Recursos;
-using iDeskAlbum.Controladores;
 using iDeskAlbum.Idiomas;
 
 using Fenvavik.ImageAlbum;

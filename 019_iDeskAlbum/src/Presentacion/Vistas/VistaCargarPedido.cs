@@ -6,9 +6,7 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 
 using Fenvavik.Aplicacion.Operacion;
-using iDeskAlbum.Operacion.Comandos;
 
-using iDeskAlbum.Productos;
 
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using iDeskAlbum.Presentacion.Appearances;

@@ -21,8 +21,6 @@ using PhotoProducts.Albums;
 using fenvavik.CommonControls;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Operacion.PE;
-using iDeskAlbum.Presentacion.Diagnostico;
 using iDeskAlbum.Presentacion.Formularios;
 
 namespace iDeskAlbum.Presentacion.Vistas

@@ -18,7 +18,6 @@ using Infragistics.Win.Misc;
 using System.IO;
 using System.Collections;
 using Fenvavik;
-using iDeskAlbum.Utiles;
 using Fenvavik.Util.Imagenes;
 using System.Drawing;
 using System.Text;

@@ -4,7 +4,6 @@ using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Operacion.Comandos;
 using System;
 using System.Drawing;
 using System.IO;

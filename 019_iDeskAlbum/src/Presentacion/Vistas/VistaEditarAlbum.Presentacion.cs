@@ -27,10 +27,8 @@ using Fenvavik.Util;
 
 using iDeskAlbum.Presentacion;
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Presentacion.Comandos;
 using iDeskAlbum.Presentacion.Formularios;
 using iDeskAlbum.Idiomas;
-using iDeskAlbum.Util;
 using fenvavik.iDesk;
 using PhotoProducts.Albums;
 using fenvavik.iDesk.MaterialNavigator;

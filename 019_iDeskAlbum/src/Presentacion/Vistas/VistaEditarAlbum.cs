@@ -11,10 +11,8 @@ using fenvavik.CommonControls;
 
 using iDeskAlbum.Controles.PaletaColor;
 using iDeskAlbum.Presentacion.Appearances;
-using iDeskAlbum.Presentacion.Comandos;
 using iDeskAlbum.Presentacion.Formularios;
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Operacion.Evento;
 using iDeskAlbum.Idiomas;
 
 

@@ -27,10 +27,8 @@ using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Dialogos;
 using iDeskAlbum.Presentacion.Formularios;
 using iDeskAlbum.Presentacion.Controles;
-using iDeskAlbum.Presentacion.Estilos;
 using iDeskAlbum.Idiomas;
 
-using iDeskAlbum.Presentacion.Controles.MiniaturasAlbum;
 using Infragistics.Win.UltraWinTabControl;
 
 namespace iDeskAlbum.Presentacion.Vistas

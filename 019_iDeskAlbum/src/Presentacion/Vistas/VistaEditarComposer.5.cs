@@ -20,18 +20,8 @@ using Infragistics.Win.Misc;
 using iDeskAlbum.Configuracion;
 using iDeskAlbum.Controles.OrdenarLista;
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Operacion.Carrito;
-using iDeskAlbum.Operacion.Catalogacion;
-using iDeskAlbum.Operacion.Composicion;
-using iDeskAlbum.Operacion.Productos;
-using iDeskAlbum.Operacion.Pedidos;
-using iDeskAlbum.Operacion.Redimension;
 using iDeskAlbum.Presentacion.Dialogos;
-using iDeskAlbum.Presentacion.Utiles;
-using iDeskAlbum.Presentacion.Utiles.Diseno;
-using iDeskAlbum.Sesion;
 using iDeskProductNavigator.Elementos;
-using iDeskProductNavigator;
 using WiewInterfaces;
 
 namespace iDeskAlbum.Presentacion.Vistas

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Fenvavik.Aplicacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
-using iDeskAlbum.Bases;
 using iDeskAlbum.Operacion;
 
 using Infragistics.Win;
@@ -12,7 +11,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinToolbars;
 using fenvavik.CommonControls;
-using iDeskAlbum.Controles.EditorFichero;
 using Fenvavik.Util;
 using fenvavik.ProductModel.Material;
 using Leadtools;

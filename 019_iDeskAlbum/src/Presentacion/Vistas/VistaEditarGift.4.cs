@@ -39,7 +39,6 @@ using iDeskAlbum.Idiomas;
 using Fenvavik.IOF;
 using Fenvavik.ImageAlbum.Productos;
 
-using iDeskAlbum.Utils;
 
 using Fenvavik.ImageAlbum.UI.ProgressDialog;
 

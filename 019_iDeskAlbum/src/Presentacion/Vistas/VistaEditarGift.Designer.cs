@@ -6,7 +6,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win;
 using fenvavik.CommonControls;
 using Fenvavik;
-using iDeskAlbum.Modelo;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
 using Infragistics.Win.UltraWinEditors;

@@ -14,7 +14,6 @@ using fenvavik.ProductModel.Components;
 using fenvavik.ProductModel.Navigators;
 using fenvavik.ProductModel.Material;
 
-using iDeskProductNavigator;
 
 using Fenvavik.Aplicacion;
 

@@ -17,7 +17,6 @@ using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Tareas;
 using iDeskAlbum.Presentacion.Appearances;
-using iDeskAlbum.Presentacion.Dispositivo;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {

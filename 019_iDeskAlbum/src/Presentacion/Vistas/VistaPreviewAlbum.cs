@@ -17,11 +17,9 @@ using Fenvavik.ImageAlbum.UI;
 using Fenvavik.ImageAlbum.UI.Animaciones;
 
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Operacion.Commands;
 using iDeskAlbum.Presentacion;
 using iDeskAlbum.Presentacion.Vistas;
 using iDeskAlbum.Presentacion.Appearances;
-using iDeskAlbum.Log ;
 
 using Infragistics.Win ;
 using Infragistics.Win.Misc ;
