@@ -62,7 +62,7 @@ namespace PhotoProducts.Albums
         private bool enableViesusMode;
         private bool enableSepia;
         private Price[] priceList;
-        private Material[] materialList;		
+        private fenvavik.ProductModel.Material.Material[] materialList;		
         private bool bAdvancedColor;
         private bool bAdvancedEdit;
         private bool bUsePerfectlyClear;
@@ -512,7 +512,7 @@ namespace PhotoProducts.Albums
         /// <summary>
         /// Unlike PriceList, this setter accepts null.
         /// </summary>
-        public Material[] MaterialList 
+        public fenvavik.ProductModel.Material.Material[] MaterialList 
         { 
             get 
             { 

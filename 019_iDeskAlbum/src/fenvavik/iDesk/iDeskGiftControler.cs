@@ -71,7 +71,7 @@ namespace PhotoProducts.Albums
         /// Stays null until PriceList is set, because that setter refuses null.
         /// </summary>
         private Price[] priceList = null;
-        private Material[] materialList = null;
+        private fenvavik.ProductModel.Material.Material[] materialList = null;
         private String applicationName;
         private bool bAdvancedColor;
         private bool bAdvancedEdit;
@@ -466,7 +466,7 @@ namespace PhotoProducts.Albums
         /// <summary>
         /// Unlike PriceList, this accepts null.
         /// </summary>
-        public Material[] MaterialList
+        public fenvavik.ProductModel.Material.Material[] MaterialList
         {
             get { return materialList; }
             set { materialList = value; }
