@@ -13,7 +13,6 @@ using fenvavik.ViewInterfaces;
 
 using iDeskAlbum.Presentacion.Vistas;
 using Fenvavik.ImageAlbum;
-using Fenvavik.ImageAlbum.UI;
 
 namespace iDeskAlbum.Operacion
 {

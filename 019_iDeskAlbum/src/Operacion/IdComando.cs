@@ -1,4 +1,3 @@
-using Fenvavik.ImageAlbum.UI.Controles;
 
 namespace iDeskAlbum.Operacion
 {

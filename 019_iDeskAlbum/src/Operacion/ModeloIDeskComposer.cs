@@ -8,7 +8,6 @@ using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Infra.Properties;
-using Fenvavik.ImageAlbum.UI.Productos;
 
 namespace iDeskAlbum.Operacion
 {

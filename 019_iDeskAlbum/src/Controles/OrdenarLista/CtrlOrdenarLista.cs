@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Fenvavik.ImageAlbum.UI;
 
 namespace iDeskAlbum.Controles.OrdenarLista
 {

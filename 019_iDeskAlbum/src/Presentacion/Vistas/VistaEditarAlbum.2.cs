@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Fenvavik.Aplicacion.Operacion;
 using Infragistics.Win.UltraWinToolbars;
-using Fenvavik.ImageAlbum.UI.Herramientas;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {

@@ -6,7 +6,6 @@ using Fenvavik.Aplicacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
-using Fenvavik.ImageAlbum.UI.Dialogos;
 using Fenvavik.Infra.Aplicacion;
 using Fenvavik.Util.Imagenes.Ajustes;
 using fenvavik.iDesk;

@@ -40,7 +40,6 @@ using Fenvavik.IOF;
 using Fenvavik.ImageAlbum.Productos;
 
 
-using Fenvavik.ImageAlbum.UI.ProgressDialog;
 
 using fenvavik;
 

@@ -30,19 +30,11 @@ using Fenvavik.ImageAlbum.Modelo.Paginas;
 using Fenvavik.ImageAlbum.Modelo.Fotos;
 using Fenvavik.ImageAlbum.Modelo;
 
-using Fenvavik.ImageAlbum.UI.DragDrop;
-using Fenvavik.ImageAlbum.UI.Layouts;
-using Fenvavik.ImageAlbum.UI.Marcos;
-using Fenvavik.ImageAlbum.UI.Paginas;
-using Fenvavik.ImageAlbum.UI.PaginasEncadernado;
-using Fenvavik.ImageAlbum.UI.Layouts.Elementos;
 
 using Fenvavik.ImageAlbum.AlbumBase;
 
-using Fenvavik.ImageAlbum.UI.Operaciones;
 
 using Fenvavik.ImageAlbum.Modelo.Gift;
-using Fenvavik.ImageAlbum.UI.Gift;
 using Leadtools.ImageProcessing.Color;
 using Fenvavik.Infra.Aplicacion;
 using iDeskAlbum.Presentacion.Formularios;

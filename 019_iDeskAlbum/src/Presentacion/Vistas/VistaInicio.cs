@@ -10,7 +10,6 @@ using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Catalogacion.Tablas;
-using Fenvavik.ImageAlbum.UI;
 using Fenvavik.ImageAlbum.Utiles.Carpetas;
 using iDeskAlbum;
 using iDeskAlbum.Idiomas;

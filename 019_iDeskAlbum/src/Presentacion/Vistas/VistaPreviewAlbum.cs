@@ -13,8 +13,6 @@ using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes ;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
-using Fenvavik.ImageAlbum.UI;
-using Fenvavik.ImageAlbum.UI.Animaciones;
 
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion;

@@ -1,17 +1,10 @@
 #region Using
 
-using Fenvavik.ImageAlbum.UI;
-using Fenvavik.ImageAlbum.UI.Componentes;
-using Fenvavik.ImageAlbum.UI.Configurador;
 using Fenvavik.Aplicacion;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Formularios;
-using Fenvavik.ImageAlbum.UI.Controles;
 using Fenvavik.ImageAlbum;
-using Fenvavik.ImageAlbum.UI.Eventos;
 using Fenvavik.Util;
-using Fenvavik.ImageAlbum.UI.Presentacion.Capturadores.Eventos;
-using Fenvavik.ImageAlbum.UI.Presentacion.Capturadores;
 using System.Windows.Forms;
 using Fenvavik.ImageAlbum.Apl;
 #endregion
