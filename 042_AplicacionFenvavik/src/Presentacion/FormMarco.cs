@@ -89,8 +89,9 @@ namespace AplicacionFenvavik.Presentacion
 			botonCancelar.Anchor	= AnchorStyles.Top | AnchorStyles.Right;
 			botonCancelar.Location	= new Point(686, 8);
 			botonCancelar.Click	+= new EventHandler(boton_Click);
+			// Sized before the anchored buttons go in, so they keep their place at its right edge.
+			panelInferior.Size	= new Size(800, 44);
 			panelInferior.Dock	= DockStyle.Bottom;
-			panelInferior.Height	= 44;
 			panelInferior.Controls.Add(botonContinuar);
 			panelInferior.Controls.Add(botonCancelar);
 
