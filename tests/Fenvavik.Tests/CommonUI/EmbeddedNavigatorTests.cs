@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using fenvavik.EmbeddedNavigator;
+using Xunit;
+
+namespace Fenvavik.Tests.CommonUI
+{
+	public class EmbeddedNavigatorTests
+	{
+		[Fact]
+		public void LoadsALocalPageAndReportsItLoaded()
+		{
+			string page = Path.Combine(Path.GetTempPath(), "commonui-promo.html");
+			File.WriteAllText(page, "<html><body><h1>Promoción de verano</h1></body></html>");
+			EmbeddedNavigatorAppearanceNew appearance = (EmbeddedNavigatorAppearanceNew)UiTestHelper.LoadAppearance(@"Config/Promo/PromoConfig.xml", typeof(EmbeddedNavigatorAppearanceNew));
+			EmbeddedNavigatorControlerNew navigator = new EmbeddedNavigatorControlerNew(UiTestHelper.DataFolder, null, appearance, 10000);
+			string loadedUrl = null, loadedHtml = null;
+			bool error = true;
+			navigator.documentComplete += delegate (string url, string html, bool navigationerror)
+			{
+				loadedUrl = url;
+				loadedHtml = html;
+				error = navigationerror;
+			};
+			using (Form form = new Form())
+			{
+				form.Controls.Add(navigator.Control);
+				form.Show();
+				navigator.Url = new Uri(page).AbsoluteUri;
+				Assert.True(navigator.Load());
+				DateTime until = DateTime.Now.AddSeconds(10);
+				while (loadedUrl == null && DateTime.Now < until)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(20);
+				}
+				navigator.Hide();
+			}
+			File.Delete(page);
+
+			Assert.Equal(new Uri(page).AbsoluteUri, loadedUrl);
+			Assert.Contains("Promoción de verano", loadedHtml);
+			Assert.False(error);
+		}
+	}
+}
