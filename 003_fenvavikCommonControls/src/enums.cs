@@ -79,7 +79,8 @@ namespace fenvavik.CommonControls
     {
         fill,
         free,
-        fill_percent
+        fill_percent,
+        auto
     }
 
     /// <summary>
