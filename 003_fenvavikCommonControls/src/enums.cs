@@ -30,7 +30,9 @@ namespace fenvavik.CommonControls
         Win9x = 2,
         DoubleDots = 3,
         Lines = 4,
-        IWEB = 5
+        IWEB = 5,
+        Default,
+        Custom
     }
 
     public enum OrientationType
