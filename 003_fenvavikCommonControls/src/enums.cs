@@ -46,7 +46,10 @@ namespace fenvavik.CommonControls
     public enum TrackerStyle
     {
         RoundAqua = 0,
-        Image = 1
+        Image = 1,
+        DownArrow,
+        Tag,
+        TrackerBar
     }
 
     public enum RepeatingBackground
