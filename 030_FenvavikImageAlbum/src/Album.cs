@@ -32,6 +32,18 @@ namespace Fenvavik.ImageAlbum
 			get { return plantillas; }
 		}
 
+		/// <summary>Prepara el maquetado automático: numera las plantillas y pone a cero su uso.</summary>
+		public void CrearLayoutPorOrden()
+		{
+			for (int i = 0; i < plantillas.Cuenta; i++)
+			{
+				plantillas[i].CrearLayout(i + 1);
+			}
+		}
+
+		/// <summary>Cómo entran las fotos en los marcos al maquetar.</summary>
+		public abstract TipoEncuadreAlbum TipoEncuadre { get; set; }
+
 		public abstract AlbumMaestro Maestro { get; }
 
 		public abstract bool EsAlbumMaestro { get; }

@@ -18,11 +18,18 @@ namespace Fenvavik.ImageAlbum
 		private GestorImagenesAlbum gestorImagenes;
 		private GestorFuentesAlbum gestorFuentes = new GestorFuentesAlbum();
 		private CatalogoImagenes catalogoImagenes;
+		private TipoEncuadreAlbum tipoEncuadre = TipoEncuadreAlbum.Rellenar;
 
 		public AlbumMaestro(IContextoTraza traza, string claveModelo, SizeF tamañoPapel) : base(traza, claveModelo)
 		{
 			this.tamañoPapel = tamañoPapel;
 			gestorImagenes = new GestorImagenesAlbum(traza);
+		}
+
+		public override TipoEncuadreAlbum TipoEncuadre
+		{
+			get { return tipoEncuadre; }
+			set { tipoEncuadre = value; }
 		}
 
 		public override AlbumMaestro Maestro

@@ -21,6 +21,8 @@ namespace Fenvavik.ImageAlbum
 		private string clave;
 		private string tipoEspecial = string.Empty;
 		private Diseño diseño;
+		private LayoutPlantilla layout;
+		private NumeracionHoja numeracion = new NumeracionHoja(0);
 
 		public PlantillaAlbum(string clave, Diseño diseño)
 		{
@@ -40,6 +42,32 @@ namespace Fenvavik.ImageAlbum
 		public Diseño Diseño
 		{
 			get { return diseño; }
+		}
+
+		/// <summary>Disposición de sus marcos de foto para el maquetado automático.</summary>
+		public LayoutPlantilla Layout
+		{
+			get
+			{
+				if (layout == null)
+				{
+					layout = new LayoutPlantilla(diseño);
+				}
+				return layout;
+			}
+		}
+
+		/// <summary>Posición de la plantilla en su álbum.</summary>
+		public NumeracionHoja Numeracion
+		{
+			get { return numeracion; }
+		}
+
+		/// <summary>Rehace la disposición (con la cuenta de uso a cero) y el número de la plantilla.</summary>
+		internal void CrearLayout(int numeroHoja)
+		{
+			layout = new LayoutPlantilla(diseño);
+			numeracion = new NumeracionHoja(numeroHoja);
 		}
 
 		/// <summary>Tipo de hoja especial; vacío en las hojas normales.</summary>
@@ -129,6 +157,11 @@ namespace Fenvavik.ImageAlbum
 		public void Agregar(PlantillaAlbum plantilla)
 		{
 			plantillas.Add(plantilla);
+		}
+
+		public ColeccionPlantillasPorMarcos AgruparPlantillasPorMarcos()
+		{
+			return new ColeccionPlantillasPorMarcos(this);
 		}
 
 		public PlantillaAlbum Buscar(string clave)

@@ -98,6 +98,53 @@ namespace Fenvavik.ImageAlbum.Composicion
 			set { opacidadFondo = value; }
 		}
 
+		/// <summary>Todos los marcos de foto, hoja a hoja.</summary>
+		public MarcoFoto[] Marcos
+		{
+			get
+			{
+				System.Collections.ArrayList marcos = new System.Collections.ArrayList();
+				foreach (PaginaComposicionBase hoja in hojas)
+				{
+					marcos.AddRange(hoja.MarcosFoto);
+				}
+				return (MarcoFoto[])marcos.ToArray(typeof(MarcoFoto));
+			}
+		}
+
+		/// <summary>
+		/// Rango del maquetado automático: entre una hoja y tantas como plantillas normales tiene
+		/// el álbum, con los marcos por hoja del producto limitados a los de las plantillas.
+		/// </summary>
+		public RangoHojasAuto DeterminarRangoHojasModoAuto()
+		{
+			int hojasNormales = 0, marcosTotal = 0, marcosMaximo = 0;
+			int marcosMinimo = int.MaxValue;
+			foreach (PlantillaAlbum plantilla in album.Plantillas)
+			{
+				if (plantilla.EsHojaEspecial)
+				{
+					continue;
+				}
+				int marcos = plantilla.CuentaMarcosFoto;
+				hojasNormales++;
+				marcosTotal += marcos;
+				marcosMaximo = Math.Max(marcosMaximo, marcos);
+				marcosMinimo = Math.Min(marcosMinimo, marcos);
+			}
+			RangoHojasAuto rango = new RangoHojasAuto();
+			rango.HojasMinimo = Math.Min(1, hojasNormales);
+			rango.HojasMaximo = hojasNormales;
+			rango.FotosMinimoPorHoja = Math.Max(marcosMinimoPorHoja, (hojasNormales == 0) ? 0 : marcosMinimo);
+			rango.FotosMaximoPorHoja = Math.Min(marcosMaximoPorHoja, marcosMaximo);
+			rango.MediaFotosPorHoja = (hojasNormales == 0) ? 0f : (float)marcosTotal / hojasNormales;
+			rango.FotosMinimo = rango.HojasMinimo * rango.FotosMinimoPorHoja;
+			rango.FotosMaximo = rango.HojasMaximo * rango.FotosMaximoPorHoja;
+			rango.NumeroHistogramas = numeroHistogramas;
+			rango.ModoProcesado = modoProcesadoAlgoritmo;
+			return rango;
+		}
+
 		/// <summary>Añade al final una hoja hecha con la plantilla.</summary>
 		public PaginaComposicion AgregarHoja(PlantillaAlbum plantilla)
 		{

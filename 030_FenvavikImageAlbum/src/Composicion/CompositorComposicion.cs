@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.Util.Configuracion.Idiomas;
@@ -45,16 +46,32 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 		private void AsignarFotos(ComposicionAlbum composicion, CatalogoImagenes catalogo)
 		{
-			ArchivoCatalogoImagenes[] fotos = catalogo.ObtenerArchivosSeleccionados(true, int.MaxValue, TipoOrdenacionFotos.PorFechaAsc);
-			int indiceFoto = 0;
-			MarcoFoto marco = composicion.MarcoLibreSiguiente(null);
-			while (marco != null && indiceFoto < fotos.Length)
+			// Las fotos que el maquetador ya puso no se repiten.
+			Hashtable usadas = new Hashtable();
+			foreach (MarcoFoto usado in composicion.Marcos)
 			{
-				marco.EstablecerImagen(fotos[indiceFoto].Clave, 0f);
-				indiceFoto++;
+				if (usado.TieneImagen)
+				{
+					usadas[usado.ClaveImagen] = usado;
+				}
+			}
+			int colocadas = 0;
+			MarcoFoto marco = composicion.MarcoLibreSiguiente(null);
+			foreach (ArchivoCatalogoImagenes foto in catalogo.ObtenerArchivosSeleccionados(true, int.MaxValue, TipoOrdenacionFotos.PorFechaAsc))
+			{
+				if (marco == null)
+				{
+					break;
+				}
+				if (usadas.ContainsKey(foto.Clave))
+				{
+					continue;
+				}
+				marco.EstablecerImagen(foto.Clave, 0f);
+				colocadas++;
 				marco = composicion.MarcoLibreSiguiente(marco);
 			}
-			Traza.RegistrarSucesoF(AmbitoTraza.Modelo, "Photos placed [{0}] of [{1}]", indiceFoto, fotos.Length);
+			Traza.RegistrarSucesoF(AmbitoTraza.Modelo, "Photos placed [{0}]", colocadas);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.Papeles;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum.Composicion {

@@ -95,6 +95,22 @@ namespace Fenvavik.ImageAlbum.Composicion
 			}
 		}
 
+		public MarcoFoto[] Marcos
+		{
+			get { return MarcosFoto; }
+		}
+
+		/// <summary>Posición de la hoja en la composición, desde 1.</summary>
+		public NumeracionHoja Numeracion
+		{
+			get { return new NumeracionHoja(composicion.Hojas.IndiceDe(this) + 1); }
+		}
+
+		public bool EsHojaNormal
+		{
+			get { return !EsHojaEspecial; }
+		}
+
 		/// <summary>La hoja tiene alguna foto o algún texto escrito.</summary>
 		public bool TieneContenido
 		{

@@ -141,6 +141,37 @@ namespace Fenvavik.Tests.Engine
 		}
 
 		[Fact]
+		public void TheWizardSplitsThePhotosIntoSheetsAndPicksForEachATemplateWithAsManyFrames()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			string[] fotos = new string[] {
+				prueba.CrearFoto("w1.png", 30, 20, Color.Red, 1), prueba.CrearFoto("w2.png", 20, 30, Color.Blue, 2),
+				prueba.CrearFoto("w3.png", 30, 20, Color.Yellow, 3) };
+			catalogo.AgregarArchivos(fotos);
+			Album album = prueba.AbrirAlbum(catalogo);
+			ComposicionAlbum composicion = new ComposicionAlbum(prueba.Traza, album, new Producto("A20", "Album 20x10"));
+			composicion.MarcosMinimoPorHoja = 1;
+			composicion.MarcosMaximoPorHoja = 2;
+			composicion.NumeroHistogramas = 500;
+			composicion.ModoProcesadoAlgoritmo = 3;
+
+			new CompositorComposicion(prueba.Traza, TraductorNeutro.Traductor, false, 100f).ComponerComposicion(
+				album, composicion.Producto, composicion, new MaquetadorWizard(prueba.Traza, TipoOrdenacionFotos.Ordenacion2D));
+
+			// The cover stays first; PictureDispatcher gives the first sheet two photos and the
+			// second one, and each sheet gets the template with that many frames.
+			Assert.Equal(3, composicion.Hojas.Cuenta);
+			Assert.True(composicion.Hojas[0].EsTapa);
+			Assert.Equal("doble", composicion.Hojas[1].Plantilla.Clave);
+			Assert.Equal("titulo", composicion.Hojas[2].Plantilla.Clave);
+			// Its frames are square, not landscape: the first takes the portrait photo.
+			Assert.Equal(Path.GetFullPath(fotos[1]), composicion.Hojas[1].MarcosFoto[0].ClaveImagen);
+			Assert.Equal(Path.GetFullPath(fotos[0]), composicion.Hojas[1].MarcosFoto[1].ClaveImagen);
+			Assert.Equal(Path.GetFullPath(fotos[2]), composicion.Hojas[2].MarcosFoto[0].ClaveImagen);
+			Assert.False(composicion.Hojas[0].MarcosFoto[0].TieneImagen);
+		}
+
+		[Fact]
 		public void APhotoPlacedByHandGoesIntoThatFrameOfThatSheetAndTheNextFreeFrameFollows()
 		{
 			CatalogoImagenes catalogo = prueba.CrearCatalogo();

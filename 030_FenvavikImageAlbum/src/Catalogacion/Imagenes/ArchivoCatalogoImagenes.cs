@@ -54,6 +54,11 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			get { return new Size(infoPicture.Width, infoPicture.Height); }
 		}
 
+		public bool EsApaisada
+		{
+			get { return infoPicture.Width > infoPicture.Height; }
+		}
+
 		public bool ExisteErrorLectura
 		{
 			get { return infoPicture.IsCorrupt; }

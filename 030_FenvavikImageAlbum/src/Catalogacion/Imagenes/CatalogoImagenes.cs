@@ -94,6 +94,19 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			return archivo;
 		}
 
+		/// <summary>
+		/// Prepara el original de una foto que se va a usar. Las fotos de este catálogo son
+		/// archivos del disco: queda descargada si su original está disponible.
+		/// </summary>
+		public void IniciarDescargaArchivo(ArchivoCatalogoImagenes archivo)
+		{
+			archivo.InfoPicture.IsDownloaded = archivo.OriginalDisponible;
+			if (!archivo.InfoPicture.IsDownloaded)
+			{
+				Traza.RegistrarAdvertenciaF(AmbitoTraza.Fichero, "Photo not available [{0}]", archivo.Clave);
+			}
+		}
+
 		public void SeleccionarArchivosTodos(bool seleccionar)
 		{
 			foreach (ArchivoCatalogoImagenes archivo in archivos)
