@@ -105,8 +105,7 @@ namespace Fenvavik.ImageAlbum
 		{
 			foreach (Figura figura in diseño.Figuras)
 			{
-				MarcoConImagen marco = figura as MarcoConImagen;
-				if (marco != null && marco.ClaveImagen == clave)
+				if (figura.UtilizaImagen(clave))
 				{
 					return true;
 				}

@@ -16,7 +16,6 @@ namespace Fenvavik.ImageAlbum.Composicion
 	{
 		private string claveImagen = string.Empty;
 		private AjusteImagen ajuste = new AjusteImagen();
-		private MarcoComposicion marcoComposicion;
 
 		public string ClaveImagen
 		{
@@ -33,22 +32,10 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return ajuste; }
 		}
 
-		/// <summary>Hoja de la composición a la que pertenece el marco, si pertenece a alguna.</summary>
-		public MarcoComposicion MarcoComposicion
-		{
-			get { return marcoComposicion; }
-			set { marcoComposicion = value; }
-		}
-
-		public bool TieneComposicion
-		{
-			get { return marcoComposicion != null; }
-		}
-
 		/// <summary>Hoja de la composición que contiene el marco; null en una plantilla.</summary>
 		public PaginaComposicionBase Hoja
 		{
-			get { return (marcoComposicion == null) ? null : marcoComposicion.Hoja; }
+			get { return TieneComposicion ? MarcoComposicion.Hoja : null; }
 		}
 
 		/// <summary>
@@ -65,6 +52,11 @@ namespace Fenvavik.ImageAlbum.Composicion
 		public void QuitarImagen()
 		{
 			EstablecerImagen(null, 0f);
+		}
+
+		public override bool UtilizaImagen(string clave)
+		{
+			return claveImagen == clave;
 		}
 
 		protected override void CopiarDe(Figura otra)

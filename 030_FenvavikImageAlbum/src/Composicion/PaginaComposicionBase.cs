@@ -164,11 +164,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 		private void EnlazarFigura(Figura figura)
 		{
-			MarcoConImagen marco = figura as MarcoConImagen;
-			if (marco != null)
-			{
-				marco.MarcoComposicion = new MarcoComposicion(this);
-			}
+			figura.MarcoComposicion = new MarcoComposicion(this, figura);
 		}
 	}
 

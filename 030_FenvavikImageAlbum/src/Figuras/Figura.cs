@@ -17,6 +17,7 @@ namespace Fenvavik.ImageAlbum.Figuras
 		private RectangleF caja;
 		private float angulo;
 		private EstiloFigura estilo = new EstiloFigura();
+		private Fenvavik.ImageAlbum.Composicion.MarcoComposicion marcoComposicion;
 
 		protected Figura()
 		{
@@ -51,6 +52,24 @@ namespace Fenvavik.ImageAlbum.Figuras
 		{
 			get { return estilo; }
 			set { estilo = (value == null) ? new EstiloFigura() : value; }
+		}
+
+		/// <summary>Enlace con la hoja de la composición que la contiene; null en una plantilla.</summary>
+		public Fenvavik.ImageAlbum.Composicion.MarcoComposicion MarcoComposicion
+		{
+			get { return marcoComposicion; }
+			set { marcoComposicion = value; }
+		}
+
+		public bool TieneComposicion
+		{
+			get { return marcoComposicion != null; }
+		}
+
+		/// <summary>La figura muestra la imagen de esa clave.</summary>
+		public virtual bool UtilizaImagen(string clave)
+		{
+			return false;
 		}
 
 		/// <summary>Nombre del elemento con que la figura se guarda.</summary>
