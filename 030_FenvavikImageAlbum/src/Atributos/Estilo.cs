@@ -5,13 +5,14 @@ using System.Xml;
 namespace Fenvavik.ImageAlbum.Atributos
 {
 	/// <summary>
-	/// Atributos de relleno y borde de un elemento del diseño (figura, papel de la hoja).
+	/// Atributos de relleno, borde y sombra de un elemento del diseño (figura, papel de la hoja).
 	/// </summary>
-	public class Estilo
+	public sealed class Estilo
 	{
 		private Color colorRelleno = Color.Transparent;
 		private Color colorBorde = Color.Transparent;
 		private float grosorBorde;
+		private bool sombreado;
 
 		public Color ColorRelleno
 		{
@@ -32,15 +33,23 @@ namespace Fenvavik.ImageAlbum.Atributos
 			set { grosorBorde = value; }
 		}
 
-		protected void CopiarDe(Estilo otro)
+		public bool Sombreado
 		{
-			colorRelleno = otro.colorRelleno;
-			colorBorde = otro.colorBorde;
-			grosorBorde = otro.grosorBorde;
+			get { return sombreado; }
+			set { sombreado = value; }
 		}
 
-		public virtual void Escribir(XmlElement elemento)
+		public Estilo Duplicar()
 		{
+			return (Estilo)MemberwiseClone();
+		}
+
+		public void Escribir(XmlElement elemento)
+		{
+			if (sombreado)
+			{
+				elemento.SetAttribute("Sombra", "1");
+			}
 			if (colorRelleno.A != 0)
 			{
 				elemento.SetAttribute("Relleno", EscribirColor(colorRelleno));
@@ -52,8 +61,9 @@ namespace Fenvavik.ImageAlbum.Atributos
 			}
 		}
 
-		public virtual void Leer(XmlElement elemento)
+		public void Leer(XmlElement elemento)
 		{
+			sombreado = elemento.GetAttribute("Sombra") == "1";
 			colorRelleno = LeerColor(elemento.GetAttribute("Relleno"), Color.Transparent);
 			colorBorde = LeerColor(elemento.GetAttribute("Borde"), Color.Transparent);
 			string grosor = elemento.GetAttribute("GrosorBorde");

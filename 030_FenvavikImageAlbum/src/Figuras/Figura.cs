@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Xml;
 using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Atributos;
 using Fenvavik.ImageAlbum.Renderizado;
 
 namespace Fenvavik.ImageAlbum.Figuras
@@ -16,7 +17,7 @@ namespace Fenvavik.ImageAlbum.Figuras
 		private string clave = string.Empty;
 		private RectangleF caja;
 		private float angulo;
-		private EstiloFigura estilo = new EstiloFigura();
+		private Estilo estilo = new Estilo();
 		private Fenvavik.ImageAlbum.Composicion.MarcoComposicion marcoComposicion;
 
 		protected Figura()
@@ -48,10 +49,10 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return new PointF(caja.X + caja.Width / 2f, caja.Y + caja.Height / 2f); }
 		}
 
-		public EstiloFigura Estilo
+		public Estilo Estilo
 		{
 			get { return estilo; }
-			set { estilo = (value == null) ? new EstiloFigura() : value; }
+			set { estilo = (value == null) ? new Estilo() : value; }
 		}
 
 		/// <summary>Enlace con la hoja de la composición que la contiene; null en una plantilla.</summary>
