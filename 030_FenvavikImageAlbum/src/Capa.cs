@@ -1,4 +1,6 @@
-namespace Fenvavik.ImageAlbum.Figuras
+using Fenvavik.ImageAlbum.Figuras;
+
+namespace Fenvavik.ImageAlbum
 {
 	/// <summary>
 	/// Capa de un diseño: agrupa figuras que se dibujan juntas.

@@ -4,9 +4,10 @@ using System.Globalization;
 using System.Xml;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Atributos;
+using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.Renderizado;
 
-namespace Fenvavik.ImageAlbum.Figuras
+namespace Fenvavik.ImageAlbum
 {
 	/// <summary>
 	/// Diseño de una hoja: su tamaño en milímetros, el papel (fondo) y las capas con sus figuras.
