@@ -205,6 +205,28 @@ namespace Fenvavik.Tests.Engine
 		}
 
 		[Fact]
+		public void TheSavedPhotoCatalogKeepsCopiesOfThePhotosAndReadsBackWithTheirKeys()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			string foto = prueba.CrearFoto("catalogada.png", 30, 20, Color.Red, 8);
+			catalogo.AgregarArchivos(new string[] { foto });
+			string carpeta = Path.Combine(prueba.Carpeta, "catalogo");
+			GestorAlmacenamientoCatalogo gestor = new GestorAlmacenamientoCatalogo(prueba.Traza);
+
+			gestor.GuardarCatalogo(catalogo, carpeta, true, false);
+			CatalogoImagenes leido = prueba.CrearCatalogo();
+			gestor.CargarCatalogo(leido, carpeta, true);
+
+			string copia = Path.Combine(carpeta, "ORIGINAL", "catalogada.png");
+			Assert.True(File.Exists(copia));
+			Assert.Equal(1, leido.Archivos.Length);
+			ArchivoCatalogoImagenes archivo = leido.ObtenerArchivoPorClave(Path.GetFullPath(foto));
+			Assert.Equal(Path.GetFullPath(copia), archivo.UbicacionOriginal);
+			Assert.Equal(new Size(30, 20), archivo.TamañoPx);
+			Assert.Empty(leido.ObtenerArchivosNoAlmacenados());
+		}
+
+		[Fact]
 		public void ASavedAlbumReadsBackWhole()
 		{
 			CatalogoImagenes catalogo = prueba.CrearCatalogo();

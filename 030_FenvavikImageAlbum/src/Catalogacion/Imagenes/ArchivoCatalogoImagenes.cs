@@ -11,6 +11,8 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 	{
 		private InfoPicture infoPicture;
 		private bool seleccionado;
+		private bool almacenado;
+		private ArchivoPedido archivoPedido = new ArchivoPedido();
 
 		public ArchivoCatalogoImagenes(InfoPicture infoPicture)
 		{
@@ -36,6 +38,36 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public string UbicacionOriginal
 		{
 			get { return (infoPicture.Original != null && infoPicture.Original.Length > 0) ? infoPicture.Original : infoPicture.OriginalPath; }
+		}
+
+		/// <summary>La foto de pantalla; la original si no tiene copia reducida.</summary>
+		public string UbicacionScreen
+		{
+			get { return (infoPicture.Screen != null && infoPicture.Screen.Length > 0) ? infoPicture.Screen : UbicacionOriginal; }
+		}
+
+		/// <summary>La miniatura; la original si no tiene copia reducida.</summary>
+		public string UbicacionStamp
+		{
+			get { return (infoPicture.Stamp != null && infoPicture.Stamp.Length > 0) ? infoPicture.Stamp : UbicacionOriginal; }
+		}
+
+		public bool ScreenDisponible
+		{
+			get { return File.Exists(UbicacionScreen); }
+		}
+
+		/// <summary>La foto está guardada en la carpeta del catálogo.</summary>
+		public bool Almacenado
+		{
+			get { return almacenado; }
+			set { almacenado = value; }
+		}
+
+		/// <summary>Archivo de la foto en el pedido.</summary>
+		public ArchivoPedido ArchivoPedido
+		{
+			get { return archivoPedido; }
 		}
 
 		public bool Seleccionado

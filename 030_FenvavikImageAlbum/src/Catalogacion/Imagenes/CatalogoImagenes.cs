@@ -14,6 +14,7 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		private ArrayList archivos = new ArrayList();
 		private Hashtable porClave = new Hashtable();
 		private int siguienteId = 1;
+		private string ubicacionCarpetaCatalogo = string.Empty;
 
 		public CatalogoImagenes(IContextoTraza traza, IGestorImportacionAlbum gestorImportacion) : base(traza)
 		{
@@ -22,6 +23,13 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 				throw new ArgumentNullException("gestorImportacion");
 			}
 			this.gestorImportacion = gestorImportacion;
+		}
+
+		/// <summary>Carpeta donde se guarda el catálogo con sus fotos.</summary>
+		public string UbicacionCarpetaCatalogo
+		{
+			get { return ubicacionCarpetaCatalogo; }
+			set { ubicacionCarpetaCatalogo = (value == null) ? string.Empty : value; }
 		}
 
 		public ArchivoCatalogoImagenes[] Archivos
@@ -63,14 +71,51 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			return agregados;
 		}
 
-		/// <summary>Carga las fichas dadas, que sustituyen las del catálogo.</summary>
-		public void CargarCatalogo(InfoPicture[] fichas, bool seleccionar)
+		/// <summary>
+		/// Carga las fichas dadas, que sustituyen las del catálogo; almacenado indica que sus
+		/// fotos ya están guardadas en la carpeta del catálogo.
+		/// </summary>
+		public void CargarCatalogo(InfoPicture[] fichas, bool almacenado)
 		{
 			Vaciar();
 			foreach (InfoPicture info in fichas)
 			{
-				Agregar(info).Seleccionado = seleccionar && info.IsUsable;
+				Agregar(info).Almacenado = almacenado;
 			}
+		}
+
+		/// <summary>Rehace el catálogo guardado en una carpeta: todas sus fotos están almacenadas.</summary>
+		public void RecuperarCatalogo(InfoPicture[] fichas, string ubicacionCarpeta)
+		{
+			CargarCatalogo(fichas, true);
+			UbicacionCarpetaCatalogo = ubicacionCarpeta;
+		}
+
+		/// <summary>Fichas de las fotos ya guardadas en la carpeta del catálogo.</summary>
+		public InfoPicture[] ObtenerInfoArchivosAlmacenados()
+		{
+			ArrayList fichas = new ArrayList();
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				if (archivo.Almacenado)
+				{
+					fichas.Add(archivo.InfoPicture);
+				}
+			}
+			return (InfoPicture[])fichas.ToArray(typeof(InfoPicture));
+		}
+
+		public ArchivoCatalogoImagenes[] ObtenerArchivosNoAlmacenados()
+		{
+			ArrayList pendientes = new ArrayList();
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				if (!archivo.Almacenado)
+				{
+					pendientes.Add(archivo);
+				}
+			}
+			return (ArchivoCatalogoImagenes[])pendientes.ToArray(typeof(ArchivoCatalogoImagenes));
 		}
 
 		/// <summary>Añade una ficha cuya clave no esté ya en el catálogo.</summary>
@@ -142,7 +187,7 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 					seleccion.Add(archivo);
 				}
 			}
-			seleccion.Sort(new Comparador(ordenacion));
+			seleccion.Sort(new ComparadorArchivo(ordenacion));
 			if (seleccion.Count > maximo)
 			{
 				seleccion.RemoveRange(maximo, seleccion.Count - maximo);
@@ -160,40 +205,6 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public void Dispose()
 		{
 			Vaciar();
-		}
-
-		private sealed class Comparador : IComparer
-		{
-			private TipoOrdenacionFotos ordenacion;
-
-			public Comparador(TipoOrdenacionFotos ordenacion)
-			{
-				this.ordenacion = ordenacion;
-			}
-
-			public int Compare(object x, object y)
-			{
-				InfoPicture a = ((ArchivoCatalogoImagenes)x).InfoPicture;
-				InfoPicture b = ((ArchivoCatalogoImagenes)y).InfoPicture;
-				int resultado;
-				switch (ordenacion)
-				{
-					case TipoOrdenacionFotos.PorFechaAsc:
-						resultado = a.Date.CompareTo(b.Date);
-						break;
-					case TipoOrdenacionFotos.PorFechaDesc:
-						resultado = b.Date.CompareTo(a.Date);
-						break;
-					case TipoOrdenacionFotos.PorNombreAsc:
-						resultado = string.Compare(Path.GetFileName(a.Original), Path.GetFileName(b.Original), StringComparison.OrdinalIgnoreCase);
-						break;
-					default:
-						resultado = 0;
-						break;
-				}
-				// A igualdad, el orden de entrada en el catálogo.
-				return (resultado != 0) ? resultado : a.Id.CompareTo(b.Id);
-			}
 		}
 	}
 }

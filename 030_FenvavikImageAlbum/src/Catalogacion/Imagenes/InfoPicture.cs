@@ -43,8 +43,9 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public InfoPicture[] Items;
 
 		/// <summary>
-		/// Copia de las fichas con las rutas relativas a la carpeta del catálogo (su nombre de
-		/// archivo); con subirOriginalUnNivel el original queda en la carpeta de encima.
+		/// Copia de las fichas con las rutas relativas a la carpeta del catálogo, que guarda cada
+		/// foto en una subcarpeta (ORIGINAL, SCREEN, STAMP); con subirOriginalUnNivel el
+		/// original se busca un nivel más arriba.
 		/// </summary>
 		public InfoPicture[] HacerPathsRelativos(bool subirOriginalUnNivel)
 		{
@@ -77,8 +78,8 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			{
 				return ubicacion;
 			}
-			string nombre = Path.GetFileName(ubicacion);
-			return subirUnNivel ? Path.Combine("..", nombre) : nombre;
+			string relativa = Path.Combine(Path.GetFileName(Path.GetDirectoryName(ubicacion)), Path.GetFileName(ubicacion));
+			return subirUnNivel ? Path.Combine("..", relativa) : relativa;
 		}
 
 		private static string Expandir(string carpeta, string ubicacion)

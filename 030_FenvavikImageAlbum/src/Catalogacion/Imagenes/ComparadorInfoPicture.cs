@@ -1,0 +1,72 @@
+using System;
+using System.Collections;
+using System.IO;
+
+namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
+{
+	/// <summary>
+	/// Ordena fichas de fotos por identificador, fecha o nombre; a igualdad, por identificador.
+	/// </summary>
+	public sealed class ComparadorInfoPicture : IComparer
+	{
+		private TipoOrdenacionFotos ordenacion;
+
+		public ComparadorInfoPicture(TipoOrdenacionFotos ordenacion)
+		{
+			this.ordenacion = ordenacion;
+		}
+
+		public int Compare(object x, object y)
+		{
+			InfoPicture a = (InfoPicture)x;
+			InfoPicture b = (InfoPicture)y;
+			int resultado;
+			switch (ordenacion)
+			{
+				case TipoOrdenacionFotos.PorFechaAsc:
+					resultado = a.Date.CompareTo(b.Date);
+					break;
+				case TipoOrdenacionFotos.PorFechaDesc:
+					resultado = b.Date.CompareTo(a.Date);
+					break;
+				case TipoOrdenacionFotos.PorNombreAsc:
+					resultado = string.Compare(Path.GetFileName(a.Original), Path.GetFileName(b.Original), StringComparison.OrdinalIgnoreCase);
+					break;
+				default:
+					resultado = 0;
+					break;
+			}
+			return (resultado != 0) ? resultado : a.Id.CompareTo(b.Id);
+		}
+	}
+
+	/// <summary>Ordena fotos del catálogo por sus fichas.</summary>
+	internal sealed class ComparadorArchivo : IComparer
+	{
+		private ComparadorInfoPicture comparador;
+
+		public ComparadorArchivo(TipoOrdenacionFotos ordenacion)
+		{
+			comparador = new ComparadorInfoPicture(ordenacion);
+		}
+
+		public int Compare(object x, object y)
+		{
+			return comparador.Compare(((ArchivoCatalogoImagenes)x).InfoPicture, ((ArchivoCatalogoImagenes)y).InfoPicture);
+		}
+	}
+
+	/// <summary>
+	/// Archivo de una foto en el pedido: el nombre con que se guarda en el almacén del catálogo.
+	/// </summary>
+	public sealed class ArchivoPedido
+	{
+		private string nombreAlmacen = string.Empty;
+
+		public string NombreAlmacen
+		{
+			get { return nombreAlmacen; }
+			set { nombreAlmacen = value; }
+		}
+	}
+}
