@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Xml;
 using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Atributos;
 using Fenvavik.ImageAlbum.Renderizado;
 
 namespace Fenvavik.ImageAlbum.Figuras
@@ -16,7 +17,8 @@ namespace Fenvavik.ImageAlbum.Figuras
 		private string clave = string.Empty;
 		private RectangleF caja;
 		private float angulo;
-		private EstiloFigura estilo = new EstiloFigura();
+		private Estilo estilo = new Estilo();
+		private Fenvavik.ImageAlbum.Composicion.MarcoComposicion marcoComposicion;
 
 		protected Figura()
 		{
@@ -47,10 +49,28 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return new PointF(caja.X + caja.Width / 2f, caja.Y + caja.Height / 2f); }
 		}
 
-		public EstiloFigura Estilo
+		public Estilo Estilo
 		{
 			get { return estilo; }
-			set { estilo = (value == null) ? new EstiloFigura() : value; }
+			set { estilo = (value == null) ? new Estilo() : value; }
+		}
+
+		/// <summary>Enlace con la hoja de la composición que la contiene; null en una plantilla.</summary>
+		public Fenvavik.ImageAlbum.Composicion.MarcoComposicion MarcoComposicion
+		{
+			get { return marcoComposicion; }
+			set { marcoComposicion = value; }
+		}
+
+		public bool TieneComposicion
+		{
+			get { return marcoComposicion != null; }
+		}
+
+		/// <summary>La figura muestra la imagen de esa clave.</summary>
+		public virtual bool UtilizaImagen(string clave)
+		{
+			return false;
 		}
 
 		/// <summary>Nombre del elemento con que la figura se guarda.</summary>
