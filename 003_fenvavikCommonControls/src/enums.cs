@@ -30,7 +30,9 @@ namespace fenvavik.CommonControls
         Win9x = 2,
         DoubleDots = 3,
         Lines = 4,
-        IWEB = 5
+        IWEB = 5,
+        Default,
+        Custom
     }
 
     public enum OrientationType
@@ -44,7 +46,10 @@ namespace fenvavik.CommonControls
     public enum TrackerStyle
     {
         RoundAqua = 0,
-        Image = 1
+        Image = 1,
+        DownArrow,
+        Tag,
+        TrackerBar
     }
 
     public enum RepeatingBackground
@@ -79,7 +84,8 @@ namespace fenvavik.CommonControls
     {
         fill,
         free,
-        fill_percent
+        fill_percent,
+        auto
     }
 
     /// <summary>
