@@ -53,7 +53,7 @@ namespace iDeskAlbum.Controles.PaletaMaterial
 		private Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum.CtrlListaPlantillasAlbum listaDiseños;
 		private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox1;
 		private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox2;
-		private CtrlPaletaColor paletaColor;
+		private iDeskAlbum.Controles.PaletaColor.CtrlPaletaColor paletaColor;
 		private Fenvavik.ImageAlbum.Controles.ListaHojasAlbum.CtrlListaHojasAlbum listaHojas;
 		private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
 		private Fenvavik.ImageAlbum.Controles.ListaCliparts.CtrlListaCliparts listaCliparts;
@@ -780,7 +780,7 @@ namespace iDeskAlbum.Controles.PaletaMaterial
 			this.comboFondos = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
 			this.ultraGroupBox1 = new Infragistics.Win.Misc.UltraGroupBox();
 			this.panel1 = new System.Windows.Forms.Panel();
-			this.paletaColor = new iDeskAlbum.Controles.PaletaMaterial.CtrlPaletaColor();
+			this.paletaColor = new iDeskAlbum.Controles.PaletaColor.CtrlPaletaColor();
 			this.ultraTabPageControl2 = new Infragistics.Win.UltraWinTabControl.UltraTabPageControl();
 			this.listaDiseños = new Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum.CtrlListaPlantillasAlbum();
 			this.comboDiseños = new Infragistics.Win.UltraWinEditors.UltraComboEditor();

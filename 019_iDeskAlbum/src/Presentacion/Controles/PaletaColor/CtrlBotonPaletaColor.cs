@@ -20,7 +20,7 @@ namespace iDeskAlbum.Presentacion.Controles.PaletaColor
 		private System.Drawing.Color colorSeleccionado;
 		private System.EventHandler onSeleccionarColor;
 		private System.EventHandler onBorrarFondo;
-		private CtrlPaletaColor paletaColor;
+		private iDeskAlbum.Controles.PaletaColor.CtrlPaletaColor paletaColor;
 		private UltraPopupControlContainer popContainer;
 		private UltraPictureBox pbBackgroundColor;
 
@@ -155,7 +155,7 @@ namespace iDeskAlbum.Presentacion.Controles.PaletaColor
 			this.components = new System.ComponentModel.Container();
 			Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(CtrlBotonPaletaColor));
-			this.paletaColor = new iDeskAlbum.Controles.PaletaMaterial.CtrlPaletaColor();
+			this.paletaColor = new iDeskAlbum.Controles.PaletaColor.CtrlPaletaColor();
 			this.popContainer = new Infragistics.Win.Misc.UltraPopupControlContainer(this.components);
 			this.pbBackgroundColor = new Infragistics.Win.UltraWinEditors.UltraPictureBox();
 			this.SuspendLayout();
