@@ -549,7 +549,7 @@ namespace PelbeRa
 
 				for(int j	= 0; j<iCopia;j++)
 				{
-						aRetorno[iCountPDFJob]	= this.m_pathOrigen + "\\" + aReturn[1];
+						aRetorno[iCountPDFJob]	= Path.Combine(this.m_pathOrigen, aReturn[1]);
 						iCountPDFJob ++;
 				}
 			}

@@ -8,10 +8,12 @@ using Infragistics.Win.UltraWinMaskedEdit;
 
 namespace Infragistics.Win.UltraWinEditors
 {
-	public class UltraTextEditor : TextBox
+	public class UltraTextEditor : TextBox, ISupportInitialize
 	{
 		readonly AppearanceHost host;
 		public UltraTextEditor() { host = new AppearanceHost(this); }
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		public Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
 		public new UIElementBorderStyle BorderStyle
