@@ -182,5 +182,49 @@ namespace Fenvavik.Tests.Plugin
 				}
 			}
 		}
+
+		[Theory]
+		[InlineData(null, null, "No se encontro configuracion para el producto P10X15")]
+		[InlineData("", "PDF", "El producto P10X15 no tiene relacionado ningún diseño")]
+		[InlineData("Copias A4", "", "El producto P10X15 no tiene ninguna impresión asignada")]
+		[InlineData("Libro", "PDF", "El diseño Libro no esta configurado")]
+		[InlineData("Copias A4", "Impresora", "La impresión Impresora no esta configurada")]
+		public void OrderOfAProductWithoutItsSettingsIsRefused(string design, string print, string expected)
+		{
+			// no settings at all, or the product related to a missing or unknown design or print setting
+			if (design != null)
+			{
+				Config config = new Config();
+				config.Layouts.Add(new Layout { LayoutName = "Copias A4" });
+				config.Metodos.Add(new PelbeRa.Configuracion.ProductPDF2 { Nombre = "PDF" });
+				config.Relaciones = new[] { new[] { Product, "Copia 10x15", design, print } };
+				using (FileStream file = File.Create(cfg))
+					new XmlSerializer(typeof(Config)).Serialize(file, config);
+			}
+			string message = "";
+
+			Assert.Equal(-1, new ModelPDF().ProcessOrder((int)job, ref message, db));
+			Assert.Equal(expected, message);
+		}
+
+		[Fact]
+		public void TestFormRefusesAJobNumberThatIsNoNumber()
+		{
+			string expected = null, shown = null;
+			try { Convert.ToInt32("doce"); }
+			catch (FormatException e) { expected = e.Message; }
+			using (frmTest form = new frmTest())
+			{
+				Field<TextBox>(form, "txtJob").Text = "doce";
+				Timer timer = new Timer { Interval = 200 };
+				timer.Tick += (s, e) => shown = shown ?? MessageShown();
+				timer.Start();
+
+				Call(form, "cmbMake_Click");
+
+				timer.Dispose();
+			}
+			Assert.Equal(expected, shown);
+		}
 	}
 }
