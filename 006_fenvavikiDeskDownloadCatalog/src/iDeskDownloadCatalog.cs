@@ -61,7 +61,9 @@ namespace fenvavik.iDeskDownloadCatalog
         /// <summary>Managers</summary>
         private fenvavik.utils.MultiLanguage.DiccionarioPlus translator = null;
         private fenvavik.Catalog.XmlCatalogManager catalogManager = null;
+#if KIOSK // the kiosk catalogue: KioskDownloadManager (002) stays out of the build
         private fenvavik.Catalog.KioskDownloadManager kioskManager = null;
+#endif
 
         #region MultiThreads
         private Thread processThread = null;
@@ -156,6 +158,7 @@ namespace fenvavik.iDeskDownloadCatalog
 
             this.Localize();
         }
+#if KIOSK // the kiosk catalogue: KioskDownloadManager (002) stays out of the build
         /// <summary>
         /// Kiosk mode takes ready-made localization and no translator, so LoadLocale keeps these
         /// texts as given. mustCheckInternet is not set here and stays true.
@@ -178,6 +181,7 @@ namespace fenvavik.iDeskDownloadCatalog
 
             this.kioskManager.OnDownloadTemplateFile +=  new fenvavik.Catalog.KioskDownloadManager.OnDownloadTemplate(this.OnDowloadFTPFileProgress);
         }
+#endif
         #region Propierties
         /// <summary>
         /// Propierty: CatalogManager
@@ -191,6 +195,7 @@ namespace fenvavik.iDeskDownloadCatalog
                 catalogManager = value;
             }
         }
+#if KIOSK // the kiosk catalogue: KioskDownloadManager (002) stays out of the build
         public fenvavik.Catalog.KioskDownloadManager CatalogManagerKiosk
         {
             set
@@ -198,6 +203,7 @@ namespace fenvavik.iDeskDownloadCatalog
                 kioskManager = value;
             }
         }
+#endif
         /// <summary>
         /// Propierty: DownloadOK
         /// </summary>
@@ -243,14 +249,18 @@ namespace fenvavik.iDeskDownloadCatalog
             LoadApareance();
             // A null kiosk manager selects the per-product catalogue path. Otherwise the kiosk
             // path runs.
+#if KIOSK // the kiosk catalogue: KioskDownloadManager (002) stays out of the build
             if (this.kioskManager == null) //Caso catálogo  normal (por producto)
             {
+#endif
                 StartDownload();
+#if KIOSK
             }
             else //Caso kiosko
             {
                 StartDownloadKiosk();
             }
+#endif
         }
 
         private void OnFormClosing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -386,6 +396,31 @@ namespace fenvavik.iDeskDownloadCatalog
             this.AddProductToLog(product);
             this.pbProgressFile.Visible = false;
             this.SetProductProgress(progresspercent, product);
+        }
+
+        /// <summary>
+        /// The overall bar takes the manager's percent; the title names the kind of product and the
+        /// text its name.
+        /// </summary>
+        private void SetProductProgress(int progresspercent, object product)
+        {
+            this.pbProgress.Value = progresspercent;
+
+            string type = localization.localeUnknown;
+            string name = localization.localeUnknown;
+            if (product is fenvavik.ProductModel.Products.Album)
+                type = localization.localeAlbumTitle;
+            else if (product is fenvavik.ProductModel.Products.Print)
+                type = localization.localePrintTitle;
+            else if (product is fenvavik.ProductModel.Products.Gift)
+                type = localization.localeGiftTitle;
+            else if (product is fenvavik.ProductModel.Products.Composition)
+                type = localization.localeCompositionTitle;
+            if (product is fenvavik.ProductModel.Products.Product)
+                name = ((fenvavik.ProductModel.Products.Product)product).Nombre;
+
+            this.lbProgressTitle.Text = localization.localeUpdating + ": " + type;
+            this.lbProgressText.Text = name;
         }
         #endregion
 		
@@ -592,11 +627,13 @@ namespace fenvavik.iDeskDownloadCatalog
             processThread = new Thread(new ThreadStart(this.LoadCatalog));
             processThread.Start();
         }
+#if KIOSK // the kiosk catalogue: KioskDownloadManager (002) stays out of the build
         private void StartDownloadKiosk() {
             this.threadDownloadEnd += new delegateThreadDownloadEnd(OnThreadDownloadCatalogKioskEnd);
             processThread = new Thread(new ThreadStart(this.LoadCatalogKiosk));
             processThread.Start();
         }
+#endif
 
         
         private void DoEndCatalogDownload()
@@ -703,6 +740,7 @@ namespace fenvavik.iDeskDownloadCatalog
 			this.threadDownloadEnd(connectionOK);
 		}
 
+#if KIOSK // the kiosk catalogue: KioskDownloadManager (002) stays out of the build
         /// <summary>
         /// LoadCatalogKiosk
         /// </summary>
@@ -752,6 +790,7 @@ namespace fenvavik.iDeskDownloadCatalog
 			
 			this.threadDownloadEnd(connectionOK);
 		}
+#endif
         #endregion
 
         #region Aparense controls

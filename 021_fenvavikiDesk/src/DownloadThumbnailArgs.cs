@@ -4,6 +4,8 @@
 
 using System;
 
+using fenvavik.iDesk.MaterialNavigator;
+
 namespace fenvavik.iDesk
 {
     /// <summary>

@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
@@ -709,6 +710,8 @@ namespace fenvavik.iDesk
             }
         }
     }
+
+    public delegate void DoubleClickProductEventHandler(object sender, DoubleClickProductEventArgs args);
 
     /// <summary>
     /// The IList members act only on the sub-folder list. Products and prices are separate

@@ -10,6 +10,7 @@ using fenvavik.CommonControls;
 
 //Funcionalidades de iDesk
 using fenvavik.utils;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
@@ -649,6 +650,8 @@ namespace fenvavik.iDesk
 			}
 		}
 	}
+
+	public delegate void SelectProductEventHandler(object sender, SelectProductEventArgs args);
     #endregion
 
 

@@ -1,5 +1,4 @@
 using System;
-using iDesk.Wiew.PRBDConnector.PRBDManager;
 using fenvavik.ProductModel;
 using System.Windows.Forms;
 namespace fenvavik.iDesk
@@ -7,12 +6,12 @@ namespace fenvavik.iDesk
 	#region SelectFolderEventArgs
 
 	/// <summary>
-	/// Folder is the IFolderStruct interface, unlike SelectFolderChildEventArgs, which holds a
-	/// concrete FolderStruct.
+	/// FolderData is the catalogue folder with its subfolders and products, unlike
+	/// SelectFolderChildEventArgs, which holds a concrete FolderStruct.
 	/// </summary>
 	public class SelectFolderEventArgs : EventArgs
 	{
-		IFolderStruct folder;
+		FolderData folder;
         /// <summary>
         /// Current and Total are not set by the constructor and start at 0. Nothing checks Current
         /// against Total.
@@ -20,12 +19,12 @@ namespace fenvavik.iDesk
         int _current;
         int _total;
 
-		public SelectFolderEventArgs (IFolderStruct folder)
+		public SelectFolderEventArgs (FolderData folder)
 		{
 			this.folder = folder;
 		}
 
-		public IFolderStruct Folder
+		public FolderData FolderData
 		{
 			get
 			{

@@ -23,6 +23,13 @@ namespace fenvavik.iDesk
         {
         }
 
+        public UpdateImageEventArgs(FolderData folderData)
+        {
+            FolderData = folderData;
+        }
+
+        public FolderData FolderData { get; set; }
+
         public int Present
         {
             get

@@ -19,6 +19,7 @@ using fenvavik.PRBDManager.Prizes;
 using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;
 using fenvavik.PRBDManager.Gifts;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {

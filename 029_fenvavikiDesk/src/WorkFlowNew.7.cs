@@ -442,7 +442,7 @@ namespace fenvavik.iDesk
                     var oProductWebServices  = new fenvavik.ProductWebServices.ProductWebServices(oWSconfig.ProductServicesUrl, oWSconfig.WSTimeOut, userConfig.UseProxyServer, userConfig.ProxyServerAddress, userConfig.ProxyServerPort, userConfig.ProxyUser, userConfig.ProxyPassword);
                     // myForm is cast to Form here. If that cast or any client constructor throws,
                     // the outer catch handles it and the method returns false.
-                    oMaterialNavigatorController = new PhotoProducts.MaterialNavigator.iDeskMaterialNavigatorController((System.Windows.Forms.Form)myForm, bd, materials, oOrderWebServices, oCustomerWebServices, oProductWebServices, myLaboratory, userConfig, oConfig, iDeskConstants.GetBaseImagesPath(), translator, oAppearance, oMessageBoxControl, softwareConfig);
+                    oMaterialNavigatorController = new iDeskMaterialNavigatorController((System.Windows.Forms.Form)myForm, bd, materials, oOrderWebServices, oCustomerWebServices, oProductWebServices, myLaboratory, userConfig, oConfig, iDeskConstants.GetBaseImagesPath(), translator, oAppearance, oMessageBoxControl, softwareConfig);
 
                     return(true);
                 }

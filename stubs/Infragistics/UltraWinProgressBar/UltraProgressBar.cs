@@ -8,7 +8,7 @@ namespace Infragistics.Win.UltraWinProgressBar
 {
 	public class PercentSetting
 	{
-		public int Percent { get; set; }
+		public decimal Percent { get; set; }
 		public Appearance Appearance { get; set; }
 		public Appearance FillAppearance { get; set; }
 	}

@@ -43,5 +43,32 @@ namespace Fenvavik.Tests.Catalog
 			Assert.False(error);
 			Assert.Equal(template, File.ReadAllBytes(Path.Combine(data, "catalogo", "Albums", "A20x20.tpl")));
 		}
+
+		// A template download on its own thread that the user cancels: the end is reported without error and no
+		// partial template stays behind.
+		[Fact]
+		public void CancelledTemplateDownloadLeavesNoFile()
+		{
+			servers.FtpFile("Albums/A20x20.tpl", new byte[8000000]);
+			AccessDatabase bd = TestDatabase.Create();
+			Album album = new Album { IDProducto = 201, CodigoProducto = "A20x20", TemplateDownload = true };
+			new AlbumControl(bd).insertAccess(ref album, 7, true);
+			string data = CatalogServers.NewDataFolder();
+			Directory.CreateDirectory(Path.Combine(data, "catalogo", "Albums"));
+			CatalogConfig config = servers.Config();
+			config.DownloadTemplates = false;
+			XmlCatalogManager catalog = new XmlCatalogManager(config, bd, servers.Url, servers.Url, 1, true, data);
+			System.Collections.Generic.List<bool> ends = new System.Collections.Generic.List<bool>();
+			catalog.OnDownloadTemplateEnd += delegate (bool failed, Product product) { lock (ends) ends.Add(failed); };
+
+			Assert.True(catalog.DownloadTemplate(album));
+			catalog.CancelProgress();
+			System.Threading.Thread.Sleep(1000);
+
+			Assert.False(File.Exists(Path.Combine(data, "catalogo", "Albums", "A20x20.tpl")));
+			lock (ends)
+				Assert.DoesNotContain(true, ends);
+			Assert.NotEmpty(ends);
+		}
 	}
 }

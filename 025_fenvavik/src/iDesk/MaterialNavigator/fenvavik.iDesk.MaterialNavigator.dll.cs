@@ -244,6 +244,14 @@ namespace fenvavik.iDesk.MaterialNavigator
 			this.ismaterial = ismaterial;
 		}
 
+		/// <summary>
+		/// A catalogue thumbnail (not material).
+		/// </summary>
+		public ThumbnailItem(object parent, string localpath, string remotepath, bool interactive)
+			: this(parent, localpath, remotepath, interactive, false)
+		{
+		}
+
 		// Properties
 		public bool Cancelled
 		{
@@ -321,14 +329,6 @@ namespace fenvavik.iDesk.MaterialNavigator
 			set { ismaterial = value; }
 		}
 	}
-
-	public delegate void DownloadThumbnailEndEventHandler(object sender, DownloadThumbnailArgs args);
-
-	public delegate void DownloadThumbnailErrorEventHandler(object sender, DownloadThumbnailArgs args);
-
-	public delegate void DownloadThumbnailProgressEventHandler(object sender, DownloadThumbnailArgs args);
-
-	public delegate void DownloadThumbnailStartEventHandler(object sender, DownloadThumbnailArgs args);
 
 	/// <summary>
 	/// Stop is 0, so a new or default ProcessMachineState value means Stop.
