@@ -1230,7 +1230,7 @@ namespace fenvavik.utils
         /// <summary>
         /// Set the LEFT1 button image.
         /// </summary>
-        public Image AppButtonLeft1Image
+        public System.Drawing.Image AppButtonLeft1Image
         {
             set
             {
@@ -1267,7 +1267,7 @@ namespace fenvavik.utils
         /// <summary>
         /// Set the LEFT2 button image.
         /// </summary>
-        public Image AppButtonLeft2Image
+        public System.Drawing.Image AppButtonLeft2Image
         {
             set
             {
@@ -1301,7 +1301,7 @@ namespace fenvavik.utils
         /// <summary>
         /// Set the LEFT3 button image.
         /// </summary>
-        public Image AppButtonLeft3Image
+        public System.Drawing.Image AppButtonLeft3Image
         {
             set
             {

@@ -9,16 +9,13 @@ using fenvavik.iDesk.Common.Interfaces;
 using fenvavik.ViewInterfaces;
 using fenvavik.CommonControls;
 using fenvavik.CommonControls.ImageBrowser.FileBrowser;
-using fenvavik.CommonControls.ImageBrowser.ImageBrowser2;
 using fenvavik.utils.MultiLanguage;
-using fenvavik.utils.KioskIni;
 using fenvavik.utils.Image;
 
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTree;
 
-using fenvavik.CommonControls.ImageBrowser.ImageBrowser2.Controllers;
 
 namespace fenvavik.utils
 {
@@ -682,6 +679,7 @@ namespace fenvavik.utils
 
         public void CheckForNewUnits()
         {
+            view.treeControl.RefreshUnits();
         }
 
 		/// <summary>

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using iDesk.Service.Interface.Common.Viewer;
 
 namespace fenvavik.utils
 {

@@ -2,15 +2,10 @@ using System;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using iDesk.Common;
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTree;
-using QuadaLor;
-using FenvavikUtils;
 using fenvavik;
-using CommonControls;
 using fenvavik.ProfessionalAlbumModel;
 using System.Drawing.Imaging;
 

@@ -14,7 +14,6 @@ using System.IO;
 using fenvavik.utils.Diagnostic;
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.SystemServices;
 using fenvavik.PRBDManager.Prizes;
 using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;

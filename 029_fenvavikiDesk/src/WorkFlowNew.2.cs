@@ -44,7 +44,7 @@ namespace fenvavik.iDesk
 			int i;
 			#region Obtiene paths e imagenes de arrastre del folder
 
-			oSelectFolderControl.GetSelectedPathsAndBitmaps(ref paths, ref dragimages);
+			oSelectFolderControl.GetSelectedPathsAndBitmaps(out paths, out dragimages);
 
 			#endregion
 			#region Construye álbum y pasa imágenes a constructor del catálogo

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.utils.Database;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.OrdersWebServices;
 using fenvavik.ProductWebServices;
-using fenvavik.iDesk.ControlDateTime;
 using fenvavik.CommonControls;
 using fenvavik.PRBDManager.Materials;
 
