@@ -14,11 +14,11 @@ using System.IO;
 using fenvavik.utils.Diagnostic;
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.SystemServices;
 using fenvavik.PRBDManager.Prizes;
 using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;
 using fenvavik.PRBDManager.Gifts;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
