@@ -401,7 +401,7 @@ namespace iDeskBurn.Burning
             this.grpBoxButtonContainer.SupportThemes = false;
             this.grpBoxButtonContainer.TabIndex = 0x13;
             this.PicBoxCdIcon.BorderShadowColor = Color.Empty;
-            this.PicBoxCdIcon.Image = manager.GetObject("PicBoxCdIcon.Image");
+            this.PicBoxCdIcon.Image = (Image) manager.GetObject("PicBoxCdIcon.Image");
             this.PicBoxCdIcon.Location = new Point(20, 8);
             this.PicBoxCdIcon.Name = "PicBoxCdIcon";
             this.PicBoxCdIcon.Size = new Size(180, 160);
