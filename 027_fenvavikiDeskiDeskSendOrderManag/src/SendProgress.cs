@@ -27,6 +27,35 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
         public TimeSpan RemainingTime;
         /// <summary>Bytes per millisecond.</summary>
         public double Speed_BytesMS;
+
+        public static string FormatDateTime(DateTime time)
+        {
+            return time.ToString("HH:mm:ss");
+        }
+
+        /// <summary>In KB/s.</summary>
+        public static string FormatSpeed(double bytesPerMs)
+        {
+            return String.Format("{0:0.0} KB/s", bytesPerMs * 1000 / 1024);
+        }
+
+        public static string FormatBytes(long bytes)
+        {
+            if (bytes >= 1024 * 1024)
+                return String.Format("{0:0.00} MB", bytes / (1024.0 * 1024.0));
+            return String.Format("{0:0.0} KB", bytes / 1024.0);
+        }
+
+        /// <summary>Hours, minutes and seconds ("1 h 02 min 05 s"), the units from the translator.</summary>
+        public static string FormatTimeSpan(TimeSpan time, DiccionarioPlus translator)
+        {
+            string h = translator.Literal("TimeHours"), m = translator.Literal("TimeMinutes"), s = translator.Literal("TimeSeconds");
+            if (time.TotalHours >= 1)
+                return String.Format("{0} {1} {2:00} {3} {4:00} {5}", (int)time.TotalHours, h, time.Minutes, m, time.Seconds, s);
+            if (time.TotalMinutes >= 1)
+                return String.Format("{0} {1} {2:00} {3}", time.Minutes, m, time.Seconds, s);
+            return String.Format("{0} {1}", time.Seconds, s);
+        }
     }
 
     /// <summary>

@@ -13,8 +13,6 @@ using fenvavik.CommonControls;
 using fenvavik.iDesk.iDeskConfig;
 using fenvavik.OrderModel;
 using fenvavik.OrderWebServices;
-using fenvavik.PrintModule;
-using fenvavik.SecureFTP;
 using Fenvavik.Util;
 
 
@@ -24,9 +22,7 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinProgressBar;
 using Infragistics.Win.UltraWinTabControl;
 using fenvavik.OrderManager;
-using fenvavik.iDesk.iDeskSendOrderManager.Reports;
 using fenvavik.utils.Diagnostic;
-using fenvavik.utils.zip;
 
 
 

@@ -132,8 +132,8 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		private Config ideskconfig;
 		private UserConfig userConfig;
 
-		private OrderWebServices wsOrders;
-		private CustomerWebServices wsCustomers;
+		private OrderWebServices.OrderWebServices wsOrders;
+		private CustomerWebServices.CustomerWebServices wsCustomers;
 
 		private iDeskMessageBoxControllerNew progressDlg;
 		private iDeskMessageBoxControllerNew oMessageBoxControl;
@@ -156,7 +156,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public iDeskSendOrderManagerView(DBOrderManager dbOrderManager, SendOrderManager orderManager, OrderWebServices wsOrders, CustomerWebServices wsCustomers, 
+		public iDeskSendOrderManagerView(DBOrderManager dbOrderManager, SendOrderManager orderManager, OrderWebServices.OrderWebServices wsOrders, CustomerWebServices.CustomerWebServices wsCustomers, 
 					iDeskSendOrderManagerAppearance appearance, iDeskSendOrderManagerLocalization localization, DiccionarioPlus translator, UserConfig userconfig, Config ideskconfig, 
 					iDeskMessageBoxControllerNew messageboxcontrol, IDeskSoftwareConfig softwareConfig)
 		{
