@@ -309,9 +309,9 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 						if (MustShowOrder(piOrdenDB.StatusID, piOrdenDB.PaymentMethod)) {
 							// Directorio del pedido
 							string strDirectory = piOrdenDB.IOFPath.Replace("\\\\\\\\","\\").Replace("\\\\","\\");
-							// The label is the last path segment of the raw IOFPath. If there is
-							// no backslash, LastIndexOf gives -1 and the whole path is used.
-							string strOrdenLabel = piOrdenDB.IOFPath.Substring(piOrdenDB.IOFPath.LastIndexOf("\\")+1);
+							// The label is the last path segment of the raw IOFPath (after the last
+							// \ or /). If there is no separator, the whole path is used.
+							string strOrdenLabel = piOrdenDB.IOFPath.Substring(piOrdenDB.IOFPath.LastIndexOfAny(new char[] { '\\', '/' })+1);
 							ulong tamFicheros = 0;
 							string tamStr = GetDirectorySize(strDirectory, out tamFicheros);
 							// The position of each value is relied on by cell index elsewhere: 0
