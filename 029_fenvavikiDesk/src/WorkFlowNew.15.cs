@@ -8,6 +8,7 @@ using fenvavik.CommonControls;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.iDeskDownloadCatalog;
 using Fenvavik.ImageAlbum;
+using Fenvavik.ImageAlbum.Composicion;
 using fenvavik.utils;
 using fenvavik.utils.Diagnostic;
 

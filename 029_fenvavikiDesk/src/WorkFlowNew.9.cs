@@ -21,7 +21,6 @@ using fenvavik.OrderModel;
 using fenvavik.ProductModel.Products;
 using fenvavik.ProductModel.Decoration;
 
-using Fenvavik.ImageAlbum;
 
 using fenvavik.ODBDManager.PickPoints;
 

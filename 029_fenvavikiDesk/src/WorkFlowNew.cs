@@ -29,7 +29,7 @@ using fenvavik.PRBDManager;
 using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;
 using fenvavik.PRBDManager.Gifts;
-using Fenvavik.ImageAlbum;
+using Fenvavik.ImageAlbum.Composicion;
 using fenvavik.Catalog;
 using OrderWebServices;
 using Product_WS;
