@@ -29,7 +29,7 @@ namespace fenvavik.iDesk
                 if (!System.IO.Directory.Exists(iDeskConstants.GetAlbumLogsPath())) System.IO.Directory.CreateDirectory(iDeskConstants.GetAlbumLogsPath());
 
                 // Cargar la apariencia
-                var appearance = new PhotoProducts.Albums.iDeskAlbumAppearance();
+                var appearance = new iDeskAlbumAppearance();
 
                 // Establecer la apariencia
                 appearance.CodecsFolder           = iDeskConstants.GetLeadtoolsPath();
@@ -50,7 +50,7 @@ namespace fenvavik.iDesk
                 appearance.PreFlightLevel   = "error";
 
                 // Establecer la localización 
-                var localization = new PhotoProducts.Albums.iDeskAlbumLocalization
+                var localization = new iDeskAlbumLocalization
                 {
                     LanguageFolder = iDeskConstants.GetAlbumLanguagesPath(),
                     LanguageCode   = translator.SelectedLangCode,
@@ -59,7 +59,7 @@ namespace fenvavik.iDesk
 
                 // oAlbumControl is assigned only after construction succeeds, so a failed
                 // construction leaves the field as it was.
-                oAlbumControl = new PhotoProducts.Albums.iDeskAlbumControler(appearance, localization);
+                oAlbumControl = new iDeskAlbumControler(appearance, localization);
                 // The handler is attached after construction, so state changes raised from inside
                 // the constructor are not received.
                 oAlbumControl.StateChanged += OnViewAlbum_StateChanged;
@@ -377,7 +377,7 @@ namespace fenvavik.iDesk
 
 
                 // Instanciar el controlador
-                oMoreProductsController = new PhotoProducts.MoreProducts.iDeskMoreProductsControllerNew(iDeskConstants.GetBaseImagesPath(),
+                oMoreProductsController = new iDeskMoreProductsControllerNew(iDeskConstants.GetBaseImagesPath(),
                                                                                           translator,
                                                                                           oAppearance,
                                                                                           oConfig.CurrencyFormat,
@@ -442,7 +442,7 @@ namespace fenvavik.iDesk
                     var oProductWebServices  = new fenvavik.ProductWebServices.ProductWebServices(oWSconfig.ProductServicesUrl, oWSconfig.WSTimeOut, userConfig.UseProxyServer, userConfig.ProxyServerAddress, userConfig.ProxyServerPort, userConfig.ProxyUser, userConfig.ProxyPassword);
                     // myForm is cast to Form here. If that cast or any client constructor throws,
                     // the outer catch handles it and the method returns false.
-                    oMaterialNavigatorController = new PhotoProducts.MaterialNavigator.iDeskMaterialNavigatorController((System.Windows.Forms.Form)myForm, bd, materials, oOrderWebServices, oCustomerWebServices, oProductWebServices, myLaboratory, userConfig, oConfig, iDeskConstants.GetBaseImagesPath(), translator, oAppearance, oMessageBoxControl, softwareConfig);
+                    oMaterialNavigatorController = new iDeskMaterialNavigatorController((System.Windows.Forms.Form)myForm, bd, materials, oOrderWebServices, oCustomerWebServices, oProductWebServices, myLaboratory, userConfig, oConfig, iDeskConstants.GetBaseImagesPath(), translator, oAppearance, oMessageBoxControl, softwareConfig);
 
                     return(true);
                 }
