@@ -130,7 +130,7 @@ namespace fenvavik.iDesk
         {
             int hAlbumImages = RecomendedRange();
             string sMsg = String.Format(translator.Literal("MSGNeedSelectImage"), hAlbumImages);
-            Window.MessageType uType = Window.MessageType.WARNING;
+            MessageType uType = MessageType.WARNING;
             string sBoton1 = translator.Literal("accept");
             oMessageBoxControl.ShowMessage(myForm, sMsg, uType, sBoton1);
 
@@ -138,7 +138,7 @@ namespace fenvavik.iDesk
 
         private bool ShowUserConnectionMessage(string message)
         {
-            Window.MessageType uType = Window.MessageType.ERROR;
+            MessageType uType = MessageType.ERROR;
 
             string button1 = translator.Literal("accept");
             string button2 = translator.Literal("SendOrderProxyConfig");
@@ -200,7 +200,7 @@ namespace fenvavik.iDesk
 
             if (oMessageBoxError != null)
             {
-                oMessageBoxError.ShowErrorMessage(iframe, message, tip, ex, Window.MessageType.ERROR, sBoton1, "", linktext, linkkeys, linklinks);
+                oMessageBoxError.ShowErrorMessage(iframe, message, tip, ex, MessageType.ERROR, sBoton1, "", linktext, linkkeys, linklinks);
             }
 
             else MessageBox.Show(iframe, message, sCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -257,7 +257,7 @@ namespace fenvavik.iDesk
                 {
                     bFirstTime = true;
                     string text1 = translator.Literal("MsgPendingOrderPaid");
-                    oMessageBoxControl.ShowMessage(myForm, text1, Window.MessageType.INFORMATION, translator.Literal("accept"));
+                    oMessageBoxControl.ShowMessage(myForm, text1, MessageType.INFORMATION, translator.Literal("accept"));
                     oSendOrderManager.StartSendOrder();
                     oSendOrderManager.Show();
                 }
@@ -289,7 +289,7 @@ namespace fenvavik.iDesk
                         literal = translator.Literal("MsgPendingPagoDiferidoN", aPedidosString);
                     }
 
-                    oMessageBoxControl.ShowMessage(myForm, literal, Window.MessageType.INFORMATION, translator.Literal("accept"));
+                    oMessageBoxControl.ShowMessage(myForm, literal, MessageType.INFORMATION, translator.Literal("accept"));
                 }
 
                 oSendOrderManager.StartSendOrder();
@@ -767,7 +767,7 @@ namespace fenvavik.iDesk
                                 {
                                     //Se ha producido error durante la descarga
                                     TraceError("DownloadProductTemplate", "No descarga plantilla, se ha producido un error");
-                                    oMessageBoxControl.ShowMessage(myForm, translator.Literal("MSGErrorDownloadingTemplate"), Window.MessageType.ERROR, translator.Literal("accept"));
+                                    oMessageBoxControl.ShowMessage(myForm, translator.Literal("MSGErrorDownloadingTemplate"), MessageType.ERROR, translator.Literal("accept"));
                                     return false;
                                 }
                             }
@@ -781,7 +781,7 @@ namespace fenvavik.iDesk
                     catch (Exception ex)
                     {
                         TraceException(ex, "DownloadProductTemplate", false, "No se puede descargar la plantilla excepción no controlada");
-                        oMessageBoxControl.ShowMessage(myForm, translator.Literal("MSGErrorDownloadingTemplate"), Window.MessageType.ERROR, translator.Literal("accept"));
+                        oMessageBoxControl.ShowMessage(myForm, translator.Literal("MSGErrorDownloadingTemplate"), MessageType.ERROR, translator.Literal("accept"));
                         return false;
                     }
                 }
@@ -794,7 +794,7 @@ namespace fenvavik.iDesk
                     if (!productfound)
                     {
                         TraceError("DownloadProductTemplate", "iDesk ONLINE con internet falla el chequeo de conexión -> El fichero de la plantilla no está disponible: {0}", templatefilepath);
-                        oMessageBoxControl.ShowMessage(myForm, translator.Literal("MSGErrorDownloadingTemplate"), Window.MessageType.ERROR, translator.Literal("accept"));
+                        oMessageBoxControl.ShowMessage(myForm, translator.Literal("MSGErrorDownloadingTemplate"), MessageType.ERROR, translator.Literal("accept"));
                         return false;
                     }
                 }
@@ -810,7 +810,7 @@ namespace fenvavik.iDesk
                 if (!productfound)
                 {
                     TraceError("DownloadProductTemplate", "El fichero de la plantilla no está disponible en el disco: {0}", templatefilepath);
-                    oMessageBoxControl.ShowMessage(myForm, translator.Literal("SelectProductTemplateNotAvailable"), Window.MessageType.ERROR, translator.Literal("accept"));
+                    oMessageBoxControl.ShowMessage(myForm, translator.Literal("SelectProductTemplateNotAvailable"), MessageType.ERROR, translator.Literal("accept"));
                     return false;
                 }
             }

@@ -171,7 +171,7 @@ namespace fenvavik.iDesk
                     oMessageBoxControl.ShowMessage(
                         myForm,
                         translator.Literal("MSGInfoDiskSpaceRecommended", FenvavikDiskFreeSpace, oConfig.MinMB),
-                        MessageType.Message, translator.Literal("accept"));
+                        MessageType.MESSAGE, translator.Literal("accept"));
                 }
             }
 
