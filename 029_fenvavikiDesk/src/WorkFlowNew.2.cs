@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 
 using fenvavik.CommonControls;
+using PhotoProducts.Albums;
 
 using Infragistics.Win.UltraWinGrid;
 

@@ -1,5 +1,6 @@
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
+using PhotoProducts.Albums;
 
 namespace fenvavik.iDesk
 {
@@ -29,7 +30,7 @@ namespace fenvavik.iDesk
                 if (!System.IO.Directory.Exists(iDeskConstants.GetAlbumLogsPath())) System.IO.Directory.CreateDirectory(iDeskConstants.GetAlbumLogsPath());
 
                 // Cargar la apariencia
-                var appearance = new iDeskAlbumAppearance();
+                var appearance = new PhotoProducts.Albums.iDeskAlbumAppearance();
 
                 // Establecer la apariencia
                 appearance.CodecsFolder           = iDeskConstants.GetLeadtoolsPath();
@@ -50,7 +51,7 @@ namespace fenvavik.iDesk
                 appearance.PreFlightLevel   = "error";
 
                 // Establecer la localización 
-                var localization = new iDeskAlbumLocalization
+                var localization = new PhotoProducts.Albums.iDeskAlbumLocalization
                 {
                     LanguageFolder = iDeskConstants.GetAlbumLanguagesPath(),
                     LanguageCode   = translator.SelectedLangCode,
@@ -59,7 +60,7 @@ namespace fenvavik.iDesk
 
                 // oAlbumControl is assigned only after construction succeeds, so a failed
                 // construction leaves the field as it was.
-                oAlbumControl = new iDeskAlbumControler(appearance, localization);
+                oAlbumControl = new PhotoProducts.Albums.iDeskAlbumControler(appearance, localization);
                 // The handler is attached after construction, so state changes raised from inside
                 // the constructor are not received.
                 oAlbumControl.StateChanged += OnViewAlbum_StateChanged;

@@ -37,6 +37,7 @@ using Product_WS.Backgrounds;
 using PictureRefer;
 using fenvavik.iDesk;
 using fenvavik.iDesk.Common.Constants;
+using PhotoProducts.Albums;
 
 namespace fenvavik.iDesk
 {
