@@ -1,5 +1,6 @@
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
+using PhotoProducts.Albums;
 
 namespace fenvavik.iDesk
 {
@@ -377,7 +378,7 @@ namespace fenvavik.iDesk
 
 
                 // Instanciar el controlador
-                oMoreProductsController = new PhotoProducts.MoreProducts.iDeskMoreProductsControllerNew(iDeskConstants.GetBaseImagesPath(),
+                oMoreProductsController = new iDeskMoreProductsControllerNew(iDeskConstants.GetBaseImagesPath(),
                                                                                           translator,
                                                                                           oAppearance,
                                                                                           oConfig.CurrencyFormat,
