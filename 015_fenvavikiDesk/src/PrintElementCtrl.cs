@@ -8,7 +8,6 @@ using fenvavik.ProfessionalAlbumModel;
 using fenvavik.ProductModel;
 using fenvavik.ProductModel.Products;
 using System.Collections;
-using fenvavik.iDesk.ControlsLib;
 
 using Infragistics.Win.UltraWinEditors;
 
@@ -87,6 +86,36 @@ namespace fenvavik.iDesk
   
         #endregion
 
+
+		#region Constructor
+		/// <summary>
+		/// A tile of the picture idi for the paper print: it shows the picture's thumbnail (idi.Bitmap,
+		/// else one made from the file) and starts with no copies and no edit commands. The owner sets
+		/// producto afterwards, which draws the paper.
+		/// </summary>
+		public PrintElementCtrl(ImageDisplayInfo idi, fenvavik.ProductModel.Products.Print print, iDeskPrintLocalization localization, IDeskSoftwareConfig softwareConfig)
+		{
+			this.InitializeComponent();
+			this.SetTransparent();
+
+			this.Idi = idi;
+			this.papel = print;
+			this.localization = localization;
+			this.m_Dicionary = localization;
+			this.softwareConfig = softwareConfig;
+
+			this.hEditCommands = new System.Collections.Hashtable();
+			this.hProductAdjust = new System.Collections.Hashtable();
+			this.hCopias = new System.Collections.Hashtable();
+			this.hProducto = new System.Collections.Hashtable();
+			this.editCommands = new System.Collections.ArrayList();
+			this.ajuste = new fenvavik.ProductModel.ProductAdjust(this.defaultPrintAdjustMode);
+
+			System.Drawing.Image thumbnail = idi.Bitmap != null ? (System.Drawing.Image)new Bitmap(idi.Bitmap) : new fenvavik.utils.Image.ImageProcessing().GenerateBitmapThumbnail(idi.OriginalFilePath, 146);
+			this.ctrlImageView.Image = new Leadtools.RasterImage(thumbnail);
+			thumbnail.Dispose();
+		}
+		#endregion
 
 		#region Propiedades
         public Color PaperColor

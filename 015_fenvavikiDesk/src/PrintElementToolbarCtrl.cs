@@ -282,7 +282,7 @@ namespace fenvavik.iDesk
 			this.btnDescartar.ImageSize = new System.Drawing.Size(25, 23);
 			this.btnDescartar.Location = new System.Drawing.Point(151, 3);
 			this.btnDescartar.Name = "btnDescartar";
-			this.btnDescartar.Padding = new System.Drawing.Size(0, 8);
+			this.btnDescartar.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
 			this.btnDescartar.ShowFocusRect = false;
 			this.btnDescartar.ShowOutline = false;
 			this.btnDescartar.Size = new System.Drawing.Size(25, 23);
@@ -376,7 +376,7 @@ namespace fenvavik.iDesk
 			this.btnRecortar.ImageSize = new System.Drawing.Size(25, 23);
 			this.btnRecortar.Location = new System.Drawing.Point(89, 3);
 			this.btnRecortar.Name = "btnRecortar";
-			this.btnRecortar.Padding = new System.Drawing.Size(0, 8);
+			this.btnRecortar.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
 			this.btnRecortar.ShowFocusRect = false;
 			this.btnRecortar.ShowOutline = false;
 			this.btnRecortar.Size = new System.Drawing.Size(25, 25);
@@ -408,7 +408,7 @@ namespace fenvavik.iDesk
 			this.btnEncajar.ImageSize = new System.Drawing.Size(25, 23);
 			this.btnEncajar.Location = new System.Drawing.Point(56, 3);
 			this.btnEncajar.Name = "btnEncajar";
-			this.btnEncajar.Padding = new System.Drawing.Size(0, 8);
+			this.btnEncajar.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
 			this.btnEncajar.ShowFocusRect = false;
 			this.btnEncajar.ShowOutline = false;
 			this.btnEncajar.Size = new System.Drawing.Size(25, 25);

@@ -604,7 +604,7 @@ namespace fenvavik.iDesk
 			this.btnProperties.ImageSize = new System.Drawing.Size(48, 48);
 			this.btnProperties.Location = new System.Drawing.Point(0, 0);
 			this.btnProperties.Name = "btnProperties";
-			this.btnProperties.Padding = new System.Drawing.Size(2, 11);
+			this.btnProperties.Padding = new System.Windows.Forms.Padding(2, 11, 2, 11);
 			this.btnProperties.ShowFocusRect = false;
 			this.btnProperties.ShowOutline = false;
 			this.btnProperties.Size = new System.Drawing.Size(89, 95);

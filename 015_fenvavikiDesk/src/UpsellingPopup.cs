@@ -8,7 +8,7 @@ using Infragistics.Win.Misc;
 using fenvavik.CommonControls;
 using fenvavik.iDesk.Common;
 using fenvavik.utils;
-using fenvavik.iDesk.Config;
+using MultiLanguage = fenvavik.utils.MultiLanguage;
 
 namespace fenvavik.iDesk
 {
@@ -166,7 +166,7 @@ namespace fenvavik.iDesk
             else
             {                
                 string ptfile = softwareConfig.IDesk.Upselling.UrlOffLine.TrimStart('\\');
-                string url = "file:///" + System.IO.Path.Combine(Constants.iDeskConstants.GetDataFolderPath(), ptfile);
+                string url = "file:///" + System.IO.Path.Combine(Common.Constants.iDeskConstants.GetDataFolderPath(), ptfile);
                 return url;
             }
 

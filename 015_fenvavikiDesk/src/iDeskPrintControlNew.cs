@@ -302,9 +302,9 @@ namespace fenvavik.iDesk
 			{
 				foreach(Control c2 in this.pnlCopies.Controls)
 				{
-					if(c2 is fenvavik.iDesk.View.Controls.PrintElementCtrl)
+					if(c2 is PrintElementCtrl)
 					{
-						fenvavik.iDesk.View.Controls.PrintElementCtrl Pcontrol = c2 as fenvavik.iDesk.View.Controls.PrintElementCtrl;
+						PrintElementCtrl Pcontrol = c2 as PrintElementCtrl;
 						if(Pcontrol.Visible)
 						{
 							if(Pcontrol.HasControls)
@@ -1445,7 +1445,6 @@ namespace fenvavik.iDesk
 			this.splitRightPanel.TabStop = false;
 			this.splitRightPanel.UseAnimations = false;
 			this.splitRightPanel.UseSmallCollapse = true;
-			this.splitRightPanel.VisualStyle = fenvavik.CommonControls.VisualStyles.Default;
 			// 
 			// pnlSelectPictures
 			// 

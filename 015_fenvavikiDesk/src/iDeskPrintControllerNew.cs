@@ -1626,7 +1626,7 @@ namespace fenvavik.iDesk
             //AppSectionTitleXLargeFont,AppSectionTitleXLargeTextColor
             SerializableFont font = appearance.AppSectionTitleXLargeFont;
             // This overwrites the size on the shared appearance font object, not on a copy.
-            font.EmSize = 10;
+            font.Size = 10;
             Font f = font.getFont();
 
             view.lblApplyToAll.Appearance.ForeColor = appearance.AppSectionTitleXLargeTextColor.getColor();

@@ -129,7 +129,7 @@ namespace fenvavik.iDesk
             this.btnDescartar.ImageSize = new System.Drawing.Size(35, 29);
             this.btnDescartar.Location = new System.Drawing.Point(123, 8);
             this.btnDescartar.Name = "btnDescartar";
-            this.btnDescartar.Padding = new System.Drawing.Size(0, 8);
+            this.btnDescartar.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
             this.btnDescartar.ShowFocusRect = false;
             this.btnDescartar.ShowOutline = false;
             this.btnDescartar.Size = new System.Drawing.Size(17, 18);
@@ -248,7 +248,7 @@ namespace fenvavik.iDesk
             this.btnRecortar.ImageSize = new System.Drawing.Size(35, 29);
             this.btnRecortar.Location = new System.Drawing.Point(55, 5);
             this.btnRecortar.Name = "btnRecortar";
-            this.btnRecortar.Padding = new System.Drawing.Size(0, 8);
+            this.btnRecortar.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
             this.btnRecortar.ShowFocusRect = false;
             this.btnRecortar.ShowOutline = false;
             this.btnRecortar.Size = new System.Drawing.Size(25, 20);
@@ -283,7 +283,7 @@ namespace fenvavik.iDesk
             this.btnEncajar.ImageSize = new System.Drawing.Size(35, 29);
             this.btnEncajar.Location = new System.Drawing.Point(86, 5);
             this.btnEncajar.Name = "btnEncajar";
-            this.btnEncajar.Padding = new System.Drawing.Size(0, 8);
+            this.btnEncajar.Padding = new System.Windows.Forms.Padding(0, 8, 0, 8);
             this.btnEncajar.ShowFocusRect = false;
             this.btnEncajar.ShowOutline = false;
             this.btnEncajar.Size = new System.Drawing.Size(25, 20);

@@ -48,7 +48,7 @@ namespace fenvavik.iDesk
 			{
 				if (this.cmdIntensidad.Value != 0)
 				{
-					this.imageEditor.addManualAdjust(this.cmdIntensidad.Value, ManualAdjust.ManualCommand.INTENSIDAD);
+					this.imageEditor.addManualAdjust(this.cmdIntensidad.Value, ManualAdjust.ManualCommand.Intensidad);
 					hasChanged = true;
 				}
 			}

@@ -2,22 +2,14 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 
 using fenvavik.Windows.Forms;
-using fenvavik.iDesk.lib;
 
-using iDeskController;
-using fenvavik.iDesk.MainView;
 
-using FenvavikUtils;
 
-using WiewInterfaces;
 
 using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.Misc;
 
-using fenvavik.iDesk.habilitaciones;
-using ProfessionalAlbumModel;
 using fenvavik.ProductModel;
-using fenvavik.iDesk.viewExtension;
 
 using Leadtools;
 
@@ -30,12 +22,5 @@ namespace fenvavik.iDesk {
 
 	public partial class iDeskPrintEditorMainViewControl
     : System.Windows.Forms.UserControl {
-		/// <summary>
-		/// All four handlers share one signature and receive the current number of copies.
-		/// </summary>
-		public delegate void MasClick(int numCopias);
-		public delegate void MenosClick(int numCopias);
-		public delegate void GuardarClick(int numCopias);
-		public delegate void VolverClick(int numCopias);
     }
 }

@@ -13,14 +13,9 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinTabControl;
 using fenvavik.CommonControls;
-using fenvavik.Model;
-using fenvavik.Logic;
 using fenvavik.utils.Image;
 using fenvavik.utils.Image.ImageEdit;
 using fenvavik.Windows.Forms;
-using fenvavik.Model.Print;
-using fenvavik.Logic.Print;
-using fenvavik.Model.Print.Preview;
 
 namespace fenvavik.iDesk
 {
@@ -772,7 +767,7 @@ namespace fenvavik.iDesk
             {
                 if (cmdDesenfocar.Value != 0)
                 {
-                    imageEditor.addManualAdjust(cmdDesenfocar.Value, ManualAdjust.ManualCommand.Blur);
+                    imageEditor.addManualAdjust(cmdDesenfocar.Value, ManualAdjust.ManualCommand.Desenfoque);
                     repaint = true;
                 }
             }

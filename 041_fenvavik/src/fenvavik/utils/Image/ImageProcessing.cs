@@ -68,6 +68,137 @@ namespace fenvavik.utils.Image
 		}
 
 		/// <summary>
+		/// JPEG of the image; qFactor is the compression as the callers give it, 2 (best) to 255
+		/// (smallest). bitsPerPixel is not used: JPEG is written at 24 bits.
+		/// </summary>
+		public void SaveAsJpeg(IRasterImage image, string fileName, int qFactor, int bitsPerPixel)
+		{
+			int quality = Math.Max(1, Math.Min(100, 100 - (Math.Max(2, qFactor) - 2) * 99 / 253));
+			using (Bitmap bitmap = (Bitmap)image.ConvertToGdiPlusImage())
+				SaveBitmapAsJpeg(bitmap, fileName, quality);
+		}
+
+		/// <summary>
+		/// Size in pixels and format (extension without dot, lower case) of an image file; false when
+		/// the file is no image that can be read.
+		/// </summary>
+		public bool GetImageInfo(string fileName, ref int width, ref int height, ref string format)
+		{
+			try
+			{
+				using (FileStream stream = File.OpenRead(fileName))
+				using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream, false, false))
+				{
+					width = image.Width;
+					height = image.Height;
+					format = Path.GetExtension(fileName).TrimStart('.').ToLowerInvariant();
+					return true;
+				}
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Date the photo was taken (EXIF DateTimeOriginal, else DateTime) or, without it, the date
+		/// the file was last written.
+		/// </summary>
+		public DateTime ObtainDate(string fileName)
+		{
+			try
+			{
+				using (FileStream stream = File.OpenRead(fileName))
+				using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream, false, false))
+					foreach (int id in new[] { 0x9003, 0x0132 })
+						if (image.PropertyIdList.Contains(id))
+						{
+							string text = System.Text.Encoding.ASCII.GetString(image.GetPropertyItem(id).Value).TrimEnd('\0');
+							DateTime date;
+							if (DateTime.TryParseExact(text, "yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date))
+								return date;
+						}
+			}
+			catch (Exception)
+			{
+			}
+			return File.GetLastWriteTime(fileName);
+		}
+
+		/// <summary>
+		/// Thumbnail of an image file whose longer side is size pixels.
+		/// </summary>
+		public Bitmap GenerateBitmapThumbnail(string fileName, int size)
+		{
+			using (Bitmap source = LoadImageAsBitmap(fileName))
+			{
+				Size fit = Fit(source.Size, size, size);
+				Bitmap thumbnail = new Bitmap(fit.Width, fit.Height, PixelFormat.Format24bppRgb);
+				using (Graphics g = Graphics.FromImage(thumbnail))
+				{
+					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+					g.DrawImage(source, 0, 0, fit.Width, fit.Height);
+				}
+				return thumbnail;
+			}
+		}
+
+		/// <summary>
+		/// Reduces the image in place to fit in width x height, keeping its proportions.
+		/// </summary>
+		public void GenerateThumbnail(IRasterImage image, int width, int height)
+		{
+			Size fit = Fit(new Size(image.Width, image.Height), width, height);
+			if (fit.Width < image.Width)
+				Scale(image, fit.Width, fit.Height);
+		}
+
+		/// <summary>
+		/// JPEG thumbnail file of an image file, its longer side size pixels.
+		/// </summary>
+		public void GenerateThumbnail(string sourceFile, string destinationFile, int size)
+		{
+			using (Bitmap thumbnail = GenerateBitmapThumbnail(sourceFile, size))
+				SaveBitmapAsJpeg(thumbnail, destinationFile, 90);
+		}
+
+		/// <summary>
+		/// Resamples the image in place to width x height pixels.
+		/// </summary>
+		public void Scale(IRasterImage image, int width, int height)
+		{
+			using (Bitmap source = (Bitmap)image.ConvertToGdiPlusImage())
+			{
+				Bitmap result = new Bitmap(Math.Max(1, width), Math.Max(1, height), PixelFormat.Format32bppArgb);
+				using (Graphics g = Graphics.FromImage(result))
+				{
+					g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+					g.PixelOffsetMode = PixelOffsetMode.HighQuality;
+					g.DrawImage(source, 0, 0, result.Width, result.Height);
+				}
+				Replace(image, result);
+			}
+		}
+
+		private static Size Fit(Size size, int width, int height)
+		{
+			double scale = Math.Min(1.0, Math.Min((double)width / size.Width, (double)height / size.Height));
+			return new Size(Math.Max(1, (int)Math.Round(size.Width * scale)), Math.Max(1, (int)Math.Round(size.Height * scale)));
+		}
+
+		/// <summary>
+		/// Whether an image of width x height pixels gives at least dpi on a paper of widthMm x heightMm
+		/// millimetres, whichever way round the image is turned.
+		/// </summary>
+		public static bool HasEnoughQualityStatic(int width, int height, int dpi, double widthMm, double heightMm)
+		{
+			Size needed = CalculatePixelsStatic(dpi, widthMm, heightMm);
+			return Math.Max(width, height) >= Math.Max(needed.Width, needed.Height)
+				&& Math.Min(width, height) >= Math.Min(needed.Width, needed.Height);
+		}
+
+		/// <summary>
 		/// Pixels of a paper of widthMm x heightMm millimetres at dpi.
 		/// </summary>
 		public static Size CalculatePixelsStatic(int dpi, double widthMm, double heightMm)
