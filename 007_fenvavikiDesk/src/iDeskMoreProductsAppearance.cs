@@ -11,10 +11,10 @@ namespace fenvavik.iDesk
 {
     /// <summary>
     /// Skin settings for the more-products screen, edited in a property grid and applied by
-    /// iDeskMoreProductsController.Appearance. Image properties hold file names relative to the
+    /// iDeskMoreProductsControllerNew.Appearance. Image properties hold file names relative to the
     /// controller's images base path; fonts and colours are wrapped so they can be serialized.
     /// </summary>
-    public class iDeskMoreProductsAppearance:IAppearanceBase
+    public class iDeskMoreProductsAppearanceNew:IAppearanceBase
     {
 		#region Interface - Propiedades
 		

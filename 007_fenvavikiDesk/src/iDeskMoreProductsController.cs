@@ -4,8 +4,13 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using fenvavik.utils;
+using fenvavik.utils.Database;
+using fenvavik.utils.MultiLanguage;
 using fenvavik.iDesk;
+using fenvavik.iDesk.Common.Interfaces;
 using fenvavik.OrderModel;
+using fenvavik.ProductModel;
+using fenvavik.ProductModel.Products;
 using fenvavik.ViewInterfaces;
 
 namespace fenvavik.iDesk
@@ -13,28 +18,80 @@ namespace fenvavik.iDesk
 	/// <summary>
 	/// Builds the more-products view, routes its clicks out as events, and sets the info text while
 	/// the pointer hovers. Locales must run before Appearance, and both need the view created
-	/// first.
+	/// first. The list shows the jobs of the order: a job chosen in it is edited, removed or
+	/// offered an album (upselling); the cart is emptied, saved albums added, the order finished.
+	/// A read-only order (a duplicated one) is only shown.
 	/// </summary>
-	public class iDeskMoreProductsController
+	public class iDeskMoreProductsControllerNew : INavigable
 	{
 		#region Interface - Propiedades
 		
 		public event EventHandler FinishClick;
 		public event EventHandler AddMoreClick;
 		public event EventHandler GoBackClick;
+		public event EventHandler ButtonRight1;
+		public event EventHandler ButtonRight2;
+		public event EventHandler EmptyCartClick;
+		public event EventHandler AddSavedClick;
+		public event fenvavik.iDesk.Works_Views.Utils.EditJobEventHandler EditJobClick;
+		public event fenvavik.iDesk.UpSellingAlbumCover.UpsellingJobEventHandler UpsellingClick;
 		
 		/// <summary>
-		/// Write-only; the cart is shown by the view and the controller keeps no copy of it.
+		/// The order whose jobs the list shows.
 		/// </summary>
 		public Order Order
 		{
+			get { return this.order; }
 			set
 			{
+				this.order = value;
 				if (this.view != null)
 				{
 					this.view.Order = value;
 				}				
+				UpdateButtons();
 			}
+		}
+
+		/// <summary>
+		/// The database of the program, where the cart is kept.
+		/// </summary>
+		public AccessDatabase Database
+		{
+			get { return database; }
+			set { database = value; }
+		}
+
+		/// <summary>
+		/// The order is only shown: no job is edited, removed or added.
+		/// </summary>
+		public bool ReadOnly
+		{
+			get { return readOnly; }
+			set
+			{
+				readOnly = value;
+				view.dgCart.ReadOnly = value;
+				UpdateButtons();
+			}
+		}
+
+		/// <summary>
+		/// The saved albums can be added to the order.
+		/// </summary>
+		public bool AddSavedProducts
+		{
+			get { return addSavedProducts; }
+			set
+			{
+				addSavedProducts = value;
+				UpdateButtons();
+			}
+		}
+
+		public bool Visible
+		{
+			get { return view.Visible; }
 		}
 		
         #endregion
@@ -49,14 +106,32 @@ namespace fenvavik.iDesk
 		private iDeskMoreProducts view;
 		
 		public iDeskMoreProductsLocalization oSelectProductLocalization;
-		private iDeskMoreProductsAppearance appearance;
+		private iDeskMoreProductsAppearanceNew appearance;
+		private DiccionarioPlus translator;
+		private string currencyFormat;
+		private iDeskMessageBoxControllerNew messageBoxControl;
+		private AccessDatabase database;
+		private Order order;
+		private bool readOnly;
+		private bool addSavedProducts;
+		private Album[] albums = new Album[0];
+		private Button btnNext;
+		private Button btnEmptyCart;
+		private Button btnAddSaved;
+		private Button btnEditJob;
+		private Button btnRemoveJob;
+		private Button btnUpselling;
 		
 		#endregion
 		
 		#region Interface - Constructor
 		
-		public iDeskMoreProductsController( string basePath, iDeskMoreProductsLocalization locale, iDeskMoreProductsAppearance appearance)
+		public iDeskMoreProductsControllerNew(string basePath, DiccionarioPlus translator, iDeskMoreProductsAppearanceNew appearance, string currencyFormat, iDeskMessageBoxControllerNew messageBoxControl)
 		{
+			this.translator = translator;
+			this.currencyFormat = currencyFormat;
+			this.messageBoxControl = messageBoxControl;
+			iDeskMoreProductsLocalization locale = new iDeskMoreProductsLocalization();
 			// The view must exist before Locales and Appearance are set, since both write straight
 			// to its controls.
 			this.view = new iDeskMoreProducts( locale );
@@ -97,6 +172,145 @@ namespace fenvavik.iDesk
 			// handlers read the localization object.
 			this.Locales = locale;
 			this.Appearance = appearance;
+
+			btnNext = NewButton(new EventHandler(this.OnNext_Click));
+			btnEmptyCart = NewButton(new EventHandler(this.OnEmptyCart_Click));
+			btnAddSaved = NewButton(new EventHandler(this.OnAddSaved_Click));
+			btnEditJob = NewButton(new EventHandler(this.OnEditJob_Click));
+			btnRemoveJob = NewButton(new EventHandler(this.OnRemoveJob_Click));
+			btnUpselling = NewButton(new EventHandler(this.OnUpselling_Click));
+			this.Localize();
+			UpdateButtons();
+		}
+
+		/// <summary>
+		/// The texts from the translator.
+		/// </summary>
+		public void Localize()
+		{
+			iDeskMoreProductsLocalization locale = this.oSelectProductLocalization;
+			locale.FormTitle = translator.Literal("MoreProductsTitle");
+			locale.ProductListTitle = translator.Literal("MoreProductsList");
+			locale.AddProductTitle = translator.Literal("MoreProductsAdd");
+			locale.EndOrderTitle = translator.Literal("MoreProductsFinish");
+			locale.FenvavikRight = translator.Literal("FenvavikRights");
+			locale.DefaultInfo = translator.Literal("MoreProductsDefaultInfo");
+			locale.GoBack = translator.Literal("back");
+			locale.ProductListQuantity = translator.Literal("MoreProductsQuantity");
+			locale.ProductListDescription = translator.Literal("MoreProductsDescription");
+			locale.ProductListSubtotal = translator.Literal("SummarySubtotal");
+			locale.ProductListTotal = translator.Literal("SummaryTotal");
+			this.Locales = locale;
+			btnNext.Text = translator.Literal("next");
+			btnEmptyCart.Text = translator.Literal("MoreProductsEmptyCart");
+			btnAddSaved.Text = translator.Literal("MoreProductsAddSaved");
+			btnEditJob.Text = translator.Literal("MoreProductsEditJob");
+			btnRemoveJob.Text = translator.Literal("MoreProductsRemoveJob");
+			btnUpselling.Text = translator.Literal("MoreProductsUpselling");
+		}
+
+		/// <summary>
+		/// The albums of the catalog, offered for the jobs of the order (upselling).
+		/// </summary>
+		public void setColecciones(FolderStruct[] folders, Album[] albums, Composition[] compositions, Gift[] gifts, Print[] prints, bool internet)
+		{
+			this.albums = albums ?? new Album[0];
+			UpdateButtons();
+		}
+
+		private Button NewButton(EventHandler click)
+		{
+			Button button = new Button();
+			button.Size = new Size(150, 32);
+			button.Location = new Point(8 + view.ButtonPanel.Controls.Count * 158, 8);
+			button.Click += click;
+			view.ButtonPanel.Controls.Add(button);
+			return button;
+		}
+
+		private void UpdateButtons()
+		{
+			if (btnUpselling == null)
+				return;
+			bool jobs = order != null && order.JobList != null && order.JobList.Length > 0;
+			btnEmptyCart.Visible = !readOnly && jobs;
+			btnAddSaved.Visible = !readOnly && addSavedProducts;
+			btnEditJob.Visible = !readOnly && jobs;
+			btnRemoveJob.Visible = !readOnly && jobs;
+			btnUpselling.Visible = !readOnly && jobs && albums.Length > 0;
+			VisibleAddMore = !readOnly;
+		}
+
+		/// <summary>
+		/// The job of the row chosen in the list; null when none is.
+		/// </summary>
+		private Job SelectedJob()
+		{
+			if (order == null || order.JobList == null || view.dgCart.Selected.Rows.Count == 0)
+				return null;
+			ulong jobId = Convert.ToUInt64(view.dgCart.Selected.Rows[0].Cells["JobId"].Value);
+			foreach (Job job in order.JobList)
+				if (job.JobID == jobId)
+					return job;
+			return null;
+		}
+
+		private void OnNext_Click(object sender, EventArgs e)
+		{
+			if (ButtonRight1 != null)
+				ButtonRight1(sender, e);
+		}
+
+		private void OnEmptyCart_Click(object sender, EventArgs e)
+		{
+			if (EmptyCartClick != null)
+				EmptyCartClick(sender, e);
+		}
+
+		private void OnAddSaved_Click(object sender, EventArgs e)
+		{
+			if (AddSavedClick != null)
+				AddSavedClick(sender, e);
+		}
+
+		private void OnEditJob_Click(object sender, EventArgs e)
+		{
+			Job job = SelectedJob();
+			if (job != null && EditJobClick != null)
+				EditJobClick(this, job.JobID);
+		}
+
+		/// <summary>
+		/// After the customer agrees, the job leaves the order (with its work folder) and the
+		/// amount of the order is worked out again.
+		/// </summary>
+		private void OnRemoveJob_Click(object sender, EventArgs e)
+		{
+			Job job = SelectedJob();
+			if (job == null)
+				return;
+			if (messageBoxControl != null && DialogResult.OK != messageBoxControl.ShowMessage(view.FindForm(),
+				translator.Literal("MoreProductsRemoveJobQuestion", job.LocalProductCodeDescription), MessageType.QUESTION, translator.Literal("accept"), translator.Literal("cancel")))
+				return;
+			order.JobList = Array.FindAll(order.JobList, j => j != job);
+			order.NumberOfJobs = order.JobList.Length;
+			order.ActualizaOrderPriceAmount();
+			if (!string.IsNullOrEmpty(job.WorkPath) && Directory.Exists(job.WorkPath))
+				Directory.Delete(job.WorkPath, true);
+			this.Order = order;
+		}
+
+		/// <summary>
+		/// Offers the album of the catalog the job was made with.
+		/// </summary>
+		private void OnUpselling_Click(object sender, EventArgs e)
+		{
+			Job job = SelectedJob();
+			if (job == null || UpsellingClick == null)
+				return;
+			Album album = Array.Find(albums, a => a.CodigoProducto == job.LocalProductCode);
+			if (album != null)
+				UpsellingClick(this, job.JobID, album);
 		}
 					
 		#endregion
@@ -108,7 +322,9 @@ namespace fenvavik.iDesk
 			set {
 				// The cast throws InvalidCastException for any other IAppearanceBase type. A null
 				// value fails on the first property read.
-				appearance = (iDeskMoreProductsAppearance)value;
+				appearance = (iDeskMoreProductsAppearanceNew)value;
+				if (appearance == null)
+					return;
 				
 				//Images
 				view.bottomPanelLogo.Image = TryLoadBitmap(appearance.AppBottomPanelLogo);
@@ -206,6 +422,10 @@ namespace fenvavik.iDesk
 			if (this.GoBackClick != null)
 			{
 				GoBackClick(sender, e);
+			}
+			if (this.ButtonRight2 != null)
+			{
+				ButtonRight2(sender, e);
 			}
 		}
 		
