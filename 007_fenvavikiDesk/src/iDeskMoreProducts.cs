@@ -169,7 +169,7 @@ namespace fenvavik.iDesk
 			{
 				um = new UltraNumericEditor();
 
-				e.Row.Cells[3].EditorControl = um;
+				e.Row.Cells[3].Column.EditorControl = um;
 				((UltraNumericEditor)e.Row.Cells[3].EditorControl).BackColor = Color.White;
 				((UltraNumericEditor)e.Row.Cells[3].EditorControl).MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
 				((UltraNumericEditor)e.Row.Cells[3].EditorControl).MinValue = 0;
