@@ -61,7 +61,12 @@ namespace Infragistics.Win.UltraWinDataSource
 		public UltraDataRow Add(object[] values)
 		{
 			DataRow r = table.NewRow();
-			for (int i = 0; i < values.Length && i < table.Columns.Count; i++) r[i] = values[i] ?? DBNull.Value;
+			for (int i = 0; i < values.Length && i < table.Columns.Count; i++)
+			{
+				// a designer value of another type than the column's (a text in an image column) reads as none
+				try { r[i] = values[i] ?? DBNull.Value; }
+				catch (ArgumentException) { r[i] = DBNull.Value; }
+			}
 			table.Rows.Add(r);
 			return new UltraDataRow(r);
 		}
