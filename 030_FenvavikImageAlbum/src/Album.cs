@@ -44,6 +44,8 @@ namespace Fenvavik.ImageAlbum
 		/// <summary>Cómo entran las fotos en los marcos al maquetar.</summary>
 		public abstract TipoEncuadreAlbum TipoEncuadre { get; set; }
 
+		public abstract SumarioAlbum ObtenerSumario();
+
 		public abstract AlbumMaestro Maestro { get; }
 
 		public abstract bool EsAlbumMaestro { get; }

@@ -32,6 +32,12 @@ namespace Fenvavik.ImageAlbum
 			set { tipoEncuadre = value; }
 		}
 
+		/// <summary>El producto del álbum es su modelo; de él se producen las hojas con sus fotos.</summary>
+		public override SumarioAlbum ObtenerSumario()
+		{
+			return new SumarioAlbum(ClaveModelo, TipoSalidaAlbum.FondoConFotos);
+		}
+
 		public override AlbumMaestro Maestro
 		{
 			get { return this; }

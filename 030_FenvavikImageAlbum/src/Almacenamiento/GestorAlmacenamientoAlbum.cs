@@ -101,6 +101,11 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 
 		private XmlDocument EscribirComposicion(ComposicionAlbum composicion, IAlmacenamientoAlbum almacenamiento)
 		{
+			return EscribirComposicion(composicion, almacenamiento, null);
+		}
+
+		private XmlDocument EscribirComposicion(ComposicionAlbum composicion, IAlmacenamientoAlbum almacenamiento, InfoPictureList imagenes)
+		{
 			XmlDocument documento = new XmlDocument();
 			XmlElement raiz = documento.CreateElement("Composicion");
 			raiz.SetAttribute("Version", Version);
@@ -114,7 +119,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			raiz.SetAttribute("OpacidadFondo", composicion.OpacidadFondo.ToString(CultureInfo.InvariantCulture));
 			documento.AppendChild(raiz);
 			raiz.AppendChild(EscribirAlbum(documento, composicion.Album));
-			raiz.AppendChild(EscribirFotos(documento, composicion));
+			raiz.AppendChild(EscribirFotos(documento, (imagenes != null) ? imagenes : FotosUtilizadas(composicion)));
 			XmlElement elemHojas = documento.CreateElement("Hojas");
 			foreach (PaginaComposicionBase hoja in composicion.Hojas)
 			{
@@ -129,7 +134,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		}
 
 		/// <summary>Fichas del catálogo de las fotos que usan las hojas.</summary>
-		private XmlNode EscribirFotos(XmlDocument documento, ComposicionAlbum composicion)
+		private InfoPictureList FotosUtilizadas(ComposicionAlbum composicion)
 		{
 			composicion.ActualizarCuentaDeUsoRecursos();
 			System.Collections.ArrayList fichas = new System.Collections.ArrayList();
@@ -147,6 +152,11 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			}
 			InfoPictureList lista = new InfoPictureList();
 			lista.Items = (InfoPicture[])fichas.ToArray(typeof(InfoPicture));
+			return lista;
+		}
+
+		private XmlNode EscribirFotos(XmlDocument documento, InfoPictureList lista)
+		{
 			XmlDocument fragmento = new XmlDocument();
 			using (XmlWriter escritor = fragmento.CreateNavigator().AppendChild())
 			{
@@ -198,7 +208,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		/// <summary>Guarda el spool de un trabajo: la composición y sus parámetros de salida.</summary>
 		public void AlmacenarTrabajoRenderizado(TrabajoRenderizadoAlbum trabajo, IAlmacenamientoAlbum almacenamiento, string ubicacion)
 		{
-			XmlDocument documento = EscribirComposicion(trabajo.Composicion, almacenamiento);
+			XmlDocument documento = EscribirComposicion(trabajo.Composicion, almacenamiento, trabajo.Imagenes);
 			ParametrosTrabajoRenderizado parametros = trabajo.Parametros;
 			XmlElement elemTrabajo = documento.CreateElement("Trabajo");
 			elemTrabajo.SetAttribute("Carpeta", parametros.CarpetaSalida);

@@ -29,6 +29,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 		private int modoProcesadoAlgoritmo;
 		private int numeroHistogramas;
 		private float opacidadFondo = 100f;
+		private int copiasSolicitadas = 1;
+		private Fenvavik.ImageAlbum.Variantes.SelectorVariantes selectorVariantes = new Fenvavik.ImageAlbum.Variantes.SelectorVariantes();
 
 		public ComposicionAlbum(IContextoTraza traza, Album album, Producto producto) : base(traza)
 		{
@@ -96,6 +98,78 @@ namespace Fenvavik.ImageAlbum.Composicion
 		{
 			get { return opacidadFondo; }
 			set { opacidadFondo = value; }
+		}
+
+		/// <summary>Copias del producto que pide el cliente.</summary>
+		public int CopiasSolicitadas
+		{
+			get { return copiasSolicitadas; }
+			set { copiasSolicitadas = value; }
+		}
+
+		public Fenvavik.ImageAlbum.Variantes.SelectorVariantes SelectorVariantes
+		{
+			get { return selectorVariantes; }
+		}
+
+		/// <summary>La composición no define regiones de recorte propias.</summary>
+		public bool ExisteRegionRecorte
+		{
+			get { return false; }
+		}
+
+		public SumarioComposicion ObtenerSumario()
+		{
+			ActualizarCuentaDeUsoRecursos();
+			return new SumarioComposicion(ContarHojasUtilizadas(), GestorImagenesAlbum.ClavesUtilizadas.Count);
+		}
+
+		/// <summary>Título y subtítulo del proyecto: los dos primeros textos escritos de la composición.</summary>
+		public void ObtenerTituloComposicion(out string titulo, out string subtitulo)
+		{
+			titulo = string.Empty;
+			subtitulo = string.Empty;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				foreach (Figura figura in hoja.ObtenerDiseño().Figuras)
+				{
+					MarcoTexto texto = figura as MarcoTexto;
+					if (texto == null || !texto.TieneTexto)
+					{
+						continue;
+					}
+					if (titulo.Length == 0)
+					{
+						titulo = texto.Texto;
+					}
+					else
+					{
+						subtitulo = texto.Texto;
+						return;
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Tamaño en milímetros con que se imprime la foto: el del mayor marco que la muestra.
+		/// Falso si ningún marco la usa.
+		/// </summary>
+		public bool ObtenerTamañoRenderizadoImagen(ArchivoCatalogoImagenes archivo, out SizeF tamañoMm)
+		{
+			tamañoMm = SizeF.Empty;
+			foreach (MarcoFoto marco in Marcos)
+			{
+				if (marco.UtilizaImagen(archivo.Clave))
+				{
+					SizeF caja = marco.Caja.Size;
+					if (caja.Width * caja.Height > tamañoMm.Width * tamañoMm.Height)
+					{
+						tamañoMm = caja;
+					}
+				}
+			}
+			return !tamañoMm.IsEmpty;
 		}
 
 		/// <summary>Todos los marcos de foto, hoja a hoja.</summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.PreFlight;
 
@@ -131,6 +132,27 @@ namespace Fenvavik.ImageAlbum.Composicion
 				}
 				return false;
 			}
+		}
+
+		/// <summary>Fotos del catálogo que muestran los marcos de la hoja, sin repetir.</summary>
+		public ArchivoCatalogoImagenes[] ObtenerImagenesUtilizadas()
+		{
+			ArrayList fotos = new ArrayList();
+			CatalogoImagenes catalogo = composicion.CatalogoImagenes;
+			foreach (Figura figura in diseño.Figuras)
+			{
+				MarcoConImagen marco = figura as MarcoConImagen;
+				if (marco == null || !marco.TieneImagen || catalogo == null)
+				{
+					continue;
+				}
+				ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(marco.ClaveImagen);
+				if (archivo != null && !fotos.Contains(archivo))
+				{
+					fotos.Add(archivo);
+				}
+			}
+			return (ArchivoCatalogoImagenes[])fotos.ToArray(typeof(ArchivoCatalogoImagenes));
 		}
 
 		/// <summary>Añade una figura encima de las demás.</summary>

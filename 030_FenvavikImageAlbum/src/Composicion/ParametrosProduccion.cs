@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using Fenvavik.ImageAlbum.Almacenamiento;
@@ -19,6 +20,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 		private string prefijoArchivo = string.Empty;
 		private int numeroDeTrabajo;
 		private string ubicacionArchivoSpool = string.Empty;
+		private string nombreArchivoSpool = string.Empty;
 		private int dpiSalida = 300;
 		private bool encriptar;
 		private int hojasProcesadas;
@@ -50,10 +52,37 @@ namespace Fenvavik.ImageAlbum.Composicion
 		public string PrefijoArchivo { get { return prefijoArchivo; } }
 		public int NumeroDeTrabajo { get { return numeroDeTrabajo; } }
 
-		/// <summary>Nombre del spool: prefijo y número de trabajo, p. ej. ALBUM_0007.spool.</summary>
+		/// <summary>Nombre del spool que deja el trabajo, p. ej. ALBUM_0007.spool.</summary>
 		public string NombreArchivoSpool
 		{
-			get { return string.Format(CultureInfo.InvariantCulture, "{0}_{1:D4}{2}", prefijoArchivo, numeroDeTrabajo, ArchivosConocidos.ExtensionArchivoSpool); }
+			get { return nombreArchivoSpool; }
+			set { nombreArchivoSpool = value; }
+		}
+
+		/// <summary>Tamaño de impresión de las hojas normales: el del producto de álbum o el del papel.</summary>
+		public SizeF TamañoHojasMm
+		{
+			get { return (ProductoAlbum != null) ? ProductoAlbum.TamañoHojas : Album.TamañoPapel; }
+		}
+
+		public SizeF TamañoForroMm
+		{
+			get { return (ProductoAlbum != null) ? ProductoAlbum.TamañoForro : Album.TamañoPapel; }
+		}
+
+		public SizeF TamañoTapaMm
+		{
+			get { return (ProductoAlbum != null) ? ProductoAlbum.TamañoTapa : Album.TamañoPapel; }
+		}
+
+		public SizeF TamañoContratapaMm
+		{
+			get { return (ProductoAlbum != null) ? ProductoAlbum.TamañoContratapa : Album.TamañoPapel; }
+		}
+
+		private IProductoALBUM ProductoAlbum
+		{
+			get { return composicion.Producto as IProductoALBUM; }
 		}
 
 		public string UbicacionArchivoSpool

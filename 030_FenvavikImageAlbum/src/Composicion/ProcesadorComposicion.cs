@@ -1,22 +1,20 @@
 using System;
 using System.Drawing;
-using System.Globalization;
-using System.IO;
-using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Exportacion;
-using Fenvavik.ImageAlbum.Renderizado;
 using Fenvavik.IOF;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum.Composicion
 {
 	/// <summary>
-	/// Produce el pedido de una composición: sus hojas como imágenes en la carpeta de salida, el
-	/// spool con que PreFlight las comprueba y el trabajo con sus frames en el pedido IOF.
+	/// Produce el pedido de una composición con un TrabajoComposicionSpool: las fotos en la
+	/// carpeta de salida, el spool con que se renderizan y comprueban las hojas, y el trabajo en
+	/// el pedido IOF. Sigue el progreso hoja a hoja.
 	/// </summary>
 	public sealed class ProcesadorComposicion : EmisorTraza, IDisposable
 	{
 		private ExportadorImagenesAlbum exportador;
+		private bool cancelacionSolicitada;
 
 		public ProcesadorComposicion(IContextoTraza traza, ExportadorImagenesAlbum exportador) : base(traza)
 		{
@@ -27,83 +25,54 @@ namespace Fenvavik.ImageAlbum.Composicion
 			this.exportador = exportador;
 		}
 
-		public void ProducirPedido(ParametrosProduccion parametros, IEditorIOF editorIOF)
+		public ExportadorImagenesAlbum Exportador
 		{
-			if (!Directory.Exists(parametros.CarpetaSalida))
-			{
-				throw new DirectoryNotFoundException("Output folder not found [" + parametros.CarpetaSalida + "]");
-			}
-			ComposicionAlbum composicion = parametros.Composicion;
-			ParametrosTrabajoRenderizado parametrosTrabajo = new ParametrosTrabajoRenderizado(composicion, parametros.CarpetaSalida,
-				parametros.PrefijoArchivo, parametros.NumeroDeTrabajo, parametros.Formato.ToString());
-			parametrosTrabajo.DpiSalida = parametros.DpiSalida;
-			parametrosTrabajo.Encriptar = parametros.Encriptar;
-			TrabajoRenderizadoAlbum trabajo = new TrabajoRenderizadoAlbum(Traza, parametrosTrabajo);
-
-			Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Produce job [{0}] in [{1}]", parametros.NumeroDeTrabajo, parametros.CarpetaSalida);
-			HojaRenderizada[] hojas = exportador.ExportarHojas(trabajo);
-			parametros.HojasProcesadas = hojas.Length;
-
-			parametros.UbicacionArchivoSpool = Path.Combine(parametros.CarpetaSalida, parametros.NombreArchivoSpool);
-			using (GestorAlmacenamientoAlbum gestor = new GestorAlmacenamientoAlbum(Traza))
-			using (AlmacenamientoAlbumNoEditable almacenamiento = new AlmacenamientoAlbumNoEditable(Traza))
-			{
-				gestor.AlmacenarTrabajoRenderizado(trabajo, almacenamiento, parametros.UbicacionArchivoSpool);
-			}
-			RegistrarTrabajo(parametros, hojas, editorIOF);
+			get { return exportador; }
 		}
 
-		private void RegistrarTrabajo(ParametrosProduccion parametros, HojaRenderizada[] hojasRenderizadas, IEditorIOF editorIOF)
+		/// <summary>Se pidió parar la producción en curso.</summary>
+		public bool CancelacionSolicitada
 		{
-			ComposicionAlbum composicion = parametros.Composicion;
-			ALBUMJobParams job = new ALBUMJobParams();
-			job.jobId = parametros.JobIdIOF;
-			job.workType = (composicion.Producto != null) ? composicion.Producto.WorkTypeIOF : WorkTypeIOF.ALBUM;
-			if (composicion.Producto != null)
-			{
-				job.localProductCode = composicion.Producto.CodigoProducto;
-				job.localProductCodeDescription = composicion.Producto.Nombre;
-			}
-			job.printSizeMm = composicion.Album.TamañoPapel;
-			job.templateRef = composicion.Album.ClaveModelo;
-			job.printsRequested = 1;
-			job.spoolFile = Path.GetFileName(parametros.UbicacionArchivoSpool);
-			composicion.ActualizarCuentaDeUsoRecursos();
-			job.picturesUsed = composicion.GestorImagenesAlbum.ClavesUtilizadas.Count;
+			get { return cancelacionSolicitada; }
+		}
 
-			// Las hojas renderizadas siguen el orden de las hojas utilizadas de la composición.
-			int indice = 0;
-			foreach (PaginaComposicionBase hoja in composicion.Hojas)
+		public void SolicitarCancelacion()
+		{
+			cancelacionSolicitada = true;
+		}
+
+		public void ProducirPedido(ParametrosProduccion parametros, IEditorIOF editorIOF)
+		{
+			cancelacionSolicitada = false;
+			using (TrabajoComposicionSpool trabajo = new TrabajoComposicionSpool(Traza, this))
 			{
-				if (!hoja.EsHojaEspecial && !hoja.TieneContenido)
-				{
-					continue;
-				}
-				HojaRenderizada renderizada = hojasRenderizadas[indice++];
-				int frame = editorIOF.Agregar_Frame(renderizada.NombreArchivo, renderizada.NombreArchivo, renderizada.Tamaño,
-					renderizada.Encriptada, renderizada.Crc.ToString("X8", CultureInfo.InvariantCulture));
-				SizeF tamaño = hoja.ObtenerDiseño().Tamaño;
-				if (hoja.EsForro) { job.liningFrameNumber = frame; job.liningPrintSizeMm = tamaño; }
-				else if (hoja.EsTapa) { job.coverFrameNumber = frame; job.coverPrintSizeMm = tamaño; }
-				else if (hoja.EsContratapa) { job.backCoverFrameNumber = frame; job.backCoverPrintSizeMm = tamaño; }
-				else if (hoja.EsPortada) { job.frontPageFrameNumber = frame; job.frontPagePrintSizeMm = tamaño; }
-				else if (hoja.EsContraportada) { job.backPageFrameNumber = frame; job.backPagePrintSizeMm = tamaño; }
-				else job.sheets++;
+				TrabajoProducido producido = trabajo.Procesar(parametros, editorIOF);
+				Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Order produced files [{0}] aborted [{1}]", producido.Archivos.Length, producido.Abortado);
 			}
-			int numeroJob;
-			switch (job.workType)
+		}
+
+		internal void NotificarInicio(ParametrosProduccion parametros, int totalHojas)
+		{
+			Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Produce job [{0}] sheets [{1}]", parametros.NumeroDeTrabajo, totalHojas);
+		}
+
+		internal void NotificarProgresoConMiniatura(ParametrosProduccion parametros, PaginaComposicionBase hoja, int totalHojas, int hojasProcesadas, Bitmap miniatura)
+		{
+			Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Sheet [{0}] produced [{1}/{2}]", hoja.Clave, hojasProcesadas, totalHojas);
+			if (miniatura != null)
 			{
-				case WorkTypeIOF.COMPOSITION:
-					numeroJob = editorIOF.Agregar_Job_COMPOSITION(job);
-					break;
-				case WorkTypeIOF.GIFT:
-					numeroJob = editorIOF.Agregar_Job_GIFT(job);
-					break;
-				default:
-					numeroJob = editorIOF.Agregar_Job_ALBUM(job);
-					break;
+				miniatura.Dispose();
 			}
-			Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Job [{0}] sheets [{1}] files [{2}]", numeroJob, job.sheets, hojasRenderizadas.Length);
+		}
+
+		internal void NotificarFinal(ParametrosProduccion parametros, int totalHojas)
+		{
+			Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Job [{0}] finished", parametros.NumeroDeTrabajo);
+		}
+
+		internal void NotificarCancelacion(ParametrosProduccion parametros, int totalHojas)
+		{
+			Traza.RegistrarAdvertenciaF(AmbitoTraza.Trabajo, "Job [{0}] cancelled after [{1}] of [{2}] sheets", parametros.NumeroDeTrabajo, parametros.HojasProcesadas, totalHojas);
 		}
 
 		public void Dispose()

@@ -1,4 +1,8 @@
 using System;
+using System.Drawing;
+using System.IO;
+using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.Util.Traza;
 using Fenvavik.ImageAlbum.Rendering.Gdi;
 using Fenvavik.ImageAlbum.Renderizado;
 
@@ -17,6 +21,29 @@ namespace Fenvavik.ImageAlbum.Exportacion
 		{
 			TareaRenderizadoAlbum tarea = new TareaRenderizadoAlbum(trabajo);
 			return tarea.Ejecutar(CrearRenderizador(trabajo.Parametros.FormatoSalida), new ParametrosRenderizado(trabajo.Traza));
+		}
+
+		/// <summary>Imagen de la hoja de unos anchoPx pixels de ancho.</summary>
+		public Bitmap ExportarMiniatura(IContextoTraza traza, PaginaComposicionBase hoja, int anchoPx)
+		{
+			string carpeta = Path.Combine(Path.GetTempPath(), "miniatura-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(carpeta);
+			try
+			{
+				ParametrosTrabajoRenderizado parametros = new ParametrosTrabajoRenderizado(hoja.Composicion, carpeta, "M", 0, "Png");
+				float anchoMm = Math.Max(1f, hoja.ObtenerDiseño().Tamaño.Width);
+				parametros.DpiSalida = Math.Max(1, (int)Math.Round(anchoPx * 25.4 / anchoMm));
+				TareaRenderizadoAlbum tarea = new TareaRenderizadoAlbum(new TrabajoRenderizadoAlbum(traza, parametros));
+				HojaRenderizada renderizada = tarea.EjecutarHoja(new RenderizadorAlbumPng(), new ParametrosRenderizado(traza), hoja);
+				using (Image imagen = Image.FromFile(renderizada.Ubicacion))
+				{
+					return new Bitmap(imagen);
+				}
+			}
+			finally
+			{
+				try { Directory.Delete(carpeta, true); } catch (IOException) { }
+			}
 		}
 
 		private static IRenderizadorAlbum CrearRenderizador(string formato)

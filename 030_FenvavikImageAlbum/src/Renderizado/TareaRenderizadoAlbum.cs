@@ -41,12 +41,7 @@ namespace Fenvavik.ImageAlbum.Renderizado
 					{
 						continue;
 					}
-					configuracion.TamañoImpresionMm = hoja.ObtenerDiseño().Tamaño;
-					renderizador.ComenzarHoja((PaginaComposicion)hoja, configuracion);
-					renderizador.Superficie.PrepararSuperficie(GraphicsUnit.Millimeter, 0f, 0f, 1f);
-					hoja.ObtenerDiseño().Renderizar(renderizador, composicion.GestorImagenesAlbum, composicion.OpacidadFondo);
-					HojaRenderizada hojaRenderizada = renderizador.FinalizarHoja();
-					composicion.GestorImagenesAlbum.VaciarCaches();
+					HojaRenderizada hojaRenderizada = RenderizarHoja(renderizador, configuracion, hoja);
 					resultado.Add(hojaRenderizada);
 					Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Sheet rendered [{0}]", hojaRenderizada.NombreArchivo);
 					if (ProgresoRenderizado != null)
@@ -60,6 +55,32 @@ namespace Fenvavik.ImageAlbum.Renderizado
 				renderizador.FinalizarTrabajo();
 			}
 			return (HojaRenderizada[])resultado.ToArray(typeof(HojaRenderizada));
+		}
+
+		/// <summary>Renderiza una sola hoja de la composición.</summary>
+		public HojaRenderizada EjecutarHoja(IRenderizadorAlbum renderizador, ParametrosRenderizado parametros, PaginaComposicionBase hoja)
+		{
+			renderizador.ComenzarTrabajo(this, trabajo, parametros);
+			try
+			{
+				return RenderizarHoja(renderizador, new ConfiguracionHoja(trabajo.Parametros.DpiSalida), hoja);
+			}
+			finally
+			{
+				renderizador.FinalizarTrabajo();
+			}
+		}
+
+		private HojaRenderizada RenderizarHoja(IRenderizadorAlbum renderizador, ConfiguracionHoja configuracion, PaginaComposicionBase hoja)
+		{
+			ComposicionAlbum composicion = trabajo.Composicion;
+			configuracion.TamañoImpresionMm = hoja.ObtenerDiseño().Tamaño;
+			renderizador.ComenzarHoja((PaginaComposicion)hoja, configuracion);
+			renderizador.Superficie.PrepararSuperficie(GraphicsUnit.Millimeter, 0f, 0f, 1f);
+			hoja.ObtenerDiseño().Renderizar(renderizador, composicion.GestorImagenesAlbum, composicion.OpacidadFondo);
+			HojaRenderizada hojaRenderizada = renderizador.FinalizarHoja();
+			composicion.GestorImagenesAlbum.VaciarCaches();
+			return hojaRenderizada;
 		}
 	}
 

@@ -11,6 +11,7 @@ namespace Fenvavik.ImageAlbum.Renderizado
 	public sealed class TrabajoRenderizadoAlbum : EmisorTraza, IDisposable
 	{
 		private ParametrosTrabajoRenderizado parametros;
+		private Fenvavik.ImageAlbum.Catalogacion.Imagenes.InfoPictureList imagenes;
 
 		public TrabajoRenderizadoAlbum(IContextoTraza traza, ParametrosTrabajoRenderizado parametros) : base(traza)
 		{
@@ -24,6 +25,15 @@ namespace Fenvavik.ImageAlbum.Renderizado
 		public ParametrosTrabajoRenderizado Parametros
 		{
 			get { return parametros; }
+		}
+
+		/// <summary>
+		/// Fotos producidas para el trabajo; null si usa las del catálogo de la composición.
+		/// </summary>
+		public Fenvavik.ImageAlbum.Catalogacion.Imagenes.InfoPictureList Imagenes
+		{
+			get { return imagenes; }
+			set { imagenes = value; }
 		}
 
 		public ComposicionAlbum Composicion

@@ -9,6 +9,8 @@ using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Exportacion;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Productos;
+using Fenvavik.Util.Configuracion.Idiomas;
 using Fenvavik.ImageAlbum.Renderizado;
 using Fenvavik.IOF;
 using Xunit;
@@ -28,6 +30,7 @@ namespace Fenvavik.Tests.Engine
 		private sealed class PedidoEnMemoria : IEditorIOF
 		{
 			public ArrayList Frames = new ArrayList();
+			public ArrayList Prints = new ArrayList();
 			public ALBUMJobParams Job;
 
 			public int Contar_Jobs() { return Job == null ? 0 : 1; }
@@ -38,7 +41,7 @@ namespace Fenvavik.Tests.Engine
 				Frames.Add(imageName);
 				return Frames.Count;
 			}
-			public void Agregar_Print(int jobNumber, ProductAdjustIOF productAdjust, int frameNumber, string coverRef, int printsRequested) { }
+			public void Agregar_Print(int jobNumber, ProductAdjustIOF productAdjust, int frameNumber, string coverRef, int printsRequested) { Prints.Add(frameNumber); }
 			public int Agregar_Job_ALBUM(ALBUMJobParams parametros) { Job = parametros; return 1; }
 			public int Agregar_Job_COMPOSITION(TemplateJobParams parametros) { return 1; }
 			public int Agregar_Job_GIFT(TemplateJobParams parametros) { return 1; }
@@ -51,7 +54,10 @@ namespace Fenvavik.Tests.Engine
 			string grande = prueba.CrearFoto(carpeta + "-grande.png", 1200, 800, Color.Red, 10);
 			fotoPequeña = prueba.CrearFoto(carpeta + "-pequena.png", 30, 20, Color.Blue, 11);
 			catalogo.AgregarArchivos(new string[] { grande, fotoPequeña });
-			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(catalogo), true);
+			Album album = prueba.AbrirAlbum(catalogo);
+			ComposicionAlbum composicion = new ComposicionAlbum(prueba.Traza, album, new ProductoALBUM("A20", "Album 20x10", new SizeF(200, 100)));
+			new CompositorComposicion(prueba.Traza, TraductorNeutro.Traductor, true, 100f)
+				.ComponerComposicion(album, composicion.Producto, composicion, new MaquetadorALBUMManual(prueba.Traza));
 			MarcoTexto titulo = (MarcoTexto)composicion.Hojas[2].ObtenerDiseño().Figuras.Buscar("t1");
 			titulo.Texto = "Fin";
 			titulo.Fuente.Familia = FontFamily.GenericSansSerif.Name;
@@ -65,23 +71,27 @@ namespace Fenvavik.Tests.Engine
 		}
 
 		[Fact]
-		public void ProducingAnOrderWritesEachUsedSheetTheSpoolAndTheJobFrames()
+		public void ProducingAnOrderWritesThePhotosOfTheUsedSheetsTheSpoolAndTheJob()
 		{
 			PedidoEnMemoria pedido = new PedidoEnMemoria();
 			string pequeña;
 			ParametrosProduccion parametros = ProducirPedido("pedido1", pedido, out pequeña);
 
-			Assert.Equal(new string[] { "ALBUM_007_001_cover.jpg", "ALBUM_007_002_001.jpg", "ALBUM_007_003_002.jpg" }, pedido.Frames.ToArray());
+			// One file per photo used, named after the job; each is a frame with one print.
+			Assert.Equal(new string[] { "imx00070000.jpg", "imx00070001.jpg" }, pedido.Frames.ToArray());
 			foreach (string frame in pedido.Frames)
 			{
 				Assert.True(File.Exists(Path.Combine(parametros.CarpetaSalida, frame)), frame);
 			}
-			Assert.Equal(Path.Combine(parametros.CarpetaSalida, "ALBUM_0007.spool"), parametros.UbicacionArchivoSpool);
+			Assert.Equal(new object[] { 1, 2 }, pedido.Prints.ToArray());
+			Assert.Equal(Path.Combine(parametros.CarpetaSalida, parametros.NombreArchivoSpool), parametros.UbicacionArchivoSpool);
+			Assert.EndsWith("_0007.spool", parametros.NombreArchivoSpool);
 			Assert.True(File.Exists(parametros.UbicacionArchivoSpool));
 			Assert.Equal(1, pedido.Job.coverFrameNumber);
-			Assert.Equal(2, pedido.Job.sheets);
+			Assert.Equal(3, pedido.Job.sheets);
 			Assert.Equal(2, pedido.Job.picturesUsed);
-			Assert.Equal("ALBUM_0007.spool", pedido.Job.spoolFile);
+			Assert.Equal("Fin", pedido.Job.projectTitle);
+			Assert.Equal(parametros.NombreArchivoSpool, pedido.Job.spoolFile);
 		}
 
 		[Fact]
@@ -113,7 +123,10 @@ namespace Fenvavik.Tests.Engine
 				composicion.Album.ValidarFuentesIncrustadas(contexto);
 				Assert.Equal(0, contexto.TotalFaltantes);
 
-				File.Delete(pequeña);
+				// The spool refers to the copies made in the output folder.
+				ArchivoCatalogoImagenes copia = composicion.CatalogoImagenes.ObtenerArchivoPorClave(Path.GetFullPath(pequeña));
+				Assert.Equal(parametros.CarpetaSalida, Path.GetDirectoryName(copia.UbicacionOriginal));
+				File.Delete(copia.UbicacionOriginal);
 				contexto.Restaurar();
 				composicion.Album.ValidarImagenesIncrustadas(contexto);
 				Assert.Equal(1, contexto.TotalFaltantes);

@@ -31,7 +31,11 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		/// <summary>Clave con que los marcos se refieren a la foto.</summary>
 		public string Clave
 		{
-			get { return (infoPicture.Key != null && infoPicture.Key.Length > 0) ? infoPicture.Key : infoPicture.Original; }
+			get
+			{
+				if (infoPicture.UId != null && infoPicture.UId.Length > 0) return infoPicture.UId;
+				return (infoPicture.Key != null && infoPicture.Key.Length > 0) ? infoPicture.Key : infoPicture.Original;
+			}
 		}
 
 		/// <summary>Ubicación del archivo original de la foto.</summary>

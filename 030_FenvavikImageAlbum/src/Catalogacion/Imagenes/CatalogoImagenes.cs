@@ -132,6 +132,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			{
 				info.Id = siguienteId;
 			}
+			if (info.UId == null || info.UId.Length == 0)
+			{
+				info.UId = (info.Key != null && info.Key.Length > 0) ? info.Key : info.Original;
+			}
 			siguienteId = Math.Max(siguienteId, info.Id + 1);
 			ArchivoCatalogoImagenes archivo = new ArchivoCatalogoImagenes(info);
 			archivos.Add(archivo);
@@ -149,6 +153,15 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			if (!archivo.InfoPicture.IsDownloaded)
 			{
 				Traza.RegistrarAdvertenciaF(AmbitoTraza.Fichero, "Photo not available [{0}]", archivo.Clave);
+			}
+		}
+
+		/// <summary>La imagen original de una foto, cargada en memoria sin bloquear el archivo.</summary>
+		public System.Drawing.Image CargarImagenOriginal(string ubicacion)
+		{
+			using (System.Drawing.Image archivo = System.Drawing.Image.FromFile(ubicacion))
+			{
+				return new System.Drawing.Bitmap(archivo);
 			}
 		}
 

@@ -10,6 +10,8 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 	public class InfoPicture
 	{
 		public int Id;
+		/// <summary>Identificador de la foto, que se conserva en sus copias (Key cambia).</summary>
+		public string UId = string.Empty;
 		public string Key = string.Empty;
 		public DateTime Date;
 		public int Width;
