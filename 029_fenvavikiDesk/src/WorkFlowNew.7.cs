@@ -1,5 +1,6 @@
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
+using PhotoProducts.Albums;
 
 namespace fenvavik.iDesk
 {
@@ -377,7 +378,7 @@ namespace fenvavik.iDesk
 
 
                 // Instanciar el controlador
-                oMoreProductsController = new PhotoProducts.MoreProducts.iDeskMoreProductsControllerNew(iDeskConstants.GetBaseImagesPath(),
+                oMoreProductsController = new iDeskMoreProductsControllerNew(iDeskConstants.GetBaseImagesPath(),
                                                                                           translator,
                                                                                           oAppearance,
                                                                                           oConfig.CurrencyFormat,
@@ -442,7 +443,7 @@ namespace fenvavik.iDesk
                     var oProductWebServices  = new fenvavik.ProductWebServices.ProductWebServices(oWSconfig.ProductServicesUrl, oWSconfig.WSTimeOut, userConfig.UseProxyServer, userConfig.ProxyServerAddress, userConfig.ProxyServerPort, userConfig.ProxyUser, userConfig.ProxyPassword);
                     // myForm is cast to Form here. If that cast or any client constructor throws,
                     // the outer catch handles it and the method returns false.
-                    oMaterialNavigatorController = new PhotoProducts.MaterialNavigator.iDeskMaterialNavigatorController((System.Windows.Forms.Form)myForm, bd, materials, oOrderWebServices, oCustomerWebServices, oProductWebServices, myLaboratory, userConfig, oConfig, iDeskConstants.GetBaseImagesPath(), translator, oAppearance, oMessageBoxControl, softwareConfig);
+                    oMaterialNavigatorController = new iDeskMaterialNavigatorController((System.Windows.Forms.Form)myForm, bd, materials, oOrderWebServices, oCustomerWebServices, oProductWebServices, myLaboratory, userConfig, oConfig, iDeskConstants.GetBaseImagesPath(), translator, oAppearance, oMessageBoxControl, softwareConfig);
 
                     return(true);
                 }

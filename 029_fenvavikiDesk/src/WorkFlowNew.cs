@@ -29,7 +29,7 @@ using fenvavik.PRBDManager;
 using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;
 using fenvavik.PRBDManager.Gifts;
-using Fenvavik.ImageAlbum;
+using Fenvavik.ImageAlbum.Composicion;
 using fenvavik.Catalog;
 using OrderWebServices;
 using Product_WS;
@@ -37,6 +37,7 @@ using Product_WS.Backgrounds;
 using PictureRefer;
 using fenvavik.iDesk;
 using fenvavik.iDesk.Common.Constants;
+using PhotoProducts.Albums;
 
 namespace fenvavik.iDesk
 {

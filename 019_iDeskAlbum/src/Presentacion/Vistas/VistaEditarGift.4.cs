@@ -39,9 +39,7 @@ using iDeskAlbum.Idiomas;
 using Fenvavik.IOF;
 using Fenvavik.ImageAlbum.Productos;
 
-using iDeskAlbum.Utils;
 
-using Fenvavik.ImageAlbum.UI.ProgressDialog;
 
 using fenvavik;
 

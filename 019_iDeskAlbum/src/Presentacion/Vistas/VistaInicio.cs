@@ -10,14 +10,12 @@ using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Catalogacion.Tablas;
-using Fenvavik.ImageAlbum.UI;
 using Fenvavik.ImageAlbum.Utiles.Carpetas;
 using iDeskAlbum;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Tareas;
 using iDeskAlbum.Presentacion.Appearances;
-using iDeskAlbum.Presentacion.Dispositivo;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {

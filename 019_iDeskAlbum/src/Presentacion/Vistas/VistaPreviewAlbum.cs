@@ -13,15 +13,11 @@ using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes ;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
-using Fenvavik.ImageAlbum.UI;
-using Fenvavik.ImageAlbum.UI.Animaciones;
 
 using iDeskAlbum.Operacion;
-using iDeskAlbum.Operacion.Commands;
 using iDeskAlbum.Presentacion;
 using iDeskAlbum.Presentacion.Vistas;
 using iDeskAlbum.Presentacion.Appearances;
-using iDeskAlbum.Log ;
 
 using Infragistics.Win ;
 using Infragistics.Win.Misc ;

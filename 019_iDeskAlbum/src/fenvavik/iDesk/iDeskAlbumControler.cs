@@ -8,13 +8,6 @@ using Fenvavik.Util.Imagenes;
 using iDeskAlbum.Configuracion;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Tareas;
-using iDeskAlbum.Operacion.Comandos;
-using iDeskAlbum.Operacion.Comandos.MenuVistaPrevia;
-using iDeskAlbum.Operacion.Comandos.MenuEditor;
-using iDeskAlbum.Operacion.Comandos.MenuPagina;
-using iDeskAlbum.Operacion.Comandos.MenuRotulador;
-using iDeskAlbum.Operacion.Comandos.MetodosRapidos;
-using iDeskAlbum.Presentacion.ControlesEditor;
 using iDeskAlbum.Presentacion.Vistas;
 using fenvavik.utils;
 using fenvavik.ProductModel;
@@ -69,7 +62,7 @@ namespace PhotoProducts.Albums
         private bool enableViesusMode;
         private bool enableSepia;
         private Price[] priceList;
-        private Material[] materialList;		
+        private fenvavik.ProductModel.Material.Material[] materialList;		
         private bool bAdvancedColor;
         private bool bAdvancedEdit;
         private bool bUsePerfectlyClear;
@@ -519,7 +512,7 @@ namespace PhotoProducts.Albums
         /// <summary>
         /// Unlike PriceList, this setter accepts null.
         /// </summary>
-        public Material[] MaterialList 
+        public fenvavik.ProductModel.Material.Material[] MaterialList 
         { 
             get 
             { 
