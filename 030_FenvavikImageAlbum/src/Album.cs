@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.PreFlight;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum

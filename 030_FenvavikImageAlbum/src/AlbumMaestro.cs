@@ -3,7 +3,7 @@ using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Tipografia;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum

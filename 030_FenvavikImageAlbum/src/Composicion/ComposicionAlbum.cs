@@ -6,6 +6,7 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.PreFlight;
 using Fenvavik.ImageAlbum.Productos;
+using Fenvavik.ImageAlbum.Tipografia;
 using Fenvavik.Util.Configuracion.Idiomas;
 using Fenvavik.Util.Traza;
 

@@ -7,7 +7,6 @@ using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.PreFlight;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.Util.Configuracion.Idiomas;
 using Fenvavik.Util.Traza;

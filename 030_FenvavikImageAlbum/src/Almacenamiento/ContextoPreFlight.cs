@@ -2,7 +2,7 @@ using System.Collections;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.Util.Traza;
 
-namespace Fenvavik.ImageAlbum.PreFlight
+namespace Fenvavik.ImageAlbum.Almacenamiento
 {
 	/// <summary>
 	/// Contexto de una comprobación PreFlight: reúne los recursos que faltan. Se restaura antes

@@ -1,8 +1,8 @@
 using System.Collections;
 using Fenvavik.ImageAlbum.Atributos;
-using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Almacenamiento;
 
-namespace Fenvavik.ImageAlbum.Almacenamiento
+namespace Fenvavik.ImageAlbum.Tipografia
 {
 	/// <summary>
 	/// Fuentes que usan los textos del álbum, con su cuenta de uso.

@@ -3,10 +3,10 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.Util.Traza;
 
-namespace Fenvavik.ImageAlbum.Almacenamiento
+namespace Fenvavik.ImageAlbum
 {
 	/// <summary>
 	/// Imágenes que usan los marcos de un álbum: las busca por su clave en el catálogo de imágenes,
