@@ -23,6 +23,9 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 	{
 		private const string Version = "1";
 
+		/// <summary>Avanza el guardado de una composición, hoja a hoja.</summary>
+		public event AlmacenamientoAlbumEventHandler AlProgresar;
+
 		public GestorAlmacenamientoAlbum(IContextoTraza traza) : base(traza)
 		{
 		}
@@ -121,6 +124,8 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			raiz.AppendChild(EscribirAlbum(documento, composicion.Album));
 			raiz.AppendChild(EscribirFotos(documento, (imagenes != null) ? imagenes : FotosUtilizadas(composicion)));
 			XmlElement elemHojas = documento.CreateElement("Hojas");
+			int escritas = 0;
+			NotificarProgreso(0);
 			foreach (PaginaComposicionBase hoja in composicion.Hojas)
 			{
 				XmlElement elemHoja = documento.CreateElement("Hoja");
@@ -128,6 +133,8 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 				elemHoja.SetAttribute("Plantilla", hoja.Plantilla.Clave);
 				hoja.ObtenerDiseño().Escribir(elemHoja);
 				elemHojas.AppendChild(elemHoja);
+				escritas++;
+				NotificarProgreso(escritas * 100 / composicion.Hojas.Cuenta);
 			}
 			raiz.AppendChild(elemHojas);
 			return documento;
@@ -252,6 +259,15 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		}
 
 		#endregion
+
+		private void NotificarProgreso(int porcentaje)
+		{
+			AlmacenamientoAlbumEventHandler manejador = AlProgresar;
+			if (manejador != null)
+			{
+				manejador(this, new AlmacenamientoAlbumEventArgs(porcentaje));
+			}
+		}
 
 		private static XmlDocument CargarDocumento(string ubicacion)
 		{

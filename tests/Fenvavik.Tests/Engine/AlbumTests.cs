@@ -236,7 +236,12 @@ namespace Fenvavik.Tests.Engine
 			titulo.Texto = "Ana y Luis";
 			titulo.Fuente.Color = Color.Navy;
 			string archivo = Path.Combine(prueba.Carpeta, "pedido", ArchivosConocidos.album + ArchivosConocidos.ExtensionArchivoComposicion);
-			prueba.Gestor.AlmacenarComposicion(composicion, prueba.Almacenamiento, archivo);
+			System.Collections.ArrayList progreso = new System.Collections.ArrayList();
+			GestorAlmacenamientoAlbum gestor = new GestorAlmacenamientoAlbum(prueba.Traza);
+			gestor.AlProgresar += delegate(object sender, AlmacenamientoAlbumEventArgs e) { progreso.Add(e.Porcentaje); };
+			gestor.AlmacenarComposicion(composicion, prueba.Almacenamiento, archivo);
+			// Saving reports its progress sheet by sheet.
+			Assert.Equal(new object[] { 0, 33, 66, 100 }, progreso.ToArray());
 
 			CatalogoImagenes otroCatalogo = prueba.CrearCatalogo();
 			ComposicionAlbum leida = prueba.Gestor.RecuperarComposicion(prueba.Almacenamiento, null, otroCatalogo, composicion.Producto, archivo);
