@@ -176,6 +176,8 @@ namespace fenvavik.iDesk
 			view.gbDelivery.Text = localization.DeliveryData;
 			view.gbBilling.Text = localization.BillingData;
 			view.gbPayment.Text = localization.PaymentData;
+			view.gbAccount.Text = localization.AccountData;
+			view.gbPromo.Text = localization.PromoData;
 			view.rbPick.Text = localization.Pick;
 			view.rbSend.Text = localization.Send;
 			view.chkBilling.Text = localization.Billing;
@@ -532,11 +534,13 @@ namespace fenvavik.iDesk
 	/// </summary>
 	public class iDeskCartLocalization
 	{
-		public string CustomerData, DeliveryData, BillingData, PaymentData, Pick, Send, Billing, TermsOfUse, CheckPromo, Next, Back;
+		public string CustomerData, AccountData, DeliveryData, BillingData, PaymentData, PromoData, Pick, Send, Billing, TermsOfUse, CheckPromo, Next, Back;
 
 		public iDeskCartLocalization(DiccionarioPlus translator)
 		{
 			CustomerData = translator.Literal("CartCustomerData");
+			AccountData = translator.Literal("CartAccountData");
+			PromoData = translator.Literal("CartPromoData");
 			DeliveryData = translator.Literal("CartDeliveryData");
 			BillingData = translator.Literal("CartBillingData");
 			PaymentData = translator.Literal("CartPaymentData");

@@ -146,6 +146,9 @@ namespace fenvavik.iDesk
 			view.lblDiscountText.Text = translator.Literal("SummaryDiscount");
 			view.lblTotalText.Text = translator.Literal("SummaryTotal");
 			view.btnPrint.Text = translator.Literal("SummaryPrint");
+			view.lvJobs.Columns[0].Text = translator.Literal("MoreProductsQuantity");
+			view.lvJobs.Columns[1].Text = translator.Literal("MoreProductsDescription");
+			view.lvJobs.Columns[2].Text = translator.Literal("SummaryPrice");
 			SetButtonTexts();
 			ShowOrder();
 		}
