@@ -573,7 +573,7 @@ namespace fenvavik.iDesk
 				| System.Windows.Forms.AnchorStyles.Right));
 			this.btnImage.BorderShadowColor = System.Drawing.Color.Empty;
 			this.btnImage.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.btnImage.Image = ((object)(resources.GetObject("btnImage.Image")));
+			this.btnImage.Image = ((System.Drawing.Image)(resources.GetObject("btnImage.Image")));
 			this.btnImage.Location = new System.Drawing.Point(8, 7);
 			this.btnImage.Name = "btnImage";
 			this.btnImage.Size = new System.Drawing.Size(144, 96);
@@ -636,7 +636,7 @@ namespace fenvavik.iDesk
 			this.waitDownloading.AngleDelay = 20;
 			this.waitDownloading.Animate = false;
 			this.waitDownloading.AnimateDelay = 50;
-			this.waitDownloading.AutosizeMode = fenvavik.CommonControls.AutosizeMode.BestFit;
+			this.waitDownloading.AutosizeMode = fenvavik.CommonControls.AutosizeMode.auto;
 			this.waitDownloading.BackColor = System.Drawing.Color.Transparent;
 			this.waitDownloading.Color1 = System.Drawing.Color.White;
 			this.waitDownloading.Color2 = System.Drawing.Color.Silver;

@@ -46,8 +46,8 @@ namespace fenvavik.iDesk
 		public ThumbnailDownloaderManager(string remotehost, string remotepass, int remoteport, string remoteuser)
 			: base("ThumbnailDownloaderManager")
 		{
-			// A background thread doesn't keep the process alive on exit.
-			processThread.IsBackground = true;  
+			// ProcessMachine runs the process on a background thread, which doesn't keep the
+			// process alive on exit.
 
 			this.remotehost = remotehost;
 			this.remotepass = remotepass;

@@ -74,6 +74,12 @@ namespace Infragistics.Win.Misc
 		readonly AppearanceHost host;
 
 		public UltraLabel() { host = new AppearanceHost(this); }
+		/// <summary>Infragistics gives the label's padding as a Size: the same space left and right, and above and below.</summary>
+		public new Size Padding
+		{
+			get { return new Size(base.Padding.Left, base.Padding.Top); }
+			set { base.Padding = new Padding(value.Width, value.Height, value.Width, value.Height); }
+		}
 
 		public new Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
 		public Appearance HotTrackAppearance { get { return host.Hot; } set { host.Hot = value; } }

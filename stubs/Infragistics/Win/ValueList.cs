@@ -34,6 +34,7 @@ namespace Infragistics.Win
 		public ValueListItem Add(object dataValue, string displayText) { return Add(new ValueListItem(dataValue, displayText)); }
 		public void AddRange(ValueListItem[] items) { foreach (ValueListItem i in items) target.Add(i); }
 		public void Insert(int index, ValueListItem item) { target.Insert(index, item); }
+		public ValueListItem Insert(int index, object dataValue, string displayText) { ValueListItem i = new ValueListItem(dataValue, displayText); target.Insert(index, i); return i; }
 		public void Remove(ValueListItem item) { target.Remove(item); }
 		public void RemoveAt(int index) { target.RemoveAt(index); }
 		public void Clear() { target.Clear(); }

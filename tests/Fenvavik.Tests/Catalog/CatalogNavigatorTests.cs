@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using fenvavik.CommonControls;
+using fenvavik.iDesk;
+using fenvavik.PRBDManager.Albums;
+using fenvavik.PRBDManager.Gifts;
+using fenvavik.PRBDManager.Prizes;
+using fenvavik.ProductModel;
+using fenvavik.ProductModel.Products;
+using fenvavik.utils.Database;
+using Fenvavik.Tests.CommonUI;
+using Fenvavik.Tests.Database;
+using Xunit;
+
+namespace Fenvavik.Tests.Catalog
+{
+	public class CatalogNavigatorTests
+	{
+		static IEnumerable<T> All<T>(Control parent) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				if (c is T)
+					yield return (T)c;
+				foreach (T inner in All<T>(c))
+					yield return inner;
+			}
+		}
+
+		// The product catalogue: the albums folder chosen under the catalogue shows its album, choosing the album shows
+		// its details with its price, and "next" carries it on as the selected product.
+		[Fact]
+		public void ChoosingAFolderAndAProductShowsItsDetailsAndPrice()
+		{
+			AccessDatabase bd = TestDatabase.Create();
+			Album album = new Album { IDProducto = 201, CodigoProducto = "A20x20", Nombre = "Album 20x20", Descripcion = "Tapa dura", IdCarpeta = 2, MinHojas = 10 };
+			new AlbumControl(bd).insertAccess(ref album, 7, true);
+			Gift gift = new Gift { IDProducto = 301, CodigoProducto = "TAZA", Nombre = "Taza", IdCarpeta = 3 };
+			new GiftControl(bd).insertAccess(ref gift, 7, true);
+			Price price = new Price { PriceFrom = 1, PriceTo = 0, PriceNumericalValue = 29.90m, BillingMode = enumBilling.UNIT };
+			new PrizeControl(bd).insertAccess(ref price, 1, album.IDProducto, true);
+			FolderStruct[] folders =
+			{
+				new FolderStruct { IdFolder = 1, IdParentFolder = 0, FolderName = "Catálogo", FolderIcon = "" },
+				new FolderStruct { IdFolder = 2, IdParentFolder = 1, FolderName = "Álbumes", FolderIcon = "", FolderOrder = 1 },
+				new FolderStruct { IdFolder = 3, IdParentFolder = 1, FolderName = "Regalos", FolderIcon = "", FolderOrder = 2 },
+			};
+			fenvavik.iDesk.Config config = new fenvavik.iDesk.Config { UseWebService = false };
+			iDeskCatalogNavigatorAppearance appearance = (iDeskCatalogNavigatorAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "iDeskCatalogNavigator", "CatalogNavigatorConfig.xml"), typeof(iDeskCatalogNavigatorAppearance));
+			iDeskToolbarAppearance toolbar = (iDeskToolbarAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "Common", "iDeskToolbarAppearanceConfig.xml"), typeof(iDeskToolbarAppearance));
+
+			iDeskCatalogNavigatorControler navigator = new iDeskCatalogNavigatorControler(Path.Combine(UiTestHelper.DataFolder, "Img"), null, appearance, toolbar, config, bd, "{0:0.00} EUR");
+			bool next = false;
+			navigator.OnRight1Click += delegate { next = true; };
+			using (Form form = new Form { Size = new System.Drawing.Size(1024, 768) })
+			{
+				form.Controls.Add(navigator.Control);
+				form.Show();
+				navigator.setColecciones(folders, new[] { album }, new Composition[0], new[] { gift }, true);
+				navigator.GoHome();
+				navigator.Show();
+				Application.DoEvents();
+
+				FolderViewerControl albums = All<FolderViewerControl>(navigator.View).First(f => f.FolderData.Folder.IdFolder == 2);
+				albums.GetType().GetMethod("OnFolder_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(albums, new object[] { albums, EventArgs.Empty });
+				Application.DoEvents();
+				ProductViewerControl[] shown = All<ProductViewerControl>(navigator.View).ToArray();
+				Assert.Equal(new[] { "A20x20" }, shown.Select(p => p.Product.CodigoProducto).ToArray());
+
+				shown[0].SelectMe();
+				Application.DoEvents();
+				ProductInfoControl details = All<ProductInfoControl>(navigator.View).Single();
+				Assert.Same(album, details.Product);
+				Assert.Equal("29.90 EUR", details.Price);
+				Assert.Equal("A20x20", navigator.SelectedProduct.CodigoProducto);
+
+				Assert.True(navigator.EnableContinue);
+				navigator.View.ButtonRight1.PerformClick();
+				Assert.True(next);
+			}
+		}
+	}
+}
