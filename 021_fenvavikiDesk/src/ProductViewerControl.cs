@@ -573,7 +573,7 @@ namespace fenvavik.iDesk
 				| System.Windows.Forms.AnchorStyles.Right));
 			this.btnImage.BorderShadowColor = System.Drawing.Color.Empty;
 			this.btnImage.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.btnImage.Image = ((System.Drawing.Image)(resources.GetObject("btnImage.Image")));
+			this.btnImage.Image = ((object)(resources.GetObject("btnImage.Image")));
 			this.btnImage.Location = new System.Drawing.Point(8, 7);
 			this.btnImage.Name = "btnImage";
 			this.btnImage.Size = new System.Drawing.Size(144, 96);

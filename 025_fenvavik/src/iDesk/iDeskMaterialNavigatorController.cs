@@ -18,7 +18,7 @@ namespace fenvavik.iDesk
     public class iDeskMaterialNavigatorController : fenvavik.ViewInterfaces.IViewControlerBase, INavigable
     {
         private object sync = new object();
-        private ThumbnailDownloaderManager thumbnailDM;
+        private fenvavik.sytaVio.MaterialNavigator.ThumbnailDownloaderManager thumbnailDM;
         private MaterialAddMyImagesEventHandler addimageseventhandler;
         private MaterialAddMyClipartsEventHandler addclipartseventhandler;
         private MaterialAddMyBackgroundsEventHandler addbackgroundseventhandler;
@@ -228,7 +228,7 @@ namespace fenvavik.iDesk
 
         #region INavigable Miembros
 
-        public ThumbnailDownloaderManager ThumbnailDownloaderManager
+        public fenvavik.sytaVio.MaterialNavigator.ThumbnailDownloaderManager ThumbnailDownloaderManager
         {
             get { return this.thumbnailDM; }
         }
@@ -240,7 +240,7 @@ namespace fenvavik.iDesk
         /// </summary>
         public void StartDownloaderManager()
         {
-            this.thumbnailDM = new ThumbnailDownloaderManager(this.ideskconfig.CatalogFtpAddress, this.ideskconfig.CatalogFtpPsw, this.ideskconfig.CatalogFTPPort, this.ideskconfig.CatalogFtpUser);
+            this.thumbnailDM = new fenvavik.sytaVio.MaterialNavigator.ThumbnailDownloaderManager(this.ideskconfig.CatalogFtpAddress, this.ideskconfig.CatalogFtpPsw, this.ideskconfig.CatalogFTPPort, this.ideskconfig.CatalogFtpUser);
             String materialFolderIconsPath = iDeskConstants.GetMaterialFolderIconsPath();
             if (!Directory.Exists(materialFolderIconsPath))
                 Directory.CreateDirectory(materialFolderIconsPath);

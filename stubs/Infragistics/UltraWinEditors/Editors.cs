@@ -255,7 +255,7 @@ namespace Infragistics.Win.UltraWinEditors
 		public UltraPictureBox() { host = new AppearanceHost(this); SizeMode = PictureBoxSizeMode.Zoom; }
 
 		public Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
-		public new Image Image { get { return base.Image ?? DefaultImage; } set { base.Image = value; } }
+		public new object Image { get { return base.Image ?? DefaultImage; } set { base.Image = value as Image; } }
 		public Image DefaultImage { get; set; }
 		public ScaleImage ScaleImage
 		{

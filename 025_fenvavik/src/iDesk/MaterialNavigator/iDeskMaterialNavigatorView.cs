@@ -126,6 +126,22 @@ namespace fenvavik.iDesk.MaterialNavigator
 			}
 		}
 
+		/// <summary>
+		/// Each time the dialog opens: the first tab the user may see is the active one.
+		/// </summary>
+		public void Initialize()
+		{
+			UltraTab active = this.tcPaletaMaterial.ActiveTab;
+			if (active == null || !active.Visible)
+				foreach (UltraTab tab in this.tcPaletaMaterial.Tabs)
+					if (tab.Visible)
+					{
+						this.tcPaletaMaterial.ActiveTab = tab;
+						break;
+					}
+			this.UpdateButtons();
+		}
+
 		public void Localize()
 		{
 			this.tcPaletaMaterial.Tabs["IMAGES"].Text = this.translator != null ? this.translator.Literal("DownloadMaterial_Images") : "Images";

@@ -5,6 +5,8 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using fenvavik.utils.Diagnostic;
 using fenvavik.utils.FTP;
+using fenvavik.iDesk;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.sytaVio.MaterialNavigator
 {
@@ -305,8 +307,8 @@ namespace fenvavik.sytaVio.MaterialNavigator
 		/// <param name="remoteuser">Usuario del servidor remoto</param>
 		public ThumbnailDownloaderManager(string remotehost, string remotepass, int remoteport, string remoteuser) : base("MaterialThumbnailDownloaderManager")
 		{
-			// A background thread does not keep the application alive at exit.
-			processThread.IsBackground = true;
+			// ProcessMachine runs the process on a background thread, which does not keep the
+			// application alive at exit.
 
 			this.remotehost = remotehost;
 			this.remotepass = remotepass;
@@ -925,6 +927,7 @@ namespace fenvavik.sytaVio.MaterialNavigator
 		#endregion Private members
 	}
 
+#if MATERIAL_DOWNLOADTHUMBNAILARGS // repeat: the copy built is 021's DownloadThumbnailArgs.cs (fenvavik.iDesk)
 	/// <summary>
 	/// Evento de notificación de descarga.
 	/// </summary>
@@ -953,4 +956,5 @@ namespace fenvavik.sytaVio.MaterialNavigator
 		public ThumbnailItem Item { get { return item; } set{ item = value; } }
 		#endregion Public members
 	}
+#endif
 }
