@@ -14,7 +14,8 @@ namespace Infragistics.Win
 		public object DataValue { get; set; }
 		string displayText;
 		public string DisplayText { get { return displayText ?? (DataValue == null ? "" : DataValue.ToString()); } set { displayText = value; } }
-		public Appearance Appearance { get; set; }
+		Appearance appearance;
+		public Appearance Appearance { get { return appearance ?? (appearance = new Appearance()); } set { appearance = value; } }
 		public override string ToString() { return DisplayText; }
 	}
 
