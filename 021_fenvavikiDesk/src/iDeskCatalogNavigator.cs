@@ -734,6 +734,9 @@ namespace fenvavik.iDesk
 				} // while
 				
 				///Cargar el resultado en el control inferior
+				// Each folder added to the bar above was selected and loaded the panel already,
+				// so the panel is cleared first to show the folder's products once.
+				ctrlNavigationPanel.ClearFolder();
 				LoadNavigationPanel(folderData);
 			} // try
 			catch(Exception ex)

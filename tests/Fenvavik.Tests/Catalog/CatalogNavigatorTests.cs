@@ -77,6 +77,13 @@ namespace Fenvavik.Tests.Catalog
 				Assert.Equal("29.90 EUR", details.Price);
 				Assert.Equal("A20x20", navigator.SelectedProduct.CodigoProducto);
 
+				// coming back to the catalogue with the product chosen shows its folder with the product once
+				navigator.GoHome();
+				navigator.SelectedProduct = album;
+				Application.DoEvents();
+				Assert.Equal(new[] { "A20x20" }, All<ProductViewerControl>(navigator.View).Select(p => p.Product.CodigoProducto).ToArray());
+				Assert.Equal("A20x20", navigator.SelectedProduct.CodigoProducto);
+
 				Assert.True(navigator.EnableContinue);
 				navigator.View.ButtonRight1.PerformClick();
 				Assert.True(next);
