@@ -371,8 +371,8 @@ namespace fenvavik.iDesk
                     toolbar.Localization = localization;
 
 
-                    toolbar.imaxAñadir.Click += new imaxIco.ButtonClickEventHandler(imaxAñadir_Click);
-                    toolbar.imaxQuitar.Click += new imaxIco.ButtonClickEventHandler(imaxQuitar_Click);
+                    toolbar.imaxAñadir.Click += new System.EventHandler(imaxAñadir_Click);
+                    toolbar.imaxQuitar.Click += new System.EventHandler(imaxQuitar_Click);
 
                     toolbar.btnEditar.Click += new EventHandler(ctrlImageView_Click);
 

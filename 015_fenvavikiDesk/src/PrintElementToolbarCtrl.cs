@@ -305,7 +305,7 @@ namespace fenvavik.iDesk
 			this.imaxAñadir.Text = "imaxIco1";
 			this.imaxAñadir.TextBackColor = System.Drawing.Color.Transparent;
 			this.imaxAñadir.TextLocation = new System.Drawing.Point(-70, 66);
-			this.imaxAñadir.Click += new fenvavik.CommonControls.imaxIco.ButtonClickEventHandler(this.OnButtonAddCopias_Click);
+			this.imaxAñadir.Click += new System.EventHandler(this.OnButtonAddCopias_Click);
 			// 
 			// imaxQuitar
 			// 
@@ -321,7 +321,7 @@ namespace fenvavik.iDesk
 			this.imaxQuitar.Text = "imaxIco1";
 			this.imaxQuitar.TextBackColor = System.Drawing.Color.Transparent;
 			this.imaxQuitar.TextLocation = new System.Drawing.Point(-70, 66);
-			this.imaxQuitar.Click += new fenvavik.CommonControls.imaxIco.ButtonClickEventHandler(this.OnButtonRemoveCopias_Click);
+			this.imaxQuitar.Click += new System.EventHandler(this.OnButtonRemoveCopias_Click);
 			// 
 			// btnEditar
 			// 

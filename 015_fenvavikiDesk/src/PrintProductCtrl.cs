@@ -664,7 +664,7 @@ namespace fenvavik.iDesk
 			this.btnRemoveAll.TextBackColor = System.Drawing.Color.Transparent;
 			this.btnRemoveAll.TextLocation = new System.Drawing.Point(-70, 66);
 			this.btnRemoveAll.Visible = false;
-			this.btnRemoveAll.Click += new fenvavik.CommonControls.imaxIco.ButtonClickEventHandler(this.btnRemoveAll_Click);
+			this.btnRemoveAll.Click += new System.EventHandler(this.btnRemoveAll_Click);
 			// 
 			// PrintProductCtrl
 			// 

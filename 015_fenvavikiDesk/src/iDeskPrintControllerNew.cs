@@ -3070,7 +3070,11 @@ namespace fenvavik.iDesk
                             IsSelected = ((Print)ppToSelect.ProductList[0]) == p;
                         }
                         if (IsSelected)
+                        {
+                            // the size chosen keeps the paper already selected
+                            view.SelectedProduct.SelectedType = ppToSelect;
                             break;
+                        }
                     }
                 }
             }
@@ -3143,7 +3147,11 @@ namespace fenvavik.iDesk
                             IsSelected = ((Print)ppToSelect.ProductList[0]) == p;
                         }
                         if (IsSelected)
+                        {
+                            // the size chosen keeps the border already selected
+                            view.SelectedProduct.SelectedMargin = ppToSelect;
                             break;
+                        }
                     }
                 }
             }

@@ -170,7 +170,7 @@ namespace fenvavik.iDesk
             this.imaxAñadir.Text = "imaxIco1";
             this.imaxAñadir.TextBackColor = System.Drawing.Color.Transparent;
             this.imaxAñadir.TextLocation = new System.Drawing.Point(-70, 66);
-            this.imaxAñadir.Click += new fenvavik.CommonControls.imaxIco.ButtonClickEventHandler(this.imaxAñadir_Click);
+            this.imaxAñadir.Click += new System.EventHandler(this.imaxAñadir_Click);
             // 
             // imaxQuitar
             // 
@@ -186,7 +186,7 @@ namespace fenvavik.iDesk
             this.imaxQuitar.Text = "imaxIco1";
             this.imaxQuitar.TextBackColor = System.Drawing.Color.Transparent;
             this.imaxQuitar.TextLocation = new System.Drawing.Point(-70, 66);
-            this.imaxQuitar.Click += new fenvavik.CommonControls.imaxIco.ButtonClickEventHandler(this.imaxQuitar_Click);
+            this.imaxQuitar.Click += new System.EventHandler(this.imaxQuitar_Click);
             // 
             // btnEditar
             // 
