@@ -1445,6 +1445,7 @@ namespace fenvavik.iDesk
 			this.splitRightPanel.TabStop = false;
 			this.splitRightPanel.UseAnimations = false;
 			this.splitRightPanel.UseSmallCollapse = true;
+			this.splitRightPanel.VisualStyle = fenvavik.CommonControls.VisualStyles.Default;
 			// 
 			// pnlSelectPictures
 			// 
