@@ -302,9 +302,9 @@ namespace fenvavik.iDesk
 			{
 				foreach(Control c2 in this.pnlCopies.Controls)
 				{
-					if(c2 is fenvavik.iDesk.View.Controls.PrintElementCtrl)
+					if(c2 is PrintElementCtrl)
 					{
-						fenvavik.iDesk.View.Controls.PrintElementCtrl Pcontrol = c2 as fenvavik.iDesk.View.Controls.PrintElementCtrl;
+						PrintElementCtrl Pcontrol = c2 as PrintElementCtrl;
 						if(Pcontrol.Visible)
 						{
 							if(Pcontrol.HasControls)

@@ -1626,7 +1626,7 @@ namespace fenvavik.iDesk
             //AppSectionTitleXLargeFont,AppSectionTitleXLargeTextColor
             SerializableFont font = appearance.AppSectionTitleXLargeFont;
             // This overwrites the size on the shared appearance font object, not on a copy.
-            font.EmSize = 10;
+            font.Size = 10;
             Font f = font.getFont();
 
             view.lblApplyToAll.Appearance.ForeColor = appearance.AppSectionTitleXLargeTextColor.getColor();
@@ -3070,7 +3070,11 @@ namespace fenvavik.iDesk
                             IsSelected = ((Print)ppToSelect.ProductList[0]) == p;
                         }
                         if (IsSelected)
+                        {
+                            // the size chosen keeps the paper already selected
+                            view.SelectedProduct.SelectedType = ppToSelect;
                             break;
+                        }
                     }
                 }
             }
@@ -3143,7 +3147,11 @@ namespace fenvavik.iDesk
                             IsSelected = ((Print)ppToSelect.ProductList[0]) == p;
                         }
                         if (IsSelected)
+                        {
+                            // the size chosen keeps the border already selected
+                            view.SelectedProduct.SelectedMargin = ppToSelect;
                             break;
+                        }
                     }
                 }
             }

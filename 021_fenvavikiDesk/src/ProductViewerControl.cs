@@ -4,6 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinEditors;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
@@ -635,7 +636,7 @@ namespace fenvavik.iDesk
 			this.waitDownloading.AngleDelay = 20;
 			this.waitDownloading.Animate = false;
 			this.waitDownloading.AnimateDelay = 50;
-			this.waitDownloading.AutosizeMode = fenvavik.CommonControls.AutosizeMode.BestFit;
+			this.waitDownloading.AutosizeMode = fenvavik.CommonControls.AutosizeMode.auto;
 			this.waitDownloading.BackColor = System.Drawing.Color.Transparent;
 			this.waitDownloading.Color1 = System.Drawing.Color.White;
 			this.waitDownloading.Color2 = System.Drawing.Color.Silver;
@@ -709,6 +710,8 @@ namespace fenvavik.iDesk
             }
         }
     }
+
+    public delegate void DoubleClickProductEventHandler(object sender, DoubleClickProductEventArgs args);
 
     /// <summary>
     /// The IList members act only on the sub-folder list. Products and prices are separate

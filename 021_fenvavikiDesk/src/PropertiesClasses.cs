@@ -10,6 +10,7 @@ using fenvavik.CommonControls;
 
 //Funcionalidades de iDesk
 using fenvavik.utils;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
@@ -45,8 +46,8 @@ namespace fenvavik.iDesk
 		public ThumbnailDownloaderManager(string remotehost, string remotepass, int remoteport, string remoteuser)
 			: base("ThumbnailDownloaderManager")
 		{
-			// A background thread doesn't keep the process alive on exit.
-			processThread.IsBackground = true;  
+			// ProcessMachine runs the process on a background thread, which doesn't keep the
+			// process alive on exit.
 
 			this.remotehost = remotehost;
 			this.remotepass = remotepass;
@@ -649,6 +650,8 @@ namespace fenvavik.iDesk
 			}
 		}
 	}
+
+	public delegate void SelectProductEventHandler(object sender, SelectProductEventArgs args);
     #endregion
 
 

@@ -14,11 +14,11 @@ using System.IO;
 using fenvavik.utils.Diagnostic;
 using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Constants;
-using fenvavik.SystemServices;
 using fenvavik.PRBDManager.Prizes;
 using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;
 using fenvavik.PRBDManager.Gifts;
+using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
@@ -734,6 +734,9 @@ namespace fenvavik.iDesk
 				} // while
 				
 				///Cargar el resultado en el control inferior
+				// Each folder added to the bar above was selected and loaded the panel already,
+				// so the panel is cleared first to show the folder's products once.
+				ctrlNavigationPanel.ClearFolder();
 				LoadNavigationPanel(folderData);
 			} // try
 			catch(Exception ex)

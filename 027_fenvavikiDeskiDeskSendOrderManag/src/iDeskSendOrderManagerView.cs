@@ -132,8 +132,8 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		private Config ideskconfig;
 		private UserConfig userConfig;
 
-		private OrderWebServices wsOrders;
-		private CustomerWebServices wsCustomers;
+		private OrderWebServices.OrderWebServices wsOrders;
+		private CustomerWebServices.CustomerWebServices wsCustomers;
 
 		private iDeskMessageBoxControllerNew progressDlg;
 		private iDeskMessageBoxControllerNew oMessageBoxControl;
@@ -156,7 +156,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		/// <summary>
 		/// Constructor
 		/// </summary>
-		public iDeskSendOrderManagerView(DBOrderManager dbOrderManager, SendOrderManager orderManager, OrderWebServices wsOrders, CustomerWebServices wsCustomers, 
+		public iDeskSendOrderManagerView(DBOrderManager dbOrderManager, SendOrderManager orderManager, OrderWebServices.OrderWebServices wsOrders, CustomerWebServices.CustomerWebServices wsCustomers, 
 					iDeskSendOrderManagerAppearance appearance, iDeskSendOrderManagerLocalization localization, DiccionarioPlus translator, UserConfig userconfig, Config ideskconfig, 
 					iDeskMessageBoxControllerNew messageboxcontrol, IDeskSoftwareConfig softwareConfig)
 		{
@@ -309,9 +309,9 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 						if (MustShowOrder(piOrdenDB.StatusID, piOrdenDB.PaymentMethod)) {
 							// Directorio del pedido
 							string strDirectory = piOrdenDB.IOFPath.Replace("\\\\\\\\","\\").Replace("\\\\","\\");
-							// The label is the last path segment of the raw IOFPath. If there is
-							// no backslash, LastIndexOf gives -1 and the whole path is used.
-							string strOrdenLabel = piOrdenDB.IOFPath.Substring(piOrdenDB.IOFPath.LastIndexOf("\\")+1);
+							// The label is the last path segment of the raw IOFPath (after the last
+							// \ or /). If there is no separator, the whole path is used.
+							string strOrdenLabel = piOrdenDB.IOFPath.Substring(piOrdenDB.IOFPath.LastIndexOfAny(new char[] { '\\', '/' })+1);
 							ulong tamFicheros = 0;
 							string tamStr = GetDirectorySize(strDirectory, out tamFicheros);
 							// The position of each value is relied on by cell index elsewhere: 0

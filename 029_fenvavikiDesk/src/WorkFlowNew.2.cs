@@ -7,6 +7,7 @@ using System.Data.OleDb;
 using System.Windows.Forms;
 
 using fenvavik.CommonControls;
+using PhotoProducts.Albums;
 
 using Infragistics.Win.UltraWinGrid;
 
@@ -44,7 +45,7 @@ namespace fenvavik.iDesk
 			int i;
 			#region Obtiene paths e imagenes de arrastre del folder
 
-			oSelectFolderControl.GetSelectedPathsAndBitmaps(ref paths, ref dragimages);
+			oSelectFolderControl.GetSelectedPathsAndBitmaps(out paths, out dragimages);
 
 			#endregion
 			#region Construye álbum y pasa imágenes a constructor del catálogo
