@@ -102,14 +102,13 @@ namespace fenvavik.iDesk
 				IDeskWaitForm.ShowTitle = true;
 				IDeskWaitForm.ShowMessage = false;
 				IDeskWaitForm.ShowCancelButton = false;
-                result = IDeskWaitForm.Start(myForm, translator.Literal("MSGOpenTemplate"), new WaitProcess(this.RunOpenTemplate), product);
+                IDeskWaitForm.Start(myForm, translator.Literal("MSGOpenTemplate"), new WaitProcess(this.RunOpenTemplate), product);
                 this.pathToOriginalTemplate = (string)IDeskWaitForm.GetResults(0);
                 this.pathToDecryptedTemplate = (string)IDeskWaitForm.GetResults(1);
                 this.encriptedTemplate = (bool)IDeskWaitForm.GetResults(2);
                 this.rangoAlbum = (RangoHojasAuto)IDeskWaitForm.GetResults(3);
 
-                // The value returned by Start is overwritten, so the outcome is the one reported
-                // by the worker.
+                // The outcome is the one reported by the worker.
                 result = IDeskWaitForm.ProcessResult;
             }
             finally

@@ -501,7 +501,7 @@ namespace fenvavik.iDesk
 				LoadControl(oMoreProductsController.Control);
 
 				appearancePath = iDeskConstants.GetDownloadCatalogAppearancePath();
-				fenvavik.Catalog.DownloadCatalog.CatalogConfig catalogConfig = new fenvavik.Catalog.DownloadCatalog.CatalogConfig();
+				fenvavik.Catalog.CatalogConfig catalogConfig = new fenvavik.Catalog.CatalogConfig();
 				catalogConfig.LabId = (int)myLaboratory.LaboratoryInternalID;
 				catalogConfig.LabName = myLaboratory.LaboratoryName;
 				catalogConfig.ListProductID = 1;

@@ -130,7 +130,7 @@ namespace fenvavik.iDesk
 					// database, and its job list is emptied. It starts a new order instead of
 					// reusing the saved order's jobs.
 					order = oOrderControl.getAvailableOrder(myDealer.DealerInternalID);
-					sOrdersPath = Path.Combine(Fenvavik.iDesk.Common.Constants.iDeskConstants.GetSendFolderPath() , order.DealerOrderNumber);
+					sOrdersPath = Path.Combine(fenvavik.iDesk.Common.Constants.iDeskConstants.GetSendFolderPath() , order.DealerOrderNumber);
 					if (!Directory.Exists(sOrdersPath))
 					{
 						Directory.CreateDirectory(sOrdersPath);
@@ -591,7 +591,7 @@ namespace fenvavik.iDesk
 			}
 			else
 			{
-				if (this.oConfig.SendMethod == enumSendMethods.Standard)
+				if (this.oConfig.SendMethod == OrderModel.enumSendMethods.Standard)
 				{
 					this.oOrderOutput.Order = this.myOrder;
 					ShowView(this.oOrderOutput);
@@ -680,7 +680,7 @@ namespace fenvavik.iDesk
 				// it.
 				string pathOld = myOrder.IOFPath;
 				dbOrderManager.AddNewOrder(ref myOrder);
-				string pathNew = Path.Combine(Fenvavik.iDesk.Common.Constants.iDeskConstants.GetSendFolderPath() , myOrder.DealerOrderNumber);
+				string pathNew = Path.Combine(fenvavik.iDesk.Common.Constants.iDeskConstants.GetSendFolderPath() , myOrder.DealerOrderNumber);
 
 				// The folder is moved only when it exists and the name changed. IOFPath changes
 				// only if the new folder exists after the move.

@@ -244,7 +244,7 @@ namespace fenvavik.iDesk
         }
         private void OnViewOrderOutput_ButtonCancelClick(object sender, EventArgs e)
         {
-            if (MessageBoxControlResult.yes == oMessageBoxControl.ShowMessage(myForm,translator.Literal("MSGNeedAcceptConditions"), MessageType.Information, translator.Literal("LocaleYes"), translator.Literal("LocaleNon")))
+            if (DialogResult.OK == oMessageBoxControl.ShowMessage(myForm,translator.Literal("MSGNeedAcceptConditions"), MessageType.Information, translator.Literal("LocaleYes"), translator.Literal("LocaleNon")))
             {
                 // A resent order keeps its stored status; only a new order is marked 5 when the
                 // output is cancelled.
@@ -299,7 +299,7 @@ namespace fenvavik.iDesk
         }
         private void OnViewMoreProducts_EmptyCartClick(object sender, EventArgs e)
         {
-            if (MessageBoxControlResult.yes == oMessageBoxControl.ShowMessage(myForm,translator.Literal("MSGNeedAcceptConditions"), MessageType.Information, translator.Literal("LocaleYes"), translator.Literal("LocaleNon")))
+            if (DialogResult.OK == oMessageBoxControl.ShowMessage(myForm,translator.Literal("MSGNeedAcceptConditions"), MessageType.Information, translator.Literal("LocaleYes"), translator.Literal("LocaleNon")))
             {
                 // Ponemos los valores iniciales
                 EndOrder();

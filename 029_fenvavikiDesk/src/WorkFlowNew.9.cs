@@ -110,7 +110,7 @@ namespace fenvavik.iDesk
                     {
                         bResult = false;
 
-                        if (error == enumPromotionError.PROMO_ERROR_NOEQUAL_EMAIL)
+                        if (error == enumPromotionError.PROMOTION_EXIST_MAIL)
                         {
                             // mesg is only filled while it is still empty, so a message passed in
                             // by the caller, or set by an earlier branch here, always wins over
@@ -118,12 +118,12 @@ namespace fenvavik.iDesk
                             if (mesg == "")
                                 mesg = translator.Literal("MSGPromoCodeEmailWarning");
                         }
-                        if (error == enumPromotionError.PROMO_ERROR_NO_PRODUCT_MATCH)
+                        if (error == enumPromotionError.PROMOTION_PRODUCT_NOT_VALID)
                         {
                             if (mesg == "")
                                 mesg = translator.Literal("MSGPromoProductNotValidWarning");
                         }
-                        if (error == enumPromotionError.PROMO_ERROR_NO_ENOUGH_PRODUCTS)
+                        if (error == enumPromotionError.PROMOTION_NOT_ENOUGH_AMOUNT)
                         {
                             if (mesg == "")
                                 mesg = translator.Literal("MSGPromoProductNotEnoughAmountWarning");
@@ -214,7 +214,7 @@ namespace fenvavik.iDesk
                     TraceError(myOrder, "SaveAndRegisterOrder", "Pago con tarjeta, se comprueba la conexión con el FTP del laboratorio");
                     // The FTP check runs only for TPV when MustCheckFTP is set, before the buttons
                     // are locked.
-                    CheckFTP oCheckFTP = new CheckFTP();
+                    fenvavik.utils.Ftp.CheckFTP oCheckFTP = new fenvavik.utils.Ftp.CheckFTP();
                     bool bCheck = oCheckFTP.Check(myForm, translator, myOrder, myLaboratory, oConfig.FTPType);
                     if (!bCheck)
                     {
