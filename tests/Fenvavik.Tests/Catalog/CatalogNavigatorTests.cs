@@ -17,8 +17,15 @@ using Xunit;
 
 namespace Fenvavik.Tests.Catalog
 {
-	public class CatalogNavigatorTests
+	public class CatalogNavigatorTests : IClassFixture<CatalogServers>
 	{
+		readonly CatalogServers servers;
+
+		public CatalogNavigatorTests(CatalogServers servers)
+		{
+			this.servers = servers;
+		}
+
 		static IEnumerable<T> All<T>(Control parent) where T : Control
 		{
 			foreach (Control c in parent.Controls)
@@ -88,6 +95,43 @@ namespace Fenvavik.Tests.Catalog
 				navigator.View.ButtonRight1.PerformClick();
 				Assert.True(next);
 			}
+		}
+
+		// On line, the catalogue's miniatures missing on disk are fetched from the lab's FTP in the background.
+		[Fact]
+		public void MissingMiniaturesAreDownloadedByFtp()
+		{
+			byte[] jpg;
+			using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(20, 20))
+			using (MemoryStream stream = new MemoryStream())
+			{
+				bmp.Save(stream, System.Drawing.Imaging.ImageFormat.Jpeg);
+				jpg = stream.ToArray();
+			}
+			servers.FtpFile("Albums/A30x30.jpg", jpg);
+			AccessDatabase bd = TestDatabase.Create();
+			Album stored = new Album { IDProducto = 202, CodigoProducto = "A30x30", Nombre = "Album 30x30", IdCarpeta = 2, PathMiniatura = "\\Albums\\A30x30.jpg" };
+			new AlbumControl(bd).insertAccess(ref stored, 7, true);
+			string local = Path.Combine(CatalogServers.NewDataFolder(), "A30x30.jpg");
+			Album shown = new Album { IDProducto = 202, CodigoProducto = "A30x30", Nombre = "Album 30x30", IdCarpeta = 2, PathMiniatura = local };
+			FolderStruct[] folders =
+			{
+				new FolderStruct { IdFolder = 1, IdParentFolder = 0, FolderName = "Catálogo", FolderIcon = "" },
+				new FolderStruct { IdFolder = 2, IdParentFolder = 1, FolderName = "Álbumes", FolderIcon = "" },
+			};
+			fenvavik.iDesk.Config config = new fenvavik.iDesk.Config { UseWebService = true, CatalogFtpAddress = "127.0.0.1", CatalogFTPPort = servers.Ftp.Puerto, CatalogFtpUser = "lab", CatalogFtpPsw = "secreto" };
+			iDeskCatalogNavigatorAppearance appearance = (iDeskCatalogNavigatorAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "iDeskCatalogNavigator", "CatalogNavigatorConfig.xml"), typeof(iDeskCatalogNavigatorAppearance));
+			iDeskToolbarAppearance toolbar = (iDeskToolbarAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "Common", "iDeskToolbarAppearanceConfig.xml"), typeof(iDeskToolbarAppearance));
+
+			iDeskCatalogNavigatorControler navigator = new iDeskCatalogNavigatorControler(Path.Combine(UiTestHelper.DataFolder, "Img"), null, appearance, toolbar, config, bd, "{0:0.00} EUR");
+			navigator.setColecciones(folders, new[] { shown }, new Composition[0], new Gift[0], true);
+			DateTime limit = DateTime.Now.AddSeconds(20);
+			while (!File.Exists(local) && DateTime.Now < limit)
+				System.Threading.Thread.Sleep(100);
+			System.Threading.Thread.Sleep(300);
+			navigator.View.ThumbnailDownloaderManager.Stop();
+
+			Assert.Equal(jpg, File.ReadAllBytes(local));
 		}
 	}
 }
