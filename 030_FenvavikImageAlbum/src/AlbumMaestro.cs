@@ -3,7 +3,7 @@ using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Tipografia;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum
@@ -30,6 +30,12 @@ namespace Fenvavik.ImageAlbum
 		{
 			get { return tipoEncuadre; }
 			set { tipoEncuadre = value; }
+		}
+
+		/// <summary>El producto del álbum es su modelo; de él se producen las hojas con sus fotos.</summary>
+		public override SumarioAlbum ObtenerSumario()
+		{
+			return new SumarioAlbum(ClaveModelo, TipoSalidaAlbum.FondoConFotos);
 		}
 
 		public override AlbumMaestro Maestro

@@ -23,6 +23,9 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 	{
 		private const string Version = "1";
 
+		/// <summary>Avanza el guardado de una composición, hoja a hoja.</summary>
+		public event AlmacenamientoAlbumEventHandler AlProgresar;
+
 		public GestorAlmacenamientoAlbum(IContextoTraza traza) : base(traza)
 		{
 		}
@@ -101,6 +104,11 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 
 		private XmlDocument EscribirComposicion(ComposicionAlbum composicion, IAlmacenamientoAlbum almacenamiento)
 		{
+			return EscribirComposicion(composicion, almacenamiento, null);
+		}
+
+		private XmlDocument EscribirComposicion(ComposicionAlbum composicion, IAlmacenamientoAlbum almacenamiento, InfoPictureList imagenes)
+		{
 			XmlDocument documento = new XmlDocument();
 			XmlElement raiz = documento.CreateElement("Composicion");
 			raiz.SetAttribute("Version", Version);
@@ -114,8 +122,10 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			raiz.SetAttribute("OpacidadFondo", composicion.OpacidadFondo.ToString(CultureInfo.InvariantCulture));
 			documento.AppendChild(raiz);
 			raiz.AppendChild(EscribirAlbum(documento, composicion.Album));
-			raiz.AppendChild(EscribirFotos(documento, composicion));
+			raiz.AppendChild(EscribirFotos(documento, (imagenes != null) ? imagenes : FotosUtilizadas(composicion)));
 			XmlElement elemHojas = documento.CreateElement("Hojas");
+			int escritas = 0;
+			NotificarProgreso(0);
 			foreach (PaginaComposicionBase hoja in composicion.Hojas)
 			{
 				XmlElement elemHoja = documento.CreateElement("Hoja");
@@ -123,13 +133,15 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 				elemHoja.SetAttribute("Plantilla", hoja.Plantilla.Clave);
 				hoja.ObtenerDiseño().Escribir(elemHoja);
 				elemHojas.AppendChild(elemHoja);
+				escritas++;
+				NotificarProgreso(escritas * 100 / composicion.Hojas.Cuenta);
 			}
 			raiz.AppendChild(elemHojas);
 			return documento;
 		}
 
 		/// <summary>Fichas del catálogo de las fotos que usan las hojas.</summary>
-		private XmlNode EscribirFotos(XmlDocument documento, ComposicionAlbum composicion)
+		private InfoPictureList FotosUtilizadas(ComposicionAlbum composicion)
 		{
 			composicion.ActualizarCuentaDeUsoRecursos();
 			System.Collections.ArrayList fichas = new System.Collections.ArrayList();
@@ -147,6 +159,11 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			}
 			InfoPictureList lista = new InfoPictureList();
 			lista.Items = (InfoPicture[])fichas.ToArray(typeof(InfoPicture));
+			return lista;
+		}
+
+		private XmlNode EscribirFotos(XmlDocument documento, InfoPictureList lista)
+		{
 			XmlDocument fragmento = new XmlDocument();
 			using (XmlWriter escritor = fragmento.CreateNavigator().AppendChild())
 			{
@@ -198,7 +215,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		/// <summary>Guarda el spool de un trabajo: la composición y sus parámetros de salida.</summary>
 		public void AlmacenarTrabajoRenderizado(TrabajoRenderizadoAlbum trabajo, IAlmacenamientoAlbum almacenamiento, string ubicacion)
 		{
-			XmlDocument documento = EscribirComposicion(trabajo.Composicion, almacenamiento);
+			XmlDocument documento = EscribirComposicion(trabajo.Composicion, almacenamiento, trabajo.Imagenes);
 			ParametrosTrabajoRenderizado parametros = trabajo.Parametros;
 			XmlElement elemTrabajo = documento.CreateElement("Trabajo");
 			elemTrabajo.SetAttribute("Carpeta", parametros.CarpetaSalida);
@@ -242,6 +259,15 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		}
 
 		#endregion
+
+		private void NotificarProgreso(int porcentaje)
+		{
+			AlmacenamientoAlbumEventHandler manejador = AlProgresar;
+			if (manejador != null)
+			{
+				manejador(this, new AlmacenamientoAlbumEventArgs(porcentaje));
+			}
+		}
 
 		private static XmlDocument CargarDocumento(string ubicacion)
 		{
