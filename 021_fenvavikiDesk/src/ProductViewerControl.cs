@@ -636,7 +636,7 @@ namespace fenvavik.iDesk
 			this.waitDownloading.AngleDelay = 20;
 			this.waitDownloading.Animate = false;
 			this.waitDownloading.AnimateDelay = 50;
-			this.waitDownloading.AutosizeMode = fenvavik.CommonControls.AutosizeMode.BestFit;
+			this.waitDownloading.AutosizeMode = fenvavik.CommonControls.AutosizeMode.auto;
 			this.waitDownloading.BackColor = System.Drawing.Color.Transparent;
 			this.waitDownloading.Color1 = System.Drawing.Color.White;
 			this.waitDownloading.Color2 = System.Drawing.Color.Silver;

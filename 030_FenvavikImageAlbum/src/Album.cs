@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.PreFlight;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum
@@ -43,6 +42,8 @@ namespace Fenvavik.ImageAlbum
 
 		/// <summary>Cómo entran las fotos en los marcos al maquetar.</summary>
 		public abstract TipoEncuadreAlbum TipoEncuadre { get; set; }
+
+		public abstract SumarioAlbum ObtenerSumario();
 
 		public abstract AlbumMaestro Maestro { get; }
 

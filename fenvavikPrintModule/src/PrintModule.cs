@@ -1,85 +1,81 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-
+using System.Text;
 using fenvavik.OrderModel;
 using fenvavik.utils.MultiLanguage;
 
 namespace fenvavik.PrintModule
 {
 	/// <summary>
-	/// Recibo del pedido en la impresora por defecto: los trabajos con sus copias y precio, el envío,
-	/// el descuento de la promoción (después del envío cuando la promoción también lo descuenta) y
-	/// el total. La plantilla, si existe, es texto y encabeza el recibo.
+	/// Prints the receipt of an order on the default printer. The template is a text file whose
+	/// fields in braces are replaced by the order's: {DealerOrderNumber}, {Date}, {Customer},
+	/// {Jobs} (one line per job not cancelled: quantity, product, price), {Delivery},
+	/// {Discount}, {Total}, {Payment}. Amounts go through the currency format.
 	/// </summary>
 	public class PrintModule
 	{
-		private readonly DiccionarioPlus translator;
-		private readonly string currencyFormat;
-		private readonly bool applyPromotionToSendCost;
+		private DiccionarioPlus translator;
+		private string currencyFormat;
+		private bool applyPromotionToSendCost;
 
+		/// <summary>
+		/// applyPromotionToSendCost: the discount was taken from the delivery too.
+		/// </summary>
 		public PrintModule(DiccionarioPlus translator, string currencyFormat, bool applyPromotionToSendCost)
 		{
 			this.translator = translator;
-			this.currencyFormat = currencyFormat;
+			this.currencyFormat = string.IsNullOrEmpty(currencyFormat) ? "{0:F}" : currencyFormat;
 			this.applyPromotionToSendCost = applyPromotionToSendCost;
 		}
 
 		public void print(string template, Order order)
 		{
-			List<string> lines = Lines(template, order);
+			string[] lines = Receipt(File.ReadAllText(template), order).Replace("\r\n", "\n").Split('\n');
 			using (PrintDocument document = new PrintDocument())
-			using (Font font = new Font(FontFamily.GenericMonospace, 9))
 			{
-				document.PrintPage += delegate(object sender, PrintPageEventArgs e)
+				document.DocumentName = order.DealerOrderNumber;
+				using (Font font = new Font(FontFamily.GenericMonospace, 9))
 				{
-					float y = e.MarginBounds.Top;
-					foreach (string line in lines)
+					document.PrintPage += delegate(object sender, PrintPageEventArgs e)
 					{
-						e.Graphics.DrawString(line, font, Brushes.Black, e.MarginBounds.Left, y);
-						y += font.GetHeight(e.Graphics);
-					}
-				};
-				document.Print();
+						float y = e.MarginBounds.Top;
+						foreach (string line in lines)
+						{
+							e.Graphics.DrawString(line, font, Brushes.Black, e.MarginBounds.Left, y);
+							y += font.GetHeight(e.Graphics);
+						}
+					};
+					document.Print();
+				}
 			}
 		}
 
-		/// <summary>
-		/// Las líneas del recibo, tal como se imprimen.
-		/// </summary>
-		private List<string> Lines(string template, Order order)
+		private string Receipt(string template, Order order)
 		{
-			List<string> lines = new List<string>();
-			if (File.Exists(template))
-				lines.AddRange(File.ReadAllLines(template));
-			lines.Add(translator.Literal("PrintOrderNumber") + " " + order.DealerOrderNumber);
-			lines.Add(order.CreationDateAndTime.ToString("g"));
-			lines.Add("");
+			StringBuilder jobs = new StringBuilder();
 			if (order.JobList != null)
 				foreach (Job job in order.JobList)
-					lines.Add(string.Format("{0} x {1}  {2}", job.JobQuantity, job.LocalProductCodeDescription, Money(job.JobPriceAmount)));
-			if (!applyPromotionToSendCost)
-				AddDiscount(lines, order);
-			double delivery = order.DeliveryExtraCost + (order.DeliveryMethod != null ? order.DeliveryMethod.DeliveryCost : 0);
-			if (delivery != 0)
-				lines.Add(translator.Literal("PrintDelivery") + "  " + Money(delivery));
-			if (applyPromotionToSendCost)
-				AddDiscount(lines, order);
-			lines.Add(translator.Literal("PrintTotal") + "  " + Money(order.OrderPriceAmount));
-			return lines;
-		}
-
-		private void AddDiscount(List<string> lines, Order order)
-		{
-			if (order.PromotionDiscount != 0)
-				lines.Add(translator.Literal("PrintDiscount") + "  -" + Money(order.PromotionDiscount));
+					if (job.StatusID != (int)Job.enumOrderStatus.ORDERSTATUS_CANCEL)
+						jobs.AppendLine(String.Format("{0,4} {1,-28} {2,10}", job.JobQuantity, job.LocalProductCodeDescription ?? job.LocalProductCode, Money(job.JobPriceAmount)));
+			double delivery = (order.PickOrSend == "SEND" && order.DeliveryMethod != null) ? order.DeliveryMethod.DeliveryCost + order.DeliveryExtraCost : 0;
+			string discount = order.PromotionDiscount != 0
+				? Money(-order.PromotionDiscount) + (applyPromotionToSendCost ? " (" + translator.Literal("SummaryDelivery") + ")" : "")
+				: "";
+			return template.Replace("{DealerOrderNumber}", order.DealerOrderNumber)
+				.Replace("{Date}", order.CreationDateAndTime.ToString("g"))
+				.Replace("{Customer}", order.Customer != null ? (order.Customer.CustomerFirstName + " " + order.Customer.CustomerLastName).Trim() : "")
+				.Replace("{Jobs}", jobs.ToString().TrimEnd())
+				.Replace("{Delivery}", Money(delivery))
+				.Replace("{Discount}", discount)
+				.Replace("{Total}", Money(order.OrderPriceAmount))
+				.Replace("{Payment}", order.PaymentMethod != null ? order.PaymentMethod.PaymentMethodDescription : "");
 		}
 
 		private string Money(double amount)
 		{
-			return string.Format(currencyFormat, amount);
+			return String.Format(currencyFormat, amount);
 		}
 	}
 }
