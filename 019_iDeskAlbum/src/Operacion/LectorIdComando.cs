@@ -1,7 +1,6 @@
 using System;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.Util;
-using Fenvavik.ImageAlbum.Comun.Tareas;
 
 namespace iDeskAlbum.Operacion
 {

@@ -7,7 +7,6 @@ using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
-using Fenvavik.ImageAlbum.Infra.Properties;
 
 namespace iDeskAlbum.Operacion
 {

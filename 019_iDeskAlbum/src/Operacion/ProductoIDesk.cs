@@ -9,15 +9,9 @@ using fenvavik.ProductModel.Products;
 using Fenvavik.ImageAlbum.Composicion;
 
 using Fenvavik.ImageAlbum.Catalogacion;
-using Fenvavik.ImageAlbum.Catalogacion.Marcos;
-using Fenvavik.ImageAlbum.Catalogacion.PaperSurfaces;
-using Fenvavik.ImageAlbum.Catalogacion.Papers;
-
-using Fenvavik.ImageAlbum.Catalogacion.QualityControlMarks;
-using Fenvavik.ImageAlbum.Catalogacion.Projects;
 
 
-using Fenvavik.ImageAlbum.Resource;
+
 
 using Fenvavik.IOF;
 using Fenvavik.ImageAlbum.Productos;

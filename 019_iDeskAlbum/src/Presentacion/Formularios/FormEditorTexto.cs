@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Fenvavik.ImageAlbum.Controles;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
-using Fenvavik.ImageAlbum.PrintDocuments.DisenyoMarcos;
 using Fenvavik.Infra.Aplicacion.Presentacion;
 using Fenvavik.Aplicacion.Presentacion;
 

@@ -13,7 +13,6 @@ using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Catalogacion.Albumes;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.Tarea;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Operacion.Tareas;
 using Fenvavik.Util.Traza;

@@ -4,27 +4,20 @@ using System.Windows.Forms;
 using Fenvavik.Util;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
-using Fenvavik.ImageAlbum.Composicion.Datos;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Controles;
-using Fenvavik.ImageAlbum.PresentacionEstilo;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Composicion.Busquedas;
-using Fenvavik.ImageAlbum.Renderizacion.Imagen;
 using Fenvavik.Aplicacion.Operacion;
 using System.Xml;
 using iDeskAlbum.Operacion;
 using Fenvavik.Aplicacion;
 using iDeskAlbum.Presentacion.Formularios;
 using iDeskAlbum.Idiomas;
-using Fenvavik.ImageAlbum.Renderizacion;
 using Leadtools;
-using Fenvavik.ImageAlbum.Tareas.Documento;
-using Fenvavik.ImageAlbum.Renderizacion.Figuras;
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.Composicion.Layouts.Rotaciones;
 using Leadtools.ImageProcessing.Color;
 
 namespace iDeskAlbum.Presentacion.Vistas

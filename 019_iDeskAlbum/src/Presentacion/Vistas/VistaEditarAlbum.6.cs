@@ -7,7 +7,6 @@ using Fenvavik.ImageAlbum;
 using Fenvavik.Util.Catalogacion;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Composicion.Busquedas;
-using Fenvavik.ImageAlbum.Composicion.Marcos;
 using iDeskAlbum.Presentacion.Dialogos;
 using Infragistics.Win.UltraWinEditors;
 using Fenvavik.ImageAlbum.Catalogacion.Cliparts;

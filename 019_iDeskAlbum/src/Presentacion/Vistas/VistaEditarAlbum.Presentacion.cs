@@ -15,13 +15,9 @@ using Fenvavik;
 using Fenvavik.Aplicacion;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
-using Fenvavik.ImageAlbum.Configuracion;
 using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Controles;
-using Fenvavik.ImageAlbum.ElementosAlbum;
-using Fenvavik.ImageAlbum.ElementosAlbum.Excepciones;
-using Fenvavik.ImageAlbum.ElementosAlbum.SpecialEdit;
 
 using Fenvavik.Util;
 

@@ -18,21 +18,15 @@ using iDeskAlbum.Idiomas;
 
 using fenvavik;
 using fenvavik.utils;
-using Fenvavik.ImageAlbum.Operacion.Eventos;
-using Fenvavik.ImageAlbum.Controles.Browser;
-using Fenvavik.ImageAlbum.Util;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Composicion.Busquedas;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
-using Fenvavik.ImageAlbum.Controles.EditorComposicion.Paginas;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using iDeskAlbum.Presentacion.Controles.PaletaColor;
 using Fenvavik.ImageAlbum.Controles.ListaTexturas;
-using Fenvavik.ImageAlbum.Templates;
 using Fenvavik.ImageAlbum.Controles.ListaCliparts;
 using Fenvavik.ImageAlbum.Controles.ListaMascaras;
-using Fenvavik.ImageAlbum.Controles.ListaEscenarios;
 namespace iDeskAlbum.Presentacion.Vistas
 {
     public partial class VistaEditarAlbum : VistaEditarBase

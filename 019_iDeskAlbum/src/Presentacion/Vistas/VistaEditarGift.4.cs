@@ -16,13 +16,9 @@ using Fenvavik.Util.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Catalogacion.Cliparts;
-using Fenvavik.ImageAlbum.Catalogacion.Cromas;
-using Fenvavik.ImageAlbum.Catalogacion.Tintas;
-using Fenvavik.ImageAlbum.Catalogacion.Icc;
 using Fenvavik.ImageAlbum.Catalogacion.Texturas;
 using Fenvavik.ImageAlbum.Catalogacion.Mascaras;
 
-using Fenvavik.ImageAlbum.Resource;
 
 using Fenvavik.ImageAlbum.Composicion;
 

@@ -23,18 +23,11 @@ using Fenvavik.ImageAlbum.Controles;
 using Fenvavik.ImageAlbum.Controles.ListaCliparts;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
-using Fenvavik.ImageAlbum.Controles.UploadFiles;
-
-using Fenvavik.ImageAlbum.Modelo.Cabeceras;
-using Fenvavik.ImageAlbum.Modelo.Paginas;
-using Fenvavik.ImageAlbum.Modelo.Fotos;
-using Fenvavik.ImageAlbum.Modelo;
 
 
-using Fenvavik.ImageAlbum.AlbumBase;
 
 
-using Fenvavik.ImageAlbum.Modelo.Gift;
+
 using Leadtools.ImageProcessing.Color;
 using Fenvavik.Infra.Aplicacion;
 using iDeskAlbum.Presentacion.Formularios;

@@ -9,8 +9,6 @@ using Fenvavik.Aplicacion;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.Catalogacion.Tablas;
-using Fenvavik.ImageAlbum.Utiles.Carpetas;
 using iDeskAlbum;
 using iDeskAlbum.Idiomas;
 using iDeskAlbum.Operacion;

@@ -6,7 +6,6 @@ using iDeskAlbum.Presentacion.Formularios;
 using Fenvavik.ImageAlbum;
 using Fenvavik.Util;
 using System.Windows.Forms;
-using Fenvavik.ImageAlbum.Apl;
 #endregion
 
 namespace PhotoProducts.Albums

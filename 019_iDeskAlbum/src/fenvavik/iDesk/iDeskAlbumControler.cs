@@ -18,13 +18,11 @@ using fenvavik.ProductModel.Elements;
 using fenvavik.ProductModel.Products;
 using fenvavik.OrderModel;
 using Fenvavik.ImageAlbum;
-using Fenvavik.ImageAlbum.ControlesEditor;
 using Fenvavik.ImageAlbum.Productos;
 using Leadtools.ImageProcessing.Color;
 using fenvavik.CommonControls;
 using Fenvavik.Aplicacion;
 using fenvavik.iDesk;
-using Fenvavik.ImageAlbum.CatalogoClipArtsService;
 
 
 namespace PhotoProducts.Albums

@@ -10,17 +10,9 @@ namespace PhotoProducts.Albums {
 	using Fenvavik.Aplicacion.Operacion;
 	using Fenvavik.Infra.Aplicacion;
 	using Fenvavik.Util;
-	using Fenvavik.ImageAlbum.Comun.Tareas;
 	using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-	using Fenvavik.ImageAlbum.Material;
-	using Fenvavik.ImageAlbum.Pedido;
-	using Fenvavik.ImageAlbum.Pedido.Carro;
-	using Fenvavik.ImageAlbum.Pedido.Carro.Elemento;
 	using Fenvavik.ImageAlbum.Presentacion;
 	using Fenvavik.ImageAlbum.Productos;
-	using Fenvavik.ImageAlbum.Productos.Albumes;
-	using Fenvavik.ImageAlbum.Productos.Albumes.Disposiciones;
-	using Fenvavik.ImageAlbum.Productos.Images;
 	using iDeskAlbum.Configuracion;
 	using iDeskAlbum.Presentacion;
 	using iDeskAlbum.Operacion;
