@@ -14,7 +14,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 	/// <summary>
 	/// Summary description for VistaConfigurandoAlbum.
 	/// </summary>
-	public class VistaConfigurandoAlbum : fenvavik.ViewInterfaces.Vista
+	public class VistaConfigurandoAlbum : Vista
 	{
 		private AppearanceConfigurandoAlbum appearance;
 

@@ -16,7 +16,6 @@ using iDeskAlbum.Configuracion;
 using iDeskAlbum.Controles.OrdenarLista;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Dialogos;
-using iDeskProductNavigator.Elementos;
 using WiewInterfaces;
 
 namespace iDeskAlbum.Presentacion.Vistas

@@ -14,13 +14,11 @@ using Fenvavik.ImageAlbum.Controles.ListaCliparts;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
 using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.Catalogacion.Compaginaciones;
 using Fenvavik.ImageAlbum.Presentacion;
 using Fenvavik.Util;
 using Fenvavik.Util.Imagenes;
 using Fenvavik.Util.Imagenes.Ajustes;
 using AjusteImagen = Fenvavik.ImageAlbum.Catalogacion.Imagenes.ArchivoCatalogoImagenes;
-using AjusteCompaginacion = Fenvavik.ImageAlbum.Catalogacion.Compaginaciones.ArchivoCatalogoCompaginaciones;
 using fenvavik.ProductModel.Material;
 
 using iDeskAlbum.Operacion;
