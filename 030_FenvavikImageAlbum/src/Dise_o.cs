@@ -64,7 +64,7 @@ namespace Fenvavik.ImageAlbum
 		{
 			if (capas.Cuenta == 0)
 			{
-				capas.Agregar(new Capa("figuras"));
+				capas.Agregar(new Capa(CapasConocidas.Fotos));
 			}
 			return capas[capas.Cuenta - 1];
 		}

@@ -13,6 +13,8 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		private GestorImagenesAlbum gestorImagenes;
 		private bool comprobarCuentaUso;
 		private ArrayList faltantes = new ArrayList();
+		private int totalDescartadas;
+		private bool existeError;
 
 		public ContextoPreFlight(IContextoTraza traza, GestorImagenesAlbum gestorImagenes) : base(traza)
 		{
@@ -22,6 +24,25 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		public GestorImagenesAlbum GestorImagenes
 		{
 			get { return gestorImagenes; }
+		}
+
+		/// <summary>Imágenes del álbum en que se buscan las que usan las figuras.</summary>
+		public GestorImagenesAlbum ProveedorImagenes
+		{
+			get { return gestorImagenes; }
+		}
+
+		/// <summary>Imágenes que faltaban y se quitaron de las figuras.</summary>
+		public int TotalDescartadas
+		{
+			get { return totalDescartadas; }
+			set { totalDescartadas = value; }
+		}
+
+		public bool ExisteError
+		{
+			get { return existeError; }
+			set { existeError = value; }
 		}
 
 		/// <summary>Si es cierto solo se comprueban los recursos con uso registrado.</summary>
@@ -36,7 +57,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			get { return faltantes.Count; }
 		}
 
-		public IEnumerable ListaFaltantes
+		public ICollection ListaFaltantes
 		{
 			get { return (ArrayList)faltantes.Clone(); }
 		}
@@ -53,6 +74,8 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		public void Restaurar()
 		{
 			faltantes.Clear();
+			totalDescartadas = 0;
+			existeError = false;
 		}
 	}
 }

@@ -9,15 +9,36 @@ namespace Fenvavik.ImageAlbum.Atributos
 	/// </summary>
 	public sealed class Estilo
 	{
-		private Color colorRelleno = Color.Transparent;
+		private AtributoGrafico interior = new AtributoGrafico(null);
 		private Color colorBorde = Color.Transparent;
 		private float grosorBorde;
 		private bool sombreado;
 
+		public Estilo()
+		{
+		}
+
+		/// <summary>
+		/// Estilo de los atributos dados (copiados): el color del contorno es el del borde, de un
+		/// décimo de milímetro, y una sombra con color sombrea la figura.
+		/// </summary>
+		public Estilo(AtributoGrafico contorno, AtributoGrafico interior, AtributoGrafico sombra)
+		{
+			this.interior = interior.Duplicar();
+			colorBorde = contorno.ColorInterior;
+			grosorBorde = (colorBorde.A == 0) ? 0f : 0.1f;
+			sombreado = sombra.ColorInterior.A != 0;
+		}
+
+		public AtributoGrafico Interior
+		{
+			get { return interior; }
+		}
+
 		public Color ColorRelleno
 		{
-			get { return colorRelleno; }
-			set { colorRelleno = value; }
+			get { return interior.ColorInterior; }
+			set { interior.ColorInterior = value; }
 		}
 
 		public Color ColorBorde
@@ -41,7 +62,31 @@ namespace Fenvavik.ImageAlbum.Atributos
 
 		public Estilo Duplicar()
 		{
-			return (Estilo)MemberwiseClone();
+			Estilo copia = (Estilo)MemberwiseClone();
+			copia.interior = interior.Duplicar();
+			return copia;
+		}
+
+		public Fenvavik.ImageAlbum.Almacenamiento.EstadoEstilo ObtenerEstado()
+		{
+			Fenvavik.ImageAlbum.Almacenamiento.EstadoEstilo estado = new Fenvavik.ImageAlbum.Almacenamiento.EstadoEstilo();
+			estado.relleno = ColorRelleno.ToArgb();
+			estado.borde = colorBorde.ToArgb();
+			estado.grosorBorde = grosorBorde;
+			estado.sombra = sombreado;
+			estado.texturaInterior = interior.TexturaInterior;
+			estado.texturaContorno = interior.TexturaContorno;
+			return estado;
+		}
+
+		public void RecuperarEstado(Fenvavik.ImageAlbum.Almacenamiento.EstadoEstilo estado)
+		{
+			ColorRelleno = Color.FromArgb(estado.relleno);
+			colorBorde = Color.FromArgb(estado.borde);
+			grosorBorde = estado.grosorBorde;
+			sombreado = estado.sombra;
+			interior.TexturaInterior = estado.texturaInterior;
+			interior.TexturaContorno = estado.texturaContorno;
 		}
 
 		public void Escribir(XmlElement elemento)
@@ -50,9 +95,9 @@ namespace Fenvavik.ImageAlbum.Atributos
 			{
 				elemento.SetAttribute("Sombra", "1");
 			}
-			if (colorRelleno.A != 0)
+			if (ColorRelleno.A != 0)
 			{
-				elemento.SetAttribute("Relleno", EscribirColor(colorRelleno));
+				elemento.SetAttribute("Relleno", EscribirColor(ColorRelleno));
 			}
 			if (grosorBorde > 0f)
 			{
@@ -64,7 +109,7 @@ namespace Fenvavik.ImageAlbum.Atributos
 		public void Leer(XmlElement elemento)
 		{
 			sombreado = elemento.GetAttribute("Sombra") == "1";
-			colorRelleno = LeerColor(elemento.GetAttribute("Relleno"), Color.Transparent);
+			ColorRelleno = LeerColor(elemento.GetAttribute("Relleno"), Color.Transparent);
 			colorBorde = LeerColor(elemento.GetAttribute("Borde"), Color.Transparent);
 			string grosor = elemento.GetAttribute("GrosorBorde");
 			grosorBorde = (grosor.Length == 0) ? 0f : float.Parse(grosor, CultureInfo.InvariantCulture);

@@ -8,8 +8,22 @@ namespace Fenvavik.ImageAlbum.Atributos
 	/// </summary>
 	public sealed class GestorAtributosDiseño
 	{
+		private AtributoGrafico atributoNulo;
+
 		public GestorAtributosDiseño()
 		{
+			atributoNulo = new AtributoGrafico(this);
+		}
+
+		/// <summary>Atributo que no dibuja nada; los estilos que lo reciben guardan su copia.</summary>
+		public AtributoGrafico AtributoNulo
+		{
+			get { return atributoNulo; }
+		}
+
+		public AtributoGrafico InteriorSolido(Color color)
+		{
+			return new InteriorSolido(this, color);
 		}
 
 		/// <summary>Pincel de la sombra de una figura poligonal.</summary>

@@ -20,6 +20,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 	{
 		/// <summary>Resolución por debajo de la cual una foto se imprime mal (puntos por pulgada).</summary>
 		public const float ResolucionMinima = 150f;
+		private bool isDisposed;
 
 		private Album album;
 		private Producto producto;
@@ -377,9 +378,15 @@ namespace Fenvavik.ImageAlbum.Composicion
 			}
 		}
 
+		public bool IsDisposed
+		{
+			get { return isDisposed; }
+		}
+
 		public void Dispose()
 		{
 			hojas.Vaciar();
+			isDisposed = true;
 		}
 	}
 }

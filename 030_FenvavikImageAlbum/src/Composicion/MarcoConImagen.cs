@@ -22,6 +22,11 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return claveImagen; }
 		}
 
+		public override ImagenDiseño Imagen
+		{
+			get { return new ImagenDiseño(claveImagen); }
+		}
+
 		public bool TieneImagen
 		{
 			get { return claveImagen.Length > 0; }

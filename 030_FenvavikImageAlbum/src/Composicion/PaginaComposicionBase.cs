@@ -107,6 +107,44 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return new NumeracionHoja(composicion.Hojas.IndiceDe(this) + 1); }
 		}
 
+		/// <summary>Número de una hoja normal entre las hojas normales; el nombre de una especial.</summary>
+		public string TituloBreve
+		{
+			get
+			{
+				if (EsHojaEspecial)
+				{
+					return Titulo;
+				}
+				int numero = 0;
+				foreach (PaginaComposicionBase hoja in composicion.Hojas)
+				{
+					if (hoja.EsHojaNormal)
+					{
+						numero++;
+					}
+					if (hoja == this)
+					{
+						break;
+					}
+				}
+				return numero.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			}
+		}
+
+		/// <summary>Nombre de la hoja; si aún no lo tiene, el literal de hoja con su número o la clave de su plantilla.</summary>
+		public string Titulo
+		{
+			get
+			{
+				if (nombre.Length > 0)
+				{
+					return nombre;
+				}
+				return EsHojaNormal ? LiteralesAlbum.Hoja + TituloBreve : plantilla.Clave;
+			}
+		}
+
 		public bool EsHojaNormal
 		{
 			get { return !EsHojaEspecial; }

@@ -19,6 +19,8 @@ namespace Fenvavik.ImageAlbum.Figuras
 		private float angulo;
 		private Estilo estilo = new Estilo();
 		private Fenvavik.ImageAlbum.Composicion.MarcoComposicion marcoComposicion;
+		private TemaFigura tema;
+		private System.Collections.Generic.Dictionary<string, TemaFigura> temas;
 
 		protected Figura()
 		{
@@ -67,6 +69,55 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return marcoComposicion != null; }
 		}
 
+		/// <summary>Imagen que muestra la figura; nula si no muestra ninguna.</summary>
+		public virtual ImagenDiseño Imagen
+		{
+			get { return new ImagenDiseño(); }
+		}
+
+		/// <summary>Tema propio de la figura: su estilo y su imagen de fondo.</summary>
+		public TemaFigura ObtenerTema()
+		{
+			if (tema == null)
+			{
+				tema = new TemaFigura();
+				tema.EstiloForma = estilo;
+				tema.EstiloTexto = new Estilo();
+			}
+			return tema;
+		}
+
+		/// <summary>Tema de la figura para un tema del álbum; el propio si no tiene uno para él.</summary>
+		public TemaFigura ObtenerTema(TemaAlbum temaAlbum)
+		{
+			return ObtenerTema(temaAlbum, false);
+		}
+
+		/// <summary>Con crear, el tema del álbum recibe una copia del tema propio si no tiene el suyo.</summary>
+		public TemaFigura ObtenerTema(TemaAlbum temaAlbum, bool crear)
+		{
+			TemaFigura encontrado;
+			if (temaAlbum == null)
+			{
+				return ObtenerTema();
+			}
+			if (temas != null && temas.TryGetValue(temaAlbum.Clave, out encontrado))
+			{
+				return encontrado;
+			}
+			if (!crear)
+			{
+				return ObtenerTema();
+			}
+			if (temas == null)
+			{
+				temas = new System.Collections.Generic.Dictionary<string, TemaFigura>();
+			}
+			encontrado = TemaFigura.DesdeFigura(this);
+			temas[temaAlbum.Clave] = encontrado;
+			return encontrado;
+		}
+
 		/// <summary>La figura muestra la imagen de esa clave.</summary>
 		public virtual bool UtilizaImagen(string clave)
 		{
@@ -90,6 +141,11 @@ namespace Fenvavik.ImageAlbum.Figuras
 			caja = otra.caja;
 			angulo = otra.angulo;
 			estilo = otra.estilo.Duplicar();
+			if (otra.tema != null)
+			{
+				tema = otra.tema.Duplicar();
+				tema.EstiloForma = estilo;
+			}
 		}
 
 		/// <summary>Vértices de la caja girada alrededor de su centro.</summary>
@@ -114,9 +170,19 @@ namespace Fenvavik.ImageAlbum.Figuras
 		/// </summary>
 		public virtual void Renderizar(IRenderizadorDiseño renderizador, GestorImagenesAlbum imagenes)
 		{
+			Renderizar(renderizador, imagenes, new EstiloFigura(this, null));
+		}
+
+		/// <summary>
+		/// Dibuja la figura con el estilo que ha decidido la presentación: la forma (sombra,
+		/// relleno y borde) con su estilo de forma, y la imagen o el texto si se dibujan.
+		/// </summary>
+		public void Renderizar(IRenderizadorDiseño renderizador, GestorImagenesAlbum imagenes, EstiloFigura estiloFigura)
+		{
 			ISuperficieRenderizado superficie = renderizador.Superficie;
+			Estilo estilo = estiloFigura.EstiloForma;
 			PointF[] vertices = ObtenerVertices();
-			if (estilo.Sombreado)
+			if (estiloFigura.DibujarFigura && estilo.Sombreado)
 			{
 				ConfiguracionSombra sombra = new ConfiguracionSombra();
 				sombra.VerticesFigura = vertices;
@@ -129,19 +195,32 @@ namespace Fenvavik.ImageAlbum.Figuras
 				superficie.DibujarSombra(sombra);
 				superficie.Restore(estado);
 			}
-			if (estilo.ColorRelleno.A != 0)
+			if (estiloFigura.DibujarFigura && estilo.ColorRelleno.A != 0)
 			{
 				using (Brush brush = new SolidBrush(estilo.ColorRelleno))
 				{
 					superficie.FillPolygon(brush, vertices);
 				}
 			}
-			RenderizarContenido(superficie, imagenes);
-			if (estilo.GrosorBorde > 0f && estilo.ColorBorde.A != 0)
+			if ((this is MarcoTexto) ? estiloFigura.DibujarTextos : estiloFigura.DibujarImagen)
+			{
+				RenderizarContenido(superficie, imagenes);
+			}
+			if (estiloFigura.DibujarFigura && estiloFigura.DibujarBordes && estilo.GrosorBorde > 0f && estilo.ColorBorde.A != 0)
 			{
 				using (Pen pen = new Pen(estilo.ColorBorde, estilo.GrosorBorde))
 				{
 					superficie.DrawPolygon(pen, vertices);
+				}
+			}
+			if (estiloFigura.TextoFigura.Length > 0)
+			{
+				using (Font font = new Font(FontFamily.GenericSansSerif, 8f, GraphicsUnit.Point))
+				using (StringFormat formato = new StringFormat())
+				{
+					formato.Alignment = StringAlignment.Center;
+					formato.LineAlignment = StringAlignment.Center;
+					superficie.DrawString(estiloFigura.TextoFigura, font, Brushes.Black, caja, formato);
 				}
 			}
 		}

@@ -22,8 +22,18 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 		private Bitmap bitmapSalida;
 		private Graphics graphicsSalida;
 		private GraphicsContainer graphicsContainer;
+		private bool graphicsAjeno;
 		public SuperficieGdiRaster(IContextoTraza traza):base(traza)
 		{
+		}
+		/// <summary>
+		/// Surface over a Graphics the caller owns (a view drawing on screen or on a thumbnail):
+		/// no sheet is begun or saved, and Dispose leaves the Graphics alone.
+		/// </summary>
+		public SuperficieGdiRaster(IContextoTraza traza, Graphics graphics):base(traza)
+		{
+			this.graphicsSalida=graphics;
+			this.graphicsAjeno=true;
 		}
 		/// <summary>
 		/// The container is only dropped, not ended, because the Graphics that owns it is disposed
@@ -37,7 +47,7 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 			}
 			if (this.graphicsSalida!=null)
 			{
-				this.graphicsSalida.Dispose();
+				if (!this.graphicsAjeno)this.graphicsSalida.Dispose();
 				this.graphicsSalida=null;
 			}
 			if (this.bitmapSalida!=null)
@@ -396,7 +406,7 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 		{
 			if (this.graphicsSalida!=null)
 			{
-				this.graphicsSalida.Dispose();
+				if (!this.graphicsAjeno)this.graphicsSalida.Dispose();
 				this.graphicsSalida=null;
 			}
 			if (this.bitmapSalida!=null)

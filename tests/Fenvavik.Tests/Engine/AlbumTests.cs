@@ -22,11 +22,11 @@ namespace Fenvavik.Tests.Engine
 	{
 		public const string Plantilla =
 			"<Album Clave=\"boda\" AnchoPapel=\"200\" AltoPapel=\"100\">" +
-			"<Plantilla Clave=\"tapa\" Especial=\"cover\" Papel=\"#FFFFFFFF\"><Capa Clave=\"fotos\">" +
+			"<Plantilla Clave=\"tapa\" Especial=\"cover\" Papel=\"#FFFFFFFF\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"50;10;100;80\" /></Capa></Plantilla>" +
-			"<Plantilla Clave=\"doble\" Papel=\"#FFFFFFFF\"><Capa Clave=\"fotos\">" +
+			"<Plantilla Clave=\"doble\" Papel=\"#FFFFFFFF\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"10;10;80;80\" /><MarcoFoto Clave=\"f2\" Caja=\"110;10;80;80\" /></Capa></Plantilla>" +
-			"<Plantilla Clave=\"titulo\" Papel=\"#FF00FF00\"><Capa Clave=\"fotos\">" +
+			"<Plantilla Clave=\"titulo\" Papel=\"#FF00FF00\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"100;0;100;100\" />" +
 			"<MarcoTexto Clave=\"t1\" Caja=\"5;5;90;20\" Texto=\"\" Fuente=\"DejaVu Sans\" Puntos=\"14\" /></Capa></Plantilla>" +
 			"</Album>";

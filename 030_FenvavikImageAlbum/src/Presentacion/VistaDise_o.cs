@@ -1,0 +1,132 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Figuras;
+using Fenvavik.ImageAlbum.Renderizado;
+using Fenvavik.ImageAlbum.Rendering.Gdi;
+using Fenvavik.Util.Traza;
+
+namespace Fenvavik.ImageAlbum.Presentacion
+{
+	/// <summary>
+	/// Vista de un diseño: dibuja una hoja en un área de un Graphics (pantalla, miniatura), capa a
+	/// capa, preguntando a su clasificador cómo dibujar cada figura.
+	/// </summary>
+	public sealed class VistaDiseño
+	{
+		private IClasificadorFigura clasificador;
+		private TemaAlbum temaSeleccionado;
+
+		public VistaDiseño()
+		{
+		}
+
+		/// <summary>Sin clasificador cada figura se dibuja con su propio tema.</summary>
+		public IClasificadorFigura Clasificador
+		{
+			get { return clasificador; }
+			set { clasificador = value; }
+		}
+
+		/// <summary>Tema del álbum con que se dibuja; null es el tema propio de las figuras.</summary>
+		public TemaAlbum TemaSeleccionado
+		{
+			get { return temaSeleccionado; }
+			set { temaSeleccionado = value; }
+		}
+
+		/// <summary>
+		/// Dibuja la hoja ajustada al área (en pixels del Graphics), con la opacidad de fondo de su
+		/// composición.
+		/// </summary>
+		public void Dibujar(Graphics g, PaginaComposicionBase hoja, Rectangle area)
+		{
+			if (g == null) throw new ArgumentNullException("g");
+			if (hoja == null) throw new ArgumentNullException("hoja");
+			Diseño diseño = hoja.ObtenerDiseño();
+			ComposicionAlbum composicion = hoja.Composicion;
+			GestorImagenesAlbum imagenes = (composicion == null) ? null : composicion.GestorImagenesAlbum;
+			float opacidadFondo = (composicion == null) ? 100f : composicion.OpacidadFondo;
+			IContextoTraza traza = (composicion == null) ? new ContextoTraza() : composicion.Traza;
+			GraphicsState estadoInicial = g.Save();
+			try
+			{
+				g.TranslateTransform(area.X, area.Y);
+				g.ScaleTransform(area.Width / Math.Max(1f, diseño.Tamaño.Width), area.Height / Math.Max(1f, diseño.Tamaño.Height));
+				using (SuperficieGdiRaster superficie = new SuperficieGdiRaster(traza, g))
+				{
+					DibujarDiseño(new ContextoGrafico(this, g), diseño, new Renderizador(superficie), imagenes, opacidadFondo);
+				}
+			}
+			finally
+			{
+				g.Restore(estadoInicial);
+			}
+		}
+
+		private void DibujarDiseño(ContextoGrafico contexto, Diseño diseño, IRenderizadorDiseño renderizador, GestorImagenesAlbum imagenes, float opacidadFondo)
+		{
+			ISuperficieRenderizado superficie = renderizador.Superficie;
+			Color fondo = diseño.Papel.ColorRelleno;
+			if (fondo.A != 0)
+			{
+				int alfa = (int)Math.Round(fondo.A * Math.Max(0f, Math.Min(100f, opacidadFondo)) / 100f);
+				using (Brush brush = new SolidBrush(Color.FromArgb(alfa, fondo)))
+				{
+					superficie.FillPolygon(brush, new PointF[] {
+						new PointF(0, 0), new PointF(diseño.Tamaño.Width, 0),
+						new PointF(diseño.Tamaño.Width, diseño.Tamaño.Height), new PointF(0, diseño.Tamaño.Height) });
+				}
+			}
+			foreach (Capa capa in diseño.Capas)
+			{
+				foreach (Figura figura in capa.Figuras)
+				{
+					EstiloFigura estiloFigura = new EstiloFigura(figura, temaSeleccionado);
+					if (clasificador != null)
+					{
+						clasificador.ObtenerEstiloFigura(contexto, capa, figura, estiloFigura);
+					}
+					if (estiloFigura.OmitirFigura)
+					{
+						continue;
+					}
+					IEstadoSuperficie estado = superficie.Save();
+					try
+					{
+						figura.Renderizar(renderizador, imagenes, estiloFigura);
+					}
+					finally
+					{
+						superficie.Restore(estado);
+					}
+				}
+			}
+		}
+
+		/// <summary>Renderizador de la vista: solo da la superficie.</summary>
+		private sealed class Renderizador : IRenderizadorDiseño
+		{
+			private SuperficieGdiRaster superficie;
+
+			public Renderizador(SuperficieGdiRaster superficie)
+			{
+				this.superficie = superficie;
+			}
+
+			public ISuperficieRenderizado Superficie
+			{
+				get { return superficie; }
+			}
+
+			public void ComenzarCapa(Capa capa) { }
+
+			public void FinalizarCapa() { }
+
+			public void ComenzarFigura(Capa capa, Figura figura) { }
+
+			public void FinalizarFigura() { }
+		}
+	}
+}
