@@ -60,6 +60,24 @@ namespace Fenvavik.ImageAlbum
 
 		public abstract void EstablecerCatalogoImagenes(CatalogoImagenes catalogoImagenes);
 
+		public abstract bool TieneCatalogoTexturas { get; }
+
+		public abstract Fenvavik.ImageAlbum.Catalogacion.Texturas.CatalogoTexturas CatalogoTexturas { get; }
+
+		public abstract void EstablecerCatalogoTexturas(Fenvavik.ImageAlbum.Catalogacion.Texturas.CatalogoTexturas catalogoTexturas);
+
+		public abstract bool TieneCatalogoCliparts { get; }
+
+		public abstract Fenvavik.ImageAlbum.Catalogacion.Cliparts.CatalogoCliparts CatalogoCliparts { get; }
+
+		public abstract void EstablecerCatalogoCliparts(Fenvavik.ImageAlbum.Catalogacion.Cliparts.CatalogoCliparts catalogoCliparts);
+
+		public abstract bool TieneCatalogoMascaras { get; }
+
+		public abstract Fenvavik.ImageAlbum.Catalogacion.Mascaras.CatalogoMascaras CatalogoMascaras { get; }
+
+		public abstract void EstablecerCatalogoMascaras(Fenvavik.ImageAlbum.Catalogacion.Mascaras.CatalogoMascaras catalogoMascaras);
+
 		public virtual bool UtilizaImagen(string clave)
 		{
 			foreach (PlantillaAlbum plantilla in plantillas)

@@ -1,6 +1,9 @@
 using System.Drawing;
 using Fenvavik.ImageAlbum.Almacenamiento;
+using Fenvavik.ImageAlbum.Catalogacion.Cliparts;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.Catalogacion.Mascaras;
+using Fenvavik.ImageAlbum.Catalogacion.Texturas;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.Tipografia;
@@ -18,6 +21,9 @@ namespace Fenvavik.ImageAlbum
 		private GestorImagenesAlbum gestorImagenes;
 		private GestorFuentesAlbum gestorFuentes = new GestorFuentesAlbum();
 		private CatalogoImagenes catalogoImagenes;
+		private CatalogoTexturas catalogoTexturas;
+		private CatalogoCliparts catalogoCliparts;
+		private CatalogoMascaras catalogoMascaras;
 		private TipoEncuadreAlbum tipoEncuadre = TipoEncuadreAlbum.Rellenar;
 
 		public AlbumMaestro(IContextoTraza traza, string claveModelo, SizeF tamañoPapel) : base(traza, claveModelo)
@@ -77,6 +83,51 @@ namespace Fenvavik.ImageAlbum
 		{
 			this.catalogoImagenes = catalogoImagenes;
 			gestorImagenes.Catalogo = catalogoImagenes;
+		}
+
+		public override bool TieneCatalogoTexturas
+		{
+			get { return catalogoTexturas != null; }
+		}
+
+		public override CatalogoTexturas CatalogoTexturas
+		{
+			get { return catalogoTexturas; }
+		}
+
+		public override void EstablecerCatalogoTexturas(CatalogoTexturas catalogoTexturas)
+		{
+			this.catalogoTexturas = catalogoTexturas;
+		}
+
+		public override bool TieneCatalogoCliparts
+		{
+			get { return catalogoCliparts != null; }
+		}
+
+		public override CatalogoCliparts CatalogoCliparts
+		{
+			get { return catalogoCliparts; }
+		}
+
+		public override void EstablecerCatalogoCliparts(CatalogoCliparts catalogoCliparts)
+		{
+			this.catalogoCliparts = catalogoCliparts;
+		}
+
+		public override bool TieneCatalogoMascaras
+		{
+			get { return catalogoMascaras != null; }
+		}
+
+		public override CatalogoMascaras CatalogoMascaras
+		{
+			get { return catalogoMascaras; }
+		}
+
+		public override void EstablecerCatalogoMascaras(CatalogoMascaras catalogoMascaras)
+		{
+			this.catalogoMascaras = catalogoMascaras;
 		}
 
 		public override void ValidarImagenesFiguras(ContextoPreFlight contexto)

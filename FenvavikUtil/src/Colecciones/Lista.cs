@@ -30,6 +30,8 @@ namespace Fenvavik.Util.Colecciones
 			/// El siguiente; tras el último, el primero otra vez.
 			/// </summary>
 			public Nodo ProximoCiclico { get { return proximo ?? lista.inicio; } }
+
+			public bool EsUltimo { get { return proximo == null; } }
 		}
 
 		private Nodo inicio;

@@ -1,5 +1,4 @@
 using Fenvavik.Util.Catalogacion;
-using Fenvavik.Util.Collections;
 
 namespace Fenvavik.ImageAlbum.Catalogacion.Mascaras
 {
