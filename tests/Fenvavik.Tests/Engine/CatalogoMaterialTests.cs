@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using Fenvavik.ImageAlbum.Almacenamiento;
+using System.Collections.Generic;
+using Fenvavik.ImageAlbum.Catalogacion.Albumes;
 using Fenvavik.ImageAlbum.Catalogacion.Texturas;
 using Fenvavik.Util.Catalogacion;
 using Fenvavik.Util.Traza;
@@ -61,6 +63,43 @@ namespace Fenvavik.Tests.Engine
 			Assert.Equal(4, volumen.Cuenta);
 			Assert.Equal(2, fondos2.Archivos.Count);
 			Assert.True(File.Exists(nuevo.Info.Ubicacion));
+		}
+	
+		[Fact]
+		public void TheAlbumCatalogFindsTheTemplatesOfEachFamilyFolderDownToTheGivenDepth()
+		{
+			Crear(Path.Combine("Bodas", "Clasica", "boda.xml"));
+			Crear(Path.Combine("Bodas", "Clasica", "catalog.xml"));
+			using (System.Drawing.Bitmap miniatura = new System.Drawing.Bitmap(4, 4))
+			{
+				Directory.CreateDirectory(Path.Combine(carpeta, "Bodas"));
+				miniatura.Save(Path.Combine(carpeta, "Bodas", "bodas.png"));
+			}
+			Directory.CreateDirectory(Path.Combine(carpeta, "Vacio"));
+			IContextoTraza traza = new ContextoTraza();
+			CatalogoAlbumes catalogo = new CatalogoAlbumes(traza, new GestorAlmacenamientoAlbum(traza));
+			List<ArchivoCatalogoAlbumes> agregados = new List<ArchivoCatalogoAlbumes>();
+			catalogo.AlAgregarAlbum += delegate(object sender, AgregarAlbumEventArgs e) { agregados.Add(e.Archivo); };
+
+			catalogo.Explorar(carpeta, 0, null);
+
+			Assert.Equal(2, catalogo.CarpetaRaiz.Carpetas.Count);
+			CarpetaCatalogoAlbumes bodas = (CarpetaCatalogoAlbumes)catalogo.CarpetaRaiz.Carpetas[0];
+			Assert.True(bodas.ExisteAlbumDescendiente());
+			Assert.False(bodas.TieneAlbumes);
+			Assert.Equal(new System.Drawing.Size(4, 4), bodas.ImagenMiniatura.Size);
+			Assert.False(((CarpetaCatalogoAlbumes)catalogo.CarpetaRaiz.Carpetas[1]).ExisteAlbumDescendiente());
+			// One album (the catalog file is not one), announced once, in its own folder.
+			ArchivoCatalogoAlbumes boda = Assert.Single(agregados);
+			CarpetaCatalogoAlbumes clasica = (CarpetaCatalogoAlbumes)bodas.Carpetas[0];
+			Assert.Same(clasica, boda.CarpetaSuperior);
+			Assert.Same(boda, Assert.Single(clasica.Albumes));
+			Assert.Equal("boda.xml", boda.ArchivoCatalogo.Info.Nombre);
+
+			// One level down only: the family is there, its template folder is not explored.
+			catalogo.Explorar(carpeta, 1, null);
+			Assert.False(((CarpetaCatalogoAlbumes)catalogo.CarpetaRaiz.Carpetas[0]).ExisteAlbumDescendiente());
+			catalogo.Dispose();
 		}
 	}
 }
