@@ -456,11 +456,11 @@ namespace fenvavik.iDesk
 				LoadControl(oVirtualTPVControl.Control);
 
 				appearancePath = iDeskConstants.GetCatalogNavigatorAppearancePath();
-				oCatalogNavigatorControl = new iDeskCatalogNavigatorControler(imagesPath, translator, (iDeskCatalogNavigatorAppearance)AppearanceManager.LoadAppearance(appearancePath, typeof(iDeskCatalogNavigatorAppearance)), oIDeskToolbarAppearance);
+				oCatalogNavigatorControl = new iDeskCatalogNavigatorControler(imagesPath, translator, (iDeskCatalogNavigatorAppearance)AppearanceManager.LoadAppearance(appearancePath, typeof(iDeskCatalogNavigatorAppearance)), oIDeskToolbarAppearance, oConfig, bd, oConfig.CurrencyFormat);
 				oCatalogNavigatorControl.OpenCartClick      += OnViewCatalogNavigator_OpenCartClick;
 				oCatalogNavigatorControl.OpenPriceListClick += OnViewCatalogNavigator_OpenPriceListClick;
-				oCatalogNavigatorControl.ButtonRight1       += OnViewCatalogNavigator_ButtonNextClick;
-				oCatalogNavigatorControl.ButtonRight2       += OnViewCatalogNavigator_ButtonPreviousClick;
+				oCatalogNavigatorControl.OnRight1Click      += OnViewCatalogNavigator_ButtonNextClick;
+				oCatalogNavigatorControl.OnRight2Click      += OnViewCatalogNavigator_ButtonPreviousClick;
 				LoadControl(oCatalogNavigatorControl.Control);
 
 				appearancePath = iDeskConstants.GetSelectFolderAppearancePath();
