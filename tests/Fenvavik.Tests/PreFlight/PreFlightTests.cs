@@ -6,11 +6,15 @@ using System.IO;
 using System.Windows.Forms;
 using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
+using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Exportacion;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.PreFlight;
+using Fenvavik.ImageAlbum.Productos;
+using Fenvavik.ImageAlbum.Renderizado;
+using Fenvavik.Util.Configuracion.Idiomas;
 using Fenvavik.IOF;
 using Fenvavik.Tests.Engine;
 using AplicacionPreFlight = AplicacionFenvavik.Aplicacion;
@@ -46,11 +50,15 @@ namespace Fenvavik.Tests.PreFlight
 		}
 
 		/// <summary>A produced album whose title sheet names the given font.</summary>
-		private string ProducirSpool(string carpeta, string fuente)
+		private string ProducirSpool(string carpeta, string fuente, out string foto)
 		{
 			CatalogoImagenes catalogo = prueba.CrearCatalogo();
-			catalogo.AgregarArchivos(new string[] { prueba.CrearFoto(carpeta + ".png", 1200, 800, Color.Red, 10) });
-			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(catalogo), true);
+			foto = prueba.CrearFoto(carpeta + ".png", 1200, 800, Color.Red, 10);
+			catalogo.AgregarArchivos(new string[] { foto });
+			Album album = prueba.AbrirAlbum(catalogo);
+			ComposicionAlbum composicion = new ComposicionAlbum(prueba.Traza, album, new ProductoALBUM("A20", "Album 20x10", new SizeF(200, 100)));
+			new CompositorComposicion(prueba.Traza, TraductorNeutro.Traductor, true, 100f)
+				.ComponerComposicion(album, composicion.Producto, composicion, new MaquetadorALBUMManual(prueba.Traza));
 			MarcoTexto titulo = (MarcoTexto)composicion.Hojas[2].ObtenerDiseño().Figuras.Buscar("t1");
 			titulo.Texto = "Fin";
 			titulo.Fuente.Familia = fuente;
@@ -88,7 +96,8 @@ namespace Fenvavik.Tests.PreFlight
 		public void CheckingASpoolListsEverySheetSumsItUpAndEndsOk()
 		{
 			Modelo modelo;
-			FormMarco form = Comprobar(ProducirSpool("preflight-ok", FontFamily.GenericSansSerif.Name), out modelo);
+			string foto;
+			FormMarco form = Comprobar(ProducirSpool("preflight-ok", FontFamily.GenericSansSerif.Name, out foto), out modelo);
 
 			Assert.Equal(3, form.ListaHojas.CuentaHojas);
 			Assert.Equal(3, modelo.HojasComprobadas);
@@ -104,13 +113,35 @@ namespace Fenvavik.Tests.PreFlight
 		public void AMissingFontIsListedAndTheCheckEndsWithErrorsUnlessCancelled()
 		{
 			Modelo modelo;
-			FormMarco form = Comprobar(ProducirSpool("preflight-font", "No Such Font Family"), out modelo);
+			string foto;
+			FormMarco form = Comprobar(ProducirSpool("preflight-font", "No Such Font Family", out foto), out modelo);
 
 			Assert.Equal(1, modelo.FuentesFaltantes);
 			Assert.Contains("Missing fonts:\r\nNo Such Font Family", form.TextoSumario);
 			Assert.Equal(SituacionPreFlight.ConErrores, AplicacionPreFlight.Instancia.ExitCode);
 			form.Comandos.EfectuarComando(IdComando.CANCELAR);
 			Assert.Equal(SituacionPreFlight.Cancelado, AplicacionPreFlight.Instancia.ExitCode);
+		}
+
+		[Fact]
+		public void APhotoMissingFromTheSpoolMarksItsSheetWithAnError()
+		{
+			string foto;
+			string spool = ProducirSpool("preflight-photo", FontFamily.GenericSansSerif.Name, out foto);
+			// The spool carries its own copies of the photos: the one of the cover is removed.
+			using (TrabajoRenderizadoAlbum trabajo = new GestorAlmacenamientoAlbum(prueba.Traza).RecuperarTrabajoRenderizado(
+				new AlmacenamientoAlbumNoEditable(prueba.Traza), null, new GestorImportacionAlbum(prueba.Traza, prueba.Carpeta), spool))
+			{
+				File.Delete(trabajo.Composicion.CatalogoImagenes.Archivos[0].UbicacionOriginal);
+			}
+			Modelo modelo;
+			FormMarco form = Comprobar(spool, out modelo);
+
+			Assert.Equal(1, modelo.HojasConError);
+			Assert.Contains("This sheet has errors", form.ListaHojas.ObtenerTextoHoja(0));
+			Assert.Contains("This sheet has errors", form.TextoSumario);
+			Assert.Equal(SituacionPreFlight.ConErrores, AplicacionPreFlight.Instancia.ExitCode);
+			form.Comandos.EfectuarComando(IdComando.CONTINUAR);
 		}
 	}
 }
