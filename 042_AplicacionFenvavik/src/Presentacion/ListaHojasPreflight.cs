@@ -156,7 +156,7 @@ namespace AplicacionFenvavik.Presentacion
 				miniaturas.Images.Add(e.Miniatura);
 				item.ImageIndex	= miniaturas.Images.Count - 1;
 			}
-			item.Text	= ObtenerTituloHoja(e.Hoja) + "\r\n" + ObtenerTextoSituacion(e.Hoja);
+			item.Text	= ObtenerTituloHoja(e.Hoja) + ": " + ObtenerTextoSituacion(e.Hoja);
 			if(e.Hoja.SituacionPreFlight.TieneError)item.ForeColor	= Color.Red;
 			else if(e.Hoja.SituacionPreFlight.TieneAdvertencia)item.ForeColor	= Color.DarkOrange;
 			ListaHojasPreflightEventHandler	manejador	= HojaComprobada;
