@@ -26,6 +26,16 @@ namespace fenvavik.iDesk
 			get{return ideskconfig;}
 			set{ideskconfig=value;}
 		}
+
+		/// <summary>
+		/// The FTP of the saved albums (CatalogSavingType.Save).
+		/// </summary>
+		public FTPConfig SaveFTP = new FTPConfig();
+
+		public FTPConfig GetFTPConfig(CatalogSavingType type)
+		{
+			return SaveFTP;
+		}
 			
 			
 		/// <summary>

@@ -1,5 +1,6 @@
 using fenvavik.ODBDManager.Bases;
 using fenvavik.utils.Database;
+using fenvavik.ProductModel.Material;
 
 namespace fenvavik.PRBDManager.Materials
 {
@@ -10,6 +11,14 @@ namespace fenvavik.PRBDManager.Materials
 	{
 		public MaterialControl(DataBaseConnection bd)
 			: base(bd) { }
+
+		/// <summary>
+		/// Every material of the table, with whether it has been downloaded.
+		/// </summary>
+		public Material[] findAllMaterials()
+		{
+			return FindRows<Material>("SELECT MaterialID, Downloaded AS MaterialDownloaded, MaterialName, MaterialFolderPath, MaterialZipPath, MaterialIconPath, MaterialForceDownload, MaterialMode, MaterialLanguageVariable FROM PRMATERIALS ORDER BY MaterialID");
+		}
 
 		public void markAsDownloadByMaterialID(uint materialID, bool downloaded, bool transaction)
 		{

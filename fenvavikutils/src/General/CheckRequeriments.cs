@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Net;
 using System.Net.NetworkInformation;
+using System.Net.Sockets;
 
 namespace fenvavik.utils.CheckRequeriments.Objects
 {
@@ -24,6 +26,30 @@ namespace fenvavik.utils.CheckRequeriments.Objects
 		public bool checkInternet()
 		{
 			return NetworkInterface.GetIsNetworkAvailable();
+		}
+
+		/// <summary>
+		/// Whether the host can be reached: its name resolves within three seconds and, when it
+		/// is given as "host:port", a connection to that port opens within three seconds.
+		/// </summary>
+		public bool checkInternet(string host)
+		{
+			try
+			{
+				string[] parts = host.Split(':');
+				IAsyncResult lookup = Dns.BeginGetHostAddresses(parts[0], null, null);
+				if (!lookup.AsyncWaitHandle.WaitOne(3000))
+					return false;
+				IPAddress[] addresses = Dns.EndGetHostAddresses(lookup);
+				if (addresses.Length == 0 || parts.Length < 2)
+					return addresses.Length > 0;
+				using (TcpClient client = new TcpClient(addresses[0].AddressFamily))
+					return client.ConnectAsync(addresses[0], int.Parse(parts[1])).Wait(3000) && client.Connected;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
 		}
 	}
 

@@ -127,5 +127,7 @@ CREATE TABLE PRLISTPRODUCTS (
 
 CREATE TABLE PRMATERIALS (
 	MaterialID INTEGER PRIMARY KEY,
-	Downloaded BIT
+	Downloaded BIT,
+	MaterialName TEXT, MaterialFolderPath TEXT, MaterialZipPath TEXT, MaterialIconPath TEXT,
+	MaterialForceDownload BIT, MaterialMode INTEGER, MaterialLanguageVariable TEXT
 );

@@ -68,6 +68,33 @@ namespace fenvavik.utils.Image
 		}
 
 		/// <summary>
+		/// PNG file of the bitmap (the stamps of the catalogues), its folder made when missing.
+		/// </summary>
+		public static void SaveBitmapAsPng(Bitmap image, string fileName)
+		{
+			string folder = Path.GetDirectoryName(fileName);
+			if (folder.Length > 0)
+				Directory.CreateDirectory(folder);
+			image.Save(fileName, ImageFormat.Png);
+		}
+
+		/// <summary>
+		/// The stamp (EXIF thumbnail) the image file carries, or null when it has none.
+		/// </summary>
+		public Bitmap ReadStampAsBitmap(string fileName)
+		{
+			using (FileStream stream = File.OpenRead(fileName))
+			using (System.Drawing.Image image = System.Drawing.Image.FromStream(stream, false, false))
+			{
+				if (!image.PropertyIdList.Contains(0x501B))
+					return null;
+				using (MemoryStream stamp = new MemoryStream(image.GetPropertyItem(0x501B).Value))
+				using (System.Drawing.Image thumbnail = System.Drawing.Image.FromStream(stamp))
+					return new Bitmap(thumbnail);
+			}
+		}
+
+		/// <summary>
 		/// JPEG of the image; qFactor is the compression as the callers give it, 2 (best) to 255
 		/// (smallest). bitsPerPixel is not used: JPEG is written at 24 bits.
 		/// </summary>
