@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
-using Fenvavik.ImageAlbum.PreFlight;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum
@@ -44,6 +43,8 @@ namespace Fenvavik.ImageAlbum
 		/// <summary>Cómo entran las fotos en los marcos al maquetar.</summary>
 		public abstract TipoEncuadreAlbum TipoEncuadre { get; set; }
 
+		public abstract SumarioAlbum ObtenerSumario();
+
 		public abstract AlbumMaestro Maestro { get; }
 
 		public abstract bool EsAlbumMaestro { get; }
@@ -58,6 +59,24 @@ namespace Fenvavik.ImageAlbum
 		public abstract CatalogoImagenes CatalogoImagenes { get; }
 
 		public abstract void EstablecerCatalogoImagenes(CatalogoImagenes catalogoImagenes);
+
+		public abstract bool TieneCatalogoTexturas { get; }
+
+		public abstract Fenvavik.ImageAlbum.Catalogacion.Texturas.CatalogoTexturas CatalogoTexturas { get; }
+
+		public abstract void EstablecerCatalogoTexturas(Fenvavik.ImageAlbum.Catalogacion.Texturas.CatalogoTexturas catalogoTexturas);
+
+		public abstract bool TieneCatalogoCliparts { get; }
+
+		public abstract Fenvavik.ImageAlbum.Catalogacion.Cliparts.CatalogoCliparts CatalogoCliparts { get; }
+
+		public abstract void EstablecerCatalogoCliparts(Fenvavik.ImageAlbum.Catalogacion.Cliparts.CatalogoCliparts catalogoCliparts);
+
+		public abstract bool TieneCatalogoMascaras { get; }
+
+		public abstract Fenvavik.ImageAlbum.Catalogacion.Mascaras.CatalogoMascaras CatalogoMascaras { get; }
+
+		public abstract void EstablecerCatalogoMascaras(Fenvavik.ImageAlbum.Catalogacion.Mascaras.CatalogoMascaras catalogoMascaras);
 
 		public virtual bool UtilizaImagen(string clave)
 		{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.PreFlight;
 
@@ -106,6 +107,44 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return new NumeracionHoja(composicion.Hojas.IndiceDe(this) + 1); }
 		}
 
+		/// <summary>Número de una hoja normal entre las hojas normales; el nombre de una especial.</summary>
+		public string TituloBreve
+		{
+			get
+			{
+				if (EsHojaEspecial)
+				{
+					return Titulo;
+				}
+				int numero = 0;
+				foreach (PaginaComposicionBase hoja in composicion.Hojas)
+				{
+					if (hoja.EsHojaNormal)
+					{
+						numero++;
+					}
+					if (hoja == this)
+					{
+						break;
+					}
+				}
+				return numero.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			}
+		}
+
+		/// <summary>Nombre de la hoja; si aún no lo tiene, el literal de hoja con su número o la clave de su plantilla.</summary>
+		public string Titulo
+		{
+			get
+			{
+				if (nombre.Length > 0)
+				{
+					return nombre;
+				}
+				return EsHojaNormal ? LiteralesAlbum.Hoja + TituloBreve : plantilla.Clave;
+			}
+		}
+
 		public bool EsHojaNormal
 		{
 			get { return !EsHojaEspecial; }
@@ -131,6 +170,27 @@ namespace Fenvavik.ImageAlbum.Composicion
 				}
 				return false;
 			}
+		}
+
+		/// <summary>Fotos del catálogo que muestran los marcos de la hoja, sin repetir.</summary>
+		public ArchivoCatalogoImagenes[] ObtenerImagenesUtilizadas()
+		{
+			ArrayList fotos = new ArrayList();
+			CatalogoImagenes catalogo = composicion.CatalogoImagenes;
+			foreach (Figura figura in diseño.Figuras)
+			{
+				MarcoConImagen marco = figura as MarcoConImagen;
+				if (marco == null || !marco.TieneImagen || catalogo == null)
+				{
+					continue;
+				}
+				ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(marco.ClaveImagen);
+				if (archivo != null && !fotos.Contains(archivo))
+				{
+					fotos.Add(archivo);
+				}
+			}
+			return (ArchivoCatalogoImagenes[])fotos.ToArray(typeof(ArchivoCatalogoImagenes));
 		}
 
 		/// <summary>Añade una figura encima de las demás.</summary>

@@ -7,7 +7,6 @@ using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
-using Fenvavik.ImageAlbum.PreFlight;
 using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.Util.Configuracion.Idiomas;
 using Fenvavik.Util.Traza;
@@ -23,11 +22,11 @@ namespace Fenvavik.Tests.Engine
 	{
 		public const string Plantilla =
 			"<Album Clave=\"boda\" AnchoPapel=\"200\" AltoPapel=\"100\">" +
-			"<Plantilla Clave=\"tapa\" Especial=\"cover\" Papel=\"#FFFFFFFF\"><Capa Clave=\"fotos\">" +
+			"<Plantilla Clave=\"tapa\" Especial=\"cover\" Papel=\"#FFFFFFFF\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"50;10;100;80\" /></Capa></Plantilla>" +
-			"<Plantilla Clave=\"doble\" Papel=\"#FFFFFFFF\"><Capa Clave=\"fotos\">" +
+			"<Plantilla Clave=\"doble\" Papel=\"#FFFFFFFF\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"10;10;80;80\" /><MarcoFoto Clave=\"f2\" Caja=\"110;10;80;80\" /></Capa></Plantilla>" +
-			"<Plantilla Clave=\"titulo\" Papel=\"#FF00FF00\"><Capa Clave=\"fotos\">" +
+			"<Plantilla Clave=\"titulo\" Papel=\"#FF00FF00\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"100;0;100;100\" />" +
 			"<MarcoTexto Clave=\"t1\" Caja=\"5;5;90;20\" Texto=\"\" Fuente=\"DejaVu Sans\" Puntos=\"14\" /></Capa></Plantilla>" +
 			"</Album>";
@@ -237,7 +236,12 @@ namespace Fenvavik.Tests.Engine
 			titulo.Texto = "Ana y Luis";
 			titulo.Fuente.Color = Color.Navy;
 			string archivo = Path.Combine(prueba.Carpeta, "pedido", ArchivosConocidos.album + ArchivosConocidos.ExtensionArchivoComposicion);
-			prueba.Gestor.AlmacenarComposicion(composicion, prueba.Almacenamiento, archivo);
+			System.Collections.ArrayList progreso = new System.Collections.ArrayList();
+			GestorAlmacenamientoAlbum gestor = new GestorAlmacenamientoAlbum(prueba.Traza);
+			gestor.AlProgresar += delegate(object sender, AlmacenamientoAlbumEventArgs e) { progreso.Add(e.Porcentaje); };
+			gestor.AlmacenarComposicion(composicion, prueba.Almacenamiento, archivo);
+			// Saving reports its progress sheet by sheet.
+			Assert.Equal(new object[] { 0, 33, 66, 100 }, progreso.ToArray());
 
 			CatalogoImagenes otroCatalogo = prueba.CrearCatalogo();
 			ComposicionAlbum leida = prueba.Gestor.RecuperarComposicion(prueba.Almacenamiento, null, otroCatalogo, composicion.Producto, archivo);
