@@ -189,7 +189,7 @@ namespace fenvavik.CommonControls
 			this.lbTitle.FlatMode = true;
 			this.lbTitle.Location = new System.Drawing.Point(0, 0);
 			this.lbTitle.Name = "lbTitle";
-			this.lbTitle.Padding = new System.Windows.Forms.Padding(3, 0, 3, 0);
+			this.lbTitle.Padding = new System.Drawing.Size(3, 0);
 			this.lbTitle.Size = new System.Drawing.Size(284, 30);
 			this.lbTitle.SupportThemes = false;
 			this.lbTitle.TabIndex = 44;
@@ -209,7 +209,7 @@ namespace fenvavik.CommonControls
 			this.ultraLabel1.HotTracking = true;
 			this.ultraLabel1.Location = new System.Drawing.Point(253, 0);
 			this.ultraLabel1.Name = "ultraLabel1";
-			this.ultraLabel1.Padding = new System.Windows.Forms.Padding(10, 0, 10, 0);
+			this.ultraLabel1.Padding = new System.Drawing.Size(10, 0);
 			this.ultraLabel1.Size = new System.Drawing.Size(31, 30);
 			this.ultraLabel1.SupportThemes = false;
 			this.ultraLabel1.TabIndex = 44;
