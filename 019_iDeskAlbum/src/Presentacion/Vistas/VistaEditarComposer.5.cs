@@ -8,11 +8,6 @@ using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Composicion;
-using Fenvavik.ImageAlbum.Composicion.Impresion;
-using Fenvavik.ImageAlbum.Operacion.Comandos;
-using Fenvavik.ImageAlbum.Paginacion;
-using Fenvavik.ImageAlbum.Operacion;
-using Fenvavik.ImageAlbum.Operacion.Configuracion;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinEditors;
@@ -21,7 +16,6 @@ using iDeskAlbum.Configuracion;
 using iDeskAlbum.Controles.OrdenarLista;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Dialogos;
-using iDeskProductNavigator.Elementos;
 using WiewInterfaces;
 
 namespace iDeskAlbum.Presentacion.Vistas
