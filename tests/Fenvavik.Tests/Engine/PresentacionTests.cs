@@ -2,6 +2,7 @@ using System.Drawing;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.Presentacion;
 using Xunit;
@@ -59,6 +60,32 @@ namespace Fenvavik.Tests.Engine
 			using (Bitmap miniatura = Dibujar(vista, composicion.Hojas[0]))
 			{
 				Assert.Equal(Color.White.ToArgb(), miniatura.GetPixel(50, 25).ToArgb());
+			}
+		}
+	
+		[Fact]
+		public void TheSheetViewerShowsTheSheetAndWarnsOfAPhotoPrintedAtLowResolution()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			// 60 px across a 100 mm frame: far below the minimum resolution.
+			catalogo.AgregarArchivos(new string[] { prueba.CrearFoto("visor.png", 60, 40, Color.Blue, 10) });
+			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(catalogo), true);
+			using (CtrlVisorHojaAlbum visor = new CtrlVisorHojaAlbum())
+			using (Bitmap pantalla = new Bitmap(216, 116))
+			{
+				visor.Size = pantalla.Size;
+				visor.TextoAlertaResolucion = "LOW";
+				visor.CargarHoja(composicion.Hojas[0]);
+				visor.DrawToBitmap(pantalla, new Rectangle(Point.Empty, pantalla.Size));
+
+				// The paper fills the viewer less an 8 px border: the frame centre is blue.
+				Assert.Equal(new Rectangle(8, 8, 200, 100), visor.ObtenerAreaPapel());
+				Assert.Equal(Color.Blue.ToArgb(), pantalla.GetPixel(108, 70).ToArgb());
+				int rojos = 0;
+				for (int x = 58; x < 108; x++)
+					for (int y = 18; y < 40; y++)
+						if (pantalla.GetPixel(x, y).R > 150 && pantalla.GetPixel(x, y).B < 100) rojos++;
+				Assert.True(rojos > 0);
 			}
 		}
 	}
