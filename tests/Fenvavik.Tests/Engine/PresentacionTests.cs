@@ -2,6 +2,7 @@ using System.Drawing;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.Presentacion;
@@ -86,6 +87,32 @@ namespace Fenvavik.Tests.Engine
 					for (int y = 18; y < 40; y++)
 						if (pantalla.GetPixel(x, y).R > 150 && pantalla.GetPixel(x, y).B < 100) rojos++;
 				Assert.True(rojos > 0);
+			}
+		}
+	
+		[Fact]
+		public void TheSheetListShowsEverySheetInMiniatureMarksTheActiveOneAndReportsTheSelection()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			catalogo.AgregarArchivos(new string[] { prueba.CrearFoto("lista.png", 60, 40, Color.Red, 11) });
+			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(catalogo), true);
+			using (CtrlListaHojasAlbum lista = new CtrlListaHojasAlbum())
+			{
+				lista.CreateControl();
+				lista.TamañoMiniaturas = new Size(100, 50);
+				lista.ColorMarcador = Color.Lime;
+				PaginaComposicionBase elegida = null;
+				lista.SeleccionModificada += delegate(object sender, ListaHojasSeleccionModificadaEventArgs e) { elegida = e.HojaSeleccionada; };
+
+				lista.CargarComposicion(composicion, OpcionesListaHojasAlbum.Ninguna);
+
+				Assert.Equal(composicion.Hojas.Cuenta, lista.Items.Count);
+				Assert.Equal(Color.Red.ToArgb(), ((Bitmap)lista.LargeImageList.Images[0]).GetPixel(50, 25).ToArgb());
+				lista.EstablecerHojaActiva(composicion.Hojas[0]);
+				Assert.Equal(Color.Lime.ToArgb(), ((Bitmap)lista.LargeImageList.Images[0]).GetPixel(1, 25).ToArgb());
+				lista.SeleccionarHoja(composicion.Hojas[1], true);
+				Assert.Same(composicion.Hojas[1], elegida);
+				Assert.Same(composicion.Hojas[1], lista.ObtenerHojaSeleccionada());
 			}
 		}
 	}

@@ -21,5 +21,10 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 		/// menos una figura
 		/// </summary>
 		SoloHojasConContenido,
+
+		/// <summary>
+		/// Sin opciones: todas las hojas
+		/// </summary>
+		Ninguna,
 	}
 }
