@@ -44,11 +44,21 @@ namespace Fenvavik.ImageAlbum.Presentacion
 		{
 			if (g == null) throw new ArgumentNullException("g");
 			if (hoja == null) throw new ArgumentNullException("hoja");
-			Diseño diseño = hoja.ObtenerDiseño();
 			ComposicionAlbum composicion = hoja.Composicion;
-			GestorImagenesAlbum imagenes = (composicion == null) ? null : composicion.GestorImagenesAlbum;
-			float opacidadFondo = (composicion == null) ? 100f : composicion.OpacidadFondo;
-			IContextoTraza traza = (composicion == null) ? new ContextoTraza() : composicion.Traza;
+			Dibujar(g, hoja.ObtenerDiseño(), area, (composicion == null) ? null : composicion.GestorImagenesAlbum,
+				(composicion == null) ? 100f : composicion.OpacidadFondo, (composicion == null) ? new ContextoTraza() : composicion.Traza);
+		}
+
+		/// <summary>Dibuja un diseño (el de una plantilla) ajustado al área, con las imágenes dadas.</summary>
+		public void Dibujar(Graphics g, Diseño diseño, Rectangle area, GestorImagenesAlbum imagenes)
+		{
+			if (g == null) throw new ArgumentNullException("g");
+			if (diseño == null) throw new ArgumentNullException("diseño");
+			Dibujar(g, diseño, area, imagenes, 100f, (imagenes == null) ? new ContextoTraza() : imagenes.Traza);
+		}
+
+		private void Dibujar(Graphics g, Diseño diseño, Rectangle area, GestorImagenesAlbum imagenes, float opacidadFondo, IContextoTraza traza)
+		{
 			GraphicsState estadoInicial = g.Save();
 			try
 			{

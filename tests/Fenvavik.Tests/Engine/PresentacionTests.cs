@@ -3,6 +3,7 @@ using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
+using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.Presentacion;
@@ -113,6 +114,27 @@ namespace Fenvavik.Tests.Engine
 				lista.SeleccionarHoja(composicion.Hojas[1], true);
 				Assert.Same(composicion.Hojas[1], elegida);
 				Assert.Same(composicion.Hojas[1], lista.ObtenerHojaSeleccionada());
+			}
+		}
+	
+		[Fact]
+		public void TheTemplateListOffersTheTemplatesOfTheSheetsKindWithTheirFrameCount()
+		{
+			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(prueba.CrearCatalogo()), false);
+			using (CtrlListaPlantillasAlbum lista = new CtrlListaPlantillasAlbum())
+			{
+				lista.CreateControl();
+				lista.TextoNumeroDeMarcos = "Frames: {0}";
+
+				// A normal sheet: the two normal templates, not the cover.
+				lista.CargarPlantillas(composicion.Hojas[1], true);
+
+				Assert.Equal(2, lista.Items.Count);
+				Assert.Equal("Frames: 2", lista.Items[0].Text);
+				Assert.Equal("Frames: 1", lista.Items[1].Text);
+				Assert.Equal("titulo", ((PlantillaAlbum)lista.Items[1].Tag).Clave);
+				// The green paper of the title template is drawn in its thumbnail.
+				Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), ((Bitmap)lista.LargeImageList.Images[1]).GetPixel(25, 40).ToArgb());
 			}
 		}
 	}
