@@ -2,6 +2,7 @@ using System.Drawing;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
@@ -135,6 +136,42 @@ namespace Fenvavik.Tests.Engine
 				Assert.Equal("titulo", ((PlantillaAlbum)lista.Items[1].Tag).Clave);
 				// The green paper of the title template is drawn in its thumbnail.
 				Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), ((Bitmap)lista.LargeImageList.Images[1]).GetPixel(25, 40).ToArgb());
+			}
+		}
+	
+		private sealed class PorAnchura : IComparadorListaFotosAlbum
+		{
+			public int Comparar(ItemListaFotos item1, ItemListaFotos item2)
+			{
+				return item1.Archivo.TamañoPx.Width.CompareTo(item2.Archivo.TamañoPx.Width);
+			}
+		}
+
+		[Fact]
+		public void ThePhotoListShowsTheCatalogsPhotosSortsThemAndGivesTheSelectedOnes()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			catalogo.AgregarArchivos(new string[] {
+				prueba.CrearFoto("ancha.png", 90, 30, Color.Red, 12), prueba.CrearFoto("estrecha.png", 30, 60, Color.Blue, 13) });
+			using (CtrlListaFotosAlbum lista = new CtrlListaFotosAlbum())
+			{
+				lista.CreateControl();
+				lista.MostrarInfoFoto = TipoInfoFoto.Tamano;
+				ItemListaFotos[] elegidas = null;
+				lista.SeleccionModificada += delegate(object sender, ListaFotosSeleccionEventArgs e) { elegidas = e.FotosSeleccionadas; };
+
+				lista.CargarCatalogo(catalogo);
+				Assert.Equal("90 x 30", lista.Items[0].Text);
+				lista.OrdenarFotos(new PorAnchura());
+
+				Assert.Equal("30 x 60", lista.Items[0].Text);
+				Assert.Equal(catalogo.Archivos[1], lista.ObtenerArchivos()[0]);
+				lista.SeleccionarFoto(1, true);
+				Assert.Equal(new string[] { catalogo.Archivos[0].Clave }, lista.ObtenerClavesFotosSeleccionadas());
+				Assert.Same(catalogo.Archivos[0], Assert.Single(elegidas).Archivo);
+				lista.QuitarFotos(lista.ObtenerFotosSeleccionadas());
+				Assert.Null(lista.ObtenerFotoPorClave(catalogo.Archivos[0].Clave));
+				Assert.Equal(1, lista.Items.Count);
 			}
 		}
 	}

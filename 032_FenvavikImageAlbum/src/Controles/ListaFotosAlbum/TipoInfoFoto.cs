@@ -24,5 +24,20 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 		/// Texto vacio
 		/// </summary>
 		Vacio,
+
+		/// <summary>
+		/// Nombre del archivo
+		/// </summary>
+		Nombre,
+
+		/// <summary>
+		/// Tamaño en pixels
+		/// </summary>
+		Tamano,
+
+		/// <summary>
+		/// Título: el nombre sin extensión
+		/// </summary>
+		Caption,
 	}
 }
