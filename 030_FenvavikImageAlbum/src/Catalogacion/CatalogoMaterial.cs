@@ -62,6 +62,12 @@ namespace Fenvavik.ImageAlbum.Catalogacion
 			{
 				AgregarArchivo(archivo);
 			}
+			CargarConfiguracion(volumen.Raiz.Info.Ubicacion);
+		}
+
+		/// <summary>Lee la configuración propia del catálogo en su carpeta.</summary>
+		protected virtual void CargarConfiguracion(string carpeta)
+		{
 		}
 
 		private ItemCatalogoMaterial AgregarCarpeta(ItemCatalogoMaterial padre, CarpetaCatalogo carpeta)

@@ -33,6 +33,7 @@ namespace Fenvavik.Tests.Engine
 			Crear(Path.Combine("Fondos1", "b.JPG"));
 			Crear(Path.Combine("Fondos1", "notas.txt"));
 			Crear(Path.Combine("Fondos2", "c.png"));
+			File.WriteAllText(Path.Combine(carpeta, "BackgroundMenu.xml"), "<BackgroundMenu><Color>#FF0000</Color><Color>#0000FF</Color></BackgroundMenu>");
 			IContextoTraza traza = new ContextoTraza();
 			CatalogoTexturas catalogo = new CatalogoTexturas(traza, new GestorAlmacenamientoAlbum(traza));
 			Assert.True(catalogo.EsVacio);
@@ -43,6 +44,8 @@ namespace Fenvavik.Tests.Engine
 			Assert.False(catalogo.EsVacio);
 			Assert.Equal(Path.GetFullPath(carpeta), catalogo.CarpetaRaiz.CarpetaCatalogo.Info.Ubicacion);
 			Assert.Equal(2, catalogo.CarpetaRaiz.Carpetas.Count);
+			Assert.Equal(new int[] { System.Drawing.Color.Red.ToArgb(), System.Drawing.Color.Blue.ToArgb() },
+				Array.ConvertAll(catalogo.ConfiguracionFondos.Colores, c => c.ToArgb()));
 			VolumenCatalogo volumen = catalogo.CatalogoArchivos.ObtenerVolumen(0);
 			Assert.Equal(3, volumen.Cuenta);
 			Assert.Null(volumen.BuscarArchivo("Fondos1\\notas.txt"));

@@ -9,6 +9,8 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Texturas
 	/// </summary>
 	public sealed class CatalogoTexturas : CatalogoMaterial
 	{
+		private BackgroundMenuFile configuracionFondos = new BackgroundMenuFile();
+
 		public CatalogoTexturas(IContextoTraza traza, GestorAlmacenamientoAlbum gestorAlmacenamiento) : base(traza, gestorAlmacenamiento)
 		{
 		}
@@ -17,6 +19,17 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Texturas
 		public CarpetaCatalogoTexturas CarpetaRaiz
 		{
 			get { return (CarpetaCatalogoTexturas)Raiz; }
+		}
+
+		/// <summary>Colores lisos que se ofrecen como fondo, del archivo de menú de la carpeta.</summary>
+		public BackgroundMenuFile ConfiguracionFondos
+		{
+			get { return configuracionFondos; }
+		}
+
+		protected override void CargarConfiguracion(string carpeta)
+		{
+			configuracionFondos = BackgroundMenuFile.Leer(System.IO.Path.Combine(carpeta, BackgroundMenuFile.NombreArchivo));
 		}
 
 		protected override ItemCatalogoMaterial CrearCarpeta(ItemCatalogoMaterial padre, CarpetaCatalogo carpeta, int indice)
