@@ -6,6 +6,33 @@ using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum.Composicion
 {
+	public delegate void ProcesarComposicionEventHandler(object sender, ProcesarComposicionEventArgs e);
+
+	/// <summary>Progreso de la producción: la hoja producida y su miniatura, que pasa al manejador.</summary>
+	public sealed class ProcesarComposicionEventArgs : EventArgs
+	{
+		private int hojaEnProceso;
+		private int totalHojas;
+		private Bitmap miniaturaHoja;
+
+		public ProcesarComposicionEventArgs(int hojaEnProceso, int totalHojas, Bitmap miniaturaHoja)
+		{
+			this.hojaEnProceso = hojaEnProceso;
+			this.totalHojas = totalHojas;
+			this.miniaturaHoja = miniaturaHoja;
+		}
+
+		public int HojaEnProceso { get { return hojaEnProceso; } }
+
+		public int TotalHojas { get { return totalHojas; } }
+
+		public float Porcentaje { get { return (totalHojas < 1) ? 100f : 100f * hojaEnProceso / totalHojas; } }
+
+		public bool TieneMiniaturaHoja { get { return miniaturaHoja != null; } }
+
+		public Bitmap MiniaturaHoja { get { return miniaturaHoja; } }
+	}
+
 	/// <summary>
 	/// Produce el pedido de una composición con un TrabajoComposicionSpool: las fotos en la
 	/// carpeta de salida, el spool con que se renderizan y comprueban las hojas, y el trabajo en
@@ -13,6 +40,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 	/// </summary>
 	public sealed class ProcesadorComposicion : EmisorTraza, IDisposable
 	{
+		public event ProcesarComposicionEventHandler AlProcesarComposicion;
+
 		private ExportadorImagenesAlbum exportador;
 		private bool cancelacionSolicitada;
 
@@ -59,7 +88,12 @@ namespace Fenvavik.ImageAlbum.Composicion
 		internal void NotificarProgresoConMiniatura(ParametrosProduccion parametros, PaginaComposicionBase hoja, int totalHojas, int hojasProcesadas, Bitmap miniatura)
 		{
 			Traza.RegistrarSucesoF(AmbitoTraza.Trabajo, "Sheet [{0}] produced [{1}/{2}]", hoja.Clave, hojasProcesadas, totalHojas);
-			if (miniatura != null)
+			ProcesarComposicionEventHandler manejador = AlProcesarComposicion;
+			if (manejador != null)
+			{
+				manejador(this, new ProcesarComposicionEventArgs(hojasProcesadas, totalHojas, miniatura));
+			}
+			else if (miniatura != null)
 			{
 				miniatura.Dispose();
 			}

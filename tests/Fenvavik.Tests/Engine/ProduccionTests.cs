@@ -20,6 +20,7 @@ namespace Fenvavik.Tests.Engine
 	public class ProduccionTests : IClassFixture<AlbumDePrueba>
 	{
 		private readonly AlbumDePrueba prueba;
+		private readonly ArrayList progreso = new ArrayList();
 
 		public ProduccionTests(AlbumDePrueba prueba)
 		{
@@ -66,7 +67,9 @@ namespace Fenvavik.Tests.Engine
 			ParametrosProduccion parametros = new ParametrosProduccion(composicion, ImageFormat.Jpeg, 0);
 			parametros.EstablecerCarpetaSalida(salida, "ALBUM", 7);
 			parametros.DpiSalida = 30;
-			new ProcesadorComposicion(prueba.Traza, new ExportadorImagenesAlbum()).ProducirPedido(parametros, pedido);
+			ProcesadorComposicion procesador = new ProcesadorComposicion(prueba.Traza, new ExportadorImagenesAlbum());
+			procesador.AlProcesarComposicion += delegate(object sender, ProcesarComposicionEventArgs e) { progreso.Add(e); };
+			procesador.ProducirPedido(parametros, pedido);
 			return parametros;
 		}
 
@@ -92,6 +95,11 @@ namespace Fenvavik.Tests.Engine
 			Assert.Equal(2, pedido.Job.picturesUsed);
 			Assert.Equal("Fin", pedido.Job.projectTitle);
 			Assert.Equal(parametros.NombreArchivoSpool, pedido.Job.spoolFile);
+			// Progress is reported sheet by sheet, each with its thumbnail, up to 100 %.
+			ProcesarComposicionEventArgs ultimo = (ProcesarComposicionEventArgs)progreso[progreso.Count - 1];
+			Assert.Equal(ultimo.TotalHojas, progreso.Count);
+			Assert.Equal(100f, ultimo.Porcentaje);
+			Assert.True(ultimo.TieneMiniaturaHoja);
 		}
 
 		[Fact]
