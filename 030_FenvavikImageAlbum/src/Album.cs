@@ -60,6 +60,9 @@ namespace Fenvavik.ImageAlbum
 
 		public abstract void EstablecerCatalogoImagenes(CatalogoImagenes catalogoImagenes);
 
+		/// <summary>Rangos de hojas que admite el álbum.</summary>
+		public abstract ConfiguracionHojasAlbum ConfiguracionHojas { get; }
+
 		public abstract bool TieneCatalogoTexturas { get; }
 
 		public abstract Fenvavik.ImageAlbum.Catalogacion.Texturas.CatalogoTexturas CatalogoTexturas { get; }

@@ -22,6 +22,7 @@ namespace Fenvavik.ImageAlbum
 		private GestorFuentesAlbum gestorFuentes = new GestorFuentesAlbum();
 		private CatalogoImagenes catalogoImagenes;
 		private CatalogoTexturas catalogoTexturas;
+		private ConfiguracionHojasAlbum configuracionHojas = new ConfiguracionHojasAlbum();
 		private CatalogoCliparts catalogoCliparts;
 		private CatalogoMascaras catalogoMascaras;
 		private TipoEncuadreAlbum tipoEncuadre = TipoEncuadreAlbum.Rellenar;
@@ -83,6 +84,16 @@ namespace Fenvavik.ImageAlbum
 		{
 			this.catalogoImagenes = catalogoImagenes;
 			gestorImagenes.Catalogo = catalogoImagenes;
+		}
+
+		public override ConfiguracionHojasAlbum ConfiguracionHojas
+		{
+			get { return configuracionHojas; }
+		}
+
+		internal void EstablecerConfiguracionHojas(ConfiguracionHojasAlbum configuracionHojas)
+		{
+			this.configuracionHojas = configuracionHojas;
 		}
 
 		public override bool TieneCatalogoTexturas

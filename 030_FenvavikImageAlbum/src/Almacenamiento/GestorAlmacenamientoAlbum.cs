@@ -56,6 +56,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			elemAlbum.SetAttribute("Clave", album.ClaveModelo);
 			elemAlbum.SetAttribute("AnchoPapel", album.TamañoPapel.Width.ToString(CultureInfo.InvariantCulture));
 			elemAlbum.SetAttribute("AltoPapel", album.TamañoPapel.Height.ToString(CultureInfo.InvariantCulture));
+			album.ConfiguracionHojas.Escribir(elemAlbum);
 			foreach (PlantillaAlbum plantilla in album.Plantillas)
 			{
 				XmlElement elemPlantilla = documento.CreateElement("Plantilla");
@@ -70,6 +71,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			SizeF papel = new SizeF(Figura.LeerFloat(elemAlbum, "AnchoPapel", 0f), Figura.LeerFloat(elemAlbum, "AltoPapel", 0f));
 			AlbumMaestro album = new AlbumMaestro(Traza, elemAlbum.GetAttribute("Clave"), papel);
 			album.GestorImagenes.Procesador = procesadorImagenes;
+			album.EstablecerConfiguracionHojas(ConfiguracionHojasAlbum.Leer(elemAlbum));
 			foreach (XmlElement elemPlantilla in elemAlbum.GetElementsByTagName("Plantilla"))
 			{
 				PlantillaAlbum plantilla = PlantillaAlbum.Leer(elemPlantilla);

@@ -378,6 +378,17 @@ namespace Fenvavik.ImageAlbum.Composicion
 			}
 		}
 
+		public ConfiguracionHojasAlbum ObtenerConfiguracionHojas()
+		{
+			return album.ConfiguracionHojas;
+		}
+
+		/// <summary>Páginas de cada hoja del álbum.</summary>
+		public int PaginasPorHoja
+		{
+			get { return album.ConfiguracionHojas.PaginasPorHoja; }
+		}
+
 		public bool IsDisposed
 		{
 			get { return isDisposed; }

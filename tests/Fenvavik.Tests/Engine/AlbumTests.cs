@@ -259,5 +259,31 @@ namespace Fenvavik.Tests.Engine
 			prueba.Gestor.AlmacenarComposicion(leida, prueba.Almacenamiento, otroArchivo);
 			Assert.Equal(File.ReadAllText(archivo), File.ReadAllText(otroArchivo));
 		}
+	
+		[Fact]
+		public void TheSheetRangesOfATemplateSayHowManySheetsCanBeAddedOrRemoved()
+		{
+			string ubicacion = Path.Combine(prueba.Carpeta, "rangos.xml");
+			File.WriteAllText(ubicacion, AlbumDePrueba.Plantilla.Replace("AltoPapel=\"100\">",
+				"AltoPapel=\"100\" PaginasPorHoja=\"2\"><RangoHojas Minimo=\"21\" Maximo=\"30\" /><RangoHojas Minimo=\"1\" Maximo=\"20\" Predeterminado=\"1\" />"));
+			Album album = prueba.Gestor.RecuperarAlbum(prueba.Almacenamiento, new ProcesadorImagenesAlbumLead(prueba.Traza), ubicacion);
+			ComposicionAlbum composicion = new ComposicionAlbum(prueba.Traza, album, new Producto("A20", "Album 20x10"));
+
+			ConfiguracionHojasAlbum configuracion = composicion.ObtenerConfiguracionHojas();
+			RangoHojas rango;
+
+			// Ranges come in ascending order; the marked one is the default.
+			Assert.Equal(2, configuracion.CuentaRangos);
+			Assert.Equal(20, ((RangoHojas)configuracion.Rangos[0]).HojasMaximo);
+			Assert.Same(configuracion.Rangos[0], configuracion.RangoPredeterminado);
+			Assert.True(configuracion.ObtenerRangoDesdeHojas(25, out rango));
+			Assert.Same(configuracion.Rangos[1], rango);
+			Assert.False(configuracion.ObtenerRangoDesdeHojas(31, out rango));
+			Assert.True(configuracion.EsPosibleAgregarHojas(25));
+			Assert.False(configuracion.EsPosibleAgregarHojas(30));
+			Assert.False(configuracion.EsPosibleQuitarHojas(20));
+			Assert.Equal(-5, configuracion.DeterminarDiferenciaHojas(25, (RangoHojas)configuracion.Rangos[0]));
+			Assert.Equal(2, composicion.PaginasPorHoja);
+		}
 	}
 }
