@@ -13,6 +13,7 @@ namespace Fenvavik.ImageAlbum.Atributos
 		private Color colorBorde = Color.Transparent;
 		private float grosorBorde;
 		private bool sombreado;
+		private FuenteTipo fuente;
 
 		public Estilo()
 		{
@@ -20,14 +21,20 @@ namespace Fenvavik.ImageAlbum.Atributos
 
 		/// <summary>
 		/// Estilo de los atributos dados (copiados): el color del contorno es el del borde, de un
-		/// décimo de milímetro, y una sombra con color sombrea la figura.
+		/// décimo de milímetro, y el texto se escribe con la fuente dada (si lo es).
 		/// </summary>
-		public Estilo(AtributoGrafico contorno, AtributoGrafico interior, AtributoGrafico sombra)
+		public Estilo(AtributoGrafico contorno, AtributoGrafico interior, AtributoGrafico texto)
 		{
 			this.interior = interior.Duplicar();
 			colorBorde = contorno.ColorInterior;
 			grosorBorde = (colorBorde.A == 0) ? 0f : 0.1f;
-			sombreado = sombra.ColorInterior.A != 0;
+			fuente = texto as FuenteTipo;
+		}
+
+		/// <summary>Fuente de los textos que se escriben con el estilo; null si no tiene.</summary>
+		public FuenteTipo Fuente
+		{
+			get { return fuente; }
 		}
 
 		public AtributoGrafico Interior

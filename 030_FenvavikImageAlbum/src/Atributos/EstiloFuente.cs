@@ -9,6 +9,10 @@ namespace Fenvavik.ImageAlbum.Atributos
 	/// </summary>
 	public sealed class EstiloFuente
 	{
+		/// <summary>Estilo de letra normal, como lo nombran los estilos de los clasificadores.</summary>
+		public const FontStyle Normal = FontStyle.Regular;
+		public const FontStyle Regular = FontStyle.Regular;
+
 		private string familia = "Arial";
 		private float tamaño = 12f;
 		private Color color = Color.Black;

@@ -215,12 +215,14 @@ namespace Fenvavik.ImageAlbum.Figuras
 			}
 			if (estiloFigura.TextoFigura.Length > 0)
 			{
-				using (Font font = new Font(FontFamily.GenericSansSerif, 8f, GraphicsUnit.Point))
+				FuenteTipo fuente = estiloFigura.EstiloTexto.Fuente;
+				using (Font font = (fuente != null) ? fuente.CrearFont() : new Font(FontFamily.GenericSansSerif, 8f, GraphicsUnit.Point))
+				using (Brush brush = new SolidBrush((fuente != null) ? fuente.ColorInterior : Color.Black))
 				using (StringFormat formato = new StringFormat())
 				{
 					formato.Alignment = StringAlignment.Center;
 					formato.LineAlignment = StringAlignment.Center;
-					superficie.DrawString(estiloFigura.TextoFigura, font, Brushes.Black, caja, formato);
+					superficie.DrawString(estiloFigura.TextoFigura, font, brush, caja, formato);
 				}
 			}
 		}

@@ -156,6 +156,15 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			}
 		}
 
+		/// <summary>
+		/// Pide la foto con una prioridad; diferida, la copia original se puede traer más tarde.
+		/// Las fotos del catálogo están en disco, así que solo se comprueba que esté.
+		/// </summary>
+		public void IniciarDescargaArchivo(ArchivoCatalogoImagenes archivo, PrioridadDescarga prioridad, bool diferida)
+		{
+			IniciarDescargaArchivo(archivo);
+		}
+
 		/// <summary>La imagen original de una foto, cargada en memoria sin bloquear el archivo.</summary>
 		public System.Drawing.Image CargarImagenOriginal(string ubicacion)
 		{

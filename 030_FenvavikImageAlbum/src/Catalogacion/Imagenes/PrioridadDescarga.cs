@@ -1,0 +1,9 @@
+namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
+{
+	/// <summary>Prioridad con que se pide la descarga de una foto.</summary>
+	public enum PrioridadDescarga
+	{
+		Normal,
+		Alta
+	}
+}
