@@ -14,6 +14,12 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return figuras.Count; }
 		}
 
+		/// <summary>La última figura agregada; null si no hay ninguna.</summary>
+		public Figura Ultima
+		{
+			get { return (Cuenta == 0) ? null : this[Cuenta - 1]; }
+		}
+
 		public Figura this[int indice]
 		{
 			get { return (Figura)figuras[indice]; }

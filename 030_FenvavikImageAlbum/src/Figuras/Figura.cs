@@ -40,6 +40,12 @@ namespace Fenvavik.ImageAlbum.Figuras
 			set { caja = value; }
 		}
 
+		/// <summary>La caja de la figura.</summary>
+		public RectangleF CajaF
+		{
+			get { return caja; }
+		}
+
 		public float Angulo
 		{
 			get { return angulo; }

@@ -2,6 +2,7 @@ using System.Drawing;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Controles.EditorRedEyes;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
@@ -172,6 +173,51 @@ namespace Fenvavik.Tests.Engine
 				lista.QuitarFotos(lista.ObtenerFotosSeleccionadas());
 				Assert.Null(lista.ObtenerFotoPorClave(catalogo.Archivos[0].Clave));
 				Assert.Equal(1, lista.Items.Count);
+			}
+		}
+	
+		private sealed class EditorRedEyesDePrueba : CtrlEditorRedEyes
+		{
+			public void Arrastrar(System.Drawing.Point desde, System.Drawing.Point hasta)
+			{
+				OnMouseDown(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, desde.X, desde.Y, 0));
+				OnMouseMove(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 0, hasta.X, hasta.Y, 0));
+				OnMouseUp(new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, hasta.X, hasta.Y, 0));
+			}
+		}
+
+		[Fact]
+		public void ARedEyeRegionMarkedOnThePhotoIsCorrectedInThePreviewAndCanBeRemoved()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			catalogo.AgregarArchivos(new string[] { prueba.CrearFoto("ojos.png", 40, 20, Color.FromArgb(200, 40, 60), 14) });
+			using (EditorRedEyesDePrueba editor = new EditorRedEyesDePrueba())
+			using (CtrlPreviewRedEyes preview = new CtrlPreviewRedEyes())
+			{
+				editor.Size = new Size(200, 100);
+				int modificaciones = 0;
+				editor.AlModificarDiseño += delegate { modificaciones++; };
+				editor.CargarImagenRedEyes(null, catalogo.Archivos[0], new Fenvavik.Util.Imagenes.AjusteImagen());
+				preview.CargarImagenRedEyes(null, catalogo.Archivos[0], new Fenvavik.Util.Imagenes.AjusteImagen());
+
+				// The photo fills the 200 x 100 editor at 5x: a drag from (50,25) to (100,75) marks
+				// the region (10,5)-(20,15) of the photo.
+				editor.EstablecerModoAgregar();
+				editor.Arrastrar(new Point(50, 25), new Point(100, 75));
+				Size total = Size.Empty;
+				Rectangle[] regiones = editor.LeerRegiones(ref total);
+
+				Assert.Equal(1, modificaciones);
+				Assert.Equal(new Size(40, 20), total);
+				Assert.Equal(new Rectangle(10, 5, 10, 10), Assert.Single(regiones));
+				Assert.True(editor.ExisteSeleccion);
+				preview.ActualizarImagen(total, regiones);
+				// Inside the region the red drops to the mean of green and blue; outside it stays.
+				Assert.Equal(Color.FromArgb(50, 40, 60).ToArgb(), preview.ImagenCorregida.GetPixel(15, 10).ToArgb());
+				Assert.Equal(Color.FromArgb(200, 40, 60).ToArgb(), preview.ImagenCorregida.GetPixel(2, 2).ToArgb());
+
+				editor.ProcesarComando(Fenvavik.ImageAlbum.ComandosAlbum.EDITAR_ELIMINAR);
+				Assert.False(editor.ExistenRegiones);
 			}
 		}
 	}
