@@ -26,23 +26,106 @@ namespace Fenvavik.ImageAlbum.Productos
 			this.nombre = nombre;
 		}
 
-		public string CodigoProducto
+		/// <summary>Para los productos que toman sus datos de otra fuente (los de la aplicación).</summary>
+		protected Producto()
+		{
+		}
+
+		/// <summary>El producto que está por no haber ninguno.</summary>
+		public virtual bool EsNulo
+		{
+			get { return false; }
+		}
+
+		public virtual string CodigoProducto
 		{
 			get { return codigoProducto; }
 		}
 
-		public string Nombre
+		/// <summary>Catálogo (remoto) del que viene el producto; vacío si es local.</summary>
+		public virtual string CatalogoProducto
+		{
+			get { return string.Empty; }
+		}
+
+		public virtual string Nombre
 		{
 			get { return nombre; }
 		}
 
-		public WorkTypeIOF WorkTypeIOF
+		public virtual string Descripcion
+		{
+			get { return string.Empty; }
+		}
+
+		public virtual string NombreLanguage(string langCode)
+		{
+			return Nombre;
+		}
+
+		public virtual string DescripcionLanguage(string langCode)
+		{
+			return Descripcion;
+		}
+
+		/// <summary>Resolución con que se desea imprimir, en puntos por pulgada.</summary>
+		public virtual int PreferredDPI
+		{
+			get { return 300; }
+		}
+
+		/// <summary>Resolución por debajo de la cual una foto se imprime mal.</summary>
+		public virtual int MinDPI
+		{
+			get { return (int)Fenvavik.ImageAlbum.Composicion.ComposicionAlbum.ResolucionMinima; }
+		}
+
+		public virtual string PaperSurface
+		{
+			get { return LectorPaperSurfaceIOF.ToString(PaperSurfaceIOF); }
+		}
+
+		/// <summary>Las fotos producidas se protegen con la contraseña Countersign.</summary>
+		public virtual bool Encoded
+		{
+			get { return false; }
+		}
+
+		public virtual string Countersign
+		{
+			get { return string.Empty; }
+		}
+
+		/// <summary>Temas del álbum asignados al producto.</summary>
+		public virtual System.Collections.IList TemasAsignados
+		{
+			get { return new object[0]; }
+		}
+
+		public virtual Fenvavik.ImageAlbum.Almacenamiento.EstadoProducto ObtenerEstado()
+		{
+			Fenvavik.ImageAlbum.Almacenamiento.EstadoProducto estado = new Fenvavik.ImageAlbum.Almacenamiento.EstadoProducto();
+			ObtenerEstadoProducto(this, estado);
+			return estado;
+		}
+
+		/// <summary>Pasa al estado los datos con que se guarda un producto.</summary>
+		public static void ObtenerEstadoProducto(Producto producto, Fenvavik.ImageAlbum.Almacenamiento.EstadoProducto estado)
+		{
+			estado.codigoProducto = producto.CodigoProducto;
+			estado.catalogoProducto = producto.CatalogoProducto;
+			estado.nombre = producto.Nombre;
+			estado.codigoContable = producto.CodigoContable;
+			estado.workType = producto.WorkTypeIOF;
+		}
+
+		public virtual WorkTypeIOF WorkTypeIOF
 		{
 			get { return workType; }
 			set { workType = value; }
 		}
 
-		public string CodigoContable
+		public virtual string CodigoContable
 		{
 			get { return codigoContable; }
 			set { codigoContable = value; }
@@ -68,7 +151,7 @@ namespace Fenvavik.ImageAlbum.Productos
 		}
 
 		/// <summary>Modo en que el laboratorio renderiza el trabajo (RenderModeIOF).</summary>
-		public int ModalidadRender
+		public virtual int ModalidadRender
 		{
 			get { return modalidadRender; }
 			set { modalidadRender = value; }
@@ -82,7 +165,7 @@ namespace Fenvavik.ImageAlbum.Productos
 		}
 
 		/// <summary>Calidad JPEG (0 a 100) de las fotos que se producen.</summary>
-		public int NivelCompresion
+		public virtual int NivelCompresion
 		{
 			get { return nivelCompresion; }
 			set { nivelCompresion = value; }

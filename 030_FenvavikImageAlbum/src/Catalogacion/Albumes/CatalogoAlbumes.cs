@@ -5,7 +5,7 @@ using System.IO;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.Util.Catalogacion;
 using Fenvavik.Util.Traza;
-using fenvavik.ProductModel.Tablas;
+using Fenvavik.ImageAlbum.Productos;
 
 namespace Fenvavik.ImageAlbum.Catalogacion.Albumes
 {
