@@ -9,12 +9,10 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using fenvavik.utils.Diagnostic;
-using fenvavik.iDesk.Common.DataBase;
-using fenvavik.iDesk.Common.Utils;
 using fenvavik.iDesk.iDeskConfig;
-using fenvavik.iDesk.Common.Resources;
 using fenvavik.OrderModel;
 using fenvavik.ODBDManager;
+using Status = fenvavik.ODBDManager.Status;
 
 namespace fenvavik.iDesk.Common
 {

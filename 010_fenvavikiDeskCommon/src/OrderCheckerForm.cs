@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using fenvavik.OrderModel;
 using fenvavik.iDesk.Common.Data;
-using fenvavik.iDesk.Common.Data.DataSetOrderTableAdapters;
 
 namespace fenvavik.iDesk.Common {
     /// <summary> Window to validate the contents of an order.</summary>
