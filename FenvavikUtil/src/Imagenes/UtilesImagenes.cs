@@ -61,7 +61,9 @@ namespace Fenvavik.Util.Imagenes
 		{
 			SizeF encajado = Encajado.EncajarMarco(tamaño, imagen.Size, OpcionesEncajado.NoAmpliar);
 			Bitmap miniatura = new Bitmap(Math.Max(1, (int)Math.Round(encajado.Width)), Math.Max(1, (int)Math.Round(encajado.Height)), PixelFormat.Format32bppArgb);
-			miniatura.SetResolution(imagen.HorizontalResolution, imagen.VerticalResolution);
+			// an image that stores no resolution (a JPEG without it, on libgdiplus) keeps the bitmap's own
+			if (imagen.HorizontalResolution > 0 && imagen.VerticalResolution > 0)
+				miniatura.SetResolution(imagen.HorizontalResolution, imagen.VerticalResolution);
 			using (Graphics g = Graphics.FromImage(miniatura))
 			{
 				g.InterpolationMode = InterpolationMode.HighQualityBicubic;
