@@ -27,6 +27,12 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return new ImagenDiseño(claveImagen); }
 		}
 
+		/// <summary>El marco tiene imagen de fondo (un clipart) en su tema.</summary>
+		public bool TieneImagenFondo
+		{
+			get { return !ObtenerTema().ImagenFondo.EsNula; }
+		}
+
 		public bool TieneImagen
 		{
 			get { return claveImagen.Length > 0; }

@@ -75,6 +75,13 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return marcoComposicion != null; }
 		}
 
+		/// <summary>Texto que escribe la figura; el de su tema (los marcos de texto tienen el suyo).</summary>
+		public virtual string Texto
+		{
+			get { return ObtenerTema().Texto; }
+			set { ObtenerTema().Texto = (value == null) ? string.Empty : value; }
+		}
+
 		/// <summary>Imagen que muestra la figura; nula si no muestra ninguna.</summary>
 		public virtual ImagenDiseño Imagen
 		{

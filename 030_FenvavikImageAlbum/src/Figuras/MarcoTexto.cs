@@ -31,7 +31,7 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return "MarcoTexto"; }
 		}
 
-		public string Texto
+		public override string Texto
 		{
 			get { return texto; }
 			set { texto = (value == null) ? string.Empty : value; }

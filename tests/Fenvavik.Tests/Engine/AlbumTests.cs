@@ -27,7 +27,7 @@ namespace Fenvavik.Tests.Engine
 			"<Plantilla Clave=\"doble\" Papel=\"#FFFFFFFF\"><Capa Clave=\"Fotos\">" +
 			"<MarcoFoto Clave=\"f1\" Caja=\"10;10;80;80\" /><MarcoFoto Clave=\"f2\" Caja=\"110;10;80;80\" /></Capa></Plantilla>" +
 			"<Plantilla Clave=\"titulo\" Papel=\"#FF00FF00\"><Capa Clave=\"Fotos\">" +
-			"<MarcoFoto Clave=\"f1\" Caja=\"100;0;100;100\" />" +
+			"<MarcoFoto Clave=\"f1\" Caja=\"100;0;100;100\" /></Capa><Capa Clave=\"Textos\">" +
 			"<MarcoTexto Clave=\"t1\" Caja=\"5;5;90;20\" Texto=\"\" Fuente=\"DejaVu Sans\" Puntos=\"14\" /></Capa></Plantilla>" +
 			"</Album>";
 

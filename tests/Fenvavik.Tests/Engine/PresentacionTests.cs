@@ -6,6 +6,7 @@ using Fenvavik.ImageAlbum.Controles.EditorRedEyes;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaHojasAlbum;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;
+using Fenvavik.ImageAlbum.Controles.ListaRevisarAlbum;
 using Fenvavik.ImageAlbum.Controles.VisorHojaAlbum;
 using Fenvavik.ImageAlbum.Figuras;
 using Fenvavik.ImageAlbum.Presentacion;
@@ -218,6 +219,33 @@ namespace Fenvavik.Tests.Engine
 
 				editor.ProcesarComando(Fenvavik.ImageAlbum.ComandosAlbum.EDITAR_ELIMINAR);
 				Assert.False(editor.ExistenRegiones);
+			}
+		}
+	
+		[Fact]
+		public void TheReviewListLeavesEmptyTextFramesOutOfTheSheetsItShows()
+		{
+			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(prueba.CrearCatalogo()), false);
+			PaginaComposicionBase titulo = composicion.Hojas[2];
+			titulo.ObtenerDiseño().Figuras.Buscar("t1").Estilo.ColorRelleno = Color.Blue;
+			using (CtrlListaHojasAlbum hojas = new CtrlListaHojasAlbum())
+			using (CtrlListaRevisarAlbum revisar = new CtrlListaRevisarAlbum())
+			{
+				hojas.CreateControl();
+				revisar.CreateControl();
+				PaginaComposicionBase elegida = null;
+				revisar.SeleccionModificada += delegate(object sender, ListaRevisarSeleccionModificadaEventArgs e) { elegida = e.HojaSeleccionada; };
+
+				hojas.CargarComposicion(composicion, OpcionesListaHojasAlbum.Ninguna);
+				revisar.CargarComposicion(composicion, OpcionesListaRevisarAlbum.MostrarHojasVacias);
+
+				// The text frame (5,5)-(95,25) mm at (25,7) px: drawn blue in the sheet list, left
+				// out (green paper) in the review list while it has no text.
+				Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)hojas.LargeImageList.Images[2]).GetPixel(25, 7).ToArgb());
+				Assert.Equal(Color.FromArgb(0, 255, 0).ToArgb(), ((Bitmap)revisar.LargeImageList.Images[2]).GetPixel(25, 7).ToArgb());
+				Assert.Same(composicion.CatalogoImagenes, revisar.ObtenerCatalogoImagenes());
+				revisar.SeleccionarHoja(titulo, false);
+				Assert.Same(titulo, elegida);
 			}
 		}
 	}

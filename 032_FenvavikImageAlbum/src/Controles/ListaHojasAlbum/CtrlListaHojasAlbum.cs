@@ -34,6 +34,12 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 			LargeImageList.ColorDepth = ColorDepth.Depth32Bit;
 		}
 
+		/// <summary>Vista con que se dibujan las miniaturas.</summary>
+		protected VistaDiseño Vista
+		{
+			get { return vista; }
+		}
+
 		public Size TamañoMiniaturas
 		{
 			get { return tamañoMiniaturas; }
@@ -78,6 +84,17 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 
 		public void CargarComposicion(ComposicionAlbum composicion, OpcionesListaHojasAlbum opciones)
 		{
+			CargarComposicion(composicion, opciones == OpcionesListaHojasAlbum.SoloHojasConContenido);
+		}
+
+		/// <summary>La composición cargada; null si no hay ninguna.</summary>
+		protected ComposicionAlbum Composicion
+		{
+			get { return composicion; }
+		}
+
+		protected void CargarComposicion(ComposicionAlbum composicion, bool soloHojasConContenido)
+		{
 			Vaciar();
 			this.composicion = composicion;
 			if (composicion == null)
@@ -90,7 +107,7 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 				LargeImageList.ImageSize = new Size(Math.Min(256, tamañoMiniaturas.Width + espaciado.Width), Math.Min(256, tamañoMiniaturas.Height + espaciado.Height));
 				foreach (PaginaComposicionBase hoja in composicion.Hojas)
 				{
-					if (opciones == OpcionesListaHojasAlbum.SoloHojasConContenido && !hoja.TieneContenido)
+					if (soloHojasConContenido && !hoja.TieneContenido)
 					{
 						continue;
 					}
@@ -246,10 +263,15 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 			{
 				item.BackColor = item.Selected ? colorSeleccionado : colorNoSeleccionado;
 			}
+			AvisarSeleccion(ObtenerHojaSeleccionada());
+		}
+
+		protected virtual void AvisarSeleccion(PaginaComposicionBase hoja)
+		{
 			ListaHojasSeleccionModificadaEventHandler manejador = SeleccionModificada;
 			if (manejador != null)
 			{
-				manejador(this, new ListaHojasSeleccionModificadaEventArgs(ObtenerHojaSeleccionada(), false));
+				manejador(this, new ListaHojasSeleccionModificadaEventArgs(hoja, false));
 			}
 		}
 	}

@@ -150,7 +150,7 @@ namespace Fenvavik.ImageAlbum.Controles.ListaRevisarAlbum
 			{
 				// The cast assumes every composed figure on a photo layer carries a MarcoFoto; any
 				// other frame type throws InvalidCastException here.
-				MarcoFoto marco = ( MarcoFoto ) figura.MarcoComposicion ;
+				MarcoFoto marco = ( MarcoFoto ) figura ;
 				// An own image takes precedence over a background image, so a frame holding both
 				// is styled as a frame with a photo.
 				if ( marco.TieneImagen )

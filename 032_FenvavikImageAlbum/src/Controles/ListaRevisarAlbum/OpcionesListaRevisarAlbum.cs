@@ -21,5 +21,10 @@ namespace Fenvavik.ImageAlbum.Controles.ListaRevisarAlbum
 		/// menos una figura
 		/// </summary>
 		SoloHojasConContenido,
+
+		/// <summary>
+		/// Todas las hojas, también las vacías
+		/// </summary>
+		MostrarHojasVacias,
 	}
 }
