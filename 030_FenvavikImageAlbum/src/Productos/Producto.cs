@@ -139,12 +139,12 @@ namespace Fenvavik.ImageAlbum.Productos
 		}
 
 		/// <summary>Importe de un pedido de tantas unidades y copias.</summary>
-		public decimal ImportePedido(int unidades, int copias)
+		public virtual decimal ImportePedido(int unidades, int copias)
 		{
 			return precioUnidad * unidades * copias;
 		}
 
-		public PaperSurfaceIOF PaperSurfaceIOF
+		public virtual PaperSurfaceIOF PaperSurfaceIOF
 		{
 			get { return paperSurface; }
 			set { paperSurface = value; }
@@ -158,7 +158,7 @@ namespace Fenvavik.ImageAlbum.Productos
 		}
 
 		/// <summary>Tamaño del papel del producto en milímetros.</summary>
-		public System.Drawing.SizeF PaperSize
+		public virtual System.Drawing.SizeF PaperSize
 		{
 			get { return paperSize; }
 			set { paperSize = value; }
@@ -171,13 +171,42 @@ namespace Fenvavik.ImageAlbum.Productos
 			set { nivelCompresion = value; }
 		}
 
-		public int MarcosPorHojaMinimo
+		/// <summary>Hojas normales que admite el producto.</summary>
+		public virtual int HojasMinimo
+		{
+			get { return 0; }
+		}
+
+		public virtual int HojasMaximo
+		{
+			get { return int.MaxValue; }
+		}
+
+		/// <summary>Fotos que el maquetado automático pone por término medio en cada hoja.</summary>
+		public virtual float MediaFotosPorHoja
+		{
+			get { return (marcosPorHojaMaximo == int.MaxValue) ? marcosPorHojaMinimo : (marcosPorHojaMinimo + marcosPorHojaMaximo) / 2f; }
+		}
+
+		/// <summary>Importe fijo del producto, antes de las unidades.</summary>
+		public virtual decimal ValorInicial
+		{
+			get { return 0m; }
+		}
+
+		/// <summary>Modalidad de maquetación del producto (nombre de ModalidadMaquetacion); vacía sin preferencia.</summary>
+		public virtual string ModalidadMaquetacion
+		{
+			get { return string.Empty; }
+		}
+
+		public virtual int MarcosPorHojaMinimo
 		{
 			get { return marcosPorHojaMinimo; }
 			set { marcosPorHojaMinimo = value; }
 		}
 
-		public int MarcosPorHojaMaximo
+		public virtual int MarcosPorHojaMaximo
 		{
 			get { return marcosPorHojaMaximo; }
 			set { marcosPorHojaMaximo = value; }
