@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using Fenvavik.ImageAlbum.Almacenamiento;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
+using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum
@@ -38,6 +39,54 @@ namespace Fenvavik.ImageAlbum
 			{
 				plantillas[i].CrearLayout(i + 1);
 			}
+		}
+
+		/// <summary>
+		/// Rango del maquetado automático para un producto: sus hojas (o tantas como plantillas
+		/// normales tiene el álbum si el producto no las fija) y sus fotos por hoja, dentro de los
+		/// marcos que tienen las plantillas. Un límite 0 del producto lo da el álbum.
+		/// </summary>
+		public RangoHojasAuto DeterminarRangoHojasModoAuto(RangoHojasProducto producto)
+		{
+			int hojasNormales = 0, marcosTotal = 0, marcosMaximo = 0;
+			int marcosMinimo = int.MaxValue;
+			foreach (PlantillaAlbum plantilla in plantillas)
+			{
+				if (plantilla.EsHojaEspecial)
+				{
+					continue;
+				}
+				int marcos = plantilla.CuentaMarcosFoto;
+				hojasNormales++;
+				marcosTotal += marcos;
+				marcosMaximo = Math.Max(marcosMaximo, marcos);
+				marcosMinimo = Math.Min(marcosMinimo, marcos);
+			}
+			if (hojasNormales == 0)
+			{
+				marcosMinimo = 0;
+			}
+			RangoHojasAuto rango = new RangoHojasAuto();
+			RangoHojas hojas = producto.RangoHojas;
+			rango.HojasMinimo = hojas.EsVacio ? Math.Min(1, hojasNormales) : hojas.HojasMinimo;
+			rango.HojasMaximo = hojas.EsVacio ? hojasNormales : hojas.HojasMaximo;
+			rango.FotosMinimoPorHoja = Math.Max(producto.FotosMinimoPorHoja, marcosMinimo);
+			rango.FotosMaximoPorHoja = (producto.FotosMaximoPorHoja > 0) ? Math.Min(producto.FotosMaximoPorHoja, marcosMaximo) : marcosMaximo;
+			rango.FotosMinimoPorHoja = Math.Min(rango.FotosMinimoPorHoja, rango.FotosMaximoPorHoja);
+			if (producto.MediaFotosPorHoja > 0)
+			{
+				rango.MediaFotosPorHoja = producto.MediaFotosPorHoja;
+			}
+			else
+			{
+				rango.MediaFotosPorHoja = (hojasNormales == 0) ? 0f : (float)marcosTotal / hojasNormales;
+			}
+			rango.FotosMinimo = (producto.FotosMinimo > 0) ? producto.FotosMinimo : rango.HojasMinimo * rango.FotosMinimoPorHoja;
+			rango.FotosMaximo = (producto.FotosMaximo > 0) ? producto.FotosMaximo : rango.HojasMaximo * rango.FotosMaximoPorHoja;
+			rango.NumeroHistogramas = producto.NumeroHistogramas;
+			rango.ModoProcesado = producto.ModoProcesado;
+			rango.TipoPlantilla = ObtenerSumario().TipoPlantilla;
+			return rango;
 		}
 
 		/// <summary>Cómo entran las fotos en los marcos al maquetar.</summary>

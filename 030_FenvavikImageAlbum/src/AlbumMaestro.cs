@@ -26,6 +26,7 @@ namespace Fenvavik.ImageAlbum
 		private CatalogoCliparts catalogoCliparts;
 		private CatalogoMascaras catalogoMascaras;
 		private TipoEncuadreAlbum tipoEncuadre = TipoEncuadreAlbum.Rellenar;
+		private SumarioAlbum sumario;
 
 		public AlbumMaestro(IContextoTraza traza, string claveModelo, SizeF tamañoPapel) : base(traza, claveModelo)
 		{
@@ -42,7 +43,13 @@ namespace Fenvavik.ImageAlbum
 		/// <summary>El producto del álbum es su modelo; de él se producen las hojas con sus fotos.</summary>
 		public override SumarioAlbum ObtenerSumario()
 		{
-			return new SumarioAlbum(ClaveModelo, TipoSalidaAlbum.FondoConFotos);
+			return (sumario != null) ? sumario : new SumarioAlbum(ClaveModelo, TipoSalidaAlbum.FondoConFotos);
+		}
+
+		/// <summary>Sumario leído del archivo del álbum.</summary>
+		public void EstablecerSumario(SumarioAlbum sumario)
+		{
+			this.sumario = sumario;
 		}
 
 		public override AlbumMaestro Maestro

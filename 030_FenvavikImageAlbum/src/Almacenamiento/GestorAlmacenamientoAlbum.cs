@@ -2,6 +2,8 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
@@ -22,6 +24,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 	public sealed class GestorAlmacenamientoAlbum : EmisorTraza, IDisposable
 	{
 		private const string Version = "1";
+		private const string ElementoPrivado = "AlbumPrivado";
 
 		/// <summary>Avanza el guardado de una composición, hoja a hoja.</summary>
 		public event AlmacenamientoAlbumEventHandler AlProgresar;
@@ -35,25 +38,73 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		/// <summary>Abre un álbum de plantillas.</summary>
 		public Album RecuperarAlbum(IAlmacenamientoAlbum almacenamiento, IProcesadorImagenesAlbum procesadorImagenes, string ubicacion)
 		{
+			return RecuperarAlbum(almacenamiento, procesadorImagenes, ubicacion, null);
+		}
+
+		/// <summary>Abre un álbum de plantillas; uno privado sólo se abre con la clave con que se guardó.</summary>
+		public Album RecuperarAlbum(IAlmacenamientoAlbum almacenamiento, IProcesadorImagenesAlbum procesadorImagenes, string ubicacion, string clave)
+		{
 			XmlDocument documento = CargarDocumento(ubicacion);
 			almacenamiento.AbrirAlbum(ubicacion);
 			XmlElement raiz = documento.DocumentElement;
+			if (raiz.Name == ElementoPrivado)
+			{
+				if (clave == null)
+				{
+					throw new UnauthorizedAccessException("The album is private: it needs the key [" + ubicacion + "]");
+				}
+				documento = new XmlDocument();
+				documento.LoadXml(Encoding.UTF8.GetString(Descifrar(Convert.FromBase64String(raiz.InnerText), clave)));
+				raiz = documento.DocumentElement;
+			}
 			XmlElement elemAlbum = (raiz.Name == "Album") ? raiz : ObtenerElemento(raiz, "Album");
 			return LeerAlbum(elemAlbum, procesadorImagenes);
 		}
 
+		/// <summary>Lee sólo el sumario de un álbum, una composición o un álbum privado, sin clave.</summary>
+		public SumarioAlbum LeerSumarioAlbum(IAlmacenamientoAlbum almacenamiento, string ubicacion)
+		{
+			XmlElement raiz = CargarDocumento(ubicacion).DocumentElement;
+			almacenamiento.AbrirAlbum(ubicacion);
+			return SumarioAlbum.Leer((raiz.Name == "Composicion") ? ObtenerElemento(raiz, "Album") : raiz);
+		}
+
 		public void AlmacenarAlbum(Album album, IAlmacenamientoAlbum almacenamiento, string ubicacion)
 		{
+			AlmacenarAlbum(album, almacenamiento, ubicacion, null);
+		}
+
+		/// <summary>
+		/// Guarda el álbum; con clave lo guarda privado: cifrado, con el sumario a la vista.
+		/// </summary>
+		public void AlmacenarAlbum(Album album, IAlmacenamientoAlbum almacenamiento, string ubicacion, string clave)
+		{
 			XmlDocument documento = new XmlDocument();
-			documento.AppendChild(EscribirAlbum(documento, album));
+			documento.AppendChild(EscribirAlbum(documento, album, clave != null));
+			if (clave != null)
+			{
+				XmlDocument privado = new XmlDocument();
+				XmlElement raiz = privado.CreateElement(ElementoPrivado);
+				album.ObtenerSumario().ConPrivado(true).Escribir(raiz);
+				raiz.SetAttribute("Clave", album.ClaveModelo);
+				raiz.InnerText = Convert.ToBase64String(Cifrar(Encoding.UTF8.GetBytes(documento.OuterXml), clave));
+				privado.AppendChild(raiz);
+				documento = privado;
+			}
 			GuardarDocumento(documento, ubicacion);
 			almacenamiento.AbrirAlbum(ubicacion);
 		}
 
 		private XmlElement EscribirAlbum(XmlDocument documento, Album album)
 		{
+			return EscribirAlbum(documento, album, false);
+		}
+
+		private XmlElement EscribirAlbum(XmlDocument documento, Album album, bool privado)
+		{
 			XmlElement elemAlbum = documento.CreateElement("Album");
 			elemAlbum.SetAttribute("Clave", album.ClaveModelo);
+			album.ObtenerSumario().ConPrivado(privado).Escribir(elemAlbum);
 			elemAlbum.SetAttribute("AnchoPapel", album.TamañoPapel.Width.ToString(CultureInfo.InvariantCulture));
 			elemAlbum.SetAttribute("AltoPapel", album.TamañoPapel.Height.ToString(CultureInfo.InvariantCulture));
 			album.ConfiguracionHojas.Escribir(elemAlbum);
@@ -72,6 +123,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			AlbumMaestro album = new AlbumMaestro(Traza, elemAlbum.GetAttribute("Clave"), papel);
 			album.GestorImagenes.Procesador = procesadorImagenes;
 			album.EstablecerConfiguracionHojas(ConfiguracionHojasAlbum.Leer(elemAlbum));
+			album.EstablecerSumario(SumarioAlbum.Leer(elemAlbum));
 			foreach (XmlElement elemPlantilla in elemAlbum.GetElementsByTagName("Plantilla"))
 			{
 				PlantillaAlbum plantilla = PlantillaAlbum.Leer(elemPlantilla);
@@ -269,6 +321,47 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			{
 				manejador(this, new AlmacenamientoAlbumEventArgs(porcentaje));
 			}
+		}
+
+		/// <summary>Cifra con AES y una clave derivada de la contraseña; el vector inicial va delante.</summary>
+		private static byte[] Cifrar(byte[] datos, string clave)
+		{
+			using (Aes aes = CrearAes(clave))
+			{
+				aes.GenerateIV();
+				using (ICryptoTransform cifrador = aes.CreateEncryptor())
+				{
+					byte[] cifrado = cifrador.TransformFinalBlock(datos, 0, datos.Length);
+					byte[] resultado = new byte[aes.IV.Length + cifrado.Length];
+					aes.IV.CopyTo(resultado, 0);
+					cifrado.CopyTo(resultado, aes.IV.Length);
+					return resultado;
+				}
+			}
+		}
+
+		private static byte[] Descifrar(byte[] datos, string clave)
+		{
+			using (Aes aes = CrearAes(clave))
+			{
+				byte[] iv = new byte[aes.BlockSize / 8];
+				Array.Copy(datos, iv, iv.Length);
+				aes.IV = iv;
+				using (ICryptoTransform descifrador = aes.CreateDecryptor())
+				{
+					return descifrador.TransformFinalBlock(datos, iv.Length, datos.Length - iv.Length);
+				}
+			}
+		}
+
+		private static Aes CrearAes(string clave)
+		{
+			Aes aes = Aes.Create();
+			using (Rfc2898DeriveBytes derivador = new Rfc2898DeriveBytes(clave, Encoding.UTF8.GetBytes("Fenvavik.ImageAlbum"), 1000))
+			{
+				aes.Key = derivador.GetBytes(32);
+			}
+			return aes;
 		}
 
 		private static XmlDocument CargarDocumento(string ubicacion)

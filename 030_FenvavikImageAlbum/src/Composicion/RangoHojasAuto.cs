@@ -28,6 +28,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 		private float mediaFotosPorHoja;
 
+		private TipoPlantillaAlbum tipoPlantilla;
+
 		//---------------------------------------------------------------------
 		public RangoHojasAuto()
 		{
@@ -58,6 +60,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 			rango.numeroHistogramas=numeroHistogramas;
 
 			rango.modoProcesado=modoProcesado;
+
+			rango.tipoPlantilla=tipoPlantilla;
 
 			return rango;
 		}
@@ -115,6 +119,12 @@ namespace Fenvavik.ImageAlbum.Composicion
 		{
 			get{return mediaFotosPorHoja;}
 			set{mediaFotosPorHoja=value;}
+		}
+		//---------------------------------------------------------------------
+		public TipoPlantillaAlbum TipoPlantilla
+		{
+			get{return tipoPlantilla;}
+			set{tipoPlantilla=value;}
 		}
 		//---------------------------------------------------------------------
 		public bool EsModoExpress
