@@ -59,5 +59,6 @@ namespace fenvavik.utils
 		MultipleSelectMultipleFolders,					// tree folders can have more than 1 open at the same time, and more than 1 child selected at the same time in each open folder
 		MultipleSelectStickyOneFolder,					// like MultipleSelectOneFolder, but each opened subfopder will be closed when another one subfolder of the same parent is opened
 		MultipleSelectStickyMultipleFolders,			// like MultipleSelectMultipleFolders, but each opened subfopder will be closed when another one subfolder of the same parent is opened
+		MultiExtended,									// more than 1 child selected in the list shown; the selection goes when another list is shown
 	}
 }

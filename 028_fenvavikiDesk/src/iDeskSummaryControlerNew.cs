@@ -335,7 +335,7 @@ namespace fenvavik.iDesk
 			lblProjectName = NewLabel(324, 40, 300, 28);
 			lvJobs = new ListView();
 			lvJobs.SetBounds(16, 76, 600, 300);
-			lvJobs.View = View.Details;
+			lvJobs.View = System.Windows.Forms.View.Details;
 			lvJobs.Columns.Add("", 80);
 			lvJobs.Columns.Add("", 380);
 			lvJobs.Columns.Add("", 120, HorizontalAlignment.Right);
