@@ -23,6 +23,20 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void AddAllPutsEveryPhotoOfTheListInTheOrder()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				screen.Control.Paths = new[] { screen.Photo("foto10.jpg", 1800, 1200), screen.Photo("foto2.jpg", 1800, 1200) };
+
+				PrintsScreen.Invoke(screen.Control, "OnButtonAddAll_Click", screen.Control, System.EventArgs.Empty);
+
+				Assert.Equal(new[] { "foto2.jpg", "foto10.jpg" }, screen.Elements.Select(e => e.idi.OriginalName));
+				Assert.Equal("2", screen.Label("LabelImages"));
+			}
+		}
+
+		[Fact]
 		public void PhotoTooSmallForTheSizeIsRefused()
 		{
 			using (PrintsScreen screen = new PrintsScreen())
