@@ -19,6 +19,9 @@ namespace Fenvavik.ImageAlbum.Productos
 		private int modalidadRender;
 		private System.Drawing.SizeF paperSize;
 		private int nivelCompresion = 90;
+		private int hojasMinimo = 1;
+		private int hojasMaximo = int.MaxValue;
+		private float mediaFotosPorHoja;
 
 		public Producto(string codigoProducto, string nombre)
 		{
@@ -138,13 +141,45 @@ namespace Fenvavik.ImageAlbum.Productos
 			set { precioUnidad = value; }
 		}
 
+		/// <summary>Importe de partida del producto, antes de contar sus hojas.</summary>
+		public virtual decimal ValorInicial
+		{
+			get { return 0m; }
+		}
+
+		/// <summary>Cómo se maqueta el producto; vacío si lo elige el usuario.</summary>
+		public virtual string ModalidadMaquetacion
+		{
+			get { return string.Empty; }
+		}
+
+		/// <summary>Hojas que admite el producto.</summary>
+		public virtual int HojasMinimo
+		{
+			get { return hojasMinimo; }
+			set { hojasMinimo = value; }
+		}
+
+		public virtual int HojasMaximo
+		{
+			get { return hojasMaximo; }
+			set { hojasMaximo = value; }
+		}
+
+		/// <summary>Fotos por hoja del maquetado rápido; 0 si la da el álbum.</summary>
+		public virtual float MediaFotosPorHoja
+		{
+			get { return mediaFotosPorHoja; }
+			set { mediaFotosPorHoja = value; }
+		}
+
 		/// <summary>Importe de un pedido de tantas unidades y copias.</summary>
-		public decimal ImportePedido(int unidades, int copias)
+		public virtual decimal ImportePedido(int unidades, int copias)
 		{
 			return precioUnidad * unidades * copias;
 		}
 
-		public PaperSurfaceIOF PaperSurfaceIOF
+		public virtual PaperSurfaceIOF PaperSurfaceIOF
 		{
 			get { return paperSurface; }
 			set { paperSurface = value; }
@@ -158,7 +193,7 @@ namespace Fenvavik.ImageAlbum.Productos
 		}
 
 		/// <summary>Tamaño del papel del producto en milímetros.</summary>
-		public System.Drawing.SizeF PaperSize
+		public virtual System.Drawing.SizeF PaperSize
 		{
 			get { return paperSize; }
 			set { paperSize = value; }
@@ -171,13 +206,13 @@ namespace Fenvavik.ImageAlbum.Productos
 			set { nivelCompresion = value; }
 		}
 
-		public int MarcosPorHojaMinimo
+		public virtual int MarcosPorHojaMinimo
 		{
 			get { return marcosPorHojaMinimo; }
 			set { marcosPorHojaMinimo = value; }
 		}
 
-		public int MarcosPorHojaMaximo
+		public virtual int MarcosPorHojaMaximo
 		{
 			get { return marcosPorHojaMaximo; }
 			set { marcosPorHojaMaximo = value; }
