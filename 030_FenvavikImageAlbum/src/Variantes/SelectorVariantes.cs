@@ -5,10 +5,27 @@ namespace Fenvavik.ImageAlbum.Variantes
 {
 	/// <summary>
 	/// Variantes del producto que el cliente ha elegido para su composición (código y selección).
+	/// Se recorre por los códigos de las variantes.
 	/// </summary>
-	public sealed class SelectorVariantes
+	public sealed class SelectorVariantes : IEnumerable
 	{
 		private SortedList seleccion = new SortedList();
+
+		/// <summary>Sin variantes: la composición no pasa por la elección de variantes.</summary>
+		public bool EsVacio
+		{
+			get { return seleccion.Count == 0; }
+		}
+
+		public int Cuenta
+		{
+			get { return seleccion.Count; }
+		}
+
+		public IEnumerator GetEnumerator()
+		{
+			return seleccion.Keys.GetEnumerator();
+		}
 
 		public void Seleccionar(string codigo, string valor)
 		{

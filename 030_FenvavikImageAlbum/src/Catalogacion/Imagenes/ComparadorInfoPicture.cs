@@ -5,7 +5,7 @@ using System.IO;
 namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 {
 	/// <summary>
-	/// Ordena fichas de fotos por identificador, fecha o nombre; a igualdad, por identificador.
+	/// Ordena fichas de fotos por identificador, fecha, nombre, tamaño u origen; a igualdad, por identificador.
 	/// </summary>
 	public sealed class ComparadorInfoPicture : IComparer
 	{
@@ -31,6 +31,21 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 					break;
 				case TipoOrdenacionFotos.PorNombreAsc:
 					resultado = string.Compare(Path.GetFileName(a.Original), Path.GetFileName(b.Original), StringComparison.OrdinalIgnoreCase);
+					break;
+				case TipoOrdenacionFotos.PorNombreDesc:
+					resultado = string.Compare(Path.GetFileName(b.Original), Path.GetFileName(a.Original), StringComparison.OrdinalIgnoreCase);
+					break;
+				case TipoOrdenacionFotos.PorTamanioAsc:
+					resultado = a.Size.CompareTo(b.Size);
+					break;
+				case TipoOrdenacionFotos.PorTamanioDesc:
+					resultado = b.Size.CompareTo(a.Size);
+					break;
+				case TipoOrdenacionFotos.PorOrigenAsc:
+					resultado = string.Compare(a.Original, b.Original, StringComparison.OrdinalIgnoreCase);
+					break;
+				case TipoOrdenacionFotos.PorOrigenDesc:
+					resultado = string.Compare(b.Original, a.Original, StringComparison.OrdinalIgnoreCase);
 					break;
 				default:
 					resultado = 0;
