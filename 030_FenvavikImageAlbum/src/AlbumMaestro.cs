@@ -43,7 +43,12 @@ namespace Fenvavik.ImageAlbum
 		/// <summary>El producto del álbum es su modelo; de él se producen las hojas con sus fotos.</summary>
 		public override SumarioAlbum ObtenerSumario()
 		{
-			return (sumario != null) ? sumario : new SumarioAlbum(ClaveModelo, TipoSalidaAlbum.FondoConFotos);
+			if (sumario == null)
+			{
+				sumario = new SumarioAlbum(ClaveModelo, TipoSalidaAlbum.FondoConFotos);
+				sumario.Papel = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} x {1} mm", tamañoPapel.Width, tamañoPapel.Height);
+			}
+			return sumario;
 		}
 
 		/// <summary>Sumario leído del archivo del álbum.</summary>

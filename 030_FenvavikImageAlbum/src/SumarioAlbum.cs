@@ -22,6 +22,7 @@ namespace Fenvavik.ImageAlbum
 		private TipoSalidaAlbum tipoSalida;
 		private TipoPlantillaAlbum tipoPlantilla;
 		private bool esPrivado;
+		private string papel = string.Empty;
 
 		public SumarioAlbum(string nombreProducto, TipoSalidaAlbum tipoSalida)
 			: this(nombreProducto, tipoSalida, TipoPlantillaAlbum.Libre, false)
@@ -34,6 +35,19 @@ namespace Fenvavik.ImageAlbum
 			this.tipoSalida = tipoSalida;
 			this.tipoPlantilla = tipoPlantilla;
 			this.esPrivado = esPrivado;
+		}
+
+		/// <summary>Código del producto del álbum: su modelo.</summary>
+		public string CodigoProducto
+		{
+			get { return nombreProducto; }
+		}
+
+		/// <summary>Papel del álbum como se muestra al cliente (p. ej. "200 x 100 mm").</summary>
+		public string Papel
+		{
+			get { return papel; }
+			set { papel = (value == null) ? string.Empty : value; }
 		}
 
 		public TipoPlantillaAlbum TipoPlantilla
@@ -49,7 +63,9 @@ namespace Fenvavik.ImageAlbum
 		/// <summary>Copia del sumario con otra marca de privado.</summary>
 		public SumarioAlbum ConPrivado(bool privado)
 		{
-			return new SumarioAlbum(nombreProducto, tipoSalida, tipoPlantilla, privado);
+			SumarioAlbum copia = new SumarioAlbum(nombreProducto, tipoSalida, tipoPlantilla, privado);
+			copia.papel = papel;
+			return copia;
 		}
 
 		/// <summary>Escribe el sumario en los atributos del elemento del álbum.</summary>
@@ -58,6 +74,10 @@ namespace Fenvavik.ImageAlbum
 			elemento.SetAttribute("TipoSalida", tipoSalida.ToString());
 			elemento.SetAttribute("TipoPlantilla", tipoPlantilla.ToString());
 			elemento.SetAttribute("Privado", esPrivado ? "1" : "0");
+			if (papel.Length > 0)
+			{
+				elemento.SetAttribute("Papel", papel);
+			}
 		}
 
 		/// <summary>Lee el sumario de los atributos del elemento del álbum (los que falten toman su valor por defecto).</summary>
@@ -73,7 +93,10 @@ namespace Fenvavik.ImageAlbum
 			{
 				plantilla = (TipoPlantillaAlbum)Enum.Parse(typeof(TipoPlantillaAlbum), elemento.GetAttribute("TipoPlantilla"));
 			}
-			return new SumarioAlbum(elemento.GetAttribute("Clave"), salida, plantilla, elemento.GetAttribute("Privado") == "1");
+			SumarioAlbum sumario = new SumarioAlbum(elemento.GetAttribute("Clave"), salida, plantilla, elemento.GetAttribute("Privado") == "1");
+			sumario.Papel = elemento.HasAttribute("Papel") ? elemento.GetAttribute("Papel")
+				: (elemento.HasAttribute("AnchoPapel") ? elemento.GetAttribute("AnchoPapel") + " x " + elemento.GetAttribute("AltoPapel") + " mm" : string.Empty);
+			return sumario;
 		}
 
 		public void Dispose()

@@ -147,6 +147,12 @@ namespace Fenvavik.ImageAlbum.Productos
 			get { return 0m; }
 		}
 
+		/// <summary>El laboratorio renderiza el trabajo desde su spool (y pasa el PreFlight).</summary>
+		public virtual bool RequiereRenderizadoRemoto
+		{
+			get { return false; }
+		}
+
 		/// <summary>Cómo se maqueta el producto; vacío si lo elige el usuario.</summary>
 		public virtual string ModalidadMaquetacion
 		{

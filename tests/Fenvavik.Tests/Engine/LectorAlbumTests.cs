@@ -38,6 +38,7 @@ namespace Fenvavik.Tests.Engine
 				using (SumarioAlbum sumario = lector.LeerSumarioAlbum(privado))
 				{
 					Assert.True(sumario.EsPrivado);
+					Assert.Equal("200 x 100 mm", sumario.Papel);
 					Assert.Equal(TipoPlantillaAlbum.Maxhoja, sumario.TipoPlantilla);
 				}
 				Assert.Throws<UnauthorizedAccessException>(() => lector.LeerAlbum(privado));
