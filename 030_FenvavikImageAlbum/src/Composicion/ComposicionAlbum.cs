@@ -123,7 +123,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 		public SumarioComposicion ObtenerSumario()
 		{
 			ActualizarCuentaDeUsoRecursos();
-			return new SumarioComposicion(ContarHojasUtilizadas(), GestorImagenesAlbum.ClavesUtilizadas.Count);
+			return new SumarioComposicion(this, ContarHojasUtilizadas(), GestorImagenesAlbum.ClavesUtilizadas.Count);
 		}
 
 		/// <summary>Título y subtítulo del proyecto: los dos primeros textos escritos de la composición.</summary>
