@@ -15,6 +15,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 		private int fotosMinimo;
 		private int fotosMaximo;
 		private int fotosDisponibles;
+		private int copiasSolicitadas = 1;
 
 		public SumarioComposicion(int hojasUtilizadas, int fotosUtilizadas)
 		{
@@ -26,6 +27,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 			: this(hojasUtilizadas, fotosUtilizadas)
 		{
 			producto = composicion.Producto;
+			copiasSolicitadas = composicion.CopiasSolicitadas;
 			RangoHojasAuto rango = composicion.DeterminarRangoHojasModoAuto();
 			fotosMinimo = rango.FotosMinimo;
 			fotosMaximo = rango.FotosMaximo;
@@ -79,10 +81,16 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return fotosDisponibles; }
 		}
 
-		/// <summary>Importe de una copia del pedido.</summary>
+		/// <summary>Copias del pedido cuando se tomó el sumario.</summary>
+		public int CopiasSolicitadas
+		{
+			get { return copiasSolicitadas; }
+		}
+
+		/// <summary>Importe del pedido por las copias solicitadas.</summary>
 		public decimal CalcularImportePedido()
 		{
-			return CalcularImportePedido(1);
+			return CalcularImportePedido(copiasSolicitadas);
 		}
 
 		/// <summary>Importe del pedido: las hojas facturables por tantas copias.</summary>

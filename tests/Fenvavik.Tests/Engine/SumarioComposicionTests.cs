@@ -21,12 +21,14 @@ namespace Fenvavik.Tests.Engine
 				ComposicionAlbum composicion = prueba.Componer(album, false);
 				composicion.Producto.HojasMinimo = 5;
 				composicion.Producto.PrecioUnidad = 2m;
+				composicion.CopiasSolicitadas = 3;
 
 				SumarioComposicion sumario = composicion.ObtenerSumario();
 
 				Assert.True(sumario.HojasUtilizadas < 5);
 				Assert.Equal(5, sumario.HojasFacturables);
 				Assert.Equal(20m, sumario.CalcularImportePedido(2));
+				Assert.Equal(30m, sumario.CalcularImportePedido());
 			}
 		}
 	}
