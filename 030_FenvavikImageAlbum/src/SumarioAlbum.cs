@@ -23,6 +23,7 @@ namespace Fenvavik.ImageAlbum
 		private TipoPlantillaAlbum tipoPlantilla;
 		private bool esPrivado;
 		private string papel = string.Empty;
+		private TipoModoTrabajo modoTrabajo;
 
 		public SumarioAlbum(string nombreProducto, TipoSalidaAlbum tipoSalida)
 			: this(nombreProducto, tipoSalida, TipoPlantillaAlbum.Libre, false)
@@ -50,6 +51,12 @@ namespace Fenvavik.ImageAlbum
 			set { papel = (value == null) ? string.Empty : value; }
 		}
 
+		public TipoModoTrabajo ModoTrabajo
+		{
+			get { return modoTrabajo; }
+			set { modoTrabajo = value; }
+		}
+
 		public TipoPlantillaAlbum TipoPlantilla
 		{
 			get { return tipoPlantilla; }
@@ -65,6 +72,7 @@ namespace Fenvavik.ImageAlbum
 		{
 			SumarioAlbum copia = new SumarioAlbum(nombreProducto, tipoSalida, tipoPlantilla, privado);
 			copia.papel = papel;
+			copia.modoTrabajo = modoTrabajo;
 			return copia;
 		}
 
@@ -74,6 +82,7 @@ namespace Fenvavik.ImageAlbum
 			elemento.SetAttribute("TipoSalida", tipoSalida.ToString());
 			elemento.SetAttribute("TipoPlantilla", tipoPlantilla.ToString());
 			elemento.SetAttribute("Privado", esPrivado ? "1" : "0");
+			elemento.SetAttribute("ModoTrabajo", modoTrabajo.ToString());
 			if (papel.Length > 0)
 			{
 				elemento.SetAttribute("Papel", papel);
@@ -96,6 +105,10 @@ namespace Fenvavik.ImageAlbum
 			SumarioAlbum sumario = new SumarioAlbum(elemento.GetAttribute("Clave"), salida, plantilla, elemento.GetAttribute("Privado") == "1");
 			sumario.Papel = elemento.HasAttribute("Papel") ? elemento.GetAttribute("Papel")
 				: (elemento.HasAttribute("AnchoPapel") ? elemento.GetAttribute("AnchoPapel") + " x " + elemento.GetAttribute("AltoPapel") + " mm" : string.Empty);
+			if (elemento.HasAttribute("ModoTrabajo"))
+			{
+				sumario.ModoTrabajo = (TipoModoTrabajo)Enum.Parse(typeof(TipoModoTrabajo), elemento.GetAttribute("ModoTrabajo"));
+			}
 			return sumario;
 		}
 
