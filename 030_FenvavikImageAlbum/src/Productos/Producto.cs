@@ -19,6 +19,9 @@ namespace Fenvavik.ImageAlbum.Productos
 		private int modalidadRender;
 		private System.Drawing.SizeF paperSize;
 		private int nivelCompresion = 90;
+		private int hojasMinimo = 1;
+		private int hojasMaximo = int.MaxValue;
+		private float mediaFotosPorHoja;
 
 		public Producto(string codigoProducto, string nombre)
 		{
@@ -138,6 +141,44 @@ namespace Fenvavik.ImageAlbum.Productos
 			set { precioUnidad = value; }
 		}
 
+		/// <summary>Importe de partida del producto, antes de contar sus hojas.</summary>
+		public virtual decimal ValorInicial
+		{
+			get { return 0m; }
+		}
+
+		/// <summary>El laboratorio renderiza el trabajo desde su spool (y pasa el PreFlight).</summary>
+		public virtual bool RequiereRenderizadoRemoto
+		{
+			get { return false; }
+		}
+
+		/// <summary>Cómo se maqueta el producto; vacío si lo elige el usuario.</summary>
+		public virtual string ModalidadMaquetacion
+		{
+			get { return string.Empty; }
+		}
+
+		/// <summary>Hojas que admite el producto.</summary>
+		public virtual int HojasMinimo
+		{
+			get { return hojasMinimo; }
+			set { hojasMinimo = value; }
+		}
+
+		public virtual int HojasMaximo
+		{
+			get { return hojasMaximo; }
+			set { hojasMaximo = value; }
+		}
+
+		/// <summary>Fotos por hoja del maquetado rápido; 0 si la da el álbum.</summary>
+		public virtual float MediaFotosPorHoja
+		{
+			get { return mediaFotosPorHoja; }
+			set { mediaFotosPorHoja = value; }
+		}
+
 		/// <summary>Importe de un pedido de tantas unidades y copias.</summary>
 		public virtual decimal ImportePedido(int unidades, int copias)
 		{
@@ -169,35 +210,6 @@ namespace Fenvavik.ImageAlbum.Productos
 		{
 			get { return nivelCompresion; }
 			set { nivelCompresion = value; }
-		}
-
-		/// <summary>Hojas normales que admite el producto.</summary>
-		public virtual int HojasMinimo
-		{
-			get { return 0; }
-		}
-
-		public virtual int HojasMaximo
-		{
-			get { return int.MaxValue; }
-		}
-
-		/// <summary>Fotos que el maquetado automático pone por término medio en cada hoja.</summary>
-		public virtual float MediaFotosPorHoja
-		{
-			get { return (marcosPorHojaMaximo == int.MaxValue) ? marcosPorHojaMinimo : (marcosPorHojaMinimo + marcosPorHojaMaximo) / 2f; }
-		}
-
-		/// <summary>Importe fijo del producto, antes de las unidades.</summary>
-		public virtual decimal ValorInicial
-		{
-			get { return 0m; }
-		}
-
-		/// <summary>Modalidad de maquetación del producto (nombre de ModalidadMaquetacion); vacía sin preferencia.</summary>
-		public virtual string ModalidadMaquetacion
-		{
-			get { return string.Empty; }
 		}
 
 		public virtual int MarcosPorHojaMinimo
