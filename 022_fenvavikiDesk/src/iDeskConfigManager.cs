@@ -1,5 +1,4 @@
 using System.IO;
-using System.Xml.Serialization;
 
 namespace fenvavik.iDesk
 {
@@ -60,14 +59,12 @@ namespace fenvavik.iDesk
 
 		private static T Load<T>(string path)
 		{
-			using (FileStream fs = File.OpenRead(path))
-				return (T)new XmlSerializer(typeof(T)).Deserialize(fs);
+			return (T)fenvavik.utils.ConfigManager.Load(path, typeof(T));
 		}
 
 		private static void Save<T>(T value, string path)
 		{
-			using (FileStream fs = File.Create(path))
-				new XmlSerializer(typeof(T)).Serialize(fs, value);
+			fenvavik.utils.ConfigManager.Save(path, value);
 		}
 	}
 }
