@@ -15,6 +15,8 @@ namespace Fenvavik.ImageAlbum
 	{
 		private string claveModelo;
 		private ColeccionPlantillasAlbum plantillas = new ColeccionPlantillasAlbum();
+		private CatalogoTemasAlbum catalogoTemas = new CatalogoTemasAlbum();
+		private bool deshabilitarMenuPlantillas;
 
 		protected Album(IContextoTraza traza, string claveModelo) : base(traza)
 		{
@@ -30,6 +32,19 @@ namespace Fenvavik.ImageAlbum
 		public ColeccionPlantillasAlbum Plantillas
 		{
 			get { return plantillas; }
+		}
+
+		/// <summary>Temas (variantes de diseño) del álbum.</summary>
+		public CatalogoTemasAlbum CatalogoTemas
+		{
+			get { return catalogoTemas; }
+		}
+
+		/// <summary>El álbum no deja al usuario cambiar ni reordenar las plantillas de sus hojas.</summary>
+		public virtual bool DeshabilitarMenuPlantillas
+		{
+			get { return deshabilitarMenuPlantillas; }
+			set { deshabilitarMenuPlantillas = value; }
 		}
 
 		/// <summary>Prepara el maquetado automático: numera las plantillas y pone a cero su uso.</summary>

@@ -13,6 +13,7 @@ namespace Fenvavik.ImageAlbum
 		private static bool resamplingActivo;
 		private static double resamplingMaximoMP;
 		private static double resamplingMinimoMP;
+		private static fenvavik.utils.Image.ImageEdit.Sepia sepia;
 
 		private ContextoImageAlbum() {}
 
@@ -53,6 +54,17 @@ namespace Fenvavik.ImageAlbum
 			resamplingMaximoMP = maximoMP;
 			resamplingMinimoMP = minimoMP;
 			resamplingActivo = activo;
+		}
+
+		/// <summary>Niveles con que se vira a sepia una foto que lleva esa operación.</summary>
+		public static void EstablecerSepia(fenvavik.utils.Image.ImageEdit.Sepia niveles)
+		{
+			sepia = niveles;
+		}
+
+		public static fenvavik.utils.Image.ImageEdit.Sepia Sepia
+		{
+			get { return sepia; }
 		}
 
 		public static bool ResamplingActivo { get { return resamplingActivo; } }

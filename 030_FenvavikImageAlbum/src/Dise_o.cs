@@ -17,6 +17,11 @@ namespace Fenvavik.ImageAlbum
 		private SizeF tamaño;
 		private Estilo papel = new Estilo();
 		private ColeccionCapas capas = new ColeccionCapas();
+		private bool fondoBloqueado;
+		private bool diseñoBloqueado;
+		private string imagenPapel = string.Empty;
+		private float escalaImagenPapel;
+		private float opacidadImagenPapel = 100f;
 
 		public Diseño(SizeF tamaño)
 		{
@@ -40,6 +45,41 @@ namespace Fenvavik.ImageAlbum
 		public ColeccionCapas Capas
 		{
 			get { return capas; }
+		}
+
+		/// <summary>El usuario no puede cambiar el papel de las hojas de este diseño.</summary>
+		public bool FondoBloqueado
+		{
+			get { return fondoBloqueado; }
+			set { fondoBloqueado = value; }
+		}
+
+		/// <summary>El usuario no puede cambiar la plantilla ni añadir cliparts en las hojas de este diseño.</summary>
+		public bool DiseñoBloqueado
+		{
+			get { return diseñoBloqueado; }
+			set { diseñoBloqueado = value; }
+		}
+
+		/// <summary>Clave de la foto de fondo del papel; vacía sin ella.</summary>
+		public string ImagenPapel
+		{
+			get { return imagenPapel; }
+			set { imagenPapel = (value == null) ? string.Empty : value; }
+		}
+
+		/// <summary>Escala de la foto del papel; 0 rellena la hoja.</summary>
+		public float EscalaImagenPapel
+		{
+			get { return escalaImagenPapel; }
+			set { escalaImagenPapel = value; }
+		}
+
+		/// <summary>Opacidad de la foto del papel en porcentaje.</summary>
+		public float OpacidadImagenPapel
+		{
+			get { return opacidadImagenPapel; }
+			set { opacidadImagenPapel = value; }
 		}
 
 		/// <summary>Todas las figuras del diseño, capa a capa, en orden de dibujo.</summary>
@@ -73,6 +113,12 @@ namespace Fenvavik.ImageAlbum
 		{
 			Diseño copia = new Diseño(tamaño);
 			copia.papel.ColorRelleno = papel.ColorRelleno;
+			copia.papel.Interior.TexturaInterior = papel.Interior.TexturaInterior;
+			copia.fondoBloqueado = fondoBloqueado;
+			copia.diseñoBloqueado = diseñoBloqueado;
+			copia.imagenPapel = imagenPapel;
+			copia.escalaImagenPapel = escalaImagenPapel;
+			copia.opacidadImagenPapel = opacidadImagenPapel;
 			foreach (Capa capa in capas)
 			{
 				copia.capas.Agregar(capa.Duplicar());
@@ -125,6 +171,24 @@ namespace Fenvavik.ImageAlbum
 			elemento.SetAttribute("Ancho", tamaño.Width.ToString(CultureInfo.InvariantCulture));
 			elemento.SetAttribute("Alto", tamaño.Height.ToString(CultureInfo.InvariantCulture));
 			elemento.SetAttribute("Papel", Estilo.EscribirColor(papel.ColorRelleno));
+			if (papel.Interior.TexturaInterior.Length > 0)
+			{
+				elemento.SetAttribute("TexturaPapel", papel.Interior.TexturaInterior);
+			}
+			if (fondoBloqueado)
+			{
+				elemento.SetAttribute("FondoBloqueado", "1");
+			}
+			if (diseñoBloqueado)
+			{
+				elemento.SetAttribute("DiseñoBloqueado", "1");
+			}
+			if (imagenPapel.Length > 0)
+			{
+				elemento.SetAttribute("ImagenPapel", imagenPapel);
+				elemento.SetAttribute("EscalaImagenPapel", escalaImagenPapel.ToString(CultureInfo.InvariantCulture));
+				elemento.SetAttribute("OpacidadImagenPapel", opacidadImagenPapel.ToString(CultureInfo.InvariantCulture));
+			}
 			foreach (Capa capa in capas)
 			{
 				XmlElement elemCapa = elemento.OwnerDocument.CreateElement("Capa");
@@ -143,6 +207,12 @@ namespace Fenvavik.ImageAlbum
 		{
 			Diseño diseño = new Diseño(new SizeF(Figura.LeerFloat(elemento, "Ancho", 0f), Figura.LeerFloat(elemento, "Alto", 0f)));
 			diseño.papel.ColorRelleno = Estilo.LeerColor(elemento.GetAttribute("Papel"), Color.White);
+			diseño.papel.Interior.TexturaInterior = elemento.GetAttribute("TexturaPapel");
+			diseño.fondoBloqueado = elemento.GetAttribute("FondoBloqueado") == "1";
+			diseño.diseñoBloqueado = elemento.GetAttribute("DiseñoBloqueado") == "1";
+			diseño.ImagenPapel = elemento.GetAttribute("ImagenPapel");
+			diseño.escalaImagenPapel = Figura.LeerFloat(elemento, "EscalaImagenPapel", 0f);
+			diseño.opacidadImagenPapel = Figura.LeerFloat(elemento, "OpacidadImagenPapel", 100f);
 			foreach (XmlNode nodoCapa in elemento.ChildNodes)
 			{
 				XmlElement elemCapa = nodoCapa as XmlElement;

@@ -40,15 +40,18 @@ namespace Fenvavik.ImageAlbum
 			set { procesador = value; }
 		}
 
-		/// <summary>Ubicación del original de la imagen; vacía si la clave no está en el catálogo.</summary>
+		/// <summary>
+		/// Ubicación del original de la imagen; la clave misma si es un archivo fuera del catálogo
+		/// (los cliparts y texturas se nombran por su archivo); vacía si no se encuentra.
+		/// </summary>
 		public string ObtenerUbicacion(string clave)
 		{
-			if (catalogo == null)
+			ArchivoCatalogoImagenes archivo = (catalogo == null) ? null : catalogo.ObtenerArchivoPorClave(clave);
+			if (archivo != null)
 			{
-				return string.Empty;
+				return archivo.UbicacionOriginal;
 			}
-			ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(clave);
-			return (archivo == null) ? string.Empty : archivo.UbicacionOriginal;
+			return (clave != null && File.Exists(clave)) ? clave : string.Empty;
 		}
 
 		public bool ExisteImagen(string clave)
@@ -98,6 +101,17 @@ namespace Fenvavik.ImageAlbum
 			}
 			cache[clave] = imagen;
 			return imagen;
+		}
+
+		/// <summary>Descarta la imagen cargada de la clave (p. ej. tras cambiar su ajuste), que se vuelve a cargar.</summary>
+		public void RemoverItemCache(string clave)
+		{
+			Image imagen = (Image)cache[clave];
+			if (imagen != null)
+			{
+				cache.Remove(clave);
+				imagen.Dispose();
+			}
 		}
 
 		public void VaciarCaches()

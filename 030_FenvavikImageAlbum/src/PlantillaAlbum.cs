@@ -23,6 +23,10 @@ namespace Fenvavik.ImageAlbum
 		private Diseño diseño;
 		private LayoutPlantilla layout;
 		private NumeracionHoja numeracion = new NumeracionHoja(0);
+		private string tituloPagina1 = string.Empty;
+		private string tituloPagina2 = string.Empty;
+		private int paginasPorHoja = 2;
+		private bool esVisible = true;
 
 		public PlantillaAlbum(string clave, Diseño diseño)
 		{
@@ -78,6 +82,7 @@ namespace Fenvavik.ImageAlbum
 		}
 
 		public bool EsHojaEspecial { get { return tipoEspecial.Length > 0; } }
+		public bool EsHojaNormal { get { return !EsHojaEspecial; } }
 		public bool EsForro { get { return tipoEspecial == TipoForro; } }
 		public bool EsTapa { get { return tipoEspecial == TipoTapa; } }
 		public bool EsContratapa { get { return tipoEspecial == TipoContratapa; } }
@@ -85,6 +90,48 @@ namespace Fenvavik.ImageAlbum
 		public bool EsContraportada { get { return tipoEspecial == TipoContraportada; } }
 
 		/// <summary>Número de marcos de foto de la plantilla.</summary>
+		/// <summary>Título de la página izquierda de la hoja (un literal que se traduce); vacío sin él.</summary>
+		public string TituloPagina1
+		{
+			get { return tituloPagina1; }
+			set { tituloPagina1 = (value == null) ? string.Empty : value; }
+		}
+
+		/// <summary>Título de la página derecha de la hoja; vacío sin él.</summary>
+		public string TituloPagina2
+		{
+			get { return tituloPagina2; }
+			set { tituloPagina2 = (value == null) ? string.Empty : value; }
+		}
+
+		/// <summary>Páginas que forman la hoja (dos en una hoja doble).</summary>
+		public int PaginasPorHoja
+		{
+			get { return paginasPorHoja; }
+			set { paginasPorHoja = value; }
+		}
+
+		/// <summary>La plantilla se ofrece al usuario en las listas de plantillas.</summary>
+		public bool EsVisible
+		{
+			get { return esVisible; }
+			set { esVisible = value; }
+		}
+
+		/// <summary>Título con que se lista la plantilla: los de sus páginas, o su clave si no los tiene.</summary>
+		public string ComponerTitulo()
+		{
+			if (tituloPagina1.Length == 0 && tituloPagina2.Length == 0)
+			{
+				return clave;
+			}
+			if (tituloPagina1.Length == 0 || tituloPagina2.Length == 0)
+			{
+				return tituloPagina1 + tituloPagina2;
+			}
+			return tituloPagina1 + " / " + tituloPagina2;
+		}
+
 		public int CuentaMarcosFoto
 		{
 			get
@@ -120,6 +167,10 @@ namespace Fenvavik.ImageAlbum
 			{
 				elemento.SetAttribute("Especial", tipoEspecial);
 			}
+			if (tituloPagina1.Length > 0) elemento.SetAttribute("TituloPagina1", tituloPagina1);
+			if (tituloPagina2.Length > 0) elemento.SetAttribute("TituloPagina2", tituloPagina2);
+			elemento.SetAttribute("PaginasPorHoja", paginasPorHoja.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			if (!esVisible) elemento.SetAttribute("Oculta", "1");
 			diseño.Escribir(elemento);
 		}
 
@@ -127,6 +178,13 @@ namespace Fenvavik.ImageAlbum
 		{
 			PlantillaAlbum plantilla = new PlantillaAlbum(elemento.GetAttribute("Clave"), Diseño.Leer(elemento));
 			plantilla.TipoEspecial = elemento.GetAttribute("Especial");
+			plantilla.TituloPagina1 = elemento.GetAttribute("TituloPagina1");
+			plantilla.TituloPagina2 = elemento.GetAttribute("TituloPagina2");
+			if (elemento.HasAttribute("PaginasPorHoja"))
+			{
+				plantilla.paginasPorHoja = int.Parse(elemento.GetAttribute("PaginasPorHoja"), System.Globalization.CultureInfo.InvariantCulture);
+			}
+			plantilla.esVisible = elemento.GetAttribute("Oculta") != "1";
 			return plantilla;
 		}
 	}

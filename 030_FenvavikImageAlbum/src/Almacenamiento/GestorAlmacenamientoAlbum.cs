@@ -108,6 +108,18 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			elemAlbum.SetAttribute("AnchoPapel", album.TamañoPapel.Width.ToString(CultureInfo.InvariantCulture));
 			elemAlbum.SetAttribute("AltoPapel", album.TamañoPapel.Height.ToString(CultureInfo.InvariantCulture));
 			album.ConfiguracionHojas.Escribir(elemAlbum);
+			if (album.DeshabilitarMenuPlantillas)
+			{
+				elemAlbum.SetAttribute("DeshabilitarMenuPlantillas", "1");
+			}
+			foreach (TemaAlbum tema in album.CatalogoTemas.Temas)
+			{
+				XmlElement elemTema = documento.CreateElement("Tema");
+				elemTema.SetAttribute("Clave", tema.Clave);
+				elemTema.SetAttribute("Titulo", tema.Titulo);
+				elemTema.SetAttribute("Codigo", tema.Codigo);
+				elemAlbum.AppendChild(elemTema);
+			}
 			foreach (PlantillaAlbum plantilla in album.Plantillas)
 			{
 				XmlElement elemPlantilla = documento.CreateElement("Plantilla");
@@ -124,6 +136,11 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			album.GestorImagenes.Procesador = procesadorImagenes;
 			album.EstablecerConfiguracionHojas(ConfiguracionHojasAlbum.Leer(elemAlbum));
 			album.EstablecerSumario(SumarioAlbum.Leer(elemAlbum));
+			album.DeshabilitarMenuPlantillas = elemAlbum.GetAttribute("DeshabilitarMenuPlantillas") == "1";
+			foreach (XmlElement elemTema in elemAlbum.GetElementsByTagName("Tema"))
+			{
+				album.CatalogoTemas.Agregar(new TemaAlbum(elemTema.GetAttribute("Clave"), elemTema.GetAttribute("Titulo"), elemTema.GetAttribute("Codigo")));
+			}
 			foreach (XmlElement elemPlantilla in elemAlbum.GetElementsByTagName("Plantilla"))
 			{
 				PlantillaAlbum plantilla = PlantillaAlbum.Leer(elemPlantilla);

@@ -32,6 +32,11 @@ namespace Fenvavik.ImageAlbum.Composicion
 		private int numeroHistogramas;
 		private float opacidadFondo = 100f;
 		private int copiasSolicitadas = 1;
+		private PaginaComposicionBase paginaSeleccionada;
+		private string tituloComposicion = string.Empty;
+		private bool modoAjusteSimultaneo;
+		private float mediaFotosPorHoja;
+		private RangoHojas rangoHojasSeleccionado = new RangoHojas();
 		private Fenvavik.ImageAlbum.Variantes.SelectorVariantes selectorVariantes = new Fenvavik.ImageAlbum.Variantes.SelectorVariantes();
 
 		public ComposicionAlbum(IContextoTraza traza, Album album, Producto producto) : base(traza)
@@ -114,6 +119,48 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return selectorVariantes; }
 		}
 
+		/// <summary>Hoja que el usuario tiene seleccionada; null si ninguna.</summary>
+		public PaginaComposicionBase PaginaSeleccionada
+		{
+			get { return paginaSeleccionada; }
+			set { paginaSeleccionada = value; }
+		}
+
+		public bool ExistePaginaSeleccionada
+		{
+			get { return paginaSeleccionada != null; }
+		}
+
+		/// <summary>Nombre que el cliente da a su proyecto.</summary>
+		public string TituloComposicion
+		{
+			get { return tituloComposicion; }
+			set { tituloComposicion = (value == null) ? string.Empty : value; }
+		}
+
+		/// <summary>
+		/// Modo en que una foto va a todos los marcos de la hoja a la vez (y se ajusta en todos);
+		/// mientras dura, el diseño de las hojas no se cambia.
+		/// </summary>
+		public bool EsModoAjusteSimultaneo
+		{
+			get { return modoAjusteSimultaneo; }
+			set { modoAjusteSimultaneo = value; }
+		}
+
+		/// <summary>Fotos por hoja que pide el usuario para el maquetado automático; 0 las da el álbum.</summary>
+		public float MediaFotosPorHoja
+		{
+			get { return mediaFotosPorHoja; }
+			set { mediaFotosPorHoja = value; }
+		}
+
+		/// <summary>Rango de hojas que el usuario ha elegido para el producto.</summary>
+		public RangoHojas RangoHojasSeleccionado
+		{
+			get { return rangoHojasSeleccionado; }
+		}
+
 		/// <summary>La composición no define regiones de recorte propias.</summary>
 		public bool ExisteRegionRecorte
 		{
@@ -175,16 +222,86 @@ namespace Fenvavik.ImageAlbum.Composicion
 		}
 
 		/// <summary>Todos los marcos de foto, hoja a hoja.</summary>
-		public MarcoFoto[] Marcos
+		public ColeccionMarcosFoto Marcos
 		{
 			get
 			{
-				System.Collections.ArrayList marcos = new System.Collections.ArrayList();
+				System.Collections.Generic.List<MarcoFoto> marcos = new System.Collections.Generic.List<MarcoFoto>();
 				foreach (PaginaComposicionBase hoja in hojas)
 				{
 					marcos.AddRange(hoja.MarcosFoto);
 				}
-				return (MarcoFoto[])marcos.ToArray(typeof(MarcoFoto));
+				return new ColeccionMarcosFoto(marcos);
+			}
+		}
+
+		/// <summary>
+		/// Deja vacío el marco dado corriendo un marco hacia delante su foto y las que le siguen,
+		/// hasta el primer marco libre (si no lo hay, la última foto sale de la composición).
+		/// </summary>
+		public void InsertarImagenVacia(MarcoFoto marco)
+		{
+			ColeccionMarcosFoto marcos = Marcos;
+			int indice = marcos.IndexOf(marco);
+			if (indice < 0)
+			{
+				return;
+			}
+			int libre = indice;
+			while (libre < marcos.Count - 1 && marcos[libre].TieneImagen)
+			{
+				libre++;
+			}
+			for (int i = libre; i > indice; i--)
+			{
+				marcos[i].IntercambiarImagen(marcos[i - 1]);
+			}
+			marco.QuitarImagen();
+		}
+
+		/// <summary>Quita la foto del marco.</summary>
+		public void EliminarImagen(MarcoFoto marco)
+		{
+			marco.QuitarImagen();
+		}
+
+		/// <summary>
+		/// Cuenta en cada foto del catálogo los marcos y papeles de las hojas que la muestran.
+		/// </summary>
+		public void ActualizarCuentaDeUsoImagenes()
+		{
+			CatalogoImagenes catalogo = CatalogoImagenes;
+			if (catalogo == null)
+			{
+				return;
+			}
+			foreach (ArchivoCatalogoImagenes archivo in catalogo.Archivos)
+			{
+				archivo.CuentaUso = 0;
+			}
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				foreach (Figura figura in hoja.ObtenerDiseño().Figuras)
+				{
+					MarcoConImagen marco = figura as MarcoConImagen;
+					if (marco != null && marco.TieneImagen)
+					{
+						ContarUso(catalogo, marco.ClaveImagen);
+					}
+				}
+				if (hoja.TieneImagenPapel)
+				{
+					ContarUso(catalogo, hoja.ClaveImagenPapel);
+				}
+			}
+		}
+
+		private static void ContarUso(CatalogoImagenes catalogo, string clave)
+		{
+			ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(clave);
+			if (archivo != null)
+			{
+				archivo.CuentaUso++;
 			}
 		}
 
@@ -213,7 +330,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 			rango.HojasMaximo = hojasNormales;
 			rango.FotosMinimoPorHoja = Math.Max(marcosMinimoPorHoja, (hojasNormales == 0) ? 0 : marcosMinimo);
 			rango.FotosMaximoPorHoja = Math.Min(marcosMaximoPorHoja, marcosMaximo);
-			rango.MediaFotosPorHoja = (hojasNormales == 0) ? 0f : (float)marcosTotal / hojasNormales;
+			rango.MediaFotosPorHoja = (mediaFotosPorHoja > 0f) ? mediaFotosPorHoja : ((hojasNormales == 0) ? 0f : (float)marcosTotal / hojasNormales);
 			rango.FotosMinimo = rango.HojasMinimo * rango.FotosMinimoPorHoja;
 			rango.FotosMaximo = rango.HojasMaximo * rango.FotosMaximoPorHoja;
 			rango.NumeroHistogramas = numeroHistogramas;
@@ -239,10 +356,142 @@ namespace Fenvavik.ImageAlbum.Composicion
 			return hoja;
 		}
 
+		/// <summary>
+		/// Hojas normales que admite la composición: las del producto si las fija, si no las de los
+		/// rangos del álbum; sin unos ni otros, las que tiene.
+		/// </summary>
+		public void DeterminarRangoHojas(out int minimo, out int maximo)
+		{
+			if (producto != null && producto.HojasMaximo > 0)
+			{
+				minimo = producto.HojasMinimo;
+				maximo = producto.HojasMaximo;
+				return;
+			}
+			minimo = int.MaxValue;
+			maximo = 0;
+			foreach (RangoHojas rango in album.ConfiguracionHojas.Rangos)
+			{
+				minimo = Math.Min(minimo, rango.HojasMinimo);
+				maximo = Math.Max(maximo, rango.HojasMaximo);
+			}
+			if (maximo == 0)
+			{
+				minimo = maximo = hojas.ContarHojasNormales();
+			}
+		}
+
+		public PaginaComposicionBase ObtenerPrimeraHojaNormal()
+		{
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.EsHojaNormal)
+				{
+					return hoja;
+				}
+			}
+			return null;
+		}
+
+		public PaginaComposicionBase ObtenerUltimaHojaNormal()
+		{
+			PaginaComposicionBase ultima = null;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.EsHojaNormal)
+				{
+					ultima = hoja;
+				}
+			}
+			return ultima;
+		}
+
+		/// <summary>Añade antes de la hoja una hoja nueva con su misma plantilla; null si la hoja no está.</summary>
+		public PaginaComposicion AgregarHojaAntes(PaginaComposicion hoja)
+		{
+			return InsertarHoja(hoja, 0);
+		}
+
+		/// <summary>Añade después de la hoja una hoja nueva con su misma plantilla; null si la hoja no está.</summary>
+		public PaginaComposicion AgregarHojaDespues(PaginaComposicion hoja)
+		{
+			return InsertarHoja(hoja, 1);
+		}
+
+		private PaginaComposicion InsertarHoja(PaginaComposicionBase vecina, int desplazamiento)
+		{
+			int indice = hojas.IndiceDe(vecina);
+			if (vecina == null || indice < 0)
+			{
+				return null;
+			}
+			PaginaComposicion hoja = new PaginaComposicion(this, NuevaClaveHoja(), vecina.Plantilla, null);
+			hojas.Insertar(indice + desplazamiento, hoja);
+			return hoja;
+		}
+
+		private string NuevaClaveHoja()
+		{
+			string clave;
+			do
+			{
+				clave = "H" + siguienteClaveHoja.ToString(CultureInfo.InvariantCulture);
+				siguienteClaveHoja++;
+			}
+			while (hojas.Contiene(clave));
+			return clave;
+		}
+
+		/// <summary>
+		/// Añade hojas normales tras la última normal, con su plantilla, hasta tener las del rango;
+		/// hojas da las añadidas. Falso si no se añade ninguna.
+		/// </summary>
+		public bool AgregarHojas(RangoHojas rango, out int hojasAgregadas)
+		{
+			hojasAgregadas = 0;
+			PaginaComposicionBase ultima = ObtenerUltimaHojaNormal();
+			if (ultima == null)
+			{
+				return false;
+			}
+			for (int faltan = rango.Hojas - hojas.ContarHojasNormales(); faltan > 0; faltan--)
+			{
+				ultima = InsertarHoja(ultima, 1);
+				hojasAgregadas++;
+			}
+			return hojasAgregadas > 0;
+		}
+
+		/// <summary>Quita la hoja de la composición (y de la selección si lo estaba).</summary>
+		public void QuitarHoja(PaginaComposicionBase hoja)
+		{
+			hojas.Quitar(hoja);
+			if (hoja == paginaSeleccionada)
+			{
+				paginaSeleccionada = null;
+			}
+		}
+
+		/// <summary>
+		/// Quita hojas normales desde la última hasta quedarse con las del rango; hojas da las
+		/// quitadas. Falso si no se quita ninguna.
+		/// </summary>
+		public bool QuitarHojas(RangoHojas rango, out int hojasQuitadas)
+		{
+			hojasQuitadas = 0;
+			for (int sobran = hojas.ContarHojasNormales() - rango.Hojas; sobran > 0; sobran--)
+			{
+				QuitarHoja(ObtenerUltimaHojaNormal());
+				hojasQuitadas++;
+			}
+			return hojasQuitadas > 0;
+		}
+
 		public void Vaciar()
 		{
 			hojas.Vaciar();
 			siguienteClaveHoja = 1;
+			paginaSeleccionada = null;
 		}
 
 		/// <summary>Da a cada hoja su nombre en el idioma del traductor.</summary>

@@ -1,34 +1,30 @@
 namespace Fenvavik.ImageAlbum.Composicion
 {
 	/// <summary>
-	/// Enlace de un marco con la hoja de la composición que lo contiene.
+	/// Marco de una composición (de foto o de texto): una figura que, puesta en una hoja, sabe en
+	/// qué hoja y composición está.
 	/// </summary>
-	public sealed class MarcoComposicion
+	public abstract class MarcoComposicion : Fenvavik.ImageAlbum.Figuras.Figura
 	{
 		private PaginaComposicionBase hoja;
-		private Fenvavik.ImageAlbum.Figuras.Figura figura;
 
-		public MarcoComposicion(PaginaComposicionBase hoja, Fenvavik.ImageAlbum.Figuras.Figura figura)
-		{
-			this.hoja = hoja;
-			this.figura = figura;
-		}
-
+		/// <summary>La figura del marco: el propio marco.</summary>
 		public Fenvavik.ImageAlbum.Figuras.Figura Figura
 		{
-			get { return figura; }
+			get { return this; }
 		}
 
 		public bool EsMarcoTexto
 		{
-			get { return figura is Fenvavik.ImageAlbum.Figuras.MarcoTexto; }
+			get { return this is Fenvavik.ImageAlbum.Figuras.MarcoTexto; }
 		}
 
 		public bool EsMarcoFoto
 		{
-			get { return figura is MarcoFoto; }
+			get { return this is MarcoFoto; }
 		}
 
+		/// <summary>Hoja de la composición que contiene el marco; null en una plantilla.</summary>
 		public PaginaComposicionBase Hoja
 		{
 			get { return hoja; }
@@ -36,7 +32,12 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 		public ComposicionAlbum Composicion
 		{
-			get { return hoja.Composicion; }
+			get { return (hoja == null) ? null : hoja.Composicion; }
+		}
+
+		internal void EnlazarHoja(PaginaComposicionBase hoja)
+		{
+			this.hoja = hoja;
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 	/// Marco que muestra una imagen, identificada por su clave en el gestor de imágenes del álbum.
 	/// La imagen rellena el marco; el ajuste la amplía, gira o desplaza dentro de él.
 	/// </summary>
-	public abstract class MarcoConImagen : Figura
+	public abstract class MarcoConImagen : MarcoComposicion
 	{
 		private string claveImagen = string.Empty;
 		private AjusteImagen ajuste = new AjusteImagen();
@@ -43,10 +43,36 @@ namespace Fenvavik.ImageAlbum.Composicion
 			get { return ajuste; }
 		}
 
-		/// <summary>Hoja de la composición que contiene el marco; null en una plantilla.</summary>
-		public PaginaComposicionBase Hoja
+		/// <summary>Cómo se proyecta la imagen en el marco (el ajuste).</summary>
+		public AjusteImagen AjusteImagen
 		{
-			get { return TieneComposicion ? MarcoComposicion.Hoja : null; }
+			get { return ajuste; }
+		}
+
+		/// <summary>La foto del catálogo que muestra el marco; null sin foto o fuera de una composición.</summary>
+		public Fenvavik.ImageAlbum.Catalogacion.Imagenes.ArchivoCatalogoImagenes ObtenerArchivoImagen()
+		{
+			if (!TieneImagen || Composicion == null || Composicion.CatalogoImagenes == null)
+			{
+				return null;
+			}
+			return Composicion.CatalogoImagenes.ObtenerArchivoPorClave(claveImagen);
+		}
+
+		/// <summary>Cambia la imagen y su ajuste por los de otro marco con imagen.</summary>
+		public void IntercambiarImagen(MarcoComposicion otro)
+		{
+			MarcoConImagen marco = otro as MarcoConImagen;
+			if (marco == null || marco == this)
+			{
+				return;
+			}
+			string clave = claveImagen;
+			AjusteImagen ajusteEste = ajuste;
+			claveImagen = marco.claveImagen;
+			ajuste = marco.ajuste;
+			marco.claveImagen = clave;
+			marco.ajuste = ajusteEste;
 		}
 
 		/// <summary>

@@ -18,6 +18,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 		private string clave;
 		private string nombre = string.Empty;
 		private SituacionPreFlight situacionPreFlight = new SituacionPreFlight();
+		private TemaAlbum temaSeleccionado;
+		private string tituloRevision = string.Empty;
 
 		protected PaginaComposicionBase(ComposicionAlbum composicion, string clave, PlantillaAlbum plantilla, Diseño diseño)
 		{
@@ -61,6 +63,151 @@ namespace Fenvavik.ImageAlbum.Composicion
 		{
 			get { return plantilla; }
 		}
+
+		public Album Album
+		{
+			get { return composicion.Album; }
+		}
+
+		/// <summary>La plantilla de la hoja no deja cambiar su fondo (papel).</summary>
+		public bool EsFondoBloqueado
+		{
+			get { return plantilla.Diseño.FondoBloqueado; }
+		}
+
+		/// <summary>La plantilla de la hoja no deja cambiar su diseño (plantilla, cliparts).</summary>
+		public bool EsDiseñoBloqueado
+		{
+			get { return plantilla.Diseño.DiseñoBloqueado; }
+		}
+
+		/// <summary>Tema del álbum con que se muestra la hoja; null para el de las figuras.</summary>
+		public TemaAlbum TemaSeleccionado
+		{
+			get { return temaSeleccionado; }
+			set { temaSeleccionado = value; }
+		}
+
+		/// <summary>Título con que la revisión muestra la hoja; su título si no se ha dado otro.</summary>
+		public string TituloRevision
+		{
+			get { return (tituloRevision.Length > 0) ? tituloRevision : Titulo; }
+			set { tituloRevision = (value == null) ? string.Empty : value; }
+		}
+
+		#region Navegación
+
+		public PaginaComposicionBase PaginaAnterior
+		{
+			get { return composicion.Hojas.PaginaAnterior(this); }
+		}
+
+		public PaginaComposicionBase PaginaSiguiente
+		{
+			get { return composicion.Hojas.PaginaSiguiente(this); }
+		}
+
+		public bool ExistePaginaAnterior
+		{
+			get { return PaginaAnterior != null; }
+		}
+
+		public bool ExistePaginaSiguiente
+		{
+			get { return PaginaSiguiente != null; }
+		}
+
+		/// <summary>El siguiente marco de foto sin foto de la hoja después del dado (null: desde el primero).</summary>
+		public MarcoFoto MarcoLibreSiguiente(MarcoFoto marco)
+		{
+			bool pasado = (marco == null);
+			foreach (MarcoFoto candidato in MarcosFoto)
+			{
+				if (!pasado)
+				{
+					pasado = object.ReferenceEquals(candidato, marco);
+				}
+				else if (!candidato.TieneImagen)
+				{
+					return candidato;
+				}
+			}
+			return null;
+		}
+
+		#endregion
+
+		#region Papel
+
+		public bool TieneImagenPapel
+		{
+			get { return diseño.ImagenPapel.Length > 0; }
+		}
+
+		/// <summary>Clave (en el catálogo de imágenes) de la foto del papel; vacía sin ella.</summary>
+		public string ClaveImagenPapel
+		{
+			get { return diseño.ImagenPapel; }
+		}
+
+		/// <summary>Pone una foto de fondo en el papel, con su escala (0 rellena la hoja) y su opacidad en porcentaje.</summary>
+		public void EstablecerImagenPapel(string clave, float escala, float porcentajeOpacidad)
+		{
+			diseño.ImagenPapel = clave;
+			diseño.EscalaImagenPapel = escala;
+			diseño.OpacidadImagenPapel = porcentajeOpacidad;
+		}
+
+		public void QuitarImagenPapel()
+		{
+			diseño.ImagenPapel = null;
+		}
+
+		/// <summary>Papel de un color, sin textura.</summary>
+		public void EstablecerColorPapel(System.Drawing.Color color)
+		{
+			diseño.Papel.ColorRelleno = color;
+			diseño.Papel.Interior.TexturaInterior = null;
+		}
+
+		/// <summary>Papel con la textura dada (la clave del catálogo de texturas).</summary>
+		public void EstablecerTexturaPapel(string textura)
+		{
+			diseño.Papel.Interior.TexturaInterior = textura;
+		}
+
+		#endregion
+
+		#region Cliparts
+
+		/// <summary>
+		/// Añade encima de las demás figuras un clipart (la clave es la imagen del catálogo de
+		/// cliparts), centrado y de un tercio del lado menor de la hoja.
+		/// </summary>
+		public Clipart AgregarClipart(string clave)
+		{
+			System.Drawing.SizeF hoja = diseño.Tamaño;
+			float lado = System.Math.Min(hoja.Width, hoja.Height) / 3f;
+			Clipart clipart = new Clipart();
+			int numero = diseño.Figuras.Cuenta;
+			do
+			{
+				clipart.Clave = "C" + (++numero).ToString(System.Globalization.CultureInfo.InvariantCulture);
+			}
+			while (diseño.Figuras.Buscar(clipart.Clave) != null);
+			clipart.Caja = new System.Drawing.RectangleF((hoja.Width - lado) / 2f, (hoja.Height - lado) / 2f, lado, lado);
+			clipart.EstablecerImagen(clave, 0f);
+			AgregarFigura(clipart);
+			return clipart;
+		}
+
+		/// <summary>Añade como clipart una imagen del usuario.</summary>
+		public Clipart AgregarClipartDeUsuario(string clave)
+		{
+			return AgregarClipart(clave);
+		}
+
+		#endregion
 
 		public Diseño ObtenerDiseño()
 		{
@@ -224,7 +371,11 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 		private void EnlazarFigura(Figura figura)
 		{
-			figura.MarcoComposicion = new MarcoComposicion(this, figura);
+			MarcoComposicion marco = figura as MarcoComposicion;
+			if (marco != null)
+			{
+				marco.EnlazarHoja(this);
+			}
 		}
 	}
 
@@ -269,6 +420,126 @@ namespace Fenvavik.ImageAlbum.Composicion
 		internal void Agregar(PaginaComposicionBase hoja)
 		{
 			hojas.Add(hoja);
+		}
+
+		internal void Insertar(int indice, PaginaComposicionBase hoja)
+		{
+			hojas.Insert(indice, hoja);
+		}
+
+		internal void Quitar(PaginaComposicionBase hoja)
+		{
+			hojas.Remove(hoja);
+		}
+
+		public bool EsVacio
+		{
+			get { return hojas.Count == 0; }
+		}
+
+		/// <summary>La primera hoja; null sin hojas.</summary>
+		public PaginaComposicionBase Primera
+		{
+			get { return EsVacio ? null : this[0]; }
+		}
+
+		/// <summary>La última hoja; null sin hojas.</summary>
+		public PaginaComposicionBase Ultima
+		{
+			get { return EsVacio ? null : this[hojas.Count - 1]; }
+		}
+
+		/// <summary>La hoja con que se empieza: la primera hoja normal, o la primera si no hay normales.</summary>
+		public PaginaComposicionBase Inicial
+		{
+			get
+			{
+				foreach (PaginaComposicionBase hoja in hojas)
+				{
+					if (hoja.EsHojaNormal)
+					{
+						return hoja;
+					}
+				}
+				return Primera;
+			}
+		}
+
+		/// <summary>La hoja anterior a la dada; null en la primera (o si la hoja no está).</summary>
+		public PaginaComposicionBase PaginaAnterior(PaginaComposicionBase hoja)
+		{
+			int indice = hojas.IndexOf(hoja);
+			return (indice > 0) ? this[indice - 1] : null;
+		}
+
+		/// <summary>La hoja siguiente a la dada; null en la última (o si la hoja no está).</summary>
+		public PaginaComposicionBase PaginaSiguiente(PaginaComposicionBase hoja)
+		{
+			int indice = hojas.IndexOf(hoja);
+			return (indice >= 0 && indice < hojas.Count - 1) ? this[indice + 1] : null;
+		}
+
+		/// <summary>Hay una hoja con esa clave.</summary>
+		public bool Contiene(string clave)
+		{
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.Clave == clave)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public int ContarHojasNormales()
+		{
+			int cuenta = 0;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.EsHojaNormal)
+				{
+					cuenta++;
+				}
+			}
+			return cuenta;
+		}
+
+		/// <summary>Hojas que se producen: las especiales y las normales con contenido.</summary>
+		public int ContarHojasUtilizadas()
+		{
+			int sinContenido;
+			return ObtenerHojasUtilizadas(out sinContenido).Length;
+		}
+
+		/// <summary>
+		/// Las hojas que se producen (las especiales y las normales con contenido), con las páginas
+		/// y hojas que resultan y las hojas normales que se quedan sin contenido.
+		/// </summary>
+		public PaginaComposicionBase[] ObtenerHojasUtilizadas(out int paginasEstimadas, out int hojasEstimadas, out int hojasSinContenido)
+		{
+			PaginaComposicionBase[] utilizadas = ObtenerHojasUtilizadas(out hojasSinContenido);
+			hojasEstimadas = utilizadas.Length;
+			paginasEstimadas = EsVacio ? 0 : hojasEstimadas * Primera.Composicion.PaginasPorHoja;
+			return utilizadas;
+		}
+
+		private PaginaComposicionBase[] ObtenerHojasUtilizadas(out int hojasSinContenido)
+		{
+			ArrayList utilizadas = new ArrayList();
+			hojasSinContenido = 0;
+			foreach (PaginaComposicionBase hoja in hojas)
+			{
+				if (hoja.EsHojaEspecial || hoja.TieneContenido)
+				{
+					utilizadas.Add(hoja);
+				}
+				else
+				{
+					hojasSinContenido++;
+				}
+			}
+			return (PaginaComposicionBase[])utilizadas.ToArray(typeof(PaginaComposicionBase));
 		}
 
 		internal void Vaciar()

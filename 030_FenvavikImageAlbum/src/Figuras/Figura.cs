@@ -18,7 +18,6 @@ namespace Fenvavik.ImageAlbum.Figuras
 		private RectangleF caja;
 		private float angulo;
 		private Estilo estilo = new Estilo();
-		private Fenvavik.ImageAlbum.Composicion.MarcoComposicion marcoComposicion;
 		private TemaFigura tema;
 		private System.Collections.Generic.Dictionary<string, TemaFigura> temas;
 
@@ -63,16 +62,19 @@ namespace Fenvavik.ImageAlbum.Figuras
 			set { estilo = (value == null) ? new Estilo() : value; }
 		}
 
-		/// <summary>Enlace con la hoja de la composición que la contiene; null en una plantilla.</summary>
+		/// <summary>La figura como marco de la hoja de una composición que la contiene; null en una plantilla.</summary>
 		public Fenvavik.ImageAlbum.Composicion.MarcoComposicion MarcoComposicion
 		{
-			get { return marcoComposicion; }
-			set { marcoComposicion = value; }
+			get
+			{
+				Fenvavik.ImageAlbum.Composicion.MarcoComposicion marco = this as Fenvavik.ImageAlbum.Composicion.MarcoComposicion;
+				return (marco != null && marco.Hoja != null) ? marco : null;
+			}
 		}
 
 		public bool TieneComposicion
 		{
-			get { return marcoComposicion != null; }
+			get { return MarcoComposicion != null; }
 		}
 
 		/// <summary>Texto que escribe la figura; el de su tema (los marcos de texto tienen el suyo).</summary>
@@ -276,6 +278,8 @@ namespace Fenvavik.ImageAlbum.Figuras
 					return new Fenvavik.ImageAlbum.Composicion.MarcoFoto();
 				case "MarcoTexto":
 					return new MarcoTexto();
+				case "Clipart":
+					return new Fenvavik.ImageAlbum.Composicion.Clipart();
 				default:
 					throw new NotSupportedException("Unknown figure [" + tipo + "]");
 			}

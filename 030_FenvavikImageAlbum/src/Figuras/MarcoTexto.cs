@@ -9,7 +9,7 @@ namespace Fenvavik.ImageAlbum.Figuras
 	/// <summary>
 	/// Marco con un texto de una o varias líneas.
 	/// </summary>
-	public sealed class MarcoTexto : Figura
+	public sealed class MarcoTexto : Fenvavik.ImageAlbum.Composicion.MarcoComposicion
 	{
 		private string texto = string.Empty;
 		private EstiloFuente fuente = new EstiloFuente();

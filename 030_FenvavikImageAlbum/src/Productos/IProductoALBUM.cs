@@ -132,6 +132,14 @@ namespace Fenvavik.ImageAlbum.Productos
         /// Las hojas adicionales se presupuestan como un bloque de X hojas a igual precio que las hojas base, con un incremento (impacto)
         /// en el precio por cada bloque añadido.
         /// </summary>
-        PorHojasAdicionales = 3
+        PorHojasAdicionales = 3,
+        /// <summary>
+        /// Modos con que el editor informa de la facturación del producto según su precio: por
+        /// hojas (unidad), por área, lineal o fija.
+        /// </summary>
+        POR_HOJAS = PorHojas,
+        POR_AREA = 4,
+        LINEAL = 5,
+        FIJO = 6
     }
 }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using Fenvavik.Util.Imagenes.Ajustes;
 
-namespace Fenvavik.Util.Imagenes
+namespace Fenvavik.Util.Imagenes.Ajustes
 {
 	/// <summary>
 	/// Lista de las operaciones de ajuste de una imagen.
@@ -11,6 +11,18 @@ namespace Fenvavik.Util.Imagenes
 	public class ListaOpAjusteImagen
 	{
 		protected readonly ArrayList operaciones = new ArrayList();
+		private bool requierePluginIsys;
+		private bool mejoraAutomaticaDesactivada;
+
+		/// <summary>
+		/// Las operaciones se aplican con el plug-in ISYS.
+		/// </summary>
+		public bool RequierePluginIsys { get { return requierePluginIsys; } set { requierePluginIsys = value; } }
+
+		/// <summary>
+		/// El usuario ha quitado la mejora automática que se aplica al producir.
+		/// </summary>
+		public bool TieneMejoraAutomaticaDesactivada { get { return mejoraAutomaticaDesactivada; } set { mejoraAutomaticaDesactivada = value; } }
 
 		/// <summary>
 		/// Indica si alguna operación del tipo dado está activa.
@@ -45,9 +57,6 @@ namespace Fenvavik.Util.Imagenes
 	/// </summary>
 	public class OpsAjusteImagen : ListaOpAjusteImagen
 	{
-		private bool requierePluginIsys;
-		private bool mejoraAutomaticaDesactivada;
-
 		public OpsAjusteImagen()
 		{
 			Restaurar();
@@ -67,14 +76,19 @@ namespace Fenvavik.Util.Imagenes
 		public bool TieneRedEyesIsys { get { return AjusteRedEyesIsys.Valor; } set { AjusteRedEyesIsys.Valor = value; } }
 
 		/// <summary>
-		/// Las operaciones se aplican con el plug-in ISYS.
+		/// Las operaciones de edición avanzada, null mientras no se han establecido.
 		/// </summary>
-		public bool RequierePluginIsys { get { return requierePluginIsys; } set { requierePluginIsys = value; } }
+		public AjusteContraste AjusteContraste { get { return (AjusteContraste)Buscar(TipoOpAjusteImagen.Contraste); } }
+		public AjusteDensidad AjusteDensidad { get { return (AjusteDensidad)Buscar(TipoOpAjusteImagen.Densidad); } }
+		public AjusteFlash AjusteFlash { get { return (AjusteFlash)Buscar(TipoOpAjusteImagen.Flash); } }
+		public AjusteBalance AjusteBalance { get { return (AjusteBalance)Buscar(TipoOpAjusteImagen.Balance); } }
+		public AjusteSaturacion AjusteSaturacion { get { return (AjusteSaturacion)Buscar(TipoOpAjusteImagen.Saturacion); } }
 
-		/// <summary>
-		/// El usuario ha quitado la mejora automática que se aplica al producir.
-		/// </summary>
-		public bool TieneMejoraAutomaticaDesactivada { get { return mejoraAutomaticaDesactivada; } set { mejoraAutomaticaDesactivada = value; } }
+		public bool TieneContraste { get { return AjusteContraste != null; } }
+		public bool TieneDensidad { get { return AjusteDensidad != null; } }
+		public bool TieneFlash { get { return AjusteFlash != null; } }
+		public bool TieneBalance { get { return AjusteBalance != null; } }
+		public bool TieneSaturacion { get { return AjusteSaturacion != null; } }
 
 		/// <summary>
 		/// Pone la operación en lugar de la de su tipo.
@@ -98,8 +112,8 @@ namespace Fenvavik.Util.Imagenes
 			operaciones.Clear();
 			foreach (OpAjuste op in otra.operaciones)
 				operaciones.Add(op.Duplicar());
-			requierePluginIsys = otra.requierePluginIsys;
-			mejoraAutomaticaDesactivada = otra.mejoraAutomaticaDesactivada;
+			RequierePluginIsys = otra.RequierePluginIsys;
+			TieneMejoraAutomaticaDesactivada = otra.TieneMejoraAutomaticaDesactivada;
 		}
 
 		/// <summary>
@@ -110,8 +124,8 @@ namespace Fenvavik.Util.Imagenes
 			operaciones.Clear();
 			operaciones.AddRange(new OpAjuste[] { new AjusteGrayScale(), new AjusteSepiaScale(), new AjusteAutoColorLevel(false),
 				new AjustePerfectlyClear(false), new AjusteRedEyesIsys(false), new AjusteRedEyes() });
-			requierePluginIsys = false;
-			mejoraAutomaticaDesactivada = false;
+			RequierePluginIsys = false;
+			TieneMejoraAutomaticaDesactivada = false;
 		}
 
 		private OpAjuste Buscar(TipoOpAjusteImagen tipo)
@@ -123,6 +137,10 @@ namespace Fenvavik.Util.Imagenes
 		}
 	}
 
+}
+
+namespace Fenvavik.Util.Imagenes
+{
 	/// <summary>
 	/// Las operaciones de un paso de edición avanzada, que AjusteImagen.AplicarAjustes pone en
 	/// la imagen.

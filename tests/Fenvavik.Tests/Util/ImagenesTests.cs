@@ -1,5 +1,6 @@
 using System.Drawing;
 using Fenvavik.Util.Imagenes;
+using Fenvavik.Util.Imagenes.Ajustes;
 using Xunit;
 
 namespace Fenvavik.Tests.Util

@@ -13,6 +13,9 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		private bool seleccionado;
 		private bool almacenado;
 		private ArchivoPedido archivoPedido = new ArchivoPedido();
+		private Fenvavik.Util.Imagenes.AjusteImagen ajuste = new Fenvavik.Util.Imagenes.AjusteImagen();
+		private int cuentaUso;
+		private bool marcadoComoError;
 
 		public ArchivoCatalogoImagenes(InfoPicture infoPicture)
 		{
@@ -95,9 +98,36 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			get { return infoPicture.Width > infoPicture.Height; }
 		}
 
+		/// <summary>La foto no se puede leer, o no se pudo traer su original (marcada como error).</summary>
 		public bool ExisteErrorLectura
 		{
-			get { return infoPicture.IsCorrupt; }
+			get { return infoPicture.IsCorrupt || marcadoComoError; }
+		}
+
+		/// <summary>La foto quedó marcada como error al traer su original.</summary>
+		public bool EstoyMarcadoComoError
+		{
+			get { return marcadoComoError; }
+			set { marcadoComoError = value; }
+		}
+
+		/// <summary>Nombre del archivo de la foto tal como lo trajo el cliente.</summary>
+		public string NombreExterno
+		{
+			get { return Path.GetFileName((infoPicture.OriginalPath != null && infoPicture.OriginalPath.Length > 0) ? infoPicture.OriginalPath : UbicacionOriginal); }
+		}
+
+		/// <summary>Operaciones de ajuste (color, ojos rojos, mejoras) que se aplican a la foto.</summary>
+		public Fenvavik.Util.Imagenes.AjusteImagen Ajuste
+		{
+			get { return ajuste; }
+		}
+
+		/// <summary>Marcos y papeles de la composición que muestran la foto (ComposicionAlbum.ActualizarCuentaDeUsoImagenes).</summary>
+		public int CuentaUso
+		{
+			get { return cuentaUso; }
+			set { cuentaUso = value; }
 		}
 
 		public bool OriginalDisponible
@@ -109,6 +139,11 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public bool EsValido
 		{
 			get { return !infoPicture.IsCorrupt && infoPicture.IsUsable; }
+		}
+
+		public bool EsUtilizable
+		{
+			get { return EsValido; }
 		}
 	}
 }

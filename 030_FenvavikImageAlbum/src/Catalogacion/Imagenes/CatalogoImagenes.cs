@@ -15,6 +15,14 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		private Hashtable porClave = new Hashtable();
 		private int siguienteId = 1;
 		private string ubicacionCarpetaCatalogo = string.Empty;
+		private System.Threading.ManualResetEvent cargado = new System.Threading.ManualResetEvent(true);
+		private bool isDisposed;
+
+		/// <summary>Se ha añadido una foto al catálogo.</summary>
+		public event AgregarImagenEventHandler AlAgregarImagen;
+
+		/// <summary>El original de una foto que se pidió ya está disponible.</summary>
+		public event DescargaImagenEventHandler AlDescargarImagen;
 
 		public CatalogoImagenes(IContextoTraza traza, IGestorImportacionAlbum gestorImportacion) : base(traza)
 		{
@@ -126,6 +134,128 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			return (existente != null) ? existente : Agregar(info);
 		}
 
+		/// <summary>Empieza la carga del catálogo: EsperarCargado espera hasta FinalizarCargaCatalogo.</summary>
+		public void IniciarCargaCatalogo()
+		{
+			cargado.Reset();
+		}
+
+		public void FinalizarCargaCatalogo()
+		{
+			cargado.Set();
+		}
+
+		/// <summary>
+		/// Espera como mucho milisegundos a que termine la carga; abortar si el catálogo se ha
+		/// cerrado mientras tanto. Devuelve si está cargado.
+		/// </summary>
+		public bool EsperarCargado(int milisegundos, out bool abortar)
+		{
+			abortar = isDisposed;
+			if (abortar)
+			{
+				return false;
+			}
+			bool terminado = cargado.WaitOne(milisegundos);
+			abortar = isDisposed;
+			return terminado && !abortar;
+		}
+
+		public bool IsDisposed
+		{
+			get { return isDisposed; }
+		}
+
+		/// <summary>Fotos que se pueden usar en un marco.</summary>
+		public int ContarArchivosUtilizables()
+		{
+			int cuenta = 0;
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				if (archivo.EsUtilizable)
+				{
+					cuenta++;
+				}
+			}
+			return cuenta;
+		}
+
+		/// <summary>Quedan seleccionadas las fotos dadas (como mucho maximo, las primeras) y ninguna otra.</summary>
+		public void EstablecerArchivosSeleccionados(ArchivoCatalogoImagenes[] seleccion, int maximo)
+		{
+			SeleccionarArchivosTodos(false);
+			for (int i = 0; i < seleccion.Length && i < maximo; i++)
+			{
+				seleccion[i].Seleccionado = true;
+			}
+		}
+
+		/// <summary>Quita la foto del catálogo; los marcos que la muestran se quedan con su clave.</summary>
+		public void QuitarArchivo(string clave)
+		{
+			ArchivoCatalogoImagenes archivo = ObtenerArchivoPorClave(clave);
+			if (archivo != null)
+			{
+				archivos.Remove(archivo);
+				porClave.Remove(clave);
+			}
+		}
+
+		/// <summary>
+		/// Pide los originales de las fotos en uso (cuenta de uso mayor que cero) y las devuelve;
+		/// la que no se puede traer queda marcada como error. Las fotos de este catálogo están en
+		/// el disco, así que todas se procesan en local.
+		/// </summary>
+		public ArchivoCatalogoImagenes[] IniciarDescargaArchivosUtilizados(bool soloProcesadasLocalmente)
+		{
+			ArrayList utilizados = new ArrayList();
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				if (archivo.CuentaUso <= 0)
+				{
+					continue;
+				}
+				IniciarDescargaArchivo(archivo);
+				archivo.EstoyMarcadoComoError = !archivo.InfoPicture.IsDownloaded;
+				utilizados.Add(archivo);
+			}
+			return (ArchivoCatalogoImagenes[])utilizados.ToArray(typeof(ArchivoCatalogoImagenes));
+		}
+
+		/// <summary>La miniatura de la foto.</summary>
+		public Fenvavik.Util.Imagenes.ISuperficieRaster ObtenerImagenStamp(string clave)
+		{
+			ArchivoCatalogoImagenes archivo = ObtenerArchivoPorClave(clave);
+			if (archivo == null)
+			{
+				throw new ArgumentException("Photo not in catalog [" + clave + "]", "clave");
+			}
+			return new Fenvavik.Util.Imagenes.SuperficieRasterGdi(CargarImagenOriginal(archivo.UbicacionStamp), true);
+		}
+
+		/// <summary>
+		/// El catálogo en XML: las fotos utilizables bajo "valida" y las demás bajo "invalida",
+		/// cada una un elemento ArchivoCatalogoImagenes con su clave y su nombre.
+		/// </summary>
+		public string ObtenerXML()
+		{
+			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+			System.Xml.XmlElement raiz = doc.CreateElement("CatalogoImagenes");
+			doc.AppendChild(raiz);
+			System.Xml.XmlElement validas = doc.CreateElement("valida");
+			System.Xml.XmlElement invalidas = doc.CreateElement("invalida");
+			raiz.AppendChild(validas);
+			raiz.AppendChild(invalidas);
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				System.Xml.XmlElement elemento = doc.CreateElement("ArchivoCatalogoImagenes");
+				elemento.SetAttribute("clave", archivo.Clave);
+				elemento.SetAttribute("nombre", archivo.NombreExterno);
+				(archivo.EsUtilizable ? validas : invalidas).AppendChild(elemento);
+			}
+			return doc.OuterXml;
+		}
+
 		private ArchivoCatalogoImagenes Agregar(InfoPicture info)
 		{
 			if (info.Id <= 0)
@@ -140,6 +270,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			ArchivoCatalogoImagenes archivo = new ArchivoCatalogoImagenes(info);
 			archivos.Add(archivo);
 			porClave[archivo.Clave] = archivo;
+			if (AlAgregarImagen != null)
+			{
+				AlAgregarImagen(this, new AgregarImagenEventArgs(archivo));
+			}
 			return archivo;
 		}
 
@@ -153,6 +287,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			if (!archivo.InfoPicture.IsDownloaded)
 			{
 				Traza.RegistrarAdvertenciaF(AmbitoTraza.Fichero, "Photo not available [{0}]", archivo.Clave);
+			}
+			else if (AlDescargarImagen != null)
+			{
+				AlDescargarImagen(this, new DescargaImagenEventArgs(archivo));
 			}
 		}
 
@@ -227,6 +365,8 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public void Dispose()
 		{
 			Vaciar();
+			isDisposed = true;
+			cargado.Set();
 		}
 	}
 }
