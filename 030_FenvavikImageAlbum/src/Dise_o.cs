@@ -22,6 +22,7 @@ namespace Fenvavik.ImageAlbum
 		private string imagenPapel = string.Empty;
 		private float escalaImagenPapel;
 		private float opacidadImagenPapel = 100f;
+		private int edicionesAbiertas;
 
 		public Diseño(SizeF tamaño)
 		{
@@ -99,6 +100,48 @@ namespace Fenvavik.ImageAlbum
 			}
 		}
 
+		/// <summary>Las figuras de las capas de esas claves, en orden de dibujo.</summary>
+		public Figura[] ObtenerFigurasCapas(params string[] claves)
+		{
+			System.Collections.ArrayList figuras = new System.Collections.ArrayList();
+			foreach (Capa capa in capas)
+			{
+				if (Array.IndexOf(claves, capa.Clave) >= 0)
+				{
+					foreach (Figura figura in capa.Figuras)
+					{
+						figuras.Add(figura);
+					}
+				}
+			}
+			return (Figura[])figuras.ToArray(typeof(Figura));
+		}
+
+		/// <summary>
+		/// Abre una sesión de edición del diseño (los cambios de varias figuras van juntos);
+		/// existente indica que ya había una abierta.
+		/// </summary>
+		public void ComenzarEdicion(out bool existente)
+		{
+			existente = edicionesAbiertas > 0;
+			edicionesAbiertas++;
+		}
+
+		/// <summary>Cierra la sesión de edición abierta con ComenzarEdicion.</summary>
+		public void FinalizarEdicion(bool existente)
+		{
+			if (edicionesAbiertas > 0)
+			{
+				edicionesAbiertas--;
+			}
+		}
+
+		/// <summary>Hay una sesión de edición abierta.</summary>
+		public bool EnEdicion
+		{
+			get { return edicionesAbiertas > 0; }
+		}
+
 		/// <summary>La capa de encima, que se crea si el diseño no tiene ninguna.</summary>
 		public Capa ObtenerCapaSuperior()
 		{
@@ -141,6 +184,24 @@ namespace Fenvavik.ImageAlbum
 					superficie.FillPolygon(brush, new PointF[] {
 						new PointF(0, 0), new PointF(tamaño.Width, 0),
 						new PointF(tamaño.Width, tamaño.Height), new PointF(0, tamaño.Height) });
+				}
+			}
+			// La foto o la textura del papel lo cubren entero.
+			string imagenFondo = (imagenPapel.Length > 0) ? imagenPapel : papel.Interior.TexturaInterior;
+			if (imagenFondo.Length > 0)
+			{
+				Fenvavik.ImageAlbum.Composicion.Clipart fondoPapel = new Fenvavik.ImageAlbum.Composicion.Clipart();
+				fondoPapel.Caja = new RectangleF(PointF.Empty, tamaño);
+				fondoPapel.EstablecerImagen(imagenFondo, 0f);
+				fondoPapel.Ajuste.Opacidad = (imagenPapel.Length > 0) ? opacidadImagenPapel : 100f;
+				IEstadoSuperficie estadoFondo = superficie.Save();
+				try
+				{
+					fondoPapel.Renderizar(renderizador, imagenes);
+				}
+				finally
+				{
+					superficie.Restore(estadoFondo);
 				}
 			}
 			foreach (Capa capa in capas)

@@ -13,7 +13,7 @@ namespace Fenvavik.ImageAlbum.Atributos
 		private Color colorBorde = Color.Transparent;
 		private float grosorBorde;
 		private bool sombreado;
-		private FuenteTipo fuente;
+		private AtributoGrafico texto = new AtributoNulo(null);
 
 		public Estilo()
 		{
@@ -28,13 +28,20 @@ namespace Fenvavik.ImageAlbum.Atributos
 			this.interior = interior.Duplicar();
 			colorBorde = contorno.ColorInterior;
 			grosorBorde = (colorBorde.A == 0) ? 0f : 0.1f;
-			fuente = texto as FuenteTipo;
+			this.texto = texto.Duplicar();
 		}
 
 		/// <summary>Fuente de los textos que se escriben con el estilo; null si no tiene.</summary>
 		public FuenteTipo Fuente
 		{
-			get { return fuente; }
+			get { return texto as FuenteTipo; }
+		}
+
+		/// <summary>Atributo de los textos (su fuente); el nulo si el estilo no escribe textos.</summary>
+		public AtributoGrafico Texto
+		{
+			get { return texto; }
+			set { texto = (value == null) ? new AtributoNulo(null) : value; }
 		}
 
 		public AtributoGrafico Interior
@@ -71,6 +78,7 @@ namespace Fenvavik.ImageAlbum.Atributos
 		{
 			Estilo copia = (Estilo)MemberwiseClone();
 			copia.interior = interior.Duplicar();
+			copia.texto = texto.Duplicar();
 			return copia;
 		}
 

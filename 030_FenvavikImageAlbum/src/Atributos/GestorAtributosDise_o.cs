@@ -8,17 +8,23 @@ namespace Fenvavik.ImageAlbum.Atributos
 	/// </summary>
 	public sealed class GestorAtributosDiseño
 	{
-		private AtributoGrafico atributoNulo;
+		private AtributoNulo atributoNulo;
 
 		public GestorAtributosDiseño()
 		{
-			atributoNulo = new AtributoGrafico(this);
+			atributoNulo = new AtributoNulo(this);
 		}
 
 		/// <summary>Atributo que no dibuja nada; los estilos que lo reciben guardan su copia.</summary>
-		public AtributoGrafico AtributoNulo
+		public AtributoNulo AtributoNulo
 		{
 			get { return atributoNulo; }
+		}
+
+		/// <summary>Fuente de texto normal (Arial de 12 puntos) del color dado.</summary>
+		public FuenteTipo FuenteNormal(Color color)
+		{
+			return new FuenteTipo(this, "Arial", 12f, color, EstiloFuente.Normal);
 		}
 
 		public AtributoGrafico InteriorSolido(Color color)

@@ -181,8 +181,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 		#region Cliparts
 
 		/// <summary>
-		/// Añade encima de las demás figuras un clipart (la clave es la imagen del catálogo de
-		/// cliparts), centrado y de un tercio del lado menor de la hoja.
+		/// Añade en la capa de cliparts del usuario (encima de todo) un clipart (la clave es la
+		/// imagen del catálogo de cliparts), centrado y de un tercio del lado menor de la hoja.
 		/// </summary>
 		public Clipart AgregarClipart(string clave)
 		{
@@ -197,7 +197,21 @@ namespace Fenvavik.ImageAlbum.Composicion
 			while (diseño.Figuras.Buscar(clipart.Clave) != null);
 			clipart.Caja = new System.Drawing.RectangleF((hoja.Width - lado) / 2f, (hoja.Height - lado) / 2f, lado, lado);
 			clipart.EstablecerImagen(clave, 0f);
-			AgregarFigura(clipart);
+			Capa capa = null;
+			foreach (Capa candidata in diseño.Capas)
+			{
+				if (candidata.Clave == CapasConocidas.ClipartsUsuarioSup)
+				{
+					capa = candidata;
+				}
+			}
+			if (capa == null)
+			{
+				capa = new Capa(CapasConocidas.ClipartsUsuarioSup);
+				diseño.Capas.Agregar(capa);
+			}
+			capa.Figuras.Agregar(clipart);
+			EnlazarFigura(clipart);
 			return clipart;
 		}
 
@@ -349,6 +363,15 @@ namespace Fenvavik.ImageAlbum.Composicion
 			}
 			diseño.ObtenerCapaSuperior().Figuras.Agregar(figura);
 			EnlazarFigura(figura);
+		}
+
+		/// <summary>
+		/// Recoloca en el área imprimible más cercana los marcos del regalo que han quedado fuera
+		/// de todas sus áreas (las figuras de la capa de papel).
+		/// </summary>
+		public void OrganizarMarcosRegalo()
+		{
+			new OrganizadorMarcosAlbum().OrganizarMarcos(this);
 		}
 
 		/// <summary>Pone la misma foto en todos los marcos de la hoja.</summary>

@@ -1,12 +1,18 @@
+using System;
+
 namespace Fenvavik.ImageAlbum.Figuras
 {
 	/// <summary>
-	/// Alineación horizontal de las líneas de un texto dentro de su caja.
+	/// Alineación horizontal de las líneas de un texto dentro de su caja (el byte bajo); sin
+	/// ninguna, el texto se centra.
 	/// </summary>
+	[Flags]
 	public enum AlineacionTexto
 	{
-		Izquierda,
-		Centro,
-		Derecha
+		Ninguno = 0,
+		Izquierda = 1,
+		Centrar = 2,
+		Centro = Centrar,
+		Derecha = 4
 	}
 }

@@ -163,6 +163,29 @@ namespace Fenvavik.ImageAlbum.Figuras
 			}
 		}
 
+		public PointF ObtenerCentro()
+		{
+			return Centro;
+		}
+
+		/// <summary>Mueve la figura (sin cambiar su tamaño) para que su centro quede en el punto.</summary>
+		public void Ubicar(PointF centro)
+		{
+			caja.Location = new PointF(centro.X - caja.Width / 2f, centro.Y - caja.Height / 2f);
+		}
+
+		/// <summary>Vértices de la figura girada, como coordenadas de la geometría.</summary>
+		public Fenvavik.Geometria.Coordenada[] ObtenerCoordenadas()
+		{
+			return Fenvavik.Geometria.Coordenada.ObtenerCoordenadas(ObtenerVertices());
+		}
+
+		/// <summary>Caja que abarca la figura girada.</summary>
+		public Fenvavik.Geometria.Caja ObtenerCaja()
+		{
+			return new Fenvavik.Geometria.Caja(ObtenerCoordenadas());
+		}
+
 		/// <summary>Vértices de la caja girada alrededor de su centro.</summary>
 		public PointF[] ObtenerVertices()
 		{

@@ -12,8 +12,6 @@ namespace Fenvavik.ImageAlbum.Figuras
 	public sealed class MarcoTexto : Fenvavik.ImageAlbum.Composicion.MarcoComposicion
 	{
 		private string texto = string.Empty;
-		private EstiloFuente fuente = new EstiloFuente();
-		private AlineacionTexto alineacion = AlineacionTexto.Izquierda;
 
 		public MarcoTexto()
 		{
@@ -42,25 +40,42 @@ namespace Fenvavik.ImageAlbum.Figuras
 			get { return texto.Length > 0; }
 		}
 
-		public EstiloFuente Fuente
+		/// <summary>
+		/// Fuente del texto: el atributo de texto del tema de la figura (el que cambia el editor
+		/// de textos); si no tiene, una normal negra alineada a la izquierda.
+		/// </summary>
+		public FuenteTipo Fuente
 		{
-			get { return fuente; }
-			set { fuente = value; }
+			get
+			{
+				Estilo estiloTexto = ObtenerTema().EstiloTexto;
+				FuenteTipo fuente = estiloTexto.Texto as FuenteTipo;
+				if (fuente == null)
+				{
+					fuente = estiloTexto.Texto.GestorAtributos.FuenteNormal(Color.Black);
+					fuente.AlineacionTexto = AlineacionTexto.Izquierda;
+					estiloTexto.Texto = fuente;
+				}
+				return fuente;
+			}
 		}
 
 		public AlineacionTexto Alineacion
 		{
-			get { return alineacion; }
-			set { alineacion = value; }
+			get { return Fuente.AlineacionTexto; }
+			set { Fuente.AlineacionTexto = value; }
+		}
+
+		/// <summary>Fuentes del álbum de la composición que contiene el marco; null en una plantilla.</summary>
+		public Fenvavik.ImageAlbum.Tipografia.GestorFuentesAlbum GestorFuentesAlbum
+		{
+			get { return (Composicion == null) ? null : Composicion.Album.Maestro.GestorFuentes; }
 		}
 
 		protected override void CopiarDe(Figura otra)
 		{
 			base.CopiarDe(otra);
-			MarcoTexto otro = (MarcoTexto)otra;
-			texto = otro.texto;
-			fuente = otro.fuente.Duplicar();
-			alineacion = otro.alineacion;
+			texto = ((MarcoTexto)otra).texto;
 		}
 
 		protected override void RenderizarContenido(ISuperficieRenderizado superficie, GestorImagenesAlbum imagenes)
@@ -78,28 +93,31 @@ namespace Fenvavik.ImageAlbum.Figuras
 				superficie.RotateTransform(Angulo);
 				caja.Location = new PointF(-caja.Width / 2f, -caja.Height / 2f);
 			}
+			FuenteTipo fuente = Fuente;
+			bool sombreado = Estilo.Sombreado || (fuente.DecoracionFuente & DecoracionFuente.Sombreado) != 0;
 			using (Font font = fuente.CrearFont())
 			using (Brush brush = new SolidBrush(fuente.Color))
 			{
-				superficie.DibujarBloqueTexto(new BloqueTexto(texto, alineacion), font, brush, Estilo.Sombreado, caja);
+				superficie.DibujarBloqueTexto(new BloqueTexto(texto, fuente.AlineacionTexto), font, brush, sombreado, caja);
 			}
 		}
 
 		protected override void EscribirEstado(XmlElement elemento)
 		{
 			elemento.SetAttribute("Texto", texto);
-			elemento.SetAttribute("Alineacion", alineacion.ToString());
-			fuente.Escribir(elemento);
+			elemento.SetAttribute("Alineacion", Alineacion.ToString());
+			Fuente.Escribir(elemento);
 		}
 
 		protected override void LeerEstado(XmlElement elemento)
 		{
 			texto = elemento.GetAttribute("Texto");
+			FuenteTipo fuente = Fuente;
+			fuente.Leer(elemento);
 			if (elemento.HasAttribute("Alineacion"))
 			{
-				alineacion = (AlineacionTexto)System.Enum.Parse(typeof(AlineacionTexto), elemento.GetAttribute("Alineacion"));
+				fuente.AlineacionTexto = (AlineacionTexto)System.Enum.Parse(typeof(AlineacionTexto), elemento.GetAttribute("Alineacion"));
 			}
-			fuente.Leer(elemento);
 		}
 	}
 }

@@ -37,17 +37,19 @@ namespace Fenvavik.ImageAlbum.Renderizado
 		{
 			StringFormat formato = new StringFormat();
 			formato.LineAlignment = StringAlignment.Near;
-			switch (alineacion)
+			// Solo cuenta el byte bajo; sin alineación el texto se centra.
+			AlineacionTexto horizontal = alineacion & (AlineacionTexto)0xFF;
+			if ((horizontal & AlineacionTexto.Centrar) != 0 || horizontal == AlineacionTexto.Ninguno)
 			{
-				case AlineacionTexto.Centro:
-					formato.Alignment = StringAlignment.Center;
-					break;
-				case AlineacionTexto.Derecha:
-					formato.Alignment = StringAlignment.Far;
-					break;
-				default:
-					formato.Alignment = StringAlignment.Near;
-					break;
+				formato.Alignment = StringAlignment.Center;
+			}
+			else if ((horizontal & AlineacionTexto.Derecha) != 0)
+			{
+				formato.Alignment = StringAlignment.Far;
+			}
+			else
+			{
+				formato.Alignment = StringAlignment.Near;
 			}
 			return formato;
 		}
