@@ -99,8 +99,57 @@ namespace Fenvavik.ImageAlbum
 			{
 				((Bitmap)imagen).SetResolution(96f, 96f);
 			}
+			ArchivoCatalogoImagenes foto = (catalogo == null) ? null : catalogo.ObtenerArchivoPorClave(clave);
+			if (foto != null)
+			{
+				imagen = AplicarVirado(imagen, foto.Ajuste.Operaciones);
+			}
 			cache[clave] = imagen;
 			return imagen;
+		}
+
+		/// <summary>
+		/// La foto en sepia (con los niveles de ContextoImageAlbum) o en escala de grises si sus
+		/// operaciones lo piden; si no, la misma.
+		/// </summary>
+		private static Image AplicarVirado(Image imagen, Fenvavik.Util.Imagenes.Ajustes.OpsAjusteImagen operaciones)
+		{
+			float rojo = 1f, verde = 1f, azul = 1f;
+			if (operaciones.TieneSepiaScale)
+			{
+				fenvavik.utils.Image.ImageEdit.Sepia niveles = ContextoImageAlbum.Sepia;
+				if (niveles == null)
+				{
+					niveles = new fenvavik.utils.Image.ImageEdit.Sepia();
+				}
+				float maestro = Math.Max(1, niveles.MasterLevel);
+				rojo = niveles.RedLevel / maestro;
+				verde = niveles.GreenLevel / maestro;
+				azul = niveles.BlueLevel / maestro;
+			}
+			else if (!operaciones.TieneGrayScale)
+			{
+				return imagen;
+			}
+			// Cada canal de salida es la luminancia de la foto por el factor de su canal.
+			float[] luminancia = { 0.299f, 0.587f, 0.114f };
+			float[][] filas = new float[5][];
+			for (int i = 0; i < 3; i++)
+			{
+				filas[i] = new float[] { luminancia[i] * rojo, luminancia[i] * verde, luminancia[i] * azul, 0f, 0f };
+			}
+			filas[3] = new float[] { 0f, 0f, 0f, 1f, 0f };
+			filas[4] = new float[] { 0f, 0f, 0f, 0f, 1f };
+			Bitmap virada = new Bitmap(imagen.Width, imagen.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
+			virada.SetResolution(imagen.HorizontalResolution, imagen.VerticalResolution);
+			using (Graphics g = Graphics.FromImage(virada))
+			using (System.Drawing.Imaging.ImageAttributes atributos = new System.Drawing.Imaging.ImageAttributes())
+			{
+				atributos.SetColorMatrix(new System.Drawing.Imaging.ColorMatrix(filas));
+				g.DrawImage(imagen, new Rectangle(0, 0, imagen.Width, imagen.Height), 0, 0, imagen.Width, imagen.Height, GraphicsUnit.Pixel, atributos);
+			}
+			imagen.Dispose();
+			return virada;
 		}
 
 		/// <summary>Descarta la imagen cargada de la clave (p. ej. tras cambiar su ajuste), que se vuelve a cargar.</summary>

@@ -147,5 +147,27 @@ namespace Fenvavik.Tests.Engine
 			copia.Fuente.EstiloFuente = EstiloFuente.Normal;
 			Assert.Equal(EstiloFuente.Negrita | EstiloFuente.Cursiva, texto.Fuente.EstiloFuente);
 		}
+	
+
+		[Fact]
+		public void APhotoTurnedToGreyOrSepiaIsLoadedSoOnceItsCachedCopyIsRemoved()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			catalogo.AgregarArchivos(new string[] { prueba.CrearFoto("virada.png", 8, 8, Color.Red, 4) });
+			Album album = prueba.AbrirAlbum(catalogo);
+			ArchivoCatalogoImagenes archivo = catalogo.Archivos[0];
+			GestorImagenesAlbum imagenes = album.GestorImagenes;
+			Assert.Equal(Color.Red.ToArgb(), ((Bitmap)imagenes.CargarImagen(archivo.Clave)).GetPixel(4, 4).ToArgb());
+
+			archivo.Ajuste.Operaciones.TieneGrayScale = true;
+			imagenes.RemoverItemCache(archivo.Clave);
+			Color gris = ((Bitmap)imagenes.CargarImagen(archivo.Clave)).GetPixel(4, 4);
+			Assert.True(gris.R == gris.G && gris.G == gris.B && gris.R > 60 && gris.R < 90, gris.ToString());
+
+			archivo.Ajuste.Operaciones.TieneSepiaScale = true;
+			imagenes.RemoverItemCache(archivo.Clave);
+			Color sepia = ((Bitmap)imagenes.CargarImagen(archivo.Clave)).GetPixel(4, 4);
+			Assert.True(sepia.R > sepia.G && sepia.G > sepia.B, sepia.ToString());
+		}
 	}
 }
