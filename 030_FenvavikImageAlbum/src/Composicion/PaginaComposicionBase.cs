@@ -222,6 +222,17 @@ namespace Fenvavik.ImageAlbum.Composicion
 			}
 		}
 
+		/// <summary>Rehace la hoja con otra plantilla y el diseño dado (el editor al aplicar una plantilla o deshacer).</summary>
+		internal void CambiarDiseño(PlantillaAlbum plantilla, Diseño diseño)
+		{
+			this.plantilla = plantilla;
+			this.diseño = diseño;
+			foreach (Figura figura in diseño.Figuras)
+			{
+				EnlazarFigura(figura);
+			}
+		}
+
 		private void EnlazarFigura(Figura figura)
 		{
 			figura.MarcoComposicion = new MarcoComposicion(this, figura);

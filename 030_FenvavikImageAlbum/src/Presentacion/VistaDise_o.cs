@@ -17,6 +17,7 @@ namespace Fenvavik.ImageAlbum.Presentacion
 	{
 		private IClasificadorFigura clasificador;
 		private TemaAlbum temaSeleccionado;
+		private PointF desplazamiento;
 
 		public VistaDiseño()
 		{
@@ -34,6 +35,18 @@ namespace Fenvavik.ImageAlbum.Presentacion
 		{
 			get { return temaSeleccionado; }
 			set { temaSeleccionado = value; }
+		}
+
+		/// <summary>Desplazamiento del papel en milímetros que la herramienta de arrastre pide al editor.</summary>
+		public PointF Desplazamiento
+		{
+			get { return desplazamiento; }
+		}
+
+		/// <summary>Desplaza el papel; sin absoluto el desplazamiento se suma al que ya tiene.</summary>
+		public void DesplazarPapel(float dx, float dy, bool absoluto)
+		{
+			desplazamiento = absoluto ? new PointF(dx, dy) : new PointF(desplazamiento.X + dx, desplazamiento.Y + dy);
 		}
 
 		/// <summary>

@@ -6,7 +6,7 @@ namespace Fenvavik.ImageAlbum.Recursos
     /// </summary>
     public enum TipoCursor
     {
-        Predeterminado, Seleccionar, Desplazar, Arrastrar, Ordenar,
+        Predeterminado, Seleccionar, Desplazar, Arrastrar, Ordenar, Mano,
         DragAndDrop, DragAndDropSimple, DragAndDropMulti, RedEyes,
         Rotacion,
         Normal, Dibujar,

@@ -23,5 +23,10 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 		/// Editor para componer Productos Gran Formato
 		/// </summary>
 		Composer,
+
+		/// <summary>
+		/// Editor de composiciones que mezclan fotos, textos y cliparts del usuario
+		/// </summary>
+		Mixto,
 	}
 }

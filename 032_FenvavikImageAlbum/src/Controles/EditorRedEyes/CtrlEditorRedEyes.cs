@@ -158,6 +158,12 @@ namespace Fenvavik.ImageAlbum.Controles.EditorRedEyes
 			zoom = 1f;
 		}
 
+		/// <summary>Carga la foto que se edita en la edición avanzada, con las regiones de su ajuste.</summary>
+		public void CargarImagenEdicionAvanzada(ComposicionAlbum composicion, ArchivoCatalogoImagenes archivo, AjusteImagen ajuste)
+		{
+			CargarImagenRedEyes(composicion, archivo, ajuste);
+		}
+
 		public override void Vaciar()
 		{
 			figuras = new ColeccionFiguras();

@@ -110,6 +110,20 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 			}
 		}
 
+		/// <summary>
+		/// Aviso de que las miniaturas se van a regenerar (el catálogo ha cambiado): la lista no se
+		/// redibuja hasta NotificarTerminoMiniaturas.
+		/// </summary>
+		public void NotificarHayQueRegenerarMiniaturas(string xmlCatalogo)
+		{
+			BeginUpdate();
+		}
+
+		public void NotificarTerminoMiniaturas()
+		{
+			EndUpdate();
+		}
+
 		public void Vaciar()
 		{
 			Items.Clear();
