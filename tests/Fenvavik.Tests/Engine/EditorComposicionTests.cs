@@ -24,6 +24,13 @@ namespace Fenvavik.Tests.Engine
 				Size = new Size(400, 300);
 			}
 
+			public void Arrastrar(Point desde, Point hasta)
+			{
+				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, desde.X, desde.Y, 0));
+				OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, hasta.X, hasta.Y, 0));
+				OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, hasta.X, hasta.Y, 0));
+			}
+
 			public void Pulsar(Point punto)
 			{
 				OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, punto.X, punto.Y, 0));
@@ -69,6 +76,24 @@ namespace Fenvavik.Tests.Engine
 				Assert.Single(hoja.MarcosFoto);
 				Assert.False(editor.EsComandoHabilitado("EDITAR_REHACER"));
 				Assert.Equal(3, cambios);
+			}
+		}
+
+		[Fact]
+		public void AFrameDraggedWithTheMouseMovesOnTheSheetAndUndoPutsItBack()
+		{
+			ComposicionAlbum composicion = Componer();
+			PaginaComposicionBase hoja = composicion.Hojas[1];
+			using (Editor editor = new Editor())
+			{
+				editor.CargarHoja(hoja);
+				// 1.84 px per mm: 46 px to the right is 25 mm.
+				editor.Arrastrar(new Point(108, 150), new Point(154, 150));
+				Assert.Equal(new RectangleF(35, 10, 80, 80), hoja.MarcosFoto[0].Caja);
+				Assert.False(editor.ExisteArrastreEnCurso);
+
+				editor.ProcesarComando("EDITAR_DESHACER");
+				Assert.Equal(new RectangleF(10, 10, 80, 80), hoja.MarcosFoto[0].Caja);
 			}
 		}
 

@@ -37,6 +37,7 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 		private string textoDescargandoImagen = string.Empty;
 		private string textoImagenEnUso = string.Empty;
 		private string textoImagenNoDisponible = string.Empty;
+		private bool regenerandoMiniaturas;
 
 		public event ListaFotosSeleccionEventHandler SeleccionModificada;
 		public event ListaFotosDobleClickFotoEventHandler DobleClickFoto;
@@ -116,12 +117,30 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 		/// </summary>
 		public void NotificarHayQueRegenerarMiniaturas(string xmlCatalogo)
 		{
-			BeginUpdate();
+			if (!regenerandoMiniaturas)
+			{
+				regenerandoMiniaturas = true;
+				BeginUpdate();
+			}
 		}
 
 		public void NotificarTerminoMiniaturas()
 		{
-			EndUpdate();
+			if (regenerandoMiniaturas)
+			{
+				regenerandoMiniaturas = false;
+				EndUpdate();
+			}
+		}
+
+		/// <summary>Vacía la lista; con terminarMiniaturas da también por terminada la regeneración de miniaturas.</summary>
+		public void Vaciar(bool terminarMiniaturas)
+		{
+			Vaciar();
+			if (terminarMiniaturas)
+			{
+				NotificarTerminoMiniaturas();
+			}
 		}
 
 		public void Vaciar()
