@@ -32,7 +32,9 @@ namespace fenvavik.CommonControls
         Lines = 4,
         IWEB = 5,
         Default,
-        Custom
+        Custom,
+        Office2010,
+        Visual2005
     }
 
     public enum OrientationType
@@ -85,7 +87,12 @@ namespace fenvavik.CommonControls
         fill,
         free,
         fill_percent,
-        auto
+        auto,
+        Fit,
+        FitWidth,
+        OuterCircle,
+        ResizeWithMaintainAspectRatio,
+        WidthAutosize
     }
 
     /// <summary>

@@ -722,7 +722,7 @@ namespace iDeskAlbum.Operacion
     private string ComponerPrefijoArchivoJob()
     {
       Producto producto = ObtenerProductoPedido();
-      WorkType tipoEjemplarOrderNet = producto.WorkTypeIOF;
+      WorkTypeIOF tipoEjemplarOrderNet = producto.WorkTypeIOF;
       string prefijo = tipoEjemplarOrderNet.ToString();
       return prefijo;
     }

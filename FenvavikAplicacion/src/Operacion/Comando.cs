@@ -60,6 +60,11 @@ namespace Fenvavik.Aplicacion.Operacion
 			get { return parametros; }
 		}
 
+		public bool TieneParametros
+		{
+			get { return parametros.Length > 0; }
+		}
+
 		public ManejadorComando this[object propietario]
 		{
 			get

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Fenvavik.Util.Traza;
 using Fenvavik.Aplicacion.Idiomas;
 using Fenvavik.Aplicacion.Operacion;
+using Fenvavik.Util.Configuracion.Idiomas;
 
 namespace Fenvavik.Aplicacion.Presentacion
 {
@@ -65,6 +66,15 @@ namespace Fenvavik.Aplicacion.Presentacion
 		{
 			get { return formulario.TraductorForm; }
 		}
+
+		/// <summary>Traductor de la aplicación (el neutro mientras la vista no tiene formulario).</summary>
+		public ITraductor Traductor
+		{
+			get { return Aplicacion == null ? TraductorNeutro.Traductor : Aplicacion.Traductor; }
+		}
+
+		/// <summary>True mientras la vista carga sus datos; sus manejadores de cambios no actúan entonces.</summary>
+		public bool CargandoDatos { get; set; }
 
 		/// <summary>True mientras la vista es la activa de su formulario.</summary>
 		public bool EsVisible

@@ -33,6 +33,8 @@ namespace Infragistics.Win.Misc
 		public bool ShowOutline { get; set; }
 		public bool SupportThemes { get; set; }
 		public DefaultableBoolean UseOsThemes { get; set; }
+		/// <summary>Infragistics gives a button's padding as a Size (the same space left and right, and above and below); some screens give a Padding.</summary>
+		public new ButtonPadding Padding { get { return new ButtonPadding(base.Padding); } set { base.Padding = value.Value; } }
 		public Size ImageSize { get; set; }
 		public new bool AutoSize { get { return base.AutoSize; } set { base.AutoSize = value; } }
 		public bool WrapText { get; set; }
@@ -42,6 +44,16 @@ namespace Infragistics.Win.Misc
 		public Color ImageTransparentColor { get; set; }
 		/// <summary>The outline image of a shaped button; the button stays rectangular.</summary>
 		public Image ShapeImage { get; set; }
+	}
+
+	public struct ButtonPadding
+	{
+		public readonly Padding Value;
+
+		public ButtonPadding(Padding value) { Value = value; }
+
+		public static implicit operator ButtonPadding(Padding value) { return new ButtonPadding(value); }
+		public static implicit operator ButtonPadding(Size value) { return new ButtonPadding(new Padding(value.Width, value.Height, value.Width, value.Height)); }
 	}
 
 	public class UltraDropDownButton : UltraButton

@@ -24,7 +24,8 @@ namespace Infragistics.Win.Misc
 		public bool SupportThemes { get; set; }
 		public DefaultableBoolean UseOsThemes { get; set; }
 		public bool WrapText { get; set; }
-		public Padding ContentPadding { get { return Padding; } set { Padding = value; } }
+		/// <summary>The space inside the border, set one side at a time (onto the box's Padding).</summary>
+		public GroupBoxPadding ContentPadding { get { return new GroupBoxPadding(this); } }
 		public void BeginInit() { }
 		public void EndInit() { }
 
@@ -34,6 +35,18 @@ namespace Infragistics.Win.Misc
 			if (BorderStyle != GroupBoxBorderStyle.None) { base.OnPaint(e); return; }
 			if (Text.Length > 0) TextRenderer.DrawText(e.Graphics, Text, Font, new Point(6, 0), ForeColor);
 		}
+	}
+
+	public class GroupBoxPadding
+	{
+		readonly Control owner;
+
+		internal GroupBoxPadding(Control owner) { this.owner = owner; }
+
+		public int Left { get { return owner.Padding.Left; } set { Padding p = owner.Padding; p.Left = value; owner.Padding = p; } }
+		public int Top { get { return owner.Padding.Top; } set { Padding p = owner.Padding; p.Top = value; owner.Padding = p; } }
+		public int Right { get { return owner.Padding.Right; } set { Padding p = owner.Padding; p.Right = value; owner.Padding = p; } }
+		public int Bottom { get { return owner.Padding.Bottom; } set { Padding p = owner.Padding; p.Bottom = value; owner.Padding = p; } }
 	}
 
 	public class UltraExpandableGroupBoxPanel : Panel

@@ -342,7 +342,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		public object Value { get { return Text; } set { Text = value == null ? "" : value.ToString(); } }
 		/// <summary>The place of the current font in the list of installed fonts, or -1.</summary>
-		public int SelectedIndex { get { return Array.FindIndex(FontFamily.Families, f => string.Equals(f.Name, Text, StringComparison.OrdinalIgnoreCase)); } }
+		public int SelectedIndex
+		{
+			get { return Array.FindIndex(FontFamily.Families, f => string.Equals(f.Name, Text, StringComparison.OrdinalIgnoreCase)); }
+			set { Text = value < 0 ? "" : FontFamily.Families[value].Name; }
+		}
 
 		internal override ToolStripItem CreateItem(bool inMenu)
 		{

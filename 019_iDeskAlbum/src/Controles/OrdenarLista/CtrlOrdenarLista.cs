@@ -8,7 +8,7 @@ namespace iDeskAlbum.Controles.OrdenarLista
 {
 	public enum SortType
 	{
-		ASC,
+		ASC, ASCENDENCE = ASC,
 		DESC
 	}
 

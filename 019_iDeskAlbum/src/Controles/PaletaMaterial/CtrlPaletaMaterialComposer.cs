@@ -930,7 +930,7 @@ namespace iDeskAlbum.Controles.PaletaMaterial
                 iDeskWaitForm.ShowMessage = false;
                 iDeskWaitForm.ShowCancelButton = false;
                 // Vista.Formulario is the wait form owner here, unlike AddBackgrounds.
-                FormularioBase desktop = Vista.Formulario;
+                FormularioAplicacion desktop = Vista.Formulario;
                 iDeskWaitForm.Start(desktop, "Cargando material", new WaitProcess(this.RunAddCliparts), new object[] { images });
                 this.Cursor = Cursors.Default;
                 if (!iDeskWaitForm.ProcessResult)

@@ -562,7 +562,7 @@ namespace iDeskAlbum.Presentacion.Formularios
 				|| this.ObtenerWorkType() == WorkTypeIOF.MONTAJE_PIEZA
 				)
 			{
-				Album album = this.ObtenerAlbum();
+				Fenvavik.ImageAlbum.Album album = this.ObtenerAlbum();
 				if (!album.EsMultiplantilla)
 				{
 					this.Comandos.DiferirComando(IdComando.ELEGIR_RANGO_HOJAS);
@@ -821,7 +821,7 @@ namespace iDeskAlbum.Presentacion.Formularios
 			ProductoIDesk productoIDesk = this.ObtenerModelo().ObtenerProductoPedido() as ProductoIDesk;
 			if (productoIDesk != null)
 			{
-				Album album = productoIDesk.DeskProduct as Album;
+				fenvavik.ProductModel.Products.Album album = productoIDesk.DeskProduct as fenvavik.ProductModel.Products.Album;
 				if (album != null)
 				{
 					esAutomatico = album.TemplateEditMode == 1

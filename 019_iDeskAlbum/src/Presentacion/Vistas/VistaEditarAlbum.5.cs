@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Fenvavik.Util;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Filtros;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Controles;
 using Fenvavik.ImageAlbum.Controles.ListaFotosAlbum;

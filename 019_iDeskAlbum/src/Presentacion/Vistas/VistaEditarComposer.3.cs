@@ -3,6 +3,7 @@
 using System;
 using System.Drawing;
 using Fenvavik.Aplicacion;
+using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum;

@@ -6,6 +6,7 @@ using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Fenvavik.Aplicacion.Idiomas;
 using Fenvavik.Aplicacion.Presentacion;
+using Fenvavik.Aplicacion.Operacion;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;

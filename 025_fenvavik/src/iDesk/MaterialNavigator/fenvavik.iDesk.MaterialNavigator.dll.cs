@@ -96,9 +96,9 @@ namespace fenvavik.iDesk
 	/// </summary>
 	public enum UIMaterialType
 	{
-		Images = 1,
-		Cliparts = 2,
-		Backgrounds = 3,
+		Images = 1, Photos = 1, UiMtypeImages = 1,
+		Cliparts = 2, UiMtypeCliparts = 2,
+		Backgrounds = 3, Textures = 3, UiMtypeBackgrounds = 3,
 		SheetBackgrounds = 4,
 		Masks = 5,
 	}
