@@ -14,6 +14,7 @@ using fenvavik.iDesk.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
+#if CATALOG_THUMBNAILDOWNLOADERMANAGER // repeat: the copy built is 025's fenvavik.sytaVio.MaterialNavigator.ThumbnailDownloaderManager, which also has the material queue
 	#region HotFolderManager
 	/// <summary>
 	/// Summary description for ThumbnailDownloaderManager.
@@ -565,6 +566,7 @@ namespace fenvavik.iDesk
 
 	}
 	#endregion
+#endif
 
 
 

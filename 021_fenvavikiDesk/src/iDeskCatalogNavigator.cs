@@ -19,6 +19,7 @@ using fenvavik.PRBDManager.Albums;
 using fenvavik.PRBDManager.Compositions;
 using fenvavik.PRBDManager.Gifts;
 using fenvavik.iDesk.MaterialNavigator;
+using fenvavik.sytaVio.MaterialNavigator;
 
 namespace fenvavik.iDesk
 {
