@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using fenvavik.iDesk;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.iDesk.MaterialNavigator;
+using fenvavik.PRBDManager.Materials;
 using fenvavik.ProductModel.Material;
 using fenvavik.utils.Database;
 using fenvavik.utils.MultiLanguage;
@@ -47,22 +48,21 @@ namespace Fenvavik.Tests.Catalog
 			}
 		}
 
-		// The material navigator: the laboratory's clipart and background packages are downloaded from their tiles,
-		// unpacked into the album material folder and recorded as downloaded.
+		// The material navigator as iDesk opens it: the laboratory's clipart and background packages listed in the
+		// database are downloaded from their tiles and unpacked into the album material folder, and the album editor
+		// reads them back from the database as downloaded, with their folders and names.
 		[Fact]
 		public void ClipartAndBackgroundAreDownloadedFromTheirTiles()
 		{
 			string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 			PublishPackage("Material/Flores" + tag + ".zip", "flores.png", "rosa.png");
 			PublishPackage("Material/Playa" + tag + ".zip", "playa.jpg");
-			Material[] materials =
-			{
-				new Material { MaterialID = 5, MaterialName = "Flores", MaterialType = enumMaterialType.Clipart, MaterialZipPath = "Material\\Flores" + tag + ".zip",
-					MaterialIconPath = "\\Cliparts\\Flores" + tag + "\\flores.png", MaterialFolderPath = "\\Cliparts\\Flores" + tag },
-				new Material { MaterialID = 6, MaterialName = "Playa", MaterialType = enumMaterialType.Background, MaterialZipPath = "Material\\Playa" + tag + ".zip",
-					MaterialIconPath = "\\Fondos\\Playa" + tag + "\\playa.jpg", MaterialFolderPath = "\\Fondos\\Playa" + tag },
-			};
 			AccessDatabase bd = TestDatabase.Create();
+			const string insert = "INSERT INTO PRMATERIALS (MaterialID, Downloaded, MaterialName, MaterialFolderPath, MaterialZipPath, MaterialIconPath, MaterialForceDownload, MaterialMode, MaterialLanguageVariable) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?)";
+			bd.DoCommand(insert, 5, false, "Flores", "\\Cliparts\\Flores" + tag, "Material\\Flores" + tag + ".zip", "\\Cliparts\\Flores" + tag + "\\flores.png", false, (int)enumMaterialType.Clipart, "CategoriaCliparts1");
+			bd.DoCommand(insert, 6, false, "Playa", "\\Fondos\\Playa" + tag, "Material\\Playa" + tag + ".zip", "\\Fondos\\Playa" + tag + "\\playa.jpg", false, (int)enumMaterialType.Background, "CategoriaFondos1");
+			// as WorkFlowNew's LoadMaterial, which hands the same list to the navigator and to the album editor
+			Material[] materials = new MaterialControl(bd).findAllMaterials();
 			fenvavik.iDesk.Config config = new fenvavik.iDesk.Config { CatalogFtpAddress = "127.0.0.1", CatalogFTPPort = servers.Ftp.Puerto, CatalogFtpUser = "lab", CatalogFtpPsw = "secreto" };
 			DiccionarioPlus translator = new DiccionarioPlus("ImageDesk").LoadSection(Path.Combine(UiTestHelper.DataFolder, "Config", "Localization", "Localization.xml"));
 			iDeskMaterialNavigatorAppearance appearance = (iDeskMaterialNavigatorAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "MaterialNavigator", "iDeskMaterialNavigatorConfig.xml"), typeof(iDeskMaterialNavigatorAppearance));
@@ -93,7 +93,10 @@ namespace Fenvavik.Tests.Catalog
 				}
 				Assert.True(File.Exists(Path.Combine(clipart, "rosa.png")));
 				Assert.True(File.Exists(Path.Combine(background, "playa.jpg")));
-				Assert.Equal(2L, Convert.ToInt64(bd.DoScalar("SELECT COUNT(*) FROM PRMATERIALS WHERE Downloaded = ?", true)));
+				Material[] read = new MaterialControl(bd).findAllMaterials();
+				Assert.Equal(new[] { true, true }, read.Select(m => m.MaterialDownloaded).ToArray());
+				Assert.Equal(new[] { enumMaterialType.Clipart, enumMaterialType.Background }, read.Select(m => m.MaterialType).ToArray());
+				Assert.Equal("\\Cliparts\\Flores" + tag, read[0].MaterialFolderPath);
 			}
 			finally
 			{
