@@ -75,5 +75,48 @@ namespace Fenvavik.Tests.Catalog
 				controller.Reset();
 			}
 		}
+
+		// The folder tree: the drives are its roots, a folder opened shows its subfolders in the order people read
+		// their names, and clicking one shows its photos.
+		[Fact]
+		public void TheTreeOpensFromTheDriveAndShowsTheClickedFolderPhotos()
+		{
+			string parent = CatalogServers.NewDataFolder();
+			foreach (string name in new[] { "rollo10", "rollo2", "rollo1" })
+				Directory.CreateDirectory(Path.Combine(parent, name));
+			string rollo2 = Path.Combine(parent, "rollo2");
+			foreach (string name in new[] { "b.jpg", "a.jpg" })
+				File.Copy(Path.Combine(PhotoFolder(name), name), Path.Combine(rollo2, name));
+			SelectFolderAppearanceNew appearance = (SelectFolderAppearanceNew)UiTestHelper.LoadAppearance(Path.Combine("Config", "SelectFolder", "SelectFolder.xml"), typeof(SelectFolderAppearanceNew));
+			iDeskToolbarAppearance toolbar = (iDeskToolbarAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "Common", "iDeskToolbarAppearanceConfig.xml"), typeof(iDeskToolbarAppearance));
+			SelectFolderControllerNew controller = new SelectFolderControllerNew(Path.Combine(UiTestHelper.DataFolder, "Img"), null, new ImageProcessing(),
+				appearance, SelectPicturesSelectionMode.MultipleSelectMultipleFolders, new[] { "jpg" }, toolbar);
+			SelectFolderControlNew view = (SelectFolderControlNew)controller.Control;
+			bool loaded = false;
+			view.selectPicturesViewControl1.OnAllPicturesLoaded += delegate { loaded = true; };
+			using (Form form = new Form { Size = new Size(1024, 768) })
+			{
+				form.Controls.Add(view);
+				form.Show();
+				controller.Show();
+				controller.CheckForNewUnits();
+
+				// from the drive down, as the user opens each folder
+				TreeNode node = view.treeControl.Nodes.Cast<TreeNode>().Single(n => (string)n.Tag == Path.GetPathRoot(parent));
+				foreach (string name in parent.Substring(Path.GetPathRoot(parent).Length).Split(Path.DirectorySeparatorChar))
+				{
+					node.Expand();
+					node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
+				}
+				node.Expand();
+				Assert.Equal(new[] { "rollo1", "rollo2", "rollo10" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+
+				view.treeControl.SelectedNode = node.Nodes[1];
+				WaitFor(() => loaded);
+				Assert.Equal(rollo2, controller.LastSelectedPath);
+				Assert.Equal(new[] { "a.jpg", "b.jpg" }, view.selectPicturesViewControl1.Paths.Select(Path.GetFileName).ToArray());
+				controller.Reset();
+			}
+		}
 	}
 }
