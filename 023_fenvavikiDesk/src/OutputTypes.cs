@@ -14,6 +14,9 @@ namespace fenvavik.iDesk
         /// </summary>
         CD,
         FTP,
-        USB
+        /// <summary>
+        /// The folder chosen (a pen drive or any folder): the program reads the Folder choice by this name.
+        /// </summary>
+        USB = Folder
     }
 }

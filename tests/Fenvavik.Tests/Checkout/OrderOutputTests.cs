@@ -41,12 +41,12 @@ namespace Fenvavik.Tests.Checkout
 				string raised = "";
 				output.SaveCDClick += delegate { raised += "CD:" + output.OutputType + " "; };
 				output.SendFTPClick += delegate { raised += "FTP:" + output.OutputType + " "; };
-				output.SaveFolderClick += delegate { raised += "Folder:" + output.OutputType + " "; };
+				output.SaveFolderClick += delegate { raised += "Folder:" + (output.OutputType == OutputTypes.USB ? "USB" : "?") + " "; };
 
 				Assert.True(view.pnlSendToFTP.Visible);
 				view.btnSaveToCD.PerformClick();
 				view.btnSendToFTP2.PerformClick();
-				// the folder dialog opens on the configured folder: the user accepts it
+				// the folder dialog opens on the configured folder: the user accepts it (a pen drive, which the program copies to as USB)
 				Timer accept = new Timer { Interval = 200 };
 				accept.Tick += delegate
 				{
@@ -57,7 +57,7 @@ namespace Fenvavik.Tests.Checkout
 				view.btnSaveToFolder.PerformClick();
 				accept.Dispose();
 
-				Assert.Equal("CD:CD FTP:FTP Folder:Folder ", raised);
+				Assert.Equal("CD:CD FTP:FTP Folder:USB ", raised);
 				Assert.Equal(folder, output.SelectedPath);
 				Assert.True(output.DestinantioFreeSpace > 0);
 			}
