@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using fenvavik.iDesk.Common;
 using fenvavik.iDesk.Common.Interfaces;
+using fenvavik.iDesk.Controls;
 using fenvavik.OrderModel;
 using fenvavik.utils.MultiLanguage;
 using fenvavik.ViewInterfaces;
@@ -68,6 +70,12 @@ namespace fenvavik.iDesk
 				{
 					view.BackColor = appearance.AppBackgroundColor.getColor();
 					view.lblError.ForeColor = Color.Red;
+					view.gbCustomer.TabImage = AppearanceManager.LoadResourceBitmap(appearance.AppPestañaClientesLogo);
+					view.gbAccount.TabImage = view.gbCustomer.TabImage;
+					view.gbDelivery.TabImage = AppearanceManager.LoadResourceBitmap(appearance.AppPestañaEntregaLogo);
+					view.gbBilling.TabImage = AppearanceManager.LoadResourceBitmap(appearance.AppPestañaFacturacionLogo);
+					view.gbPayment.TabImage = AppearanceManager.LoadResourceBitmap(appearance.AppPestañaPagoLogo);
+					view.gbPromo.TabImage = AppearanceManager.LoadResourceBitmap(appearance.AppPestañaPromoLogo);
 				}
 			}
 		}
@@ -319,7 +327,8 @@ namespace fenvavik.iDesk
 		}
 
 		/// <summary>
-		/// The cart offers no return of the order at the shop: nothing to check.
+		/// The Payback card tab (PestañaPayback) is not shown: the program gives the cart no Payback
+		/// settings, so there is no card number to check.
 		/// </summary>
 		public bool checkPaybackData()
 		{
@@ -555,14 +564,15 @@ namespace fenvavik.iDesk
 	}
 
 	/// <summary>
-	/// The cart screen: customer, account, delivery, billing, payment and promotion code.
+	/// The cart screen: one tab (PestañaBaseNew) each for the customer, the account, the delivery,
+	/// the billing, the payment and the promotion code.
 	/// </summary>
 	public class iDeskCartMainViewControlNew : UserControl
 	{
 		internal static readonly string[] FieldLiterals = new string[] { "CartFirstName", "CartLastName", "CartAddress", "CartPostalCode", "CartCity",
 			"CartPhone", "CartEmail", "CartLogin", "CartPassword", "CartBillingName", "CartBillingNIF", "CartPromoCode" };
 
-		public GroupBox gbCustomer, gbAccount, gbDelivery, gbBilling, gbPayment, gbPromo;
+		public PestañaBaseNew gbCustomer, gbAccount, gbDelivery, gbBilling, gbPayment, gbPromo;
 		public TextBox tbxFirstName, tbxLastName, tbxAddress, tbxPostalCode, tbxCity, tbxPhone, tbxEmail;
 		public TextBox tbxLogin, tbxPassword, tbxBillingName, tbxBillingNIF, tbxPromoCode;
 		public RadioButton rbPick, rbSend;
@@ -599,7 +609,7 @@ namespace fenvavik.iDesk
 			gbDelivery.Controls.AddRange(new Control[] { rbPick, rbSend });
 			gbBilling = Group(496, 136, 496, 128);
 			chkBilling = new CheckBox();
-			chkBilling.SetBounds(8, 20, 400, 24);
+			chkBilling.SetBounds(8, 26, 400, 24);
 			gbBilling.Controls.Add(chkBilling);
 			tbxBillingName = Field(gbBilling, 9, 52);
 			tbxBillingNIF = Field(gbBilling, 10, 84);
@@ -643,9 +653,9 @@ namespace fenvavik.iDesk
 			}
 		}
 
-		private GroupBox Group(int x, int y, int width, int height)
+		private PestañaBaseNew Group(int x, int y, int width, int height)
 		{
-			GroupBox box = new GroupBox();
+			PestañaBaseNew box = new PestañaBaseNew();
 			box.SetBounds(x, y, width, height);
 			Controls.Add(box);
 			return box;
