@@ -12,7 +12,8 @@ namespace Fenvavik.Tests.Checkout
 {
 	/// <summary>
 	/// The products of the order as the program lists them before the cart: a job is edited or
-	/// removed (the question answered OK), and a read-only order offers neither.
+	/// removed (the question answered OK), and a read-only order offers neither; the cart is
+	/// emptied; an album job is offered the catalog's album (upselling).
 	/// </summary>
 	public class MoreProductsTests
 	{
@@ -24,7 +25,7 @@ namespace Fenvavik.Tests.Checkout
 				JobList = new[]
 				{
 					new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 10, JobQuantity = 10, LocalProductCodeDescription = "10x15", JobPriceAmount = 5, FramesJobList = new FramesJob[0] },
-					new Job { JobID = 2, WorkType = "ALBUM", JobQuantity = 1, LocalProductCodeDescription = "Album 20x20", JobPriceAmount = 20, FramesJobList = new FramesJob[0] },
+					new Job { JobID = 2, WorkType = "ALBUM", LocalProductCode = "ALB20", JobQuantity = 1, LocalProductCodeDescription = "Album 20x20", JobPriceAmount = 20, FramesJobList = new FramesJob[0] },
 				}
 			};
 		}
@@ -40,12 +41,17 @@ namespace Fenvavik.Tests.Checkout
 			grid.Rows.Single(r => Convert.ToUInt64(r.Cells["JobId"].Value) == jobId).Selected = true;
 		}
 
-		[Fact]
-		public void TheJobsAreListedEditedAndRemoved()
+		static iDeskMoreProductsControllerNew Products()
 		{
 			iDeskMessageBoxControllerNew messages = new iDeskMessageBoxControllerNew("",
 				(iDeskMessageBoxAppearanceNew)UiTestHelper.LoadAppearance("Config/MessageBoxes/MessageBoxConfig.xml", typeof(iDeskMessageBoxAppearanceNew)));
-			iDeskMoreProductsControllerNew products = new iDeskMoreProductsControllerNew("", new DiccionarioPlus(), null, "{0:0.00}", messages);
+			return new iDeskMoreProductsControllerNew("", new DiccionarioPlus(), null, "{0:0.00}", messages);
+		}
+
+		[Fact]
+		public void TheJobsAreListedEditedAndRemoved()
+		{
+			iDeskMoreProductsControllerNew products = Products();
 			using (Form host = new Form())
 			{
 				host.Controls.Add(products.Control);
@@ -70,6 +76,53 @@ namespace Fenvavik.Tests.Checkout
 
 				products.ReadOnly = true;
 				Assert.False(Button(view, "MoreProductsRemoveJob").Visible);
+			}
+		}
+
+		[Fact]
+		public void TheCartIsEmptiedOnlyWhenItHoldsJobs()
+		{
+			iDeskMoreProductsControllerNew products = Products();
+			using (Form host = new Form())
+			{
+				host.Controls.Add(products.Control);
+				host.Show();
+				products.Order = new Order { JobList = new Job[0] };
+				Control view = products.Control;
+				Assert.False(Button(view, "MoreProductsEmptyCart").Visible);
+
+				products.Order = Cart();
+				bool emptied = false;
+				products.EmptyCartClick += delegate { emptied = true; };
+				Button(view, "MoreProductsEmptyCart").PerformClick();
+				Assert.True(emptied);
+			}
+		}
+
+		[Fact]
+		public void AnAlbumJobIsOfferedTheCatalogsAlbum()
+		{
+			iDeskMoreProductsControllerNew products = Products();
+			using (Form host = new Form())
+			{
+				host.Controls.Add(products.Control);
+				host.Show();
+				fenvavik.ProductModel.Products.Album album = new fenvavik.ProductModel.Products.Album { CodigoProducto = "ALB20" };
+				products.setColecciones(null, new[] { new fenvavik.ProductModel.Products.Album { CodigoProducto = "ALB30" }, album }, null, null, null, true);
+				products.Order = Cart();
+				iDeskMoreProducts view = (iDeskMoreProducts)products.Control;
+				ulong offeredJob = 0;
+				fenvavik.ProductModel.Products.Album offered = null;
+				products.UpsellingClick += delegate(object sender, ulong jobID, fenvavik.ProductModel.Products.Album a) { offeredJob = jobID; offered = a; };
+
+				Select(view.dgCart, 1);
+				Button(view, "MoreProductsUpselling").PerformClick();
+				Assert.Null(offered);
+
+				Select(view.dgCart, 2);
+				Button(view, "MoreProductsUpselling").PerformClick();
+				Assert.Equal(2UL, offeredJob);
+				Assert.Same(album, offered);
 			}
 		}
 	}

@@ -20,7 +20,7 @@ namespace Fenvavik.Tests.Checkout
 {
 	/// <summary>
 	/// The list of orders of the send order manager window as the program opens it: an order is
-	/// chosen in the list and resent, duplicated or deleted (the questions answered with OK).
+	/// chosen in the list and resent, duplicated, deleted (the questions answered with OK) or exported.
 	/// </summary>
 	public class SendOrderManagerWindowTests : IDisposable
 	{
@@ -138,6 +138,21 @@ namespace Fenvavik.Tests.Checkout
 
 			Assert.Null(orders.FindOrderByDealerOrderNumber("1-2003"));
 			Assert.False(Directory.Exists(order.IOFPath));
+		}
+
+		[Fact]
+		public void AnExportedOrderIsHandedToTheProgramWhole()
+		{
+			AddOrder("1-2004", enumStatus.SENDED);
+			ManageOrderEventArgs exported = null;
+			manager.ResendToCdOrFolder += delegate(object sender, ManageOrderEventArgs e) { exported = e; };
+			Form window = ShowHistoryWith("1-2004");
+
+			Button("Exportar", window).PerformClick();
+
+			Assert.NotNull(exported);
+			Assert.Equal("1-2004", exported.Order.DealerOrderNumber);
+			Assert.Equal(2, exported.Order.FrameList.Length);
 		}
 	}
 }
