@@ -1,3 +1,4 @@
+using System.Xml;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Figuras;
 
@@ -14,6 +15,7 @@ namespace Fenvavik.ImageAlbum.Comandos
 		private readonly ColeccionFigurasAfectadas figurasAfectadas = new ColeccionFigurasAfectadas();
 		private PlantillaAlbum plantillaAntes, plantillaDespues;
 		private Diseño antes, despues;
+		private string firmaAntes, firmaDespues;
 		private bool deshecha;
 
 		/// <summary>Guarda el estado de la hoja antes de la actividad.</summary>
@@ -23,6 +25,7 @@ namespace Fenvavik.ImageAlbum.Comandos
 			this.hoja = hoja;
 			plantillaAntes = hoja.Plantilla;
 			antes = Copiar(hoja.ObtenerDiseño());
+			firmaAntes = Firmar(hoja.ObtenerDiseño());
 		}
 
 		public string Descripcion { get { return descripcion; } }
@@ -35,15 +38,25 @@ namespace Fenvavik.ImageAlbum.Comandos
 
 		public ColeccionFigurasAfectadas FigurasAfectadas { get { return figurasAfectadas; } }
 
-		public bool PuedeRehacerse { get { return deshecha && despues != null; } }
+		public bool PuedeRehacerse { get { return deshecha && despues != null && EstaVigente; } }
 
-		public bool PuedeDeshacerse { get { return !deshecha && despues != null; } }
+		public bool PuedeDeshacerse { get { return !deshecha && despues != null && EstaVigente; } }
+
+		/// <summary>
+		/// La hoja sigue como la dejó la actividad (o como estaba antes, si se deshizo): nadie la ha
+		/// cambiado fuera del editor, y deshacer o rehacer no pierde ese cambio.
+		/// </summary>
+		private bool EstaVigente
+		{
+			get { return Firmar(hoja.ObtenerDiseño()) == (deshecha ? firmaAntes : firmaDespues); }
+		}
 
 		/// <summary>Guarda el estado de la hoja tras la actividad (otra vez si sigue, como al escribir un texto).</summary>
 		public void Finalizar(Figura[] afectadas)
 		{
 			plantillaDespues = hoja.Plantilla;
 			despues = Copiar(hoja.ObtenerDiseño());
+			firmaDespues = Firmar(hoja.ObtenerDiseño());
 			foreach (Figura figura in afectadas)
 			{
 				figurasAfectadas.Agregar(figura);
@@ -65,6 +78,14 @@ namespace Fenvavik.ImageAlbum.Comandos
 		{
 			hoja.CambiarDiseño(plantillaDespues, Copiar(despues));
 			deshecha = false;
+		}
+
+		/// <summary>El diseño como se guarda, con la textura del papel.</summary>
+		private static string Firmar(Diseño diseño)
+		{
+			XmlElement elemento = new XmlDocument().CreateElement("Diseño");
+			diseño.Escribir(elemento);
+			return elemento.OuterXml + diseño.Papel.Interior.TexturaInterior;
 		}
 
 		private static Diseño Copiar(Diseño diseño)

@@ -80,7 +80,7 @@ namespace Fenvavik.Tests.Engine
 		}
 
 		[Fact]
-		public void AFrameDraggedWithTheMouseMovesOnTheSheetAndUndoPutsItBack()
+		public void AFrameDraggedWithTheMouseMovesUndoPutsItBackAndRedoSparesOutsideChanges()
 		{
 			ComposicionAlbum composicion = Componer();
 			PaginaComposicionBase hoja = composicion.Hojas[1];
@@ -94,6 +94,10 @@ namespace Fenvavik.Tests.Engine
 
 				editor.ProcesarComando("EDITAR_DESHACER");
 				Assert.Equal(new RectangleF(10, 10, 80, 80), hoja.MarcosFoto[0].Caja);
+				// A photo put into the sheet outside the editor is not lost to a redo.
+				hoja.MarcosFoto[1].EstablecerImagen("foto", 0f);
+				Assert.False(editor.ProcesarComando("EDITAR_REHACER"));
+				Assert.Equal("foto", hoja.MarcosFoto[1].ClaveImagen);
 			}
 		}
 

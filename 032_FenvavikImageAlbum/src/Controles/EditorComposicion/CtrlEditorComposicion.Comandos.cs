@@ -45,11 +45,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 			switch (nombre)
 			{
 				case "EDITAR_DESHACER":
-					if (hechas == 0) return false;
+					if (hechas == 0 || !((IActividad)actividades[hechas - 1]).PuedeDeshacerse) return false;
 					descripcion = ((IActividad)actividades[hechas - 1]).Descripcion;
 					return true;
 				case "EDITAR_REHACER":
-					if (hechas == actividades.Count) return false;
+					if (hechas == actividades.Count || !((IActividad)actividades[hechas]).PuedeRehacerse) return false;
 					descripcion = ((IActividad)actividades[hechas]).Descripcion;
 					return true;
 				case "EDITAR_COPIAR":
