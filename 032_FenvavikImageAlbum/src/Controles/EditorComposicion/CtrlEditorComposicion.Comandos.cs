@@ -498,7 +498,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				diseño.Capas.Agregar(destino);
 			}
 			destino.Figuras.Agregar(figura);
-			figura.MarcoComposicion = new MarcoComposicion(hoja, figura);
+			MarcoComposicion marco = figura as MarcoComposicion;
+			if (marco != null)
+			{
+				marco.EnlazarHoja(hoja);
+			}
 		}
 
 		private string NuevaClave(string prefijo)
