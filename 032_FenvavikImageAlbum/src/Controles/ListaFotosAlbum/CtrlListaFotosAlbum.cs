@@ -37,6 +37,7 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 		private string textoDescargandoImagen = string.Empty;
 		private string textoImagenEnUso = string.Empty;
 		private string textoImagenNoDisponible = string.Empty;
+		private bool regenerandoMiniaturas;
 
 		public event ListaFotosSeleccionEventHandler SeleccionModificada;
 		public event ListaFotosDobleClickFotoEventHandler DobleClickFoto;
@@ -107,6 +108,38 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 			finally
 			{
 				EndUpdate();
+			}
+		}
+
+		/// <summary>
+		/// Aviso de que las miniaturas se van a regenerar (el catálogo ha cambiado): la lista no se
+		/// redibuja hasta NotificarTerminoMiniaturas.
+		/// </summary>
+		public void NotificarHayQueRegenerarMiniaturas(string xmlCatalogo)
+		{
+			if (!regenerandoMiniaturas)
+			{
+				regenerandoMiniaturas = true;
+				BeginUpdate();
+			}
+		}
+
+		public void NotificarTerminoMiniaturas()
+		{
+			if (regenerandoMiniaturas)
+			{
+				regenerandoMiniaturas = false;
+				EndUpdate();
+			}
+		}
+
+		/// <summary>Vacía la lista; con terminarMiniaturas da también por terminada la regeneración de miniaturas.</summary>
+		public void Vaciar(bool terminarMiniaturas)
+		{
+			Vaciar();
+			if (terminarMiniaturas)
+			{
+				NotificarTerminoMiniaturas();
 			}
 		}
 
