@@ -80,12 +80,12 @@ namespace Fenvavik.ImageAlbum.Comandos
 			deshecha = false;
 		}
 
-		/// <summary>El diseño como se guarda, con la textura del papel.</summary>
+		/// <summary>El diseño como se guarda, con la textura y la foto del papel.</summary>
 		private static string Firmar(Diseño diseño)
 		{
 			XmlElement elemento = new XmlDocument().CreateElement("Diseño");
 			diseño.Escribir(elemento);
-			return elemento.OuterXml + diseño.Papel.Interior.TexturaInterior;
+			return elemento.OuterXml + "|" + diseño.Papel.Interior.TexturaInterior + "|" + diseño.ImagenPapel;
 		}
 
 		private static Diseño Copiar(Diseño diseño)

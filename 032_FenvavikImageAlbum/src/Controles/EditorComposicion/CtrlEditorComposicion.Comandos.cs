@@ -382,7 +382,7 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 		/// </summary>
 		public void AplicarPlantilla(PlantillaAlbum plantilla)
 		{
-			if (plantilla == null)
+			if (plantilla == null || !PuedeEditarDiseño)
 			{
 				return;
 			}
@@ -438,9 +438,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 
 		private void PonerPapel(Color color, string textura)
 		{
-			Atributos.Estilo papel = hoja.ObtenerDiseño().Papel;
-			papel.ColorRelleno = color;
-			papel.Interior.TexturaInterior = textura;
+			hoja.EstablecerColorPapel(color);
+			if (textura.Length > 0)
+			{
+				hoja.EstablecerTexturaPapel(textura);
+			}
 		}
 
 		private void Copiar()
@@ -498,7 +500,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				diseño.Capas.Agregar(destino);
 			}
 			destino.Figuras.Agregar(figura);
-			figura.MarcoComposicion = new MarcoComposicion(hoja, figura);
+			MarcoComposicion marco = figura as MarcoComposicion;
+			if (marco != null)
+			{
+				marco.EnlazarHoja(hoja);
+			}
 		}
 
 		private string NuevaClave(string prefijo)

@@ -164,10 +164,16 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 			get { return PrimeraSeleccionada is MarcoFoto; }
 		}
 
-		/// <summary>Hay un marco de foto seleccionado en una hoja que deja cambiar su foto.</summary>
+		/// <summary>Hay un marco de foto seleccionado (su foto se cambia aunque el diseño de la hoja esté bloqueado).</summary>
 		public bool EsMarcoFotoEditableSeleccionado
 		{
-			get { return EsMarcoFotoSeleccionado && PuedeEditarDiseño; }
+			get { return EsMarcoFotoSeleccionado && hoja != null; }
+		}
+
+		/// <summary>La foto que se pone en un marco va a todos los de la hoja.</summary>
+		public bool EsModoAjusteSimultaneo
+		{
+			get { return hoja != null && hoja.Composicion.EsModoAjusteSimultaneo; }
 		}
 
 		public bool ExisteArrastreEnCurso
@@ -175,10 +181,10 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 			get { return herramienta.ExisteArrastreEnCurso; }
 		}
 
-		/// <summary>La hoja cargada deja cambiar sus marcos.</summary>
+		/// <summary>La hoja cargada deja cambiar sus marcos (su plantilla no bloquea el diseño).</summary>
 		public bool PuedeEditarDiseño
 		{
-			get { return hoja != null; }
+			get { return hoja != null && !hoja.EsDiseñoBloqueado; }
 		}
 
 		private Figura PrimeraSeleccionada
@@ -749,15 +755,10 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				controlador.Comandos.EfectuarComando(comando);
 				return;
 			}
-			if (hoja == null)
+			PaginaComposicionBase otra = (hoja == null) ? null : (sentido < 0) ? hoja.PaginaAnterior : hoja.PaginaSiguiente;
+			if (otra != null)
 			{
-				return;
-			}
-			ColeccionHojasComposicion hojas = hoja.Composicion.Hojas;
-			int indice = hojas.IndiceDe(hoja) + sentido;
-			if (indice >= 0 && indice < hojas.Cuenta)
-			{
-				CargarHoja(hojas[indice]);
+				CargarHoja(otra);
 			}
 		}
 
