@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Comandos;
 using Fenvavik.ImageAlbum.Composicion;
@@ -541,6 +542,80 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				}
 			}
 			return (Figura[])figuras.ToArray(typeof(Figura));
+		}
+
+		#endregion
+
+		#region Arrastrar y soltar
+
+		protected override void OnDragOver(System.Windows.Forms.DragEventArgs e)
+		{
+			base.OnDragOver(e);
+			e.Effect = (hoja != null && ObtenerTipoDato(e.Data) != null) ? System.Windows.Forms.DragDropEffects.Copy : System.Windows.Forms.DragDropEffects.None;
+		}
+
+		/// <summary>
+		/// Lo que sueltan las listas de material: fotos en el marco bajo el cursor (o en el papel si
+		/// es la capa activa), una plantilla en la hoja, una textura en el papel, un clipart encima y
+		/// una máscara en el marco bajo el cursor.
+		/// </summary>
+		protected override void OnDragDrop(System.Windows.Forms.DragEventArgs e)
+		{
+			base.OnDragDrop(e);
+			string tipo = ObtenerTipoDato(e.Data);
+			if (hoja == null || tipo == null)
+			{
+				return;
+			}
+			object dato = e.Data.GetData(tipo);
+			ItemCatalogoMaterial material = dato as ItemCatalogoMaterial;
+			MarcoConImagen marco = BuscarFigura(ProyectarPapel(PointToClient(new Point(e.X, e.Y)))) as MarcoConImagen;
+			switch ((TipoDatoDragAndDrop)Enum.Parse(typeof(TipoDatoDragAndDrop), tipo))
+			{
+				case TipoDatoDragAndDrop.Fotos:
+					string[] claves = dato as string[];
+					if (claves == null || claves.Length == 0) return;
+					if (marco != null)
+					{
+						Modificar("ASIGNAR_FOTO", delegate
+						{
+							if (EsModoAjusteSimultaneo) hoja.EstablecerFotoEnTodos(claves[0], true);
+							else marco.EstablecerImagen(claves[0], 0f);
+						});
+						SeleccionarMarco(marco);
+					}
+					else if (papelSeleccionado && !hoja.EsFondoBloqueado)
+					{
+						Modificar("PAPEL", delegate { hoja.EstablecerImagenPapel(claves[0], 0f, 100f); });
+					}
+					break;
+				case TipoDatoDragAndDrop.Plantilla:
+					AplicarPlantilla(dato as PlantillaAlbum);
+					break;
+				case TipoDatoDragAndDrop.Fondo:
+				case TipoDatoDragAndDrop.Textura:
+					if (material != null && !hoja.EsFondoBloqueado) ModificarPapel(new CaracteristicasPapel(hoja.TemaSeleccionado, material.Clave));
+					break;
+				case TipoDatoDragAndDrop.Clipart:
+					if (material != null && PuedeEditarDiseño) Modificar("AGREGAR_CLIPART", delegate { hoja.AgregarClipart(material.Clave); });
+					break;
+				case TipoDatoDragAndDrop.Mascara:
+					if (material != null && marco != null && PuedeEditarDiseño)
+					{
+						SeleccionarMarco(marco);
+						AplicarMascaraMarcosSel(material.Clave);
+					}
+					break;
+			}
+		}
+
+		private static string ObtenerTipoDato(System.Windows.Forms.IDataObject datos)
+		{
+			foreach (string tipo in Enum.GetNames(typeof(TipoDatoDragAndDrop)))
+			{
+				if (datos.GetDataPresent(tipo)) return tipo;
+			}
+			return null;
 		}
 
 		#endregion
