@@ -264,15 +264,17 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 			return PrimeraSeleccionada as MarcoTexto;
 		}
 
-		/// <summary>Foto del catálogo del marco seleccionado; null si no muestra ninguna.</summary>
+		/// <summary>Foto del catálogo del marco seleccionado (o del papel seleccionado); null si no muestra ninguna.</summary>
 		public ArchivoCatalogoImagenes ObtenerImagenSeleccionada()
 		{
 			MarcoConImagen marco = PrimeraSeleccionada as MarcoConImagen;
-			if (marco == null || !marco.TieneImagen || hoja.Composicion.CatalogoImagenes == null)
+			string clave = (marco != null && marco.TieneImagen) ? marco.ClaveImagen
+				: (papelSeleccionado && hoja.TieneImagenPapel) ? hoja.ClaveImagenPapel : null;
+			if (clave == null || hoja.Composicion.CatalogoImagenes == null)
 			{
 				return null;
 			}
-			return hoja.Composicion.CatalogoImagenes.ObtenerArchivoPorClave(marco.ClaveImagen);
+			return hoja.Composicion.CatalogoImagenes.ObtenerArchivoPorClave(clave);
 		}
 
 		/// <summary>Capa cuyas figuras se seleccionan: fotos (y textos), papel o decoración.</summary>
