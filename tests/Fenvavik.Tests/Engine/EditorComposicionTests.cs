@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Fenvavik.ImageAlbum;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
 using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Xunit;
@@ -122,6 +123,30 @@ namespace Fenvavik.Tests.Engine
 				editor.Pulsar(new Point(20, 150));
 				Assert.False(editor.ExisteSeleccion);
 				Assert.False(editor.EsComandoHabilitado("ROTAR_90"));
+			}
+		}
+
+		[Fact]
+		public void AnAppliedTemplateTakesTheSheetsPhotosInOrderAndUndoBringsBackTheOldOne()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			catalogo.AgregarArchivos(new string[] {
+				prueba.CrearFoto("plantilla1.png", 30, 20, Color.Red, 1), prueba.CrearFoto("plantilla2.png", 30, 20, Color.Green, 2),
+				prueba.CrearFoto("plantilla3.png", 30, 20, Color.Blue, 3) });
+			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(catalogo), true);
+			PaginaComposicionBase hoja = composicion.Hojas[1];
+			string primera = hoja.MarcosFoto[0].ClaveImagen, segunda = hoja.MarcosFoto[1].ClaveImagen;
+			Assert.NotEqual(primera, segunda);
+			using (Editor editor = new Editor())
+			{
+				editor.CargarHoja(hoja);
+				editor.AplicarPlantilla(composicion.Album.Plantillas.Buscar("titulo"));
+				Assert.Equal("titulo", hoja.Plantilla.Clave);
+				Assert.Equal(primera, Assert.Single(hoja.MarcosFoto).ClaveImagen);
+
+				editor.ProcesarComando("EDITAR_DESHACER");
+				Assert.Equal("doble", hoja.Plantilla.Clave);
+				Assert.Equal(segunda, hoja.MarcosFoto[1].ClaveImagen);
 			}
 		}
 
