@@ -14,6 +14,8 @@ namespace Fenvavik.Util.Configuracion.Idiomas
 	///   &lt;/Idioma&gt;
 	/// &lt;/Idiomas&gt;
 	/// </code>
+	/// o el Localization.xml de los programas (&lt;Localization&gt;&lt;Section&gt;&lt;Literals&gt;&lt;Literal ID=".."&gt;
+	/// &lt;Equivalencia LangCode="en"&gt;texto&lt;/Equivalencia&gt;).
 	/// </summary>
 	public sealed class ArchivoIdiomasMultiple : EmisorTraza
 	{
@@ -48,6 +50,13 @@ namespace Fenvavik.Util.Configuracion.Idiomas
 					foreach (XmlElement literal in idioma.SelectNodes("Literal"))
 						literales[literal.GetAttribute("id")] = literal.InnerText;
 					idiomas[idioma.GetAttribute("codigo")] = literales;
+				}
+				// el Localization.xml de los programas: los literales de sus secciones, en cada idioma
+				foreach (XmlElement equivalencia in documento.SelectNodes("/Localization/Section/Literals/Literal/Equivalencia"))
+				{
+					Hashtable literales = (Hashtable)idiomas[equivalencia.GetAttribute("LangCode")] ?? new Hashtable();
+					idiomas[equivalencia.GetAttribute("LangCode")] = literales;
+					literales[((XmlElement)equivalencia.ParentNode).GetAttribute("ID")] = equivalencia.InnerText;
 				}
 				Traza.RegistrarSucesoF(AmbitoTraza.Configuracion, "Language file loaded [{0}] with [{1}] languages", ubicacion, idiomas.Count);
 				return true;
