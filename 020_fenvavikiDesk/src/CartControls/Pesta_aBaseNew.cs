@@ -9,16 +9,17 @@ namespace fenvavik.iDesk.Controls
     /// <summary>
     /// Pestaña del carrito: un cuadro con su pestaña encima (el logo y el título, Text) en la que
     /// se agrupan los datos de un paso del pedido (cliente, entrega, facturación, pago, promoción,
-    /// Payback). Los controles del cuadro van debajo de la pestaña (TabHeight).
+    /// Payback). Los controles del cuadro van debajo de la pestaña (24 px).
     /// </summary>
     public class PestañaBaseNew : UserControl
     {
         private Image tabImage;
-        private int tabHeight = 24;
-        private Color backTabColor1 = Color.FromArgb(202, 202, 202);
-        private Color backTabColor2 = Color.FromArgb(129, 129, 129);
-        private Color tabTextColor = Color.White;
-        private Font tabTextFont = new Font("Tahoma", 9F, FontStyle.Bold);
+        // la pestaña: su altura, el gradiente de su fondo (claro arriba), el color y la fuente de su texto
+        private readonly int tabHeight = 24;
+        private readonly Color backTabColor1 = Color.FromArgb(202, 202, 202);
+        private readonly Color backTabColor2 = Color.FromArgb(129, 129, 129);
+        private readonly Color tabTextColor = Color.White;
+        private readonly Font tabTextFont = new Font("Tahoma", 9F, FontStyle.Bold);
 
         public PestañaBaseNew()
         {
@@ -49,61 +50,6 @@ namespace fenvavik.iDesk.Controls
             set
             {
                 tabImage = value;
-                Invalidate();
-            }
-        }
-
-        [Category("Pestaña"), Description("Altura de la pestaña")]
-        public int TabHeight
-        {
-            get { return tabHeight; }
-            set
-            {
-                tabHeight = value;
-                Invalidate();
-            }
-        }
-
-        [Category("Pestaña"), Description("Color1 del gradiente de fondo de la pestaña")]
-        public Color BackTabColor1
-        {
-            get { return backTabColor1; }
-            set
-            {
-                backTabColor1 = value;
-                Invalidate();
-            }
-        }
-
-        [Category("Pestaña"), Description("Color2 del gradiente de fondo de la pestaña")]
-        public Color BackTabColor2
-        {
-            get { return backTabColor2; }
-            set
-            {
-                backTabColor2 = value;
-                Invalidate();
-            }
-        }
-
-        [Category("Pestaña"), Description("Color del texto de la pestaña")]
-        public Color TabTextColor
-        {
-            get { return tabTextColor; }
-            set
-            {
-                tabTextColor = value;
-                Invalidate();
-            }
-        }
-
-        [Category("Pestaña"), Description("Fuente del texto de la pestaña")]
-        public Font TabTextFont
-        {
-            get { return tabTextFont; }
-            set
-            {
-                tabTextFont = value;
                 Invalidate();
             }
         }
