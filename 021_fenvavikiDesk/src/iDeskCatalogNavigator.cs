@@ -726,6 +726,9 @@ namespace fenvavik.iDesk
 						throw new Exception("Folder must be in catalog");
 					} // else
 				} // while
+				// A catalogue of a single folder has just opened that folder in the bar by itself.
+				if (myFolders.Count > 0 && ctrlNavigationBar.GetNumberOfFolders() > 1)
+					folderData = (FolderData)myFolders.Pop();
 				while (myFolders.Count > 0)
 				{
 					folderData = (FolderData)myFolders.Pop();

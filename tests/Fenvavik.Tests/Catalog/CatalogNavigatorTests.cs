@@ -97,6 +97,41 @@ namespace Fenvavik.Tests.Catalog
 			}
 		}
 
+		// A catalogue of one folder with one album: the folder opens by itself with the album chosen, and choosing
+		// the album again (as iDesk does on coming back) keeps the bar as catalogue and folder.
+		[Fact]
+		public void ACatalogueOfOneFolderOpensItWithItsOnlyProductChosen()
+		{
+			AccessDatabase bd = TestDatabase.Create();
+			Album album = new Album { IDProducto = 201, CodigoProducto = "A20x20", Nombre = "Album 20x20", IdCarpeta = 2 };
+			new AlbumControl(bd).insertAccess(ref album, 7, true);
+			FolderStruct[] folders =
+			{
+				new FolderStruct { IdFolder = 1, IdParentFolder = 0, FolderName = "Catálogo", FolderIcon = "" },
+				new FolderStruct { IdFolder = 2, IdParentFolder = 1, FolderName = "Álbumes", FolderIcon = "" },
+			};
+			iDeskCatalogNavigatorAppearance appearance = (iDeskCatalogNavigatorAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "iDeskCatalogNavigator", "CatalogNavigatorConfig.xml"), typeof(iDeskCatalogNavigatorAppearance));
+			iDeskToolbarAppearance toolbar = (iDeskToolbarAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "Common", "iDeskToolbarAppearanceConfig.xml"), typeof(iDeskToolbarAppearance));
+			iDeskCatalogNavigatorControler navigator = new iDeskCatalogNavigatorControler(Path.Combine(UiTestHelper.DataFolder, "Img"), null, appearance, toolbar, new fenvavik.iDesk.Config { UseWebService = false }, bd, "{0:0.00} EUR");
+			using (Form form = new Form { Size = new System.Drawing.Size(1024, 768) })
+			{
+				form.Controls.Add(navigator.Control);
+				form.Show();
+				navigator.setColecciones(folders, new[] { album }, new Composition[0], new Gift[0], true);
+				navigator.GoHome();
+				navigator.Show();
+				Application.DoEvents();
+				FolderNavigatorBar bar = All<FolderNavigatorBar>(navigator.View).Single();
+				Assert.Equal(new[] { 1, 2 }, All<FolderViewerControl>(bar).Select(f => f.FolderData.Folder.IdFolder).ToArray());
+				Assert.Equal("A20x20", navigator.SelectedProduct.CodigoProducto);
+
+				navigator.SelectedProduct = album;
+				Application.DoEvents();
+				Assert.Equal(new[] { 1, 2 }, All<FolderViewerControl>(bar).Select(f => f.FolderData.Folder.IdFolder).ToArray());
+				Assert.Equal("A20x20", navigator.SelectedProduct.CodigoProducto);
+			}
+		}
+
 		// On line, the catalogue's miniatures missing on disk are fetched from the lab's FTP in the background.
 		[Fact]
 		public void MissingMiniaturesAreDownloadedByFtp()
