@@ -28,7 +28,8 @@ namespace Fenvavik.Splash
 			string imagePath = Path.Combine(imagesFolder, SPLASH_IMAGE);
 			if (File.Exists(imagePath))
 			{
-				form.BackgroundImage = Image.FromFile(imagePath);
+				// leída por la ruta de .NET (libgdiplus no entiende las barras invertidas de la ruta)
+				form.BackgroundImage = Image.FromStream(new MemoryStream(File.ReadAllBytes(imagePath)));
 				form.BackgroundImageLayout = ImageLayout.Stretch;
 			}
 
