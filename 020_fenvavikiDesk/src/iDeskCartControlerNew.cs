@@ -25,7 +25,7 @@ namespace fenvavik.iDesk
 	/// for account payments, the acceptance of the bank terms for card payments) and the
 	/// promotion code. The program reads the order back (Order) once the check* rules pass.
 	/// </summary>
-	public class iDeskCartControlerNew : IViewControlerBase, INavigable
+	public partial class iDeskCartControlerNew : IViewControlerBase, INavigable
 	{
 		public event EventHandler ButtonRight1;
 		public event EventHandler ButtonRight2;
@@ -51,6 +51,7 @@ namespace fenvavik.iDesk
 			view.btnNext.Click += new EventHandler(OnButtonNext_Click);
 			view.btnBack.Click += new EventHandler(OnButtonBack_Click);
 			view.btnCheckPromo.Click += new EventHandler(OnButtonCheckPromo_Click);
+			AttachPickPointSearch();
 			view.rbPick.CheckedChanged += new EventHandler(OnDelivery_Changed);
 			view.rbSend.CheckedChanged += new EventHandler(OnDelivery_Changed);
 			view.cbPaymentMethod.SelectedIndexChanged += new EventHandler(OnPaymentMethod_Changed);
@@ -149,7 +150,7 @@ namespace fenvavik.iDesk
 			set
 			{
 				favouritePickPoint = value;
-				view.cbPickPoint.Enabled = !value;
+				OnDelivery_Changed(this, EventArgs.Empty);
 			}
 		}
 
@@ -191,6 +192,7 @@ namespace fenvavik.iDesk
 			view.chkBilling.Text = localization.Billing;
 			view.chkTermsOfUse.Text = localization.TermsOfUse;
 			view.btnCheckPromo.Text = localization.CheckPromo;
+			view.btnSearchPickPoint.Text = localization.SearchPickPoint;
 			view.btnNext.Text = localization.Next;
 			view.btnBack.Text = localization.Back;
 			for (int i = 0; i < view.FieldLabels.Length; i++)
@@ -498,8 +500,14 @@ namespace fenvavik.iDesk
 		private void OnDelivery_Changed(object sender, EventArgs e)
 		{
 			view.cbPickPoint.Enabled = view.rbPick.Checked && !favouritePickPoint;
+			view.btnSearchPickPoint.Enabled = view.cbPickPoint.Enabled;
 			view.cbDelivery.Enabled = view.rbSend.Checked;
 		}
+
+		/// <summary>
+		/// The delivery tab's button opens the pick point search (iDeskCartControlerNew.PickPointSearch.cs).
+		/// </summary>
+		partial void AttachPickPointSearch();
 
 		private void OnPaymentMethod_Changed(object sender, EventArgs e)
 		{
@@ -544,6 +552,13 @@ namespace fenvavik.iDesk
 	public class iDeskCartLocalization
 	{
 		public string CustomerData, AccountData, DeliveryData, BillingData, PaymentData, PromoData, Pick, Send, Billing, TermsOfUse, CheckPromo, Next, Back;
+		/// <summary>
+		/// The pick point search: its buttons (continue, cancel), tabs, criteria and grid columns,
+		/// and the shop's data (LocalePickPointPattern: {0} address, {1} postal code, {2} town,
+		/// {3} area, {4} e-mail, {5} telephone, {6} instructions; {CRLF} a new line).
+		/// </summary>
+		public string SearchPickPoint, LocaleButtonRight1, LocaleButtonRight2, LocaleSearchTabCriterio, LocaleSearchTabResultado, LocaleCountry, LocaleProvince,
+			LocalePostalCode, LocaleCity, LocalePickPoint, LocalePickPointPattern, LocalePickPointCostDescription;
 
 		public iDeskCartLocalization(DiccionarioPlus translator)
 		{
@@ -560,6 +575,18 @@ namespace fenvavik.iDesk
 			CheckPromo = translator.Literal("CartCheckPromo");
 			Next = translator.Literal("next");
 			Back = translator.Literal("back");
+			SearchPickPoint = translator.Literal("CartSearchPickPoint");
+			LocaleButtonRight1 = translator.Literal("accept");
+			LocaleButtonRight2 = translator.Literal("cancel");
+			LocaleSearchTabCriterio = translator.Literal("CartSearchCriteria");
+			LocaleSearchTabResultado = translator.Literal("CartSearchResult");
+			LocaleCountry = translator.Literal("CartCountry");
+			LocaleProvince = translator.Literal("CartProvince");
+			LocalePostalCode = translator.Literal("CartPostalCode");
+			LocaleCity = translator.Literal("CartCity");
+			LocalePickPoint = translator.Literal("CartPickPointName");
+			LocalePickPointPattern = translator.Literal("CartPickPointPattern");
+			LocalePickPointCostDescription = translator.Literal("CartPickPointCost");
 		}
 	}
 
@@ -579,7 +606,7 @@ namespace fenvavik.iDesk
 		public ComboBox cbPickPoint, cbDelivery, cbPaymentMethod;
 		public CheckBox chkBilling, chkTermsOfUse;
 		public Label lblPaymentInfo, lblPromoResult, lblError, lblTotal;
-		public Button btnCheckPromo, btnNext, btnBack;
+		public Button btnCheckPromo, btnNext, btnBack, btnSearchPickPoint;
 		internal Label[] FieldLabels;
 		internal TextBox[] TextBoxes;
 		private bool usePromo = true;
@@ -603,6 +630,11 @@ namespace fenvavik.iDesk
 			rbPick = new RadioButton();
 			rbPick.SetBounds(8, 24, 120, 24);
 			cbPickPoint = Combo(gbDelivery, 136, 24);
+			cbPickPoint.Width = 232;
+			btnSearchPickPoint = new Button();
+			btnSearchPickPoint.SetBounds(376, 22, 108, 28);
+			btnSearchPickPoint.Visible = false;
+			gbDelivery.Controls.Add(btnSearchPickPoint);
 			rbSend = new RadioButton();
 			rbSend.SetBounds(8, 64, 120, 24);
 			cbDelivery = Combo(gbDelivery, 136, 64);

@@ -3,28 +3,25 @@ namespace fenvavik.iDesk.Controls
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Drawing.Drawing2D;
     using System.Windows.Forms;
+    using fenvavik.CommonControls;
 
     /// <summary>
-    /// Pestaña del carrito: un cuadro con su pestaña encima (el logo y el título, Text) en la que
-    /// se agrupan los datos de un paso del pedido (cliente, entrega, facturación, pago, promoción,
-    /// Payback). Los controles del cuadro van debajo de la pestaña (24 px).
+    /// Pestaña del carrito: un cuadro blanco con su pestaña encima (el logo y el título, Text) en
+    /// la que se agrupan los datos de un paso del pedido (cliente, entrega, facturación, pago,
+    /// promoción, Payback). Los controles del cuadro van debajo de la pestaña (24 px).
     /// </summary>
-    public class PestañaBaseNew : UserControl
+    public class PestañaBaseNew : PestañaBase
     {
         private Image tabImage;
-        // la pestaña: su altura, el gradiente de su fondo (claro arriba), el color y la fuente de su texto
-        private readonly int tabHeight = 24;
-        private readonly Color backTabColor1 = Color.FromArgb(202, 202, 202);
-        private readonly Color backTabColor2 = Color.FromArgb(129, 129, 129);
-        private readonly Color tabTextColor = Color.White;
-        private readonly Font tabTextFont = new Font("Tahoma", 9F, FontStyle.Bold);
 
         public PestañaBaseNew()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
-            BackColor = Color.White;
+            TabHeight = 24;
+            TabWidth = 0;
+            TabTextFont = new Font("Tahoma", 9F, FontStyle.Bold);
+            StringsOffsetLeft = 6;
+            BackColor1 = BackColor2 = Color.White;
         }
 
         #region Propiedades
@@ -35,22 +32,21 @@ namespace fenvavik.iDesk.Controls
         [Browsable(true), EditorBrowsable(EditorBrowsableState.Always), DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public override string Text
         {
-            get { return base.Text; }
-            set
-            {
-                base.Text = value;
-                Invalidate();
-            }
+            get { return TabText; }
+            set { TabText = value; }
         }
 
-        [Category("Pestaña"), Description("Logo de la pestaña, a la izquierda del título")]
+        /// <summary>
+        /// Logo de la pestaña, a la izquierda del título.
+        /// </summary>
+        [Category("Pestaña")]
         public Image TabImage
         {
             get { return tabImage; }
             set
             {
                 tabImage = value;
-                Invalidate();
+                StringsOffsetLeft = tabImage != null ? (TabHeight - 4) * tabImage.Width / Math.Max(1, tabImage.Height) + 10 : 6;
             }
         }
 
@@ -59,29 +55,8 @@ namespace fenvavik.iDesk.Controls
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            if (Width < 2 || Height <= tabHeight)
-                return;
-            Graphics g = e.Graphics;
-            // La pestaña: del ancho del título (y el logo), con su gradiente; el cuadro, con su borde, debajo
-            int textWidth = (int)g.MeasureString(Text ?? "", tabTextFont).Width;
-            int imageWidth = tabImage != null ? tabImage.Width * (tabHeight - 4) / Math.Max(1, tabImage.Height) + 4 : 0;
-            Rectangle tab = new Rectangle(0, 0, Math.Min(Width - 1, imageWidth + textWidth + 24), tabHeight);
-            using (LinearGradientBrush brush = new LinearGradientBrush(tab, backTabColor1, backTabColor2, LinearGradientMode.Vertical))
-                g.FillRectangle(brush, tab);
-            using (Pen pen = new Pen(backTabColor2))
-            {
-                g.DrawRectangle(pen, tab);
-                g.DrawRectangle(pen, 0, tabHeight, Width - 1, Height - tabHeight - 1);
-            }
-            int x = 6;
-            if (tabImage != null)
-            {
-                g.DrawImage(tabImage, x, 2, imageWidth - 4, tabHeight - 4);
-                x += imageWidth;
-            }
-            using (Brush text = new SolidBrush(tabTextColor))
-            using (StringFormat format = new StringFormat { LineAlignment = StringAlignment.Center })
-                g.DrawString(Text ?? "", tabTextFont, text, new RectangleF(x, 0, tab.Width - x, tabHeight), format);
+            if (tabImage != null && Height > TabHeight)
+                e.Graphics.DrawImage(tabImage, 6, 2, StringsOffsetLeft - 10, TabHeight - 4);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Fenvavik.Tests.Checkout
 	/// <summary>
 	/// The cart as the program fills and checks it before the summary.
 	/// </summary>
-	public class CartTests
+	public partial class CartTests
 	{
 		static readonly PaymentMethod Cash = new PaymentMethod { PaymentInternalID = 1, PaymentType = PaymentMethod.enumPaymentMethod.CashToCollect, PaymentMethodDescription = "Cash" };
 		static readonly PaymentMethod Card = new PaymentMethod { PaymentInternalID = 2, PaymentType = PaymentMethod.enumPaymentMethod.TPV, PaymentMethodDescription = "Card" };
