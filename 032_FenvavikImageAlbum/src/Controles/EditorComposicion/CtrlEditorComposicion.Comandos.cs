@@ -420,7 +420,7 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 		/// <summary>Papel de la hoja (color o textura), que se puede deshacer.</summary>
 		public void ModificarPapel(CaracteristicasPapel papel)
 		{
-			Modificar("PAPEL", delegate { PonerPapel(papel.Color, papel.Textura); });
+			Modificar("PAPEL", delegate { papel.Aplicar(hoja); });
 		}
 
 		/// <summary>Color del papel de la hoja sin pasar por el deshacer (se cambia a la vez en todas las hojas).</summary>
