@@ -186,8 +186,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				case "CENTRAR_H": return delegate(Figura f) { Mover(f, tamañoHoja.Width / 2f - f.Centro.X, 0f); };
 				case "CENTRAR_V": return delegate(Figura f) { Mover(f, 0f, tamañoHoja.Height / 2f - f.Centro.Y); };
 				case "CENTRAR": return delegate(Figura f) { Mover(f, tamañoHoja.Width / 2f - f.Centro.X, tamañoHoja.Height / 2f - f.Centro.Y); };
-				case "VOLTEAR_H": return delegate(Figura f) { Mover(f, tamañoHoja.Width - f.Caja.Right - f.Caja.Left, 0f); f.Angulo = Normalizar(-f.Angulo); };
-				case "VOLTEAR_V": return delegate(Figura f) { Mover(f, 0f, tamañoHoja.Height - f.Caja.Bottom - f.Caja.Top); f.Angulo = Normalizar(-f.Angulo); };
+				// Voltear a la derecha o a la izquierda gira el marco (y su foto) un cuarto de vuelta; hacerlo horizontal o vertical solo gira la caja
+				case "VOLTEAR_E": return delegate(Figura f) { Voltear(f, 90f); };
+				case "VOLTEAR_O": return delegate(Figura f) { Voltear(f, -90f); };
+				case "VOLTEAR_H": return delegate(Figura f) { if (f.Caja.Height > f.Caja.Width) Voltear(f, 0f); };
+				case "VOLTEAR_V": return delegate(Figura f) { if (f.Caja.Width > f.Caja.Height) Voltear(f, 0f); };
 				case "ROTAR_15": return delegate(Figura f) { f.Angulo = Normalizar(f.Angulo + 15f); };
 				case "ROTAR_15N": return delegate(Figura f) { f.Angulo = Normalizar(f.Angulo - 15f); };
 				case "ROTAR_45": return delegate(Figura f) { f.Angulo = Normalizar(f.Angulo + 45f); };
@@ -228,6 +231,19 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 		private static void Mover(Figura figura, float dx, float dy)
 		{
 			figura.Caja = new RectangleF(figura.Caja.X + dx, figura.Caja.Y + dy, figura.Caja.Width, figura.Caja.Height);
+		}
+
+		/// <summary>Cambia el ancho por el alto de la caja sobre su centro y gira la foto del marco.</summary>
+		private static void Voltear(Figura figura, float giroFoto)
+		{
+			PointF centro = figura.Centro;
+			SizeF tamaño = figura.Caja.Size;
+			figura.Caja = new RectangleF(centro.X - tamaño.Height / 2f, centro.Y - tamaño.Width / 2f, tamaño.Height, tamaño.Width);
+			MarcoConImagen marco = figura as MarcoConImagen;
+			if (marco != null && marco.TieneImagen)
+			{
+				marco.Ajuste.Angulo = Normalizar(marco.Ajuste.Angulo + giroFoto);
+			}
 		}
 
 		private static void PonerBorde(Figura figura, Color color, float grosor)
