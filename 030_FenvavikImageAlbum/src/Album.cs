@@ -47,6 +47,26 @@ namespace Fenvavik.ImageAlbum
 			set { deshabilitarMenuPlantillas = value; }
 		}
 
+		/// <summary>
+		/// El álbum ofrece al usuario más de una plantilla de hoja normal para elegir (las
+		/// visibles).
+		/// </summary>
+		public virtual bool EsMultiplantilla
+		{
+			get
+			{
+				int visibles = 0;
+				foreach (PlantillaAlbum plantilla in plantillas)
+				{
+					if (plantilla.EsVisible && plantilla.EsHojaNormal)
+					{
+						visibles++;
+					}
+				}
+				return visibles > 1;
+			}
+		}
+
 		/// <summary>Prepara el maquetado automático: numera las plantillas y pone a cero su uso.</summary>
 		public void CrearLayoutPorOrden()
 		{

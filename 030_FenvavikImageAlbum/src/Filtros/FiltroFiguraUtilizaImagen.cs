@@ -6,7 +6,7 @@ namespace Fenvavik.ImageAlbum.Filtros
 	/// <summary>
 	/// Filtro que excluye las figuras que no utilizan una imagen.
 	/// </summary>
-	public sealed class FiltroFiguraUtilizaImagen : IFiltroDiseño, IFiltroCapa, IFiltroFigura
+	public sealed class FiltroFiguraUtilizaImagen : IFiltroDiseño, IFiltroCapa, IFiltroFigura, Fenvavik.ImageAlbum.Composicion.Busquedas.IFiltroComposicion
 	{
 		/// <summary>
 		/// Contiene las claves de las imágenes que utiliza el filtro.
@@ -31,6 +31,18 @@ namespace Fenvavik.ImageAlbum.Filtros
 		/// <param name="diseño">El diseño al que se aplicará el filtro.</param>
 		public void ReiniciarFiltro(Diseño diseño)
 		{
+		}
+		#endregion
+
+		#region Métodos de IFiltroComposicion
+		/// <summary>Una búsqueda en una composición recorre todas sus hojas.</summary>
+		public void ReiniciarBusqueda(Fenvavik.ImageAlbum.Composicion.ComposicionAlbum composicion)
+		{
+		}
+
+		public bool IncluirHoja(Fenvavik.ImageAlbum.Composicion.PaginaComposicionBase hoja)
+		{
+			return true;
 		}
 		#endregion
 

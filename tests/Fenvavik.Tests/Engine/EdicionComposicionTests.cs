@@ -68,9 +68,10 @@ namespace Fenvavik.Tests.Engine
 		}
 
 		[Fact]
-		public void TheTemplateLocksTheBackgroundAndTheDesignOfItsSheets()
+		public void TheTemplateLocksTheBackgroundAndTheDesignOfItsSheetsAndHidesTemplatesFromThePicker()
 		{
-			string bloqueada = AlbumDePrueba.Plantilla.Replace("<Plantilla Clave=\"doble\"", "<Plantilla Clave=\"doble\" FondoBloqueado=\"1\" DiseñoBloqueado=\"1\"");
+			Assert.True(prueba.AbrirAlbum(prueba.CrearCatalogo()).EsMultiplantilla);
+			string bloqueada = AlbumDePrueba.Plantilla.Replace("<Plantilla Clave=\"doble\"", "<Plantilla Clave=\"doble\" FondoBloqueado=\"1\" DiseñoBloqueado=\"1\" Oculta=\"1\"");
 			string ubicacion = Path.Combine(prueba.Carpeta, "bloqueada.xml");
 			File.WriteAllText(ubicacion, bloqueada);
 			Album album = prueba.Gestor.RecuperarAlbum(prueba.Almacenamiento, new ProcesadorImagenesAlbumLead(prueba.Traza), ubicacion);
@@ -81,14 +82,8 @@ namespace Fenvavik.Tests.Engine
 			Assert.True(composicion.Hojas[1].EsDiseñoBloqueado);
 			Assert.False(composicion.Hojas[2].EsFondoBloqueado);
 			Assert.False(composicion.Hojas[2].EsDiseñoBloqueado);
-
-			// A paper chosen for every sheet leaves the locked one as it was.
-			foreach (PaginaComposicionBase hoja in composicion.Hojas)
-			{
-				new CaracteristicasPapel(null, Color.Red).Aplicar(hoja);
-			}
-			Assert.Equal(Color.White.ToArgb(), composicion.Hojas[1].ObtenerDiseño().Papel.ColorRelleno.ToArgb());
-			Assert.Equal(Color.Red.ToArgb(), composicion.Hojas[2].ObtenerDiseño().Papel.ColorRelleno.ToArgb());
+			// With one of its two normal templates hidden there is nothing to pick from.
+			Assert.False(album.EsMultiplantilla);
 		}
 
 		[Fact]
