@@ -191,6 +191,10 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 				raiz.SetAttribute("WorkType", composicion.Producto.WorkTypeIOF.ToString());
 			}
 			raiz.SetAttribute("OpacidadFondo", composicion.OpacidadFondo.ToString(CultureInfo.InvariantCulture));
+			if (composicion.TituloComposicion.Length > 0)
+			{
+				raiz.SetAttribute("Titulo", composicion.TituloComposicion);
+			}
 			documento.AppendChild(raiz);
 			raiz.AppendChild(EscribirAlbum(documento, composicion.Album));
 			raiz.AppendChild(EscribirFotos(documento, (imagenes != null) ? imagenes : FotosUtilizadas(composicion)));
@@ -265,6 +269,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			album.EstablecerCatalogoImagenes(catalogoImagenes);
 			ComposicionAlbum composicion = new ComposicionAlbum(Traza, album, producto);
 			composicion.OpacidadFondo = Figura.LeerFloat(raiz, "OpacidadFondo", 100f);
+			composicion.TituloComposicion = raiz.GetAttribute("Titulo");
 			foreach (XmlElement elemHoja in ObtenerElemento(raiz, "Hojas").GetElementsByTagName("Hoja"))
 			{
 				string clavePlantilla = elemHoja.GetAttribute("Plantilla");

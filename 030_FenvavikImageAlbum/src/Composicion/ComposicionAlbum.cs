@@ -602,7 +602,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 			}
 		}
 
-		/// <summary>Registra el uso de imágenes y fuentes de todas las hojas.</summary>
+		/// <summary>Registra el uso de imágenes (de marcos y papeles) y fuentes de todas las hojas.</summary>
 		public void ActualizarCuentaDeUsoRecursos()
 		{
 			GestorImagenesAlbum imagenes = GestorImagenesAlbum;
@@ -623,6 +623,10 @@ namespace Fenvavik.ImageAlbum.Composicion
 					{
 						fuentes.RegistrarUso(texto.Fuente);
 					}
+				}
+				if (hoja.TieneImagenPapel)
+				{
+					imagenes.RegistrarUso(hoja.ClaveImagenPapel);
 				}
 			}
 		}

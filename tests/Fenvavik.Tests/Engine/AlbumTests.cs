@@ -235,6 +235,9 @@ namespace Fenvavik.Tests.Engine
 			MarcoTexto titulo = (MarcoTexto)composicion.Hojas[2].ObtenerDiseño().Figuras.Buscar("t1");
 			titulo.Texto = "Ana y Luis";
 			titulo.Fuente.Color = Color.Navy;
+			titulo.Fuente.EstiloFuente = Fenvavik.ImageAlbum.Atributos.EstiloFuente.Negrita;
+			composicion.Hojas[1].EstablecerImagenPapel(composicion.Hojas[0].MarcosFoto[0].ClaveImagen, 0f, 50f);
+			composicion.TituloComposicion = "Ana y Luis 2020";
 			string archivo = Path.Combine(prueba.Carpeta, "pedido", ArchivosConocidos.album + ArchivosConocidos.ExtensionArchivoComposicion);
 			System.Collections.ArrayList progreso = new System.Collections.ArrayList();
 			GestorAlmacenamientoAlbum gestor = new GestorAlmacenamientoAlbum(prueba.Traza);
@@ -253,6 +256,9 @@ namespace Fenvavik.Tests.Engine
 			MarcoTexto tituloLeido = (MarcoTexto)leida.Hojas[2].ObtenerDiseño().Figuras.Buscar("t1");
 			Assert.Equal("Ana y Luis", tituloLeido.Texto);
 			Assert.Equal(Color.Navy.ToArgb(), tituloLeido.Fuente.Color.ToArgb());
+			Assert.Equal(Fenvavik.ImageAlbum.Atributos.EstiloFuente.Negrita, tituloLeido.Fuente.EstiloFuente);
+			Assert.Equal(composicion.Hojas[0].MarcosFoto[0].ClaveImagen, leida.Hojas[1].ClaveImagenPapel);
+			Assert.Equal("Ana y Luis 2020", leida.TituloComposicion);
 			Assert.True(leida.Hojas[0].EsTapa);
 			// Saving what was read gives the same file.
 			string otroArchivo = Path.Combine(prueba.Carpeta, "pedido", "copia.xml");
