@@ -433,10 +433,13 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 			});
 		}
 
-		/// <summary>Papel de la hoja (color o textura), que se puede deshacer.</summary>
+		/// <summary>Papel de la hoja (color o textura), que se puede deshacer; un fondo bloqueado no cambia.</summary>
 		public void ModificarPapel(CaracteristicasPapel papel)
 		{
-			Modificar("PAPEL", delegate { papel.Aplicar(hoja); });
+			if (hoja != null && !hoja.EsFondoBloqueado)
+			{
+				Modificar("PAPEL", delegate { PonerPapel(papel.Color, papel.Textura); });
+			}
 		}
 
 		/// <summary>Color del papel de la hoja sin pasar por el deshacer (se cambia a la vez en todas las hojas).</summary>
