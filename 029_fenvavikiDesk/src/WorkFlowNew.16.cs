@@ -506,6 +506,9 @@ namespace fenvavik.iDesk
 				catalogConfig.LabName = myLaboratory.LaboratoryName;
 				catalogConfig.ListProductID = 1;
 				catalogConfig.IP = oConfig.CatalogFtpAddress;
+				catalogConfig.Port = oConfig.CatalogFTPPort;
+				catalogConfig.Login = oConfig.CatalogFtpUser;
+				catalogConfig.Password = oConfig.CatalogFtpPsw;
 				myCatalog = new fenvavik.Catalog.XmlCatalogManager(catalogConfig, bd, oWSconfig.ProductServicesUrl, oWSconfig.ManagementServicesUrl, oConfig.DealerId, true, iDeskConstants.GetAppDataFolder(), oWSconfig.WSTimeOut, userConfig.UseProxyServer, userConfig.ProxyServerAddress, userConfig.ProxyServerPort, userConfig.ProxyUser, userConfig.ProxyPassword);
 				myCatalog.OnDownloadTemplateEnd += OnDownloadCatalog_DownloadTemplateEnd;
 				oDownloadCatalogForm = new fenvavik.iDeskDownloadCatalog.iDeskDownloadCatalog(myCatalog, myDealer.DealerCompanyName, translator, (fenvavik.iDeskDownloadCatalog.DownloadCatalogAppearance)AppearanceManager.LoadAppearance(appearancePath, typeof(fenvavik.iDeskDownloadCatalog.DownloadCatalogAppearance)), iDeskConstants.GetDownloadCatalogImagesFolderPath(), true);
