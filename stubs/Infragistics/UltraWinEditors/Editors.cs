@@ -143,7 +143,7 @@ namespace Infragistics.Win.UltraWinEditors
 	}
 
 	/// <summary>A set of radio buttons, one per item.</summary>
-	public class UltraOptionSet : Panel
+	public class UltraOptionSet : Panel, ISupportInitialize
 	{
 		readonly ValueListItemsCollection items;
 		readonly AppearanceHost host;
@@ -159,6 +159,8 @@ namespace Infragistics.Win.UltraWinEditors
 		}
 
 		public ValueListItemsCollection Items { get { return items; } }
+		public void BeginInit() { }
+		public void EndInit() { }
 		public int CheckedIndex
 		{
 			get { return checkedIndex; }
