@@ -17,7 +17,7 @@ namespace Fenvavik.Tests.Albums
 	/// OpenAlbumEditor): the controller built with the appearance and localization, the order,
 	/// album product, catalogue and folders set, then run(); the host follows its states.
 	/// </summary>
-	public sealed class AlbumControllerTests : IDisposable
+	public sealed partial class AlbumControllerTests : IDisposable
 	{
 		private static readonly string Data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
 		private readonly string carpeta = Path.Combine(Path.GetTempPath(), "album-" + Guid.NewGuid().ToString("N"));
@@ -87,6 +87,15 @@ namespace Fenvavik.Tests.Albums
 			return ficha;
 		}
 
+		private fenvavik.OrderModel.Order Pedido()
+		{
+			fenvavik.OrderModel.Order pedido = new fenvavik.OrderModel.Order();
+			pedido.IOFPath = Carpeta("pedido");
+			pedido.JobList = new fenvavik.OrderModel.Job[0];
+			pedido.FrameList = new fenvavik.OrderModel.Frame[0];
+			return pedido;
+		}
+
 		/// <summary>The album editor started as iDesk starts it, with the template at plantilla.</summary>
 		private void Iniciar(string plantilla)
 		{
@@ -111,11 +120,7 @@ namespace Fenvavik.Tests.Albums
 			controlador.CryptWord = "";
 			controlador.EditJobId = "";
 			controlador.PriceList = new fenvavik.ProductModel.Price[0];
-			fenvavik.OrderModel.Order pedido = new fenvavik.OrderModel.Order();
-			pedido.IOFPath = Carpeta("pedido");
-			pedido.JobList = new fenvavik.OrderModel.Job[0];
-			pedido.FrameList = new fenvavik.OrderModel.Frame[0];
-			controlador.Order = pedido;
+			controlador.Order = Pedido();
 			fenvavik.ProductModel.Products.Album album = new fenvavik.ProductModel.Products.Album();
 			album.Path = plantilla;
 			album.MinHojas = 1;
@@ -142,12 +147,12 @@ namespace Fenvavik.Tests.Albums
 			return condicion();
 		}
 
-		/// <summary>The view the album editor's window shows, once it shows one.</summary>
+		/// <summary>The view the editor's window shows, once it shows one.</summary>
 		private static Fenvavik.Aplicacion.Presentacion.VistaControl VistaActiva()
 		{
 			foreach (Form f in ToList(Application.OpenForms))
 			{
-				iDeskAlbum.Presentacion.Formularios.FormIDeskAlbum formulario = f as iDeskAlbum.Presentacion.Formularios.FormIDeskAlbum;
+				iDeskAlbum.Presentacion.Formularios.FormMarco formulario = f as iDeskAlbum.Presentacion.Formularios.FormMarco;
 				if (formulario != null) return formulario.Vistas.VistaActiva;
 			}
 			return null;
