@@ -73,6 +73,12 @@ namespace WebServicesServer
 
 		private void Answer(HttpListenerContext context)
 		{
+			// a GET of a service (iDesk's internet check) is answered as a page, not a call
+			if (context.Request.HttpMethod == "GET")
+			{
+				context.Response.Close();
+				return;
+			}
 			XElement body;
 			using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
 				body = XDocument.Load(reader).Root.Element(Soap + "Body").Elements().First();
