@@ -3,10 +3,15 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using fenvavik.iDesk;
+using fenvavik.iDesk.Common.Constants;
+using fenvavik.PRBDManager.Albums;
+using fenvavik.ProductModel.Products;
+using fenvavik.utils.Database;
 using Fenvavik.Tests.CommonUI;
 using Fenvavik.Tests.Services;
 using Xunit;
@@ -72,6 +77,50 @@ namespace Fenvavik.Tests.IDesk
 				ws.Kill();
 				Assert.Equal("The activation key is not valid.", error);
 				Assert.False(started);
+			}
+		}
+
+		[Fact]
+		public void OfflineTheModulesOfTheCatalogsProductsAreOfferedAndChoosingOneOpensTheCatalogue()
+		{
+			Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			AccessDatabase bd = null;
+			Album album = new Album();
+			try
+			{
+				WorkFlowNew workflow = new WorkFlowNew();
+				// no server on the port, and the code's outside hosts out of reach: the start goes on
+				// offline, as the code allows
+				int closed = MediaManagerServerFixture.FreePort();
+				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closed);
+				Assert.True(WithServicesOn(closed, () => workflow.Init("en")));
+				bd = new AccessDatabase("Data Source=" + Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb"));
+				album.Nombre = "Album 20x20";
+				album.CodigoProducto = "A20X20";
+				new AlbumControl(bd).insertAccess(ref album, 1, false);
+
+				// the offline notice is a message box of its own
+				UiTestHelper.WhenModalShows(notice => Button(notice, "Accept").PerformClick());
+				workflow.Start();
+
+				Form main = Application.OpenForms.OfType<iDeskForm>().Single();
+				Control albums = Descendants(main).Single(c => c.Name == "btnNewComposition");
+				Control copies = Descendants(main).Single(c => c.Name == "btnNewCopies");
+				Assert.True(albums.Visible);
+				Assert.False(copies.Visible);
+
+				((IButtonControl)albums).PerformClick();
+				Assert.False(albums.Visible);
+				Assert.Contains(Descendants(main), c => c.Visible && c.GetType().Name.StartsWith("iDeskCatalogNavigator"));
+			}
+			finally
+			{
+				WebRequest.DefaultWebProxy = proxy;
+				if (bd != null)
+					new AlbumControl(bd).delete(album.IDProducto, false);
+				foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
+					form.Dispose();
 			}
 		}
 
