@@ -420,6 +420,12 @@ namespace fenvavik.iDesk
 			{
 				myForm = new iDeskForm();
 				myForm.Text = translator.Literal("FormCaptionText");
+				// las vistas se colocan ya a la medida de la pantalla (Mono ancla sus controles a la
+				// medida que tiene el formulario al añadirlas, y sin gestor de ventanas no maximiza),
+				// medida que Mono no reescala al mostrarlo
+				myForm.AutoScaleMode = AutoScaleMode.None;
+				myForm.StartPosition = FormStartPosition.Manual;
+				myForm.Bounds = Screen.PrimaryScreen.WorkingArea;
 				myForm.WindowState = FormWindowState.Maximized;
 				myForm.Closing += new CancelEventHandler(OnFormClosing);
 				myForm.DeviceChanged += new iDeskForm.delegateDeviceChanged(OnFormDeviceChanged);
