@@ -427,7 +427,8 @@ namespace fenvavik.iDesk
 				myForm.StartPosition = FormStartPosition.Manual;
 				myForm.Bounds = Screen.PrimaryScreen.WorkingArea;
 				myForm.WindowState = FormWindowState.Maximized;
-				myForm.Closing += new CancelEventHandler(OnFormClosing);
+				// el cierre que hace Application.Exit al final de CloseApplication no vuelve a preguntar
+				myForm.FormClosing += delegate(object sender, FormClosingEventArgs e) { if (e.CloseReason != CloseReason.ApplicationExitCall) OnFormClosing(sender, e); };
 				myForm.DeviceChanged += new iDeskForm.delegateDeviceChanged(OnFormDeviceChanged);
 				myForm.SizeChanged += new EventHandler(OnFormSizeChanged);
 
