@@ -36,7 +36,8 @@ namespace Fenvavik.Splash
 			lblText = new Label();
 			lblText.Dock = DockStyle.Bottom;
 			lblText.Height = 24;
-			lblText.BackColor = Color.Transparent;
+			// opaca: con la imagen de fondo, Mono no pinta el texto de una etiqueta transparente
+			lblText.BackColor = form.BackColor;
 			lblText.TextAlign = ContentAlignment.MiddleLeft;
 			form.Controls.Add(lblText);
 		}
@@ -58,6 +59,7 @@ namespace Fenvavik.Splash
 		{
 			form.Show();
 			form.Refresh();
+			PaintNow();
 		}
 
 		public void HideSplash()
@@ -77,6 +79,17 @@ namespace Fenvavik.Splash
 			}
 			lblText.Text = text;
 			lblText.Refresh();
+			PaintNow();
+		}
+
+		/// <summary>
+		/// Antes de Application.Run nadie atiende los mensajes de la ventana, y Mono solo la pinta
+		/// al atenderlos.
+		/// </summary>
+		private static void PaintNow()
+		{
+			if (!Application.MessageLoop)
+				Application.DoEvents();
 		}
 	}
 }
