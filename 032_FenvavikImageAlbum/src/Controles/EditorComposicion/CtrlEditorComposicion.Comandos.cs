@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using Fenvavik.ImageAlbum.Catalogacion;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Comandos;
 using Fenvavik.ImageAlbum.Composicion;
@@ -185,8 +186,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				case "CENTRAR_H": return delegate(Figura f) { Mover(f, tamañoHoja.Width / 2f - f.Centro.X, 0f); };
 				case "CENTRAR_V": return delegate(Figura f) { Mover(f, 0f, tamañoHoja.Height / 2f - f.Centro.Y); };
 				case "CENTRAR": return delegate(Figura f) { Mover(f, tamañoHoja.Width / 2f - f.Centro.X, tamañoHoja.Height / 2f - f.Centro.Y); };
-				case "VOLTEAR_H": return delegate(Figura f) { Mover(f, tamañoHoja.Width - f.Caja.Right - f.Caja.Left, 0f); f.Angulo = Normalizar(-f.Angulo); };
-				case "VOLTEAR_V": return delegate(Figura f) { Mover(f, 0f, tamañoHoja.Height - f.Caja.Bottom - f.Caja.Top); f.Angulo = Normalizar(-f.Angulo); };
+				// Voltear a la derecha o a la izquierda gira el marco (y su foto) un cuarto de vuelta; hacerlo horizontal o vertical solo gira la caja
+				case "VOLTEAR_E": return delegate(Figura f) { Voltear(f, 90f); };
+				case "VOLTEAR_O": return delegate(Figura f) { Voltear(f, -90f); };
+				case "VOLTEAR_H": return delegate(Figura f) { if (f.Caja.Height > f.Caja.Width) Voltear(f, 0f); };
+				case "VOLTEAR_V": return delegate(Figura f) { if (f.Caja.Width > f.Caja.Height) Voltear(f, 0f); };
 				case "ROTAR_15": return delegate(Figura f) { f.Angulo = Normalizar(f.Angulo + 15f); };
 				case "ROTAR_15N": return delegate(Figura f) { f.Angulo = Normalizar(f.Angulo - 15f); };
 				case "ROTAR_45": return delegate(Figura f) { f.Angulo = Normalizar(f.Angulo + 45f); };
@@ -227,6 +231,19 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 		private static void Mover(Figura figura, float dx, float dy)
 		{
 			figura.Caja = new RectangleF(figura.Caja.X + dx, figura.Caja.Y + dy, figura.Caja.Width, figura.Caja.Height);
+		}
+
+		/// <summary>Cambia el ancho por el alto de la caja sobre su centro y gira la foto del marco.</summary>
+		private static void Voltear(Figura figura, float giroFoto)
+		{
+			PointF centro = figura.Centro;
+			SizeF tamaño = figura.Caja.Size;
+			figura.Caja = new RectangleF(centro.X - tamaño.Height / 2f, centro.Y - tamaño.Width / 2f, tamaño.Height, tamaño.Width);
+			MarcoConImagen marco = figura as MarcoConImagen;
+			if (marco != null && marco.TieneImagen)
+			{
+				marco.Ajuste.Angulo = Normalizar(marco.Ajuste.Angulo + giroFoto);
+			}
 		}
 
 		private static void PonerBorde(Figura figura, Color color, float grosor)
@@ -382,7 +399,7 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 		/// </summary>
 		public void AplicarPlantilla(PlantillaAlbum plantilla)
 		{
-			if (plantilla == null)
+			if (plantilla == null || !PuedeEditarDiseño)
 			{
 				return;
 			}
@@ -416,10 +433,13 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 			});
 		}
 
-		/// <summary>Papel de la hoja (color o textura), que se puede deshacer.</summary>
+		/// <summary>Papel de la hoja (color o textura), que se puede deshacer; un fondo bloqueado no cambia.</summary>
 		public void ModificarPapel(CaracteristicasPapel papel)
 		{
-			Modificar("PAPEL", delegate { PonerPapel(papel.Color, papel.Textura); });
+			if (hoja != null && !hoja.EsFondoBloqueado)
+			{
+				Modificar("PAPEL", delegate { PonerPapel(papel.Color, papel.Textura); });
+			}
 		}
 
 		/// <summary>Color del papel de la hoja sin pasar por el deshacer (se cambia a la vez en todas las hojas).</summary>
@@ -438,9 +458,11 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 
 		private void PonerPapel(Color color, string textura)
 		{
-			Atributos.Estilo papel = hoja.ObtenerDiseño().Papel;
-			papel.ColorRelleno = color;
-			papel.Interior.TexturaInterior = textura;
+			hoja.EstablecerColorPapel(color);
+			if (textura.Length > 0)
+			{
+				hoja.EstablecerTexturaPapel(textura);
+			}
 		}
 
 		private void Copiar()
@@ -539,6 +561,80 @@ namespace Fenvavik.ImageAlbum.Controles.EditorComposicion
 				}
 			}
 			return (Figura[])figuras.ToArray(typeof(Figura));
+		}
+
+		#endregion
+
+		#region Arrastrar y soltar
+
+		protected override void OnDragOver(System.Windows.Forms.DragEventArgs e)
+		{
+			base.OnDragOver(e);
+			e.Effect = (hoja != null && ObtenerTipoDato(e.Data) != null) ? System.Windows.Forms.DragDropEffects.Copy : System.Windows.Forms.DragDropEffects.None;
+		}
+
+		/// <summary>
+		/// Lo que sueltan las listas de material: fotos en el marco bajo el cursor (o en el papel si
+		/// es la capa activa), una plantilla en la hoja, una textura en el papel, un clipart encima y
+		/// una máscara en el marco bajo el cursor.
+		/// </summary>
+		protected override void OnDragDrop(System.Windows.Forms.DragEventArgs e)
+		{
+			base.OnDragDrop(e);
+			string tipo = ObtenerTipoDato(e.Data);
+			if (hoja == null || tipo == null)
+			{
+				return;
+			}
+			object dato = e.Data.GetData(tipo);
+			ItemCatalogoMaterial material = dato as ItemCatalogoMaterial;
+			MarcoConImagen marco = BuscarFigura(ProyectarPapel(PointToClient(new Point(e.X, e.Y)))) as MarcoConImagen;
+			switch ((TipoDatoDragAndDrop)Enum.Parse(typeof(TipoDatoDragAndDrop), tipo))
+			{
+				case TipoDatoDragAndDrop.Fotos:
+					string[] claves = dato as string[];
+					if (claves == null || claves.Length == 0) return;
+					if (marco != null)
+					{
+						Modificar("ASIGNAR_FOTO", delegate
+						{
+							if (EsModoAjusteSimultaneo) hoja.EstablecerFotoEnTodos(claves[0], true);
+							else marco.EstablecerImagen(claves[0], 0f);
+						});
+						SeleccionarMarco(marco);
+					}
+					else if (papelSeleccionado && !hoja.EsFondoBloqueado)
+					{
+						Modificar("PAPEL", delegate { hoja.EstablecerImagenPapel(claves[0], 0f, 100f); });
+					}
+					break;
+				case TipoDatoDragAndDrop.Plantilla:
+					AplicarPlantilla(dato as PlantillaAlbum);
+					break;
+				case TipoDatoDragAndDrop.Fondo:
+				case TipoDatoDragAndDrop.Textura:
+					if (material != null && !hoja.EsFondoBloqueado) ModificarPapel(new CaracteristicasPapel(hoja.TemaSeleccionado, material.Clave));
+					break;
+				case TipoDatoDragAndDrop.Clipart:
+					if (material != null && PuedeEditarDiseño) Modificar("AGREGAR_CLIPART", delegate { hoja.AgregarClipart(material.Clave); });
+					break;
+				case TipoDatoDragAndDrop.Mascara:
+					if (material != null && marco != null && PuedeEditarDiseño)
+					{
+						SeleccionarMarco(marco);
+						AplicarMascaraMarcosSel(material.Clave);
+					}
+					break;
+			}
+		}
+
+		private static string ObtenerTipoDato(System.Windows.Forms.IDataObject datos)
+		{
+			foreach (string tipo in Enum.GetNames(typeof(TipoDatoDragAndDrop)))
+			{
+				if (datos.GetDataPresent(tipo)) return tipo;
+			}
+			return null;
 		}
 
 		#endregion
