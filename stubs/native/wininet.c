@@ -49,11 +49,12 @@ int InternetGetConnectedState(int *flags, int reserved)
 	return connected;
 }
 
-/* Whether a TCP connection to the URL's host (and port, else the scheme's) opens within 5 seconds. */
+/* Whether a TCP connection to the URL's host (and port, else the scheme's), or to the proxy of http_proxy,
+   opens within 5 seconds. */
 int InternetCheckConnection(const char *url, int flags, int reserved)
 {
 	char host[512] = "", port[16] = "80";
-	const char *p, *end;
+	const char *p, *end, *proxy;
 	struct addrinfo hints, *res, *a;
 	int ok = 0;
 	if (!url || !*url) return InternetGetConnectedState(NULL, 0);
@@ -68,6 +69,14 @@ int InternetCheckConnection(const char *url, int flags, int reserved)
 	memcpy(host, p, (size_t)(end - p));
 	host[end - p] = 0;
 	if (host[0] != '[' && (p = strrchr(host, ':')) != NULL) { snprintf(port, sizeof port, "%s", p + 1); host[p - host] = 0; }
+	/* as WinINet with a proxy set for the machine: outside this machine, the check connects to the proxy */
+	if ((proxy = getenv("http_proxy")) != NULL && *proxy && strcmp(host, "127.0.0.1") && strcasecmp(host, "localhost")) {
+		p = strstr(proxy, "://");
+		p = p ? p + 3 : proxy;
+		snprintf(host, sizeof host, "%.*s", (int)strcspn(p, "/"), p);
+		strcpy(port, "80");
+		if ((p = strrchr(host, ':')) != NULL) { snprintf(port, sizeof port, "%s", p + 1); host[p - host] = 0; }
+	}
 	memset(&hints, 0, sizeof hints);
 	hints.ai_socktype = SOCK_STREAM;
 	if (getaddrinfo(host, port, &hints, &res) != 0) return 0;

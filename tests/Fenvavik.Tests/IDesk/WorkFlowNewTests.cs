@@ -85,6 +85,7 @@ namespace Fenvavik.Tests.IDesk
 		{
 			Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			string httpProxy = Environment.GetEnvironmentVariable("http_proxy");
 			AccessDatabase bd = null;
 			Album album = new Album();
 			try
@@ -94,6 +95,7 @@ namespace Fenvavik.Tests.IDesk
 				// offline, as the code allows
 				int closed = MediaManagerServerFixture.FreePort();
 				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closed);
+				Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + closed);
 				Assert.True(WithServicesOn(closed, () => workflow.Init("en")));
 				bd = new AccessDatabase("Data Source=" + Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb"));
 				album.Nombre = "Album 20x20";
@@ -117,6 +119,7 @@ namespace Fenvavik.Tests.IDesk
 			finally
 			{
 				WebRequest.DefaultWebProxy = proxy;
+				Environment.SetEnvironmentVariable("http_proxy", httpProxy);
 				if (bd != null)
 					new AlbumControl(bd).delete(album.IDProducto, false);
 				foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
