@@ -33,7 +33,7 @@ namespace Fenvavik.ImageAlbum.Controles.VisorHojaAlbum
 
 		public CtrlVisorHojaAlbum()
 		{
-			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+			SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.SupportsTransparentBackColor, true);
 			vista.Clasificador = this;
 		}
 
