@@ -48,6 +48,7 @@ namespace Fenvavik.Tests.Albums
 		public void Dispose()
 		{
 			cerrarDialogos.Dispose();
+			if (contestar != null) contestar.Dispose();
 			Application.ThreadException -= AlFallarInterfaz;
 			if (controlador != null) controlador.Dispose();
 			foreach (Form f in ToList(Application.OpenForms)) f.Dispose();
@@ -79,6 +80,7 @@ namespace Fenvavik.Tests.Albums
 			InfoPicture ficha = new InfoPicture();
 			ficha.Id = id;
 			ficha.OriginalPath = ubicacion;
+			ficha.Original = ficha.Key = ubicacion;
 			ficha.Width = 400;
 			ficha.Height = 300;
 			ficha.Size = new FileInfo(ubicacion).Length;
@@ -96,8 +98,8 @@ namespace Fenvavik.Tests.Albums
 			return pedido;
 		}
 
-		/// <summary>The album editor started as iDesk starts it, with the template at plantilla.</summary>
-		private void Iniciar(string plantilla)
+		/// <summary>The album editor started as iDesk starts it, with the template at plantilla (a saved album in cargar; ajustar sets up the rest).</summary>
+		private void Iniciar(string plantilla, string cargar = "", Action<iDeskAlbumAppearance, fenvavik.ProductModel.Products.Album> ajustar = null)
 		{
 			iDeskAlbumAppearance apariencia = new iDeskAlbumAppearance();
 			apariencia.CodecsFolder = Carpeta("Codecs");
@@ -116,7 +118,7 @@ namespace Fenvavik.Tests.Albums
 			controlador.CatalogPath = Carpeta("catalogo");
 			controlador.WorkPath = Carpeta("trabajo");
 			controlador.SavePath = Carpeta("guardado");
-			controlador.LoadPath = "";
+			controlador.LoadPath = cargar;
 			controlador.CryptWord = "";
 			controlador.EditJobId = "";
 			controlador.PriceList = new fenvavik.ProductModel.Price[0];
@@ -127,6 +129,7 @@ namespace Fenvavik.Tests.Albums
 			album.MaxHojas = 10;
 			controlador.Album = album;
 			controlador.MaterialList = new fenvavik.ProductModel.Material.Material[0];
+			if (ajustar != null) ajustar(apariencia, album);
 			controlador.run();
 		}
 

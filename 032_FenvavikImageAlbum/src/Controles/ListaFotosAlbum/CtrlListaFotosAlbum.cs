@@ -238,7 +238,18 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 
 		public void InvalidarTodo()
 		{
-			LargeImageList.ImageSize = new Size(Math.Min(256, tamañoMiniaturas.Width + espaciado.Width), Math.Min(256, tamañoMiniaturas.Height + espaciado.Height));
+			Size tamaño = new Size(Math.Min(256, tamañoMiniaturas.Width + espaciado.Width), Math.Min(256, tamañoMiniaturas.Height + espaciado.Height));
+			if (LargeImageList.ImageSize != tamaño)
+			{
+				// otro tamaño vacía la lista de imágenes: cada foto vuelve a tener su miniatura
+				LargeImageList.ImageSize = tamaño;
+				LargeImageList.Images.Clear();
+				foreach (ListViewItem item in Items)
+				{
+					item.ImageIndex = LargeImageList.Images.Count;
+					LargeImageList.Images.Add(CrearMiniatura(((ItemListaFotos)item.Tag).Archivo));
+				}
+			}
 			foreach (ListViewItem item in Items)
 			{
 				InvalidarFoto((ItemListaFotos)item.Tag);
