@@ -150,7 +150,8 @@ namespace Fenvavik.ImageAlbum.Productos
 		/// <summary>El laboratorio renderiza el trabajo desde su spool (y pasa el PreFlight).</summary>
 		public virtual bool RequiereRenderizadoRemoto
 		{
-			get { return false; }
+			// 3: renderizado remoto (el modo con que la revisión del álbum exige fotos)
+			get { return ModalidadRender == 3; }
 		}
 
 		/// <summary>Cómo se maqueta el producto; vacío si lo elige el usuario.</summary>

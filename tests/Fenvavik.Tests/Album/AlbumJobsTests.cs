@@ -112,6 +112,17 @@ namespace Fenvavik.Tests.Albums
 			prueba.Dispose();
 		}
 
+		private static string Xdotool(string argumentos)
+		{
+			System.Diagnostics.ProcessStartInfo info = new System.Diagnostics.ProcessStartInfo("xdotool", argumentos) { UseShellExecute = false, RedirectStandardOutput = true };
+			using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(info))
+			{
+				string salida = p.StandardOutput.ReadToEnd();
+				p.WaitForExit();
+				return salida.Trim();
+			}
+		}
+
 		private static void Raton(Control control, string metodo, int x, int y)
 		{
 			typeof(Control).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control,
@@ -181,6 +192,35 @@ namespace Fenvavik.Tests.Albums
 			Assert.Single(controlador.Order.JobList);
 			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*.jpg"));
 			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*.spool"));
+			prueba.Dispose();
+		}
+
+		[Fact]
+		public void ARemoteRenderedAlbumIsCheckedByThePreFlightProgram()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			Iniciar(prueba.UbicacionPlantilla, "", delegate (iDeskAlbumAppearance apariencia, fenvavik.ProductModel.Products.Album album)
+			{
+				// as WorkFlowNew.LoadAlbum sets it up, and a product the lab renders from its spool
+				apariencia.PreFlightEnabled = "true";
+				apariencia.PreFlightExePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PreFlight");
+				apariencia.PreFlightLevel = "error";
+				album.RenderMode = 3;
+			});
+			EsperarEditor();
+
+			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+
+			// the PreFlight program checks the spool and waits for the customer's Continue (its button at 580,8 of the 800x44 bottom panel)
+			Assert.True(Esperar(delegate { return VistaActiva() is VistaFinalizarPedido; }, 40000));
+			string ventana = "";
+			Assert.True(Esperar(delegate { return (ventana = Xdotool("search --onlyvisible --name ^PreFlight$")).Length > 0; }, 40000));
+			Assert.True(Esperar(delegate
+			{
+				Xdotool("mousemove --window " + ventana.Split('\n')[0] + " 630 538 click 1");
+				return Esperar(iDeskAlbumState.Finished, 2000);
+			}, 40000));
+			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*_pf.log"));
 			prueba.Dispose();
 		}
 
