@@ -52,18 +52,15 @@ namespace Fenvavik.Tests.Albums
 			contestar.Start();
 		}
 
-		/// <summary>The album open in the editor with the first catalogue photo in the cover's frame, selected.</summary>
+		/// <summary>The album open in the editor, the customer's first photo put in the cover's frame, the frame selected.</summary>
 		private CtrlEditorComposicion EditorConFoto(AlbumDePrueba prueba)
 		{
 			Iniciar(prueba.UbicacionPlantilla);
 			VistaEditarAlbum vista = EsperarEditor();
-			ComposicionAlbum composicion = vista.ObtenerComposicion();
-			Assert.True(Esperar(delegate { return composicion.ExistePaginaSeleccionada; }, 5000));
+			PonerFoto(controlador, vista);
+			// and clicks the frame again
 			CtrlEditorComposicion editor = Buscar<CtrlEditorComposicion>(vista);
-			MarcoFoto marco = editor.ObtenerPaginaSeleccionada().MarcosFoto[0];
-			marco.EstablecerImagen(vista.ObtenerCatalogoImagenes().Archivos[0].Clave, 0f);
-			editor.SeleccionarMarco(marco);
-			Application.DoEvents();
+			editor.SeleccionarMarco(editor.ObtenerPaginaSeleccionada().MarcosFoto[0]);
 			return editor;
 		}
 
@@ -234,6 +231,109 @@ namespace Fenvavik.Tests.Albums
 
 			Assert.True(Esperar(iDeskAlbumState.Disposed, 20000));
 			Assert.Equal(new[] { iDeskAlbumState.Finished, iDeskAlbumState.Disposed }, estados.GetRange(estados.Count - 2, 2).ToArray());
+			prueba.Dispose();
+		}
+			/// <summary>A one-sheet product, as gifts and compositions are.</summary>
+		private const string PlantillaUnaHoja = "<Album Clave=\"taza\" AnchoPapel=\"200\" AltoPapel=\"100\"><Plantilla Clave=\"doble\" Papel=\"#FFFFFFFF\"><Capa Clave=\"Fotos\">" +
+			"<MarcoFoto Clave=\"f1\" Caja=\"10;10;80;80\" /></Capa></Plantilla></Album>";
+
+		/// <summary>The customer picks the first frame of the sheet and the first photo of the list, and puts it there.</summary>
+		private static void PonerFoto(iDeskControllerBase controlador, VistaEditarBase vista)
+		{
+			CtrlEditorComposicion editor = Buscar<CtrlEditorComposicion>(vista);
+			Assert.True(Esperar(delegate { return editor.ObtenerPaginaSeleccionada() != null; }, 5000));
+			MarcoFoto marco = editor.ObtenerPaginaSeleccionada().MarcosFoto[0];
+			editor.SeleccionarMarco(marco);
+			Buscar<Fenvavik.ImageAlbum.Controles.ListaFotosAlbum.CtrlListaFotosAlbum>(vista).SeleccionarFoto(0, true);
+			controlador.PostAppCommand(IdComando.ASIGNAR_FOTO);
+			Assert.True(Esperar(delegate { return marco.TieneImagen; }, 5000));
+		}
+
+		[Fact]
+		public void APreparedGiftHasItsPhotoInTheOrderFolder()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			File.WriteAllText(prueba.UbicacionPlantilla, PlantillaUnaHoja);
+			iDeskGiftAppearance apariencia = new iDeskGiftAppearance();
+			apariencia.CodecsFolder = Carpeta("Codecs");
+			apariencia.MaterialFolder = Carpeta("Material");
+			apariencia.LogFolder = Carpeta("Logs");
+			apariencia.ImagesBasePath = Path.Combine(Data, "Img");
+			apariencia.AppearanceBasePath = Data;
+			iDeskGiftLocalization localizacion = new iDeskGiftLocalization();
+			localizacion.LanguageFolder = Path.Combine(Data, "Config", "Localization");
+			localizacion.LanguageCode = "en";
+			bool terminado = false;
+			using (iDeskGiftControler regalo = new iDeskGiftControler(apariencia, localizacion))
+			{
+				regalo.StateChanged += delegate (object sender, iDeskGiftStateEventArgs e) { terminado |= e.State == iDeskGiftState.Finished; };
+				regalo.SetApplicationName("iDesk");
+				regalo.Catalog = new InfoPicture[] { Foto(1, "a.jpg", Color.Red) };
+				regalo.CatalogPath = Carpeta("catalogo");
+				regalo.WorkPath = Carpeta("trabajo");
+				regalo.SavePath = Carpeta("guardado");
+				regalo.LoadPath = "";
+				regalo.CryptWord = "";
+				regalo.PriceList = new fenvavik.ProductModel.Price[0];
+				regalo.Order = Pedido();
+				fenvavik.ProductModel.Products.Gift producto = new fenvavik.ProductModel.Products.Gift();
+				producto.Path = prueba.UbicacionPlantilla;
+				regalo.Gift = producto;
+				regalo.MaterialList = new fenvavik.ProductModel.Material.Material[0];
+				regalo.run();
+				Assert.True(Esperar(delegate { return VistaActiva() is VistaEditarGift; }, 20000));
+				PonerFoto(regalo, (VistaEditarGift)VistaActiva());
+
+				regalo.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+
+				Assert.True(Esperar(delegate { return terminado; }, 40000));
+				Assert.Single(regalo.Order.JobList);
+				Assert.Single(Directory.GetFiles(regalo.Order.IOFPath, "*.jpg"));
+			}
+			prueba.Dispose();
+		}
+
+		[Fact]
+		public void APreparedCompositionHasItsPhotoInTheOrderFolder()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			File.WriteAllText(prueba.UbicacionPlantilla, PlantillaUnaHoja);
+			iDeskComposerAppearance apariencia = new iDeskComposerAppearance();
+			apariencia.CodecsFolder = Carpeta("Codecs");
+			apariencia.MaterialFolder = Carpeta("Material");
+			apariencia.LogFolder = Carpeta("Logs");
+			apariencia.ImagesBasePath = Path.Combine(Data, "Img");
+			apariencia.AppearanceBasePath = Data;
+			iDeskComposerLocalization localizacion = new iDeskComposerLocalization();
+			localizacion.LanguageFolder = Path.Combine(Data, "Config", "Localization");
+			localizacion.LanguageCode = "en";
+			bool terminado = false;
+			using (iDeskComposerControler composicion = new iDeskComposerControler(apariencia, localizacion))
+			{
+				composicion.StateChanged += delegate (object sender, iDeskComposerStateEventArgs e) { terminado |= e.State == iDeskComposerState.Finished; };
+				composicion.SetApplicationName("iDesk");
+				composicion.Catalog = new InfoPicture[] { Foto(1, "a.jpg", Color.Red) };
+				composicion.CatalogPath = Carpeta("catalogo");
+				composicion.WorkPath = Carpeta("trabajo");
+				composicion.SavePath = Carpeta("guardado");
+				composicion.LoadPath = "";
+				composicion.CryptWord = "";
+				composicion.PriceList = new fenvavik.ProductModel.Price[0];
+				composicion.Order = Pedido();
+				fenvavik.ProductModel.Products.Composition producto = new fenvavik.ProductModel.Products.Composition();
+				producto.Path = prueba.UbicacionPlantilla;
+				composicion.Composition = producto;
+				composicion.MaterialList = new fenvavik.ProductModel.Material.Material[0];
+				composicion.run();
+				Assert.True(Esperar(delegate { return VistaActiva() is VistaEditarComposer; }, 20000));
+				PonerFoto(composicion, (VistaEditarComposer)VistaActiva());
+
+				composicion.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+
+				Assert.True(Esperar(delegate { return terminado; }, 40000));
+				Assert.Single(composicion.Order.JobList);
+				Assert.Single(Directory.GetFiles(composicion.Order.IOFPath, "*.jpg"));
+			}
 			prueba.Dispose();
 		}
 	}
