@@ -102,10 +102,45 @@ namespace Fenvavik.ImageAlbum
 			ArchivoCatalogoImagenes foto = (catalogo == null) ? null : catalogo.ObtenerArchivoPorClave(clave);
 			if (foto != null)
 			{
-				imagen = AplicarVirado(imagen, foto.Ajuste.Operaciones);
+				imagen = AplicarVirado(AplicarPluginIsys(imagen, foto.Ajuste.Operaciones), foto.Ajuste.Operaciones);
 			}
 			cache[clave] = imagen;
 			return imagen;
+		}
+
+		/// <summary>
+		/// La foto con las correcciones del plug-in ISYS que piden sus operaciones (ojos rojos,
+		/// Perfectly Clear), que el plug-in hace de archivo a archivo; si falla, la misma.
+		/// </summary>
+		private Image AplicarPluginIsys(Image imagen, Fenvavik.Util.Imagenes.Ajustes.OpsAjusteImagen operaciones)
+		{
+			if (!operaciones.RequierePluginIsys || !(operaciones.TieneRedEyesIsys || operaciones.TienePerfectlyClear))
+			{
+				return imagen;
+			}
+			string origen = Path.GetTempFileName();
+			string destino = Path.GetTempFileName();
+			try
+			{
+				imagen.Save(origen, System.Drawing.Imaging.ImageFormat.Png);
+				bool hecho = (!operaciones.TieneRedEyesIsys || fenvavik.utils.Image.PerfectlyISYSWrapper.D_ApplyRedEye(destino, origen) != 0)
+					&& (!operaciones.TienePerfectlyClear || fenvavik.utils.Image.PerfectlyISYSWrapper.D_ApplyPerfectlyClear(destino, operaciones.TieneRedEyesIsys ? destino : origen) != 0);
+				if (!hecho)
+				{
+					Traza.RegistrarError(AmbitoTraza.Fichero, "The ISYS plug-in could not correct the image");
+					return imagen;
+				}
+				using (Image corregida = Image.FromFile(destino))
+				{
+					imagen.Dispose();
+					return new Bitmap(corregida);
+				}
+			}
+			finally
+			{
+				File.Delete(origen);
+				File.Delete(destino);
+			}
 		}
 
 		/// <summary>

@@ -138,6 +138,8 @@ namespace Fenvavik.Tests.Albums
 
 			Assert.True(Esperar(delegate { return foto.Ajuste.Operaciones.TienePerfectlyClear; }, 10000));
 			Assert.True(foto.Ajuste.Operaciones.RequierePluginIsys);
+			// the editor shows it corrected by the ISYS plug-in (DCS4Plugins)
+			Assert.NotNull(editor.ObtenerPaginaSeleccionada().Composicion.GestorImagenesAlbum.CargarImagen(foto.Clave));
 			prueba.Dispose();
 		}
 
