@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using fenvavik.iDesk;
+using fenvavik.iDesk.Common.Constants;
+using fenvavik.PRBDManager.Albums;
+using fenvavik.PRBDManager.FolderStructs;
+using fenvavik.ProductModel;
+using fenvavik.ProductModel.Products;
+using fenvavik.utils.Database;
+using Fenvavik.Tests.CommonUI;
+using Fenvavik.Tests.Services;
+using Xunit;
+
+namespace Fenvavik.Tests.IDesk
+{
+	/// <summary>
+	/// iDesk's secondary flows, each opened from its place in WorkFlowNew (the toolbar of the module
+	/// selection, the offline notice) and ending back on the module selection.
+	/// </summary>
+	public class SecondaryFlowsTests
+	{
+		[Fact]
+		public void ThePriceListListsTheCatalogsProductsAndDoubleClickingOneOpensItInTheCatalogue()
+		{
+			using (OfflineIDesk desk = new OfflineIDesk())
+			{
+				desk.Click("btnPriceList");
+				Form list = Application.OpenForms.OfType<iDeskPriceListForm>().Single();
+				ListView prices = list.Controls.OfType<ListView>().Single();
+				ListViewItem album = prices.Items.Cast<ListViewItem>().Single(i => i.Text == "Album 20x20");
+				album.Selected = true;
+				OfflineIDesk.Raise(prices, "OnDoubleClick");
+
+				Assert.False(list.Visible);
+				Assert.Contains(OfflineIDesk.Descendants(desk.Main), c => c.Visible && c.GetType().Name.StartsWith("iDeskCatalogNavigator"));
+			}
+		}
+
+		[Fact]
+		public void TheOrderManagerOpensFromTheToolbarAndClosingItLeavesTheModuleSelection()
+		{
+			using (OfflineIDesk desk = new OfflineIDesk())
+			{
+				Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+				desk.Click("btnBrowseOrders");
+				Form manager = Application.OpenForms.Cast<Form>().Except(before).Single();
+				Assert.True(manager.Visible);
+				manager.Close();
+				Assert.True(desk.Visible("btnNewComposition"));
+			}
+		}
+	}
+
+	/// <summary>
+	/// iDesk started offline as WorkFlowNewTests starts it (the proxy on a closed local port), with an
+	/// album in the catalogue, up to the module selection; its forms and the album go on Dispose.
+	/// </summary>
+	sealed class OfflineIDesk : IDisposable
+	{
+		readonly Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+		readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+		readonly string httpProxy = Environment.GetEnvironmentVariable("http_proxy");
+		readonly string wsconfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Config", "WSconfig.xml");
+		readonly string shippedWSconfig;
+		readonly Album album = new Album();
+		FolderStruct folder = new FolderStruct();
+		AccessDatabase bd;
+		public readonly WorkFlowNew Workflow = new WorkFlowNew();
+		public readonly Form Main;
+
+		/// <param name="notice">what is done on the offline notice; Accept when null</param>
+		public OfflineIDesk(Action<Form> notice = null)
+		{
+			shippedWSconfig = File.ReadAllText(wsconfig);
+			try
+			{
+				int closed = MediaManagerServerFixture.FreePort();
+				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closed);
+				Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + closed);
+				File.WriteAllText(wsconfig, System.Text.RegularExpressions.Regex.Replace(shippedWSconfig, @"127\.0\.0\.1:\d+", "127.0.0.1:" + closed));
+				Assert.True(Workflow.Init("en"));
+				bd = new AccessDatabase("Data Source=" + Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb"));
+				folder.FolderName = "Albums";
+				folder.LangCode = "EN";
+				new FolderStructControl(bd).insertAccess(ref folder, false);
+				album.IdCarpeta = folder.IdFolder;
+				album.Nombre = "Album 20x20";
+				album.CodigoProducto = "A20X20";
+				new AlbumControl(bd).insertAccess(ref album, 1, false);
+
+				UiTestHelper.WhenModalShows(notice ?? (box => Button(box, "Accept").PerformClick()));
+				Workflow.Start();
+				Main = Application.OpenForms.OfType<iDeskForm>().Single();
+			}
+			catch
+			{
+				Dispose();
+				throw;
+			}
+		}
+
+		/// <summary>Clicks the visible button of that name once it shows (the module selection's toolbar
+		/// shows 300 ms after the view loads).</summary>
+		public void Click(string name)
+		{
+			Pump(() => Descendants(Main).Any(c => c.Name == name && c.Visible));
+			((IButtonControl)Descendants(Main).First(c => c.Name == name && c.Visible)).PerformClick();
+		}
+
+		/// <summary>Handles the window messages until done holds (5 s at most).</summary>
+		public static void Pump(Func<bool> done)
+		{
+			DateTime end = DateTime.Now.AddSeconds(5);
+			while (!done() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
+			}
+		}
+
+		public bool Visible(string name)
+		{
+			return Descendants(Main).Single(c => c.Name == name).Visible;
+		}
+
+		public void Dispose()
+		{
+			WebRequest.DefaultWebProxy = proxy;
+			Environment.SetEnvironmentVariable("http_proxy", httpProxy);
+			File.WriteAllText(wsconfig, shippedWSconfig);
+			if (bd != null)
+			{
+				new AlbumControl(bd).delete(album.IDProducto, false);
+				new FolderStructControl(bd).delete(ref folder, false);
+			}
+			foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
+				form.Dispose();
+		}
+
+		public static void Raise(Control control, string onEvent)
+		{
+			control.GetType().GetMethod(onEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		public static IButtonControl Button(Control parent, string text)
+		{
+			return (IButtonControl)Descendants(parent).First(c => c is IButtonControl && c.Text == text);
+		}
+
+		public static IEnumerable<Control> Descendants(Control control)
+		{
+			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+		}
+	}
+}
