@@ -41,15 +41,54 @@ namespace Fenvavik.Tests.IDesk
 		}
 
 		[Fact]
-		public void TheOrderManagerOpensFromTheToolbarAndClosingItLeavesTheModuleSelection()
+		public void TheOrderManagerListsTheSentOrdersAndClosingItLeavesTheModuleSelection()
 		{
-			using (OfflineIDesk desk = new OfflineIDesk())
+			fenvavik.OrderModel.Order sent = new fenvavik.OrderModel.Order();
+			sent.StatusID = (int)fenvavik.ODBDManager.Status.enumStatus.STATUS_SENDED;
+			sent.IOFPath = Path.Combine(iDeskConstants.GetSendFolderPath(), "TEST_ORDER_15");
+			sent.CreationDateAndTime = DateTime.Now;
+			using (OfflineIDesk desk = new OfflineIDesk(prepare: bd => new fenvavik.iDesk.iDeskSendOrderManager.DBOrderManager(bd).AddNewOrder(ref sent)))
+			{
+				try
+				{
+					Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+					desk.Click("btnBrowseOrders");
+					Form manager = Application.OpenForms.Cast<Form>().Except(before).Single();
+					DataGridView orders = OfflineIDesk.Descendants(manager).OfType<DataGridView>().First();
+
+					Assert.Contains(orders.Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => "TEST_ORDER_15".Equals(c.Value)));
+					manager.Close();
+					Assert.True(desk.Visible("btnNewComposition"));
+				}
+				finally
+				{
+					new fenvavik.iDesk.iDeskSendOrderManager.DBOrderManager(desk.Database).DeleteOrder((int)sent.OrderID);
+				}
+			}
+		}
+
+		[Fact]
+		public void TheProxySettingsOpenFromTheOfflineNoticeAndTheOrderManagerTakesThem()
+		{
+			Action<Form> notice = box =>
+			{
+				UiTestHelper.WhenModalShows(proxy =>
+				{
+					proxy.Controls.OfType<CheckBox>().Single().Checked = true;
+					proxy.Controls.OfType<TextBox>().First().Text = "127.0.0.1";
+					proxy.Controls.OfType<NumericUpDown>().Single().Value = 3128;
+					OfflineIDesk.Button(proxy, "Accept").PerformClick();
+				});
+				OfflineIDesk.Button(box, "Proxy settings").PerformClick();
+			};
+			using (OfflineIDesk desk = new OfflineIDesk(notice))
 			{
 				Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 				desk.Click("btnBrowseOrders");
-				Form manager = Application.OpenForms.Cast<Form>().Except(before).Single();
-				Assert.True(manager.Visible);
-				manager.Close();
+				Control manager = OfflineIDesk.Descendants(Application.OpenForms.Cast<Form>().Except(before).Single()).OfType<fenvavik.iDesk.iDeskSendOrderManager.iDeskSendOrderManagerView>().Single();
+
+				Assert.Equal("127.0.0.1", OfflineIDesk.Field<Control>(manager, "tbxUserConfigProxyAddress").Text);
+				Assert.Equal("3128", OfflineIDesk.Field<Control>(manager, "tbxUserConfigProxyPort").Text);
 				Assert.True(desk.Visible("btnNewComposition"));
 			}
 		}
@@ -73,7 +112,8 @@ namespace Fenvavik.Tests.IDesk
 		public readonly Form Main;
 
 		/// <param name="notice">what is done on the offline notice; Accept when null</param>
-		public OfflineIDesk(Action<Form> notice = null)
+		/// <param name="prepare">what is put in the database before Start</param>
+		public OfflineIDesk(Action<Form> notice = null, Action<AccessDatabase> prepare = null)
 		{
 			shippedWSconfig = File.ReadAllText(wsconfig);
 			try
@@ -92,6 +132,8 @@ namespace Fenvavik.Tests.IDesk
 				album.CodigoProducto = "A20X20";
 				new AlbumControl(bd).insertAccess(ref album, 1, false);
 
+				if (prepare != null)
+					prepare(bd);
 				UiTestHelper.WhenModalShows(notice ?? (box => Button(box, "Accept").PerformClick()));
 				Workflow.Start();
 				Main = Application.OpenForms.OfType<iDeskForm>().Single();
@@ -127,6 +169,11 @@ namespace Fenvavik.Tests.IDesk
 			return Descendants(Main).Single(c => c.Name == name).Visible;
 		}
 
+		public AccessDatabase Database
+		{
+			get { return bd; }
+		}
+
 		public void Dispose()
 		{
 			WebRequest.DefaultWebProxy = proxy;
@@ -144,6 +191,11 @@ namespace Fenvavik.Tests.IDesk
 		public static void Raise(Control control, string onEvent)
 		{
 			control.GetType().GetMethod(onEvent, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(EventArgs) }, null).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		public static T Field<T>(object owner, string name)
+		{
+			return (T)owner.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(owner);
 		}
 
 		public static IButtonControl Button(Control parent, string text)
