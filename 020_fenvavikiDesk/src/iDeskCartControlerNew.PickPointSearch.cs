@@ -12,7 +12,6 @@ namespace fenvavik.iDesk
 	{
 		partial void AttachPickPointSearch()
 		{
-			view.btnSearchPickPoint.Visible = true;
 			view.btnSearchPickPoint.Click += new EventHandler(OnSearchPickPoint_Click);
 		}
 

@@ -633,7 +633,6 @@ namespace fenvavik.iDesk
 			cbPickPoint.Width = 232;
 			btnSearchPickPoint = new Button();
 			btnSearchPickPoint.SetBounds(376, 22, 108, 28);
-			btnSearchPickPoint.Visible = false;
 			gbDelivery.Controls.Add(btnSearchPickPoint);
 			rbSend = new RadioButton();
 			rbSend.SetBounds(8, 64, 120, 24);

@@ -237,14 +237,15 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly UltraGrid grid;
 		internal RowScrollRegion(UltraGrid grid) { this.grid = grid; }
 
-		/// <summary>The rows shown on the screen.</summary>
+		/// <summary>The rows shown on the screen, hidden rows left out.</summary>
 		public VisibleRow[] VisibleRows
 		{
 			get
 			{
 				var rows = new List<VisibleRow>();
 				int first = Math.Max(0, grid.FirstDisplayedScrollingRowIndex), count = grid.DisplayedRowCount(true);
-				for (int i = first; i < first + count && i < grid.Rows.Count; i++) rows.Add(new VisibleRow(grid.Rows[i]));
+				for (int i = first; rows.Count < count && i < grid.Rows.Count; i++)
+					if (!grid.Rows[i].Hidden) rows.Add(new VisibleRow(grid.Rows[i]));
 				return rows.ToArray();
 			}
 		}

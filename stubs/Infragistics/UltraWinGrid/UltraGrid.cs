@@ -171,6 +171,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnFiltersCollection ColumnFilters { get; } = new ColumnFiltersCollection();
 
 		public int Count { get { return grid.DataRows.Count - (grid.AllowUserToAddRows ? 1 : 0); } }
+		/// <summary>The rows not hidden (by a filter or the code).</summary>
+		public int VisibleRowCount { get { int n = 0; foreach (UltraGridRow row in this) if (!row.Hidden) n++; return n; } }
 		public UltraGridRow this[int index] { get { return grid.Row(grid.DataRows[index]); } }
 		public IEnumerator<UltraGridRow> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
@@ -345,6 +347,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Hides the rows the column filters turn away, after asking FilterRow about each.</summary>
 		internal void Filter()
 		{
+			var shown = new List<bool>();
 			foreach (UltraGridRow row in Rows)
 			{
 				bool passes = true;
@@ -356,8 +359,25 @@ namespace Infragistics.Win.UltraWinGrid
 				}
 				var e = new FilterRowEventArgs(row, !passes);
 				if (FilterRow != null) FilterRow(this, e);
-				SetRowVisible(row.GridRow, !e.RowFilteredOut);
+				shown.Add(!e.RowFilteredOut);
 			}
+			// A bound DataGridView cannot hide the row at its binding's position: the position goes to the
+			// first row shown; with none shown, the rows are hidden with the binding out of sight.
+			CurrencyManager binding = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember ?? ""] as CurrencyManager;
+			int first = shown.IndexOf(true);
+			if (binding != null && first >= 0 && binding.Position != first) binding.Position = first;
+			hidingAll = first < 0;
+			try { for (int i = 0; i < shown.Count; i++) SetRowVisible(DataRows[i], shown[i]); }
+			finally { hidingAll = false; }
+		}
+
+		bool hidingAll;
+
+		/// <summary>None while every row is being hidden (see Filter).</summary>
+		public override BindingContext BindingContext
+		{
+			get { return hidingAll ? null : base.BindingContext; }
+			set { base.BindingContext = value; }
 		}
 
 		protected override void OnDataBindingComplete(DataGridViewBindingCompleteEventArgs e)
