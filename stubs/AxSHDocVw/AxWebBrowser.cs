@@ -109,7 +109,9 @@ namespace AxSHDocVw
 			Load(url, lastPost, lastHeaders);
 		}
 
-		public override void Refresh()
+		/// <summary>Loads the page again when the code asks for it; a repaint the forms library asks for
+		/// (Control.Refresh) reloads nothing.</summary>
+		public new void Refresh()
 		{
 			base.Refresh();
 			if (LocationURL != "")

@@ -1,0 +1,106 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using fenvavik.EmbeddedNavigator;
+using fenvavik.iDesk;
+using fenvavik.iDesk.Common.Constants;
+using fenvavik.iDesk.iDeskSendOrderManager;
+using fenvavik.OrderModel;
+using Fenvavik.Tests.Services;
+using Xunit;
+
+namespace Fenvavik.Tests.Checkout
+{
+	/// <summary>
+	/// The checkout jobs that run inside WorkFlowNew, each from the handler the program wires to its screen.
+	/// </summary>
+	public class WorkFlowCheckoutTests
+	{
+		/// <summary>An order of two pictures in the send folder, stored in the program's database.</summary>
+		static Order StoredOrder(WorkFlowHarness h, PaymentMethod.enumPaymentMethod payment)
+		{
+			Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), OrderPriceAmount = 12.5 };
+			order.PaymentMethod = new PaymentMethod { PaymentType = payment };
+			// the program's paths are written with backslashes (MONO_IOMAP); the pictures are saved through libgdiplus
+			SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
+			h.Get<DBOrderManager>("dbOrderManager").AddNewOrder(ref order);
+			return order;
+		}
+
+		static Process StartServer(string exe, string args, out int port)
+		{
+			port = MediaManagerServerFixture.FreePort();
+			Process server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), "--port=" + port + args)
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			for (int attempt = 0; ; attempt++)
+			{
+				try
+				{
+					using (new TcpClient("127.0.0.1", port))
+						return server;
+				}
+				catch (SocketException)
+				{
+					if (attempt > 50)
+						throw;
+					System.Threading.Thread.Sleep(200);
+				}
+			}
+		}
+
+		static void WaitFor(Func<bool> done)
+		{
+			for (int i = 0; i < 200 && !done(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+		}
+
+		// PaidWithTPV: the card payment page opens from the wait window; the gateway refuses, the page it
+		// leads to is the KO one, and the order is recorded as unpaid (24) once the customer is told.
+		[Fact]
+		public void CardPaymentRefusedByTheGatewayLeavesTheOrderUnpaid()
+		{
+			int port;
+			Process gateway = StartServer("PaymentGateway.exe", "", out port);
+			try
+			{
+				using (WorkFlowHarness h = new WorkFlowHarness())
+				{
+					Config config = h.Get<Config>("oConfig");
+					config.VirtualTpvUrl = "http://127.0.0.1:" + port + "/payment.html";
+					config.VirtualTpvUrlOk = "http://127.0.0.1:" + port + "/payment-ok.html";
+					config.VirtualTpvUrlKo = "http://127.0.0.1:" + port + "/payment-ko.html";
+					Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.TPV);
+					h.Get<Form>("myForm").Show();
+
+					bool cancelled = (bool)h.Call("PaidWithTPV", order, false, true);
+
+					EmbeddedNavigatorControlerNew tpv = h.Get<EmbeddedNavigatorControlerNew>("oVirtualTPVControl");
+					Assert.False(cancelled);
+					Assert.True(tpv.Visible);
+					Assert.Same(order, h.Get<Order>("orderToPaid"));
+					// the customer follows the page's only link, to the refusal page
+					tpv.Url = config.VirtualTpvUrlKo;
+					tpv.PostParameters = "";
+					tpv.Load();
+					WaitFor(() => h.Get<Order>("orderToPaid") == null);
+
+					Assert.Equal(new[] { "MessageBoxViewNew: " + h.Literal("MSGNoVirtualTPVOK") }, h.Dialogs);
+					Assert.Equal(24, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
+					Assert.False(order.Paid);
+					Assert.False(h.Get<iDeskSendOrderManagerController>("oSendOrderManager").IsPayingWithTPV);
+				}
+			}
+			finally
+			{
+				gateway.Kill();
+				gateway.WaitForExit();
+			}
+		}
+	}
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using fenvavik.iDesk;
+
+namespace Fenvavik.Tests.Checkout
+{
+	/// <summary>
+	/// WorkFlowNew as Program.cs creates it, loaded by its own Init steps up to its views; the
+	/// activation key (the licence check, which the stand-in always refuses) and the start are
+	/// left out. Every message box that opens is answered with <see cref="Answer"/> and its
+	/// texts are kept in <see cref="Dialogs"/>.
+	/// </summary>
+	public sealed class WorkFlowHarness : IDisposable
+	{
+		static readonly string[] InitSteps =
+		{
+			"LoadLanguages", "LoadCommonAppearance", "LoadMessageBoxes", "CheckFiles", "LoadUserConfig", "LoadConfigurationFile",
+			"LoadWSConfigurationFile", "LoadImageProcessing", "CheckInternetConnection", "SetInitialConfiguration",
+			"SetRemoteManagerConfiguration", "?LoadSoftwareSettings", "SetFinalConfiguration", "LoadMandatoryFieldsConfig",
+			"LoadDatabase", "LoadInstallerConfiguration", "LoadLaboratoryData", "LoadDealerData", "LoadRetailData",
+			"LoadDeliveryMethodData", "LoadPaymentMethodData", "LoadPickPointData", "LoadProductsCatalog", "SetDealerListProducts",
+			"LoadMyDealer", "LoadMyRetail", "LoadMaterial", "LoadViews",
+		};
+
+		public readonly WorkFlowNew Flow = new WorkFlowNew();
+		public readonly List<string> Dialogs = new List<string>();
+		public DialogResult Answer = DialogResult.OK;
+		// a thread timer posting to the test's thread: Mono runs no forms timer inside Application.DoEvents
+		readonly Control marshal = new Control();
+		readonly System.Threading.Timer answerer;
+
+		readonly Form[] formsBefore = Application.OpenForms.Cast<Form>().ToArray();
+
+		public WorkFlowHarness()
+		{
+			IntPtr handle = marshal.Handle;
+			MethodInvoker answer = delegate
+			{
+				// the program's message boxes only (Mono lists a box opened inside another's events in no
+				// OpenForms): its wait windows end by themselves
+				foreach (Form form in MessageBoxes.Where(f => f != null && !f.IsDisposed && f.Modal).ToArray())
+				{
+					Dialogs.Add(form.GetType().Name + ": " + ((Label)form.GetType().GetField("lblMessage").GetValue(form)).Text);
+					form.DialogResult = Answer;
+				}
+			};
+			answerer = new System.Threading.Timer(delegate { marshal.BeginInvoke(answer); }, null, 150, 150);
+			foreach (string step in InitSteps)
+			{
+				// as Init: a step marked '?' may answer false and the start goes on
+				object done = Call(step.TrimStart('?'), step == "LoadLanguages" ? new object[] { "en" } : new object[0]);
+				if (false.Equals(done) && step[0] != '?')
+					throw new InvalidOperationException(step + " failed: " + string.Join(" | ", Dialogs));
+			}
+		}
+
+		IEnumerable<Form> MessageBoxes
+		{
+			get
+			{
+				foreach (string box in new[] { "oMessageBoxControl", "oMessageBoxProgressBar", "oMessageBoxSaveDialog", "oMessageBoxError" })
+				{
+					iDeskMessageBoxControllerNew controller = Get<iDeskMessageBoxControllerNew>(box);
+					if (controller != null)
+						foreach (string view in new[] { "view", "viewError" })
+							yield return (Form)typeof(iDeskMessageBoxControllerNew).GetField(view, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller);
+				}
+			}
+		}
+
+		public object Call(string method, params object[] args)
+		{
+			MethodInfo info = typeof(WorkFlowNew).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.First(m => m.Name == method && m.GetParameters().Length == args.Length);
+			try
+			{
+				return info.Invoke(Flow, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				throw e.InnerException;
+			}
+		}
+
+		public string Literal(string key)
+		{
+			return Get<fenvavik.utils.MultiLanguage.DiccionarioPlus>("translator").Literal(key);
+		}
+
+		public T Get<T>(string field)
+		{
+			return (T)Field(field).GetValue(Flow);
+		}
+
+		public void Set(string field, object value)
+		{
+			Field(field).SetValue(Flow, value);
+		}
+
+		static FieldInfo Field(string name)
+		{
+			return typeof(WorkFlowNew).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+		}
+
+		public void Dispose()
+		{
+			answerer.Dispose();
+			marshal.Dispose();
+			// the program's windows go with it (the orders window included)
+			foreach (Form form in Application.OpenForms.Cast<Form>().Except(formsBefore).ToArray())
+				form.Dispose();
+			if (Get<Form>("myForm") != null)
+				Get<Form>("myForm").Dispose();
+			try
+			{
+				Call("CloseBDConnection");
+			}
+			catch (Exception)
+			{
+			}
+		}
+	}
+}
