@@ -300,7 +300,7 @@ namespace fenvavik.iDesk
 
                     Application.DoEvents();
 
-                    CopyOrderToOutput(myOrder, DestinationPath, iDeskConstants.GetSendFolderFolderPath());
+                    CopyOrderToOutput(myOrder, DestinationPath, Path.Combine(iDeskConstants.GetSendFolderFolderPath(), myOrder.DealerOrderNumber));
 
                     // Guardamos en IOFPath la carpeta de trabajo del iDeskConstants.GetSendFolderFolderPath() para que cuando cargues el pedido
                     // en Cart sea igual que cargar otro online.

@@ -19,13 +19,14 @@ namespace Fenvavik.Tests.Checkout
 	/// </summary>
 	public class WorkFlowCheckoutTests
 	{
-		/// <summary>An order of two pictures in the send folder, stored in the program's database.</summary>
+		/// <summary>An order of one job on two pictures in the send folder, stored in the program's database.</summary>
 		static Order StoredOrder(WorkFlowHarness h, PaymentMethod.enumPaymentMethod payment)
 		{
 			Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), OrderPriceAmount = 12.5 };
 			order.PaymentMethod = new PaymentMethod { PaymentType = payment };
 			// the program's paths are written with backslashes (MONO_IOMAP); the pictures are saved through libgdiplus
 			SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
+			order.JobList = new[] { new Job { JobID = 1, FramesJobList = order.FrameList.Select(f => new FramesJob { FrameInternalID = f.FrameID }).ToArray() } };
 			h.Get<DBOrderManager>("dbOrderManager").AddNewOrder(ref order);
 			return order;
 		}
@@ -101,6 +102,69 @@ namespace Fenvavik.Tests.Checkout
 				gateway.Kill();
 				gateway.WaitForExit();
 			}
+		}
+	
+		/// <summary>The order output screen as the summary leaves it for an order (WorkFlowNew's Standard path).</summary>
+		static iDeskOrderOutputNew OutputScreen(WorkFlowHarness h, Order order)
+		{
+			h.Set("myOrder", order);
+			iDeskOrderOutputControllerNew output = h.Get<iDeskOrderOutputControllerNew>("oOrderOutput");
+			output.Order = order;
+			h.Get<Form>("myForm").Show();
+			h.Flow.ShowView(output);
+			return (iDeskOrderOutputNew)output.Control;
+		}
+
+		static string[] FilesIn(string folder)
+		{
+			return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+		}
+
+		// SendOrder (SendToFolder): the order is copied to the program's output folder with its iof and ended.
+		[Fact]
+		public void SavingToFolderCopiesTheOrderToTheOutputFolder()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.AnswerAlso = form => form != h.Get<Form>("myForm");
+				h.Get<Config>("oConfig").SendMethod = enumSendMethods.SendToFolder;
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+				screen.btnSaveToFolder.PerformClick();
+
+				string copied = Path.Combine(iDeskConstants.GetSendFolderFolderPath(), order.DealerOrderNumber);
+				Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, FilesIn(copied));
+				Assert.NotNull(fenvavik.OrderManager.OrderManager.loadIOF3(Path.Combine(copied, "iof.xml"), "", false));
+				Assert.Null(h.Get<Order>("myOrder"));
+				Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox"));
+			}
+		}
+
+		// SendOrder (BurnCD, to a pen drive): the order goes to a folder of its own on the chosen drive,
+		// the drive is remembered and the order is marked as going to be processed (1).
+		[Fact]
+		public void SavingToUsbCopiesTheOrderToTheChosenDriveAndMarksItToProcess()
+		{
+			string drive = Path.Combine(Path.GetTempPath(), "usb" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(drive);
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.AnswerAlso = form => form != h.Get<Form>("myForm");
+				Config config = h.Get<Config>("oConfig");
+				config.SendMethod = enumSendMethods.BurnCD;
+				config.DefaultSaveCDFolderPath = drive;
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+				screen.btnSaveToFolder.PerformClick();
+
+				Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, FilesIn(Path.Combine(drive, order.DealerOrderNumber)));
+				Assert.Equal(1, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
+				Assert.Null(h.Get<Order>("myOrder"));
+				Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox"));
+			}
+			Directory.Delete(drive, true);
 		}
 	}
 }

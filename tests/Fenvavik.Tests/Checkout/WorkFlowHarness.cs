@@ -28,6 +28,8 @@ namespace Fenvavik.Tests.Checkout
 		public readonly WorkFlowNew Flow = new WorkFlowNew();
 		public readonly List<string> Dialogs = new List<string>();
 		public DialogResult Answer = DialogResult.OK;
+		/// <summary>Other windows answered as well (a folder dialog, the burner's).</summary>
+		public Func<Form, bool> AnswerAlso = form => false;
 		// a thread timer posting to the test's thread: Mono runs no forms timer inside Application.DoEvents
 		readonly Control marshal = new Control();
 		readonly System.Threading.Timer answerer;
@@ -41,9 +43,11 @@ namespace Fenvavik.Tests.Checkout
 			{
 				// the program's message boxes only (Mono lists a box opened inside another's events in no
 				// OpenForms): its wait windows end by themselves
-				foreach (Form form in MessageBoxes.Where(f => f != null && !f.IsDisposed && f.Modal).ToArray())
+				foreach (Form form in MessageBoxes.Where(f => f != null && !f.IsDisposed && f.Modal)
+					.Concat(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && AnswerAlso(f))).Distinct().ToArray())
 				{
-					Dialogs.Add(form.GetType().Name + ": " + ((Label)form.GetType().GetField("lblMessage").GetValue(form)).Text);
+					FieldInfo message = form.GetType().GetField("lblMessage");
+					Dialogs.Add(form.GetType().Name + ": " + (message != null ? ((Label)message.GetValue(form)).Text : form.Text));
 					form.DialogResult = Answer;
 				}
 			};
