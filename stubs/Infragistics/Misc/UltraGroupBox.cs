@@ -14,7 +14,7 @@ namespace Infragistics.Win.Misc
 
 		public Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
 		public Appearance ContentAreaAppearance { get { return host.Content; } set { host.Content = value; } }
-		public Appearance HeaderAppearance { get; set; }
+		public Appearance HeaderAppearance { get; set; } = new Appearance();
 		public Appearance HotTrackAppearance { get; set; }
 		public GroupBoxBorderStyle BorderStyle { get; set; }
 		public UIElementBorderStyle HeaderBorderStyle { get; set; }

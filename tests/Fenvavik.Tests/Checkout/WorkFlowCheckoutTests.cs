@@ -9,6 +9,7 @@ using fenvavik.iDesk;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.iDesk.iDeskSendOrderManager;
 using fenvavik.OrderModel;
+using iDeskBurn.Burning;
 using Fenvavik.Tests.Services;
 using Xunit;
 
@@ -165,6 +166,50 @@ namespace Fenvavik.Tests.Checkout
 				Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox"));
 			}
 			Directory.Delete(drive, true);
+		}
+	
+		// SendOrder (BurnCD, to a CD): the order is copied to the CD work folder and burnt onto the disc
+		// (the stand-in drive writes it into a folder), then ended.
+		[Fact]
+		public void SavingToCdBurnsTheOrderOntoTheDisc()
+		{
+			string drive = Path.Combine(Path.GetTempPath(), "cd" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", drive);
+			try
+			{
+				using (WorkFlowHarness h = new WorkFlowHarness())
+				{
+					bool burnPressed = false;
+					// the user presses Burn once; the burner's messages are accepted
+					h.AnswerAlso = form =>
+					{
+						BurnOptionsNew options = form as BurnOptionsNew;
+						if (options != null && !burnPressed)
+						{
+							burnPressed = true;
+							options.btnBurn.PerformClick();
+						}
+						return options == null && form.GetType().Name.Contains("MessageBox");
+					};
+					h.Get<Config>("oConfig").SendMethod = enumSendMethods.BurnCD;
+					Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+					iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+					screen.btnSaveToCD.PerformClick();
+
+					string[] burnt = Directory.GetFiles(drive, "*", SearchOption.AllDirectories).Select(f => f.Replace('\\', '/')).ToArray();
+					Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, burnt.Where(f => f.Contains("/" + order.DealerOrderNumber + "/")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+					Assert.True(burnPressed);
+					Assert.Null(h.Get<Order>("myOrder"));
+					Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox") && d.Contains(h.Literal("BurnNoBurners")));
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", null);
+				if (Directory.Exists(drive))
+					Directory.Delete(drive, true);
+			}
 		}
 	}
 }
