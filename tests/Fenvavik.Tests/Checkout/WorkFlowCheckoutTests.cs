@@ -1,0 +1,215 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using fenvavik.EmbeddedNavigator;
+using fenvavik.iDesk;
+using fenvavik.iDesk.Common.Constants;
+using fenvavik.iDesk.iDeskSendOrderManager;
+using fenvavik.OrderModel;
+using iDeskBurn.Burning;
+using Fenvavik.Tests.Services;
+using Xunit;
+
+namespace Fenvavik.Tests.Checkout
+{
+	/// <summary>
+	/// The checkout jobs that run inside WorkFlowNew, each from the handler the program wires to its screen.
+	/// </summary>
+	public class WorkFlowCheckoutTests
+	{
+		/// <summary>An order of one job on two pictures in the send folder, stored in the program's database.</summary>
+		static Order StoredOrder(WorkFlowHarness h, PaymentMethod.enumPaymentMethod payment)
+		{
+			Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), OrderPriceAmount = 12.5 };
+			order.PaymentMethod = new PaymentMethod { PaymentType = payment };
+			// the program's paths are written with backslashes (MONO_IOMAP); the pictures are saved through libgdiplus
+			SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
+			order.JobList = new[] { new Job { JobID = 1, FramesJobList = order.FrameList.Select(f => new FramesJob { FrameInternalID = f.FrameID }).ToArray() } };
+			h.Get<DBOrderManager>("dbOrderManager").AddNewOrder(ref order);
+			return order;
+		}
+
+		static Process StartServer(string exe, string args, out int port)
+		{
+			port = MediaManagerServerFixture.FreePort();
+			Process server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), "--port=" + port + args)
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			for (int attempt = 0; ; attempt++)
+			{
+				try
+				{
+					using (new TcpClient("127.0.0.1", port))
+						return server;
+				}
+				catch (SocketException)
+				{
+					if (attempt > 50)
+						throw;
+					System.Threading.Thread.Sleep(200);
+				}
+			}
+		}
+
+		static void WaitFor(Func<bool> done)
+		{
+			for (int i = 0; i < 200 && !done(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+		}
+
+		// PaidWithTPV: the card payment page opens from the wait window; the gateway refuses, the page it
+		// leads to is the KO one, and the order is recorded as unpaid (24) once the customer is told.
+		[Fact]
+		public void CardPaymentRefusedByTheGatewayLeavesTheOrderUnpaid()
+		{
+			int port;
+			Process gateway = StartServer("PaymentGateway.exe", "", out port);
+			try
+			{
+				using (WorkFlowHarness h = new WorkFlowHarness())
+				{
+					Config config = h.Get<Config>("oConfig");
+					config.VirtualTpvUrl = "http://127.0.0.1:" + port + "/payment.html";
+					config.VirtualTpvUrlOk = "http://127.0.0.1:" + port + "/payment-ok.html";
+					config.VirtualTpvUrlKo = "http://127.0.0.1:" + port + "/payment-ko.html";
+					Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.TPV);
+					h.Get<Form>("myForm").Show();
+
+					bool cancelled = (bool)h.Call("PaidWithTPV", order, false, true);
+
+					EmbeddedNavigatorControlerNew tpv = h.Get<EmbeddedNavigatorControlerNew>("oVirtualTPVControl");
+					Assert.False(cancelled);
+					Assert.True(tpv.Visible);
+					Assert.Same(order, h.Get<Order>("orderToPaid"));
+					// the customer follows the page's only link, to the refusal page
+					tpv.Url = config.VirtualTpvUrlKo;
+					tpv.PostParameters = "";
+					tpv.Load();
+					WaitFor(() => h.Get<Order>("orderToPaid") == null);
+
+					Assert.Equal(new[] { "MessageBoxViewNew: " + h.Literal("MSGNoVirtualTPVOK") }, h.Dialogs);
+					Assert.Equal(24, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
+					Assert.False(order.Paid);
+					Assert.False(h.Get<iDeskSendOrderManagerController>("oSendOrderManager").IsPayingWithTPV);
+				}
+			}
+			finally
+			{
+				gateway.Kill();
+				gateway.WaitForExit();
+			}
+		}
+	
+		/// <summary>The order output screen as the summary leaves it for an order (WorkFlowNew's Standard path).</summary>
+		static iDeskOrderOutputNew OutputScreen(WorkFlowHarness h, Order order)
+		{
+			h.Set("myOrder", order);
+			iDeskOrderOutputControllerNew output = h.Get<iDeskOrderOutputControllerNew>("oOrderOutput");
+			output.Order = order;
+			h.Get<Form>("myForm").Show();
+			h.Flow.ShowView(output);
+			return (iDeskOrderOutputNew)output.Control;
+		}
+
+		static string[] FilesIn(string folder)
+		{
+			return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
+		}
+
+		// SendOrder (SendToFolder): the order is copied to the program's output folder with its iof and ended.
+		[Fact]
+		public void SavingToFolderCopiesTheOrderToTheOutputFolder()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.AnswerAlso = form => form != h.Get<Form>("myForm");
+				h.Get<Config>("oConfig").SendMethod = enumSendMethods.SendToFolder;
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+				screen.btnSaveToFolder.PerformClick();
+
+				string copied = Path.Combine(iDeskConstants.GetSendFolderFolderPath(), order.DealerOrderNumber);
+				Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, FilesIn(copied));
+				Assert.NotNull(fenvavik.OrderManager.OrderManager.loadIOF3(Path.Combine(copied, "iof.xml"), "", false));
+				Assert.Null(h.Get<Order>("myOrder"));
+				Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox"));
+			}
+		}
+
+		// SendOrder (BurnCD, to a pen drive): the order goes to a folder of its own on the chosen drive,
+		// the drive is remembered and the order is marked as going to be processed (1).
+		[Fact]
+		public void SavingToUsbCopiesTheOrderToTheChosenDriveAndMarksItToProcess()
+		{
+			string drive = Path.Combine(Path.GetTempPath(), "usb" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(drive);
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.AnswerAlso = form => form != h.Get<Form>("myForm");
+				Config config = h.Get<Config>("oConfig");
+				config.SendMethod = enumSendMethods.BurnCD;
+				config.DefaultSaveCDFolderPath = drive;
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+				screen.btnSaveToFolder.PerformClick();
+
+				Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, FilesIn(Path.Combine(drive, order.DealerOrderNumber)));
+				Assert.Equal(1, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
+				Assert.Null(h.Get<Order>("myOrder"));
+				Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox"));
+			}
+			Directory.Delete(drive, true);
+		}
+	
+		// SendOrder (BurnCD, to a CD): the order is copied to the CD work folder and burnt onto the disc
+		// (the stand-in drive writes it into a folder), then ended.
+		[Fact]
+		public void SavingToCdBurnsTheOrderOntoTheDisc()
+		{
+			string drive = Path.Combine(Path.GetTempPath(), "cd" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", drive);
+			try
+			{
+				using (WorkFlowHarness h = new WorkFlowHarness())
+				{
+					bool burnPressed = false;
+					// the user presses Burn once; the burner's messages are accepted
+					h.AnswerAlso = form =>
+					{
+						BurnOptionsNew options = form as BurnOptionsNew;
+						if (options != null && !burnPressed)
+						{
+							burnPressed = true;
+							options.btnBurn.PerformClick();
+						}
+						return options == null && form.GetType().Name.Contains("MessageBox");
+					};
+					h.Get<Config>("oConfig").SendMethod = enumSendMethods.BurnCD;
+					Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+					iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+					screen.btnSaveToCD.PerformClick();
+
+					string[] burnt = Directory.GetFiles(drive, "*", SearchOption.AllDirectories).Select(f => f.Replace('\\', '/')).ToArray();
+					Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, burnt.Where(f => f.Contains("/" + order.DealerOrderNumber + "/")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+					Assert.True(burnPressed);
+					Assert.Null(h.Get<Order>("myOrder"));
+					Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox") && d.Contains(h.Literal("BurnNoBurners")));
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", null);
+				if (Directory.Exists(drive))
+					Directory.Delete(drive, true);
+			}
+		}
+	}
+}
