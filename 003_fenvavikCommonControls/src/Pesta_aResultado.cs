@@ -15,6 +15,8 @@ namespace fenvavik.CommonControls
 
 		public PestañaResultado()
 		{
+			// sized first, so that the anchored grid and panel keep their places when it is resized
+			Size = new Size(864, 338);
 			grdTiendas = new UltraGrid();
 			grdTiendas.SetBounds(8, 28, 560, 300);
 			grdTiendas.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
@@ -24,7 +26,6 @@ namespace fenvavik.CommonControls
 			infoPanel1.TitleString = "";
 			infoPanel1.ContentString = "";
 			Controls.AddRange(new Control[] { grdTiendas, infoPanel1 });
-			Size = new Size(864, 338);
 		}
 	}
 }

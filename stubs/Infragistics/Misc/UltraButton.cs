@@ -17,6 +17,19 @@ namespace Infragistics.Win.Misc
 		public new Appearance Appearance { get { return host.Normal; } set { host.Normal = value; } }
 		public Appearance HotTrackAppearance { get { return host.Hot; } set { host.Hot = value; } }
 		public Appearance PressedAppearance { get; set; }
+		bool applying;
+		/// <summary>The appearance's colours stay over the control's own (the designer sets the control's after the appearance).</summary>
+		public override Color BackColor
+		{
+			get { return base.BackColor; }
+			set
+			{
+				base.BackColor = value;
+				if (host == null || applying) return;
+				applying = true;
+				try { host.Apply(); } finally { applying = false; }
+			}
+		}
 		public UIElementButtonStyle ButtonStyle
 		{
 			get { return buttonStyle; }
@@ -29,6 +42,18 @@ namespace Infragistics.Win.Misc
 				FlatAppearance.BorderSize = value == UIElementButtonStyle.Flat ? 1 : 0;
 			}
 		}
+		/// <summary>Mono draws no text on a button barely higher than its text (21 pixels for a 9-point font): such a
+		/// button's text is drawn here, Mono painting the rest without it.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			textless = Text.Length > 0 && ClientSize.Height - 8 < Font.Height + 2;
+			try { base.OnPaint(e); } finally { textless = false; }
+			if (Text.Length > 0 && ClientSize.Height - 8 < Font.Height + 2)
+				TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis);
+		}
+		bool textless;
+		public override string Text { get { return textless ? "" : base.Text; } set { base.Text = value; } }
 		public bool ShowFocusRect { get; set; }
 		public bool ShowOutline { get; set; }
 		public bool SupportThemes { get; set; }
