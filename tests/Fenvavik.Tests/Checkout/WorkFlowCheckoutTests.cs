@@ -11,6 +11,7 @@ using fenvavik.iDesk.iDeskSendOrderManager;
 using fenvavik.OrderModel;
 using iDeskBurn.Burning;
 using Fenvavik.Tests.Services;
+using Fenvavik.Tests.Util;
 using Xunit;
 
 namespace Fenvavik.Tests.Checkout
@@ -24,7 +25,11 @@ namespace Fenvavik.Tests.Checkout
 		static Order StoredOrder(WorkFlowHarness h, PaymentMethod.enumPaymentMethod payment)
 		{
 			Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), OrderPriceAmount = 12.5 };
-			order.PaymentMethod = new PaymentMethod { PaymentType = payment };
+			// the dealer's payment method, as the program keeps it in its database
+			PaymentMethod[] methods = { new PaymentMethod { PaymentType = payment } };
+			fenvavik.OrderManager.DealerManager.savePaymentMethod(methods, h.Get<fenvavik.utils.Database.AccessDatabase>("bd"));
+			order.PaymentMethod = methods[0];
+			order.PaymentMethodID = methods[0].PaymentInternalID;
 			// the program's paths are written with backslashes (MONO_IOMAP); the pictures are saved through libgdiplus
 			SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
 			order.JobList = new[] { new Job { JobID = 1, FramesJobList = order.FrameList.Select(f => new FramesJob { FrameInternalID = f.FrameID }).ToArray() } };
@@ -53,9 +58,9 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 
-		static void WaitFor(Func<bool> done)
+		static void WaitFor(Func<bool> done, int times = 200)
 		{
-			for (int i = 0; i < 200 && !done(); i++)
+			for (int i = 0; i < times && !done(); i++)
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(50);
@@ -209,6 +214,44 @@ namespace Fenvavik.Tests.Checkout
 				Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", null);
 				if (Directory.Exists(drive))
 					Directory.Delete(drive, true);
+			}
+		}
+	
+		// SendFTPClick: the order is marked paid and waiting, the send manager (started as StartIDesk starts
+		// it) uploads it to the lab's FTP server, file by file or packed, and marks it sent.
+		[Theory]
+		[InlineData(enumSendMethods.DIRECTFTP, new[] { "iof.xml", "photo0.jpg", "photo1.jpg" })]
+		[InlineData(enumSendMethods.FTPZIP, new[] { "{0}.ixz" })]
+		public void SendingByFtpUploadsTheOrderToTheLab(enumSendMethods method, string[] uploaded)
+		{
+			using (ServidorFtpLocal lab = new ServidorFtpLocal())
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				Config config = h.Get<Config>("oConfig");
+				config.SendMethod = method;
+				h.Set("initialConfigSendMethod", method);
+				config.UseWebService = false;
+				config.FtpAddress = "127.0.0.1";
+				config.FtpPort = lab.Puerto;
+				config.FtpUser = "lab";
+				config.FtpPsw = "secreto";
+				config.FTPType = enumFTPType.Passive;
+				Assert.True((bool)h.Call("LoadSendOrderManager"));
+				h.Get<iDeskSendOrderManagerController>("oSendOrderManager").StartSendOrder();
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+				screen.btnSendToFTP2.PerformClick();
+
+				DBOrderManager orders = h.Get<DBOrderManager>("dbOrderManager");
+				WaitFor(() => orders.FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusMessage == "SENDED", 600);
+				Assert.Equal("SENDED", orders.FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusMessage);
+				Assert.Equal(uploaded.Select(f => string.Format(f, order.DealerOrderNumber)), FilesIn(Path.Combine(lab.Carpeta, order.DealerOrderNumber)));
+				// the sending stops (as on closing) once the manager has shown the order as finished
+				iDeskSendOrderManagerController manager = h.Get<iDeskSendOrderManagerController>("oSendOrderManager");
+				WaitFor(() => manager.OrderToSend == null);
+				WaitFor(() => false, 10);
+				manager.CerrarProcesos();
 			}
 		}
 	}
