@@ -16,7 +16,8 @@ namespace Fenvavik.Tests.Albums
 {
 	/// <summary>
 	/// The later album jobs, each run in the editor iDesk opens (see AlbumControllerTests.Iniciar):
-	/// text, red-eye, colour adjustment, review, save and load back, prepare, PreFlight, finish.
+	/// text, red-eye, colour adjustment, review, save and load back, prepare, PreFlight, finish; and a
+	/// gift and a composition prepared from their editors.
 	/// </summary>
 	public sealed partial class AlbumControllerTests
 	{
