@@ -31,7 +31,7 @@ namespace Fenvavik.Tests.IDesk
 				desk.Click("btnPriceList");
 				Form list = Application.OpenForms.OfType<iDeskPriceListForm>().Single();
 				ListView prices = list.Controls.OfType<ListView>().Single();
-				ListViewItem album = prices.Items.Cast<ListViewItem>().Single(i => i.Text == "Album 20x20");
+				ListViewItem album = prices.Items.Cast<ListViewItem>().Single(i => ((Product)i.Tag).IDProducto == desk.Album.IDProducto);
 				album.Selected = true;
 				OfflineIDesk.Raise(prices, "OnDoubleClick");
 
@@ -51,9 +51,8 @@ namespace Fenvavik.Tests.IDesk
 			{
 				try
 				{
-					Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 					desk.Click("btnBrowseOrders");
-					Form manager = Application.OpenForms.Cast<Form>().Except(before).Single();
+					Form manager = desk.OrderManager();
 					DataGridView orders = OfflineIDesk.Descendants(manager).OfType<DataGridView>().First();
 
 					Assert.Contains(orders.Rows.Cast<DataGridViewRow>(), r => r.Cells.Cast<DataGridViewCell>().Any(c => "TEST_ORDER_15".Equals(c.Value)));
@@ -64,6 +63,36 @@ namespace Fenvavik.Tests.IDesk
 				{
 					new fenvavik.iDesk.iDeskSendOrderManager.DBOrderManager(desk.Database).DeleteOrder((int)sent.OrderID);
 				}
+			}
+		}
+
+		[Fact]
+		public void TheSavedAlbumsListTheWorkFoldersAlbumsAndContinuingOneOpensItsEditor()
+		{
+			string saved = Path.Combine(iDeskConstants.GetWorkFolderPath(), "TEST_SAVED_ALBUM");
+			Directory.CreateDirectory(saved);
+			fenvavik.utils.ConfigManager.Save(Path.Combine(saved, "album.xml"), new Album { Nombre = "Album 20x20", CodigoProducto = "A20X20" });
+			fenvavik.utils.ConfigManager.Save(Path.Combine(saved, "order.xml"), new fenvavik.OrderModel.Order { EnvelopeName = "Saved envelope" });
+			try
+			{
+				using (OfflineIDesk desk = new OfflineIDesk())
+				{
+					string[] listed = null;
+					UiTestHelper.WhenModalShows(dialog =>
+					{
+						ListView jobs = dialog.Controls.OfType<ListView>().Single();
+						listed = jobs.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+						jobs.Items.Cast<ListViewItem>().Single(i => i.Text == "TEST_SAVED_ALBUM").Selected = true;
+						OfflineIDesk.Button(dialog, "Continue").PerformClick();
+					});
+					desk.Click("btnOpenOrder");
+					Assert.Contains("TEST_SAVED_ALBUM", listed);
+					Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Visible && f.GetType().Name == "FormIDeskAlbum");
+				}
+			}
+			finally
+			{
+				Directory.Delete(saved, true);
 			}
 		}
 
@@ -83,9 +112,8 @@ namespace Fenvavik.Tests.IDesk
 			};
 			using (OfflineIDesk desk = new OfflineIDesk(notice))
 			{
-				Form[] before = Application.OpenForms.Cast<Form>().ToArray();
 				desk.Click("btnBrowseOrders");
-				Control manager = OfflineIDesk.Descendants(Application.OpenForms.Cast<Form>().Except(before).Single()).OfType<fenvavik.iDesk.iDeskSendOrderManager.iDeskSendOrderManagerView>().Single();
+				Control manager = OfflineIDesk.Descendants(desk.OrderManager()).OfType<fenvavik.iDesk.iDeskSendOrderManager.iDeskSendOrderManagerView>().Single();
 
 				Assert.Equal("127.0.0.1", OfflineIDesk.Field<Control>(manager, "tbxUserConfigProxyAddress").Text);
 				Assert.Equal("3128", OfflineIDesk.Field<Control>(manager, "tbxUserConfigProxyPort").Text);
@@ -105,7 +133,7 @@ namespace Fenvavik.Tests.IDesk
 		readonly string httpProxy = Environment.GetEnvironmentVariable("http_proxy");
 		readonly string wsconfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Config", "WSconfig.xml");
 		readonly string shippedWSconfig;
-		readonly Album album = new Album();
+		public readonly Album Album = new Album();
 		FolderStruct folder = new FolderStruct();
 		AccessDatabase bd;
 		public readonly WorkFlowNew Workflow = new WorkFlowNew();
@@ -127,15 +155,35 @@ namespace Fenvavik.Tests.IDesk
 				folder.FolderName = "Albums";
 				folder.LangCode = "EN";
 				new FolderStructControl(bd).insertAccess(ref folder, false);
-				album.IdCarpeta = folder.IdFolder;
-				album.Nombre = "Album 20x20";
-				album.CodigoProducto = "A20X20";
-				new AlbumControl(bd).insertAccess(ref album, 1, false);
+				Album.IdCarpeta = folder.IdFolder;
+				Album.Nombre = "Album 20x20";
+				Album.CodigoProducto = "A20X20";
+				new AlbumControl(bd).insertAccess(ref Album, 1, false);
 
 				if (prepare != null)
 					prepare(bd);
-				UiTestHelper.WhenModalShows(notice ?? (box => Button(box, "Accept").PerformClick()));
-				Workflow.Start();
+				// the offline notice first; then any other message the start shows (an order pending in
+				// the database) is accepted
+				Action<Form> accept = box => Button(box, "Accept").PerformClick();
+				Form handled = null;
+				Timer boxes = new Timer { Interval = 100 };
+				boxes.Tick += delegate
+				{
+					Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is fenvavik.iDesk.ProxySettings.ProxySettingsForm));
+					if (box == null || box == handled)
+						return;
+					(handled == null ? notice ?? accept : accept)(box);
+					handled = box;
+				};
+				boxes.Start();
+				try
+				{
+					Workflow.Start();
+				}
+				finally
+				{
+					boxes.Dispose();
+				}
 				Main = Application.OpenForms.OfType<iDeskForm>().Single();
 			}
 			catch
@@ -169,6 +217,12 @@ namespace Fenvavik.Tests.IDesk
 			return Descendants(Main).Single(c => c.Name == name).Visible;
 		}
 
+		/// <summary>The order manager's window (it stays open once shown).</summary>
+		public Form OrderManager()
+		{
+			return Application.OpenForms.Cast<Form>().Single(f => f.Visible && Descendants(f).OfType<fenvavik.iDesk.iDeskSendOrderManager.iDeskSendOrderManagerView>().Any());
+		}
+
 		public AccessDatabase Database
 		{
 			get { return bd; }
@@ -181,7 +235,7 @@ namespace Fenvavik.Tests.IDesk
 			File.WriteAllText(wsconfig, shippedWSconfig);
 			if (bd != null)
 			{
-				new AlbumControl(bd).delete(album.IDProducto, false);
+				new AlbumControl(bd).delete(Album.IDProducto, false);
 				new FolderStructControl(bd).delete(ref folder, false);
 			}
 			foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
