@@ -97,6 +97,37 @@ namespace Fenvavik.Tests.IDesk
 		}
 
 		[Fact]
+		public void TheSavedCartOpensInMoreProductsFromTheToolbarAndAddingMoreGoesBackToTheModules()
+		{
+			// the cart the last session left (what SaveCurrentCart writes): an order with one album
+			fenvavik.OrderModel.Job job = new fenvavik.OrderModel.Job { WorkType = "ALBUM", JobQuantity = 1, JobPriceAmount = 25, LocalProductCodeDescription = "Album 20x20" };
+			fenvavik.OrderModel.Order cart = new fenvavik.OrderModel.Order { IOFPath = Path.Combine(iDeskConstants.GetSendFolderPath(), "TEST_CART"), JobList = new[] { job }, NumberOfJobs = 1 };
+			Directory.CreateDirectory(iDeskConstants.GetSavedCart_Folder());
+			fenvavik.OrderManager.OrderManager.saveIOF(iDeskConstants.GetSavedCart_IOFFilePath(), cart, "<cart-file-key>", true);
+			using (FileStream prints = File.Create(iDeskConstants.GetSavedCart_PrintsFilePath()))
+				new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(prints, new System.Collections.Hashtable());
+			try
+			{
+				using (OfflineIDesk desk = new OfflineIDesk())
+				{
+					desk.Click("btnOrderCart");
+					Control moreProducts = OfflineIDesk.Descendants(desk.Main).Single(c => c.Visible && c.GetType().Name == "iDeskMoreProducts");
+					DataGridView jobs = OfflineIDesk.Descendants(moreProducts).OfType<DataGridView>().Single();
+					Assert.Equal("Album 20x20", jobs.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Select(c => c.Value).OfType<string>().Single(v => v.StartsWith("Album")));
+
+					desk.Click("btnAddMoreProducts");
+					Assert.False(moreProducts.Visible);
+					Assert.True(desk.Visible("btnNewComposition"));
+				}
+			}
+			finally
+			{
+				File.Delete(iDeskConstants.GetSavedCart_IOFFilePath());
+				File.Delete(iDeskConstants.GetSavedCart_PrintsFilePath());
+			}
+		}
+
+		[Fact]
 		public void TheProxySettingsOpenFromTheOfflineNoticeAndTheOrderManagerTakesThem()
 		{
 			Action<Form> notice = box =>
