@@ -56,7 +56,7 @@ namespace Fenvavik.Tests.IDesk
 				UiTestHelper.WhenModalShows(key =>
 				{
 					key.Controls.OfType<TextBox>().Single().Text = "AAAA-BBBB-CCCC";
-					Button(key, "Accept").PerformClick();
+					OfflineIDesk.Button(key, "Accept").PerformClick();
 					error = key.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
 					// closing asks for confirmation in a message box of its own
 					Timer confirm = new Timer { Interval = 100 };
@@ -66,10 +66,10 @@ namespace Fenvavik.Tests.IDesk
 						if (box == null)
 							return;
 						confirm.Stop();
-						Button(box, "Accept").PerformClick();
+						OfflineIDesk.Button(box, "Accept").PerformClick();
 					};
 					confirm.Start();
-					Button(key, "Cancel").PerformClick();
+					OfflineIDesk.Button(key, "Cancel").PerformClick();
 				});
 
 				bool started = WithServicesOn(port, () => Start(new WorkFlowNew()));
@@ -83,47 +83,18 @@ namespace Fenvavik.Tests.IDesk
 		[Fact]
 		public void OfflineTheModulesOfTheCatalogsProductsAreOfferedAndChoosingOneOpensTheCatalogue()
 		{
-			Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-			IWebProxy proxy = WebRequest.DefaultWebProxy;
-			string httpProxy = Environment.GetEnvironmentVariable("http_proxy");
-			AccessDatabase bd = null;
-			Album album = new Album();
-			try
+			// no server on the port, and the code's outside hosts out of reach: the start goes on offline,
+			// as the code allows
+			using (OfflineIDesk idesk = new OfflineIDesk())
 			{
-				WorkFlowNew workflow = new WorkFlowNew();
-				// no server on the port, and the code's outside hosts out of reach: the start goes on
-				// offline, as the code allows
-				int closed = MediaManagerServerFixture.FreePort();
-				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closed);
-				Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + closed);
-				Assert.True(WithServicesOn(closed, () => workflow.Init("en")));
-				bd = new AccessDatabase("Data Source=" + Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb"));
-				album.Nombre = "Album 20x20";
-				album.CodigoProducto = "A20X20";
-				new AlbumControl(bd).insertAccess(ref album, 1, false);
-
-				// the offline notice is a message box of its own
-				UiTestHelper.WhenModalShows(notice => Button(notice, "Accept").PerformClick());
-				workflow.Start();
-
-				Form main = Application.OpenForms.OfType<iDeskForm>().Single();
-				Control albums = Descendants(main).Single(c => c.Name == "btnNewComposition");
-				Control copies = Descendants(main).Single(c => c.Name == "btnNewCopies");
+				Control albums = OfflineIDesk.Descendants(idesk.Main).Single(c => c.Name == "btnNewComposition");
+				Control copies = OfflineIDesk.Descendants(idesk.Main).Single(c => c.Name == "btnNewCopies");
 				Assert.True(albums.Visible);
 				Assert.False(copies.Visible);
 
 				((IButtonControl)albums).PerformClick();
 				Assert.False(albums.Visible);
-				Assert.Contains(Descendants(main), c => c.Visible && c.GetType().Name.StartsWith("iDeskCatalogNavigator"));
-			}
-			finally
-			{
-				WebRequest.DefaultWebProxy = proxy;
-				Environment.SetEnvironmentVariable("http_proxy", httpProxy);
-				if (bd != null)
-					new AlbumControl(bd).delete(album.IDProducto, false);
-				foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).ToArray())
-					form.Dispose();
+				Assert.Contains(OfflineIDesk.Descendants(idesk.Main), c => c.Visible && c.GetType().Name.StartsWith("iDeskCatalogNavigator"));
 			}
 		}
 
@@ -180,16 +151,6 @@ namespace Fenvavik.Tests.IDesk
 		static IEnumerable<string> Texts(Control control)
 		{
 			return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
-		}
-
-		static IButtonControl Button(Control parent, string text)
-		{
-			return (IButtonControl)Descendants(parent).First(c => c is IButtonControl && c.Text == text);
-		}
-
-		static IEnumerable<Control> Descendants(Control control)
-		{
-			return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
 		}
 	}
 }
