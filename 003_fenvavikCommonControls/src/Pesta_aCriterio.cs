@@ -54,6 +54,8 @@ namespace fenvavik.CommonControls
 		{
 			UltraComboEditor combo = new UltraComboEditor();
 			combo.SetBounds(x, y, 200, 22);
+			// a criterion is chosen or typed: the search looks for it within the column
+			combo.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
 			Controls.Add(combo);
 			return combo;
 		}

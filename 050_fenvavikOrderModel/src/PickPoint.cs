@@ -30,5 +30,13 @@ namespace fenvavik.OrderModel
 		public string CreationUser { get; set; }
 		public string LastModifyUser { get; set; }
 		public bool ModifyLocked { get; set; }
+
+		/// <summary>
+		/// The name, as the pick point search's shop list shows it and looks for it.
+		/// </summary>
+		public override string ToString()
+		{
+			return PickPointName;
+		}
 	}
 }
