@@ -34,6 +34,7 @@ namespace Fenvavik.Tests.Checkout
 			SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
 			order.JobList = new[] { new Job { JobID = 1, FramesJobList = order.FrameList.Select(f => new FramesJob { FrameInternalID = f.FrameID }).ToArray() } };
 			h.Get<DBOrderManager>("dbOrderManager").AddNewOrder(ref order);
+			h.Leftovers.Add(order.IOFPath);
 			return order;
 		}
 
@@ -140,6 +141,7 @@ namespace Fenvavik.Tests.Checkout
 				screen.btnSaveToFolder.PerformClick();
 
 				string copied = Path.Combine(iDeskConstants.GetSendFolderFolderPath(), order.DealerOrderNumber);
+				h.Leftovers.Add(copied);
 				Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, FilesIn(copied));
 				Assert.NotNull(fenvavik.OrderManager.OrderManager.loadIOF3(Path.Combine(copied, "iof.xml"), "", false));
 				Assert.Null(h.Get<Order>("myOrder"));
@@ -201,6 +203,7 @@ namespace Fenvavik.Tests.Checkout
 					iDeskOrderOutputNew screen = OutputScreen(h, order);
 
 					screen.btnSaveToCD.PerformClick();
+					h.Leftovers.Add(Path.Combine(iDeskConstants.GetSendCDFolderPath(), order.DealerOrderNumber));
 
 					string[] burnt = Directory.GetFiles(drive, "*", SearchOption.AllDirectories).Select(f => f.Replace('\\', '/')).ToArray();
 					Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, burnt.Where(f => f.Contains("/" + order.DealerOrderNumber + "/")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
@@ -252,6 +255,74 @@ namespace Fenvavik.Tests.Checkout
 				WaitFor(() => manager.OrderToSend == null);
 				WaitFor(() => false, 10);
 				manager.CerrarProcesos();
+			}
+		}
+	
+		// OnViewSummary_SummaryConfirmed: the order is registered with the order service (a new number from it), stored
+		// in the database, its folder renamed after that number, and the summary is confirmed.
+		[Fact]
+		public void ConfirmingTheSummaryRegistersAndSavesTheOrder()
+		{
+			string data = Path.Combine(Path.GetTempPath(), "wsdata" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(data);
+			foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebServicesData")))
+				File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
+			int port;
+			Process services = StartServer("WebServicesServer.exe", " --data=\"" + data + "\"", out port);
+			try
+			{
+				using (WorkFlowHarness h = new WorkFlowHarness())
+				{
+					h.Get<WSconfig>("oWSconfig").OrderServicesUrl = "http://127.0.0.1:" + port + "/OrderServices.asmx";
+					h.Set("bInternet", true);
+					Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8) };
+					order.PaymentMethod = new PaymentMethod { PaymentType = PaymentMethod.enumPaymentMethod.Delegacion };
+					SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
+					string oldFolder = order.IOFPath;
+					// as the cart's Next leaves it: the order in the cart and on the summary
+					h.Set("myOrder", order);
+					h.Get<iDeskCartControlerNew>("oCartControl").Order = order;
+					iDeskSummaryControlerNew summary = h.Get<iDeskSummaryControlerNew>("oSummaryControl");
+					summary.Order = order;
+					h.Get<Form>("myForm").Show();
+					// the customer presses Confirm on the summary window once
+					bool confirmed = false;
+					h.AnswerAlso = form =>
+					{
+						if (!confirmed && form.Text == h.Literal("SummaryTitle"))
+						{
+							confirmed = true;
+							// pressed from the window's own message loop, as a click comes
+							Timer press = new Timer { Interval = 10 };
+							press.Tick += delegate
+							{
+								press.Dispose();
+								((Button)form.Controls[0].GetType().GetField("btnNext").GetValue(form.Controls[0])).PerformClick();
+							};
+							press.Start();
+						}
+						return false;
+					};
+
+					Assert.Equal(DialogResult.OK, summary.ShowPopup());
+
+					Order saved = h.Get<Order>("myOrder");
+					h.Leftovers.Add(saved.IOFPath);
+					Assert.Empty(h.Dialogs);
+					Assert.StartsWith("1-", saved.DealerOrderNumber);
+					Order stored = h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(saved.DealerOrderNumber);
+					Assert.Equal("REGISTERED", stored.StatusMessage);
+					Assert.Equal(7, stored.StatusID);
+					Assert.False(Directory.Exists(oldFolder));
+					Assert.True(File.Exists(Path.Combine(iDeskConstants.GetSendFolderPath(), saved.DealerOrderNumber, "photo0.jpg")));
+					Assert.Contains(saved.DealerOrderNumber, File.ReadAllText(Path.Combine(data, "Orders.xml")));
+				}
+			}
+			finally
+			{
+				services.Kill();
+				services.WaitForExit();
+				Directory.Delete(data, true);
 			}
 		}
 	}

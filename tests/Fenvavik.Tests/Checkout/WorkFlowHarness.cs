@@ -27,6 +27,8 @@ namespace Fenvavik.Tests.Checkout
 
 		public readonly WorkFlowNew Flow = new WorkFlowNew();
 		public readonly List<string> Dialogs = new List<string>();
+		/// <summary>Folders the test leaves in the program's data, removed at the end.</summary>
+		public readonly List<string> Leftovers = new List<string>();
 		public DialogResult Answer = DialogResult.OK;
 		/// <summary>Other windows answered as well (a folder dialog, the burner's).</summary>
 		public Func<Form, bool> AnswerAlso = form => false;
@@ -85,7 +87,8 @@ namespace Fenvavik.Tests.Checkout
 			}
 			catch (TargetInvocationException e)
 			{
-				throw e.InnerException;
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
 			}
 		}
 
@@ -112,6 +115,8 @@ namespace Fenvavik.Tests.Checkout
 		public void Dispose()
 		{
 			answerer.Dispose();
+			foreach (string folder in Leftovers.Where(System.IO.Directory.Exists))
+				System.IO.Directory.Delete(folder, true);
 			marshal.Dispose();
 			// the program's windows go with it (the orders window included)
 			foreach (Form form in Application.OpenForms.Cast<Form>().Except(formsBefore).ToArray())
