@@ -325,5 +325,32 @@ namespace Fenvavik.Tests.Checkout
 				Directory.Delete(data, true);
 			}
 		}
+	
+		// OnFormClosing: with a job in the cart, or an order still to send, the program asks first; the
+		// user's No keeps it open.
+		[Fact]
+		public void ClosingWithACartOrAnOrderToSendAsksAndStaysOpenOnNo()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.Answer = DialogResult.Cancel;
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				h.Set("myOrder", order);
+				System.ComponentModel.CancelEventArgs withCart = new System.ComponentModel.CancelEventArgs();
+
+				h.Call("OnFormClosing", h.Get<Form>("myForm"), withCart);
+
+				h.Set("myOrder", null);
+				h.Get<DBOrderManager>("dbOrderManager").ChangeOrderStatus(order, order.StatusID, "PENDINGTOSEND");
+				System.ComponentModel.CancelEventArgs withOrderToSend = new System.ComponentModel.CancelEventArgs();
+				h.Call("OnFormClosing", h.Get<Form>("myForm"), withOrderToSend);
+				// the order is left sent, for the other tests' database
+				h.Get<DBOrderManager>("dbOrderManager").ChangeOrderStatus(order, "SENDED");
+
+				Assert.True(withCart.Cancel);
+				Assert.True(withOrderToSend.Cancel);
+				Assert.Equal(new[] { "MessageBoxViewNew: " + h.Literal("MSGAskCloseWithCart"), "MessageBoxViewNew: " + h.Literal("MsgClosingPendingOrder") }, h.Dialogs);
+			}
+		}
 	}
 }

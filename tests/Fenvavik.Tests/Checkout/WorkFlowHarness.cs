@@ -36,6 +36,7 @@ namespace Fenvavik.Tests.Checkout
 		readonly Control marshal = new Control();
 		readonly System.Threading.Timer answerer;
 
+		readonly HashSet<Form> answered = new HashSet<Form>();
 		readonly Form[] formsBefore = Application.OpenForms.Cast<Form>().ToArray();
 
 		public WorkFlowHarness()
@@ -49,7 +50,8 @@ namespace Fenvavik.Tests.Checkout
 					.Concat(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && AnswerAlso(f))).Distinct().ToArray())
 				{
 					FieldInfo message = form.GetType().GetField("lblMessage");
-					Dialogs.Add(form.GetType().Name + ": " + (message != null ? ((Label)message.GetValue(form)).Text : form.Text));
+					if (answered.Add(form))
+						Dialogs.Add(form.GetType().Name + ": " + (message != null ? ((Label)message.GetValue(form)).Text : form.Text));
 					form.DialogResult = Answer;
 				}
 			};
