@@ -420,8 +420,15 @@ namespace fenvavik.iDesk
 			{
 				myForm = new iDeskForm();
 				myForm.Text = translator.Literal("FormCaptionText");
+				// las vistas se colocan ya a la medida de la pantalla (Mono ancla sus controles a la
+				// medida que tiene el formulario al añadirlas, y sin gestor de ventanas no maximiza),
+				// medida que Mono no reescala al mostrarlo
+				myForm.AutoScaleMode = AutoScaleMode.None;
+				myForm.StartPosition = FormStartPosition.Manual;
+				myForm.Bounds = Screen.PrimaryScreen.WorkingArea;
 				myForm.WindowState = FormWindowState.Maximized;
-				myForm.Closing += new CancelEventHandler(OnFormClosing);
+				// el cierre que hace Application.Exit al final de CloseApplication no vuelve a preguntar
+				myForm.FormClosing += delegate(object sender, FormClosingEventArgs e) { if (e.CloseReason != CloseReason.ApplicationExitCall) OnFormClosing(sender, e); };
 				myForm.DeviceChanged += new iDeskForm.delegateDeviceChanged(OnFormDeviceChanged);
 				myForm.SizeChanged += new EventHandler(OnFormSizeChanged);
 
@@ -506,6 +513,9 @@ namespace fenvavik.iDesk
 				catalogConfig.LabName = myLaboratory.LaboratoryName;
 				catalogConfig.ListProductID = 1;
 				catalogConfig.IP = oConfig.CatalogFtpAddress;
+				catalogConfig.Port = oConfig.CatalogFTPPort;
+				catalogConfig.Login = oConfig.CatalogFtpUser;
+				catalogConfig.Password = oConfig.CatalogFtpPsw;
 				myCatalog = new fenvavik.Catalog.XmlCatalogManager(catalogConfig, bd, oWSconfig.ProductServicesUrl, oWSconfig.ManagementServicesUrl, oConfig.DealerId, true, iDeskConstants.GetAppDataFolder(), oWSconfig.WSTimeOut, userConfig.UseProxyServer, userConfig.ProxyServerAddress, userConfig.ProxyServerPort, userConfig.ProxyUser, userConfig.ProxyPassword);
 				myCatalog.OnDownloadTemplateEnd += OnDownloadCatalog_DownloadTemplateEnd;
 				oDownloadCatalogForm = new fenvavik.iDeskDownloadCatalog.iDeskDownloadCatalog(myCatalog, myDealer.DealerCompanyName, translator, (fenvavik.iDeskDownloadCatalog.DownloadCatalogAppearance)AppearanceManager.LoadAppearance(appearancePath, typeof(fenvavik.iDeskDownloadCatalog.DownloadCatalogAppearance)), iDeskConstants.GetDownloadCatalogImagesFolderPath(), true);
