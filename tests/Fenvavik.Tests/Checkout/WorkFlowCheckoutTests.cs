@@ -240,6 +240,9 @@ namespace Fenvavik.Tests.Checkout
 				config.FtpPsw = "secreto";
 				config.FTPType = enumFTPType.Passive;
 				Assert.True((bool)h.Call("LoadSendOrderManager"));
+				// orders other runs left waiting in the program's database are not this test's to send
+				foreach (Order waiting in h.Get<DBOrderManager>("dbOrderManager").GetSendOrderList(true, false))
+					h.Get<DBOrderManager>("dbOrderManager").ChangeOrderStatus(waiting, "SENDED");
 				h.Get<iDeskSendOrderManagerController>("oSendOrderManager").StartSendOrder();
 				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
 				iDeskOrderOutputNew screen = OutputScreen(h, order);
