@@ -542,7 +542,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                                                  orderData.Order.DealerOrderNumber,
                                                  this.translator.SelectedLangCode);
                     }
-                    System.Diagnostics.Process.Start(Application.StartupPath + "\\OrderNotifier.exe", orderData.Order.DealerOrderNumber + " " + translator.SelectedLangCode + " " + (int)orderData.Order.PaymentMethod.PaymentType + " " + TPVInfo);
+                    System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "OrderNotifier.exe"), orderData.Order.DealerOrderNumber + " " + translator.SelectedLangCode + " " + (int)orderData.Order.PaymentMethod.PaymentType + " " + TPVInfo);
                 }
             }
             catch
