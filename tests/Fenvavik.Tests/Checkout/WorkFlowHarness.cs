@@ -39,7 +39,8 @@ namespace Fenvavik.Tests.Checkout
 		readonly HashSet<Form> answered = new HashSet<Form>();
 		readonly Form[] formsBefore = Application.OpenForms.Cast<Form>().ToArray();
 
-		public WorkFlowHarness()
+		/// <param name="beforeStep">what a test sets on the flow before an Init step runs (given its name)</param>
+		public WorkFlowHarness(Action<WorkFlowHarness, string> beforeStep = null)
 		{
 			IntPtr handle = marshal.Handle;
 			MethodInvoker answer = delegate
@@ -58,6 +59,8 @@ namespace Fenvavik.Tests.Checkout
 			answerer = new System.Threading.Timer(delegate { marshal.BeginInvoke(answer); }, null, 150, 150);
 			foreach (string step in InitSteps)
 			{
+				if (beforeStep != null)
+					beforeStep(this, step.TrimStart('?'));
 				// as Init: a step marked '?' may answer false and the start goes on
 				object done = Call(step.TrimStart('?'), step == "LoadLanguages" ? new object[] { "en" } : new object[0]);
 				if (false.Equals(done) && step[0] != '?')
