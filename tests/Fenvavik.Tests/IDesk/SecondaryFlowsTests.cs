@@ -292,6 +292,8 @@ namespace Fenvavik.Tests.IDesk
 
 		public void Dispose()
 		{
+			// the start's order sending stops as on closing, so it sends no order of a later test
+			typeof(WorkFlowNew).GetMethod("CloseSendOrder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Workflow, null);
 			WebRequest.DefaultWebProxy = proxy;
 			Environment.SetEnvironmentVariable("http_proxy", httpProxy);
 			File.WriteAllText(wsconfig, shippedWSconfig);
