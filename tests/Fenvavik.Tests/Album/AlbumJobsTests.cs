@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -266,10 +267,10 @@ namespace Fenvavik.Tests.Albums
 			iDeskGiftLocalization localizacion = new iDeskGiftLocalization();
 			localizacion.LanguageFolder = Path.Combine(Data, "Config", "Localization");
 			localizacion.LanguageCode = "en";
-			bool terminado = false;
+			List<iDeskGiftState> estados = new List<iDeskGiftState>();
 			using (iDeskGiftControler regalo = new iDeskGiftControler(apariencia, localizacion))
 			{
-				regalo.StateChanged += delegate (object sender, iDeskGiftStateEventArgs e) { terminado |= e.State == iDeskGiftState.Finished; };
+				regalo.StateChanged += delegate (object sender, iDeskGiftStateEventArgs e) { estados.Add(e.State); };
 				regalo.SetApplicationName("iDesk");
 				regalo.Catalog = new InfoPicture[] { Foto(1, "a.jpg", Color.Red) };
 				regalo.CatalogPath = Carpeta("catalogo");
@@ -285,11 +286,12 @@ namespace Fenvavik.Tests.Albums
 				regalo.MaterialList = new fenvavik.ProductModel.Material.Material[0];
 				regalo.run();
 				Assert.True(Esperar(delegate { return VistaActiva() is VistaEditarGift; }, 20000));
+				Assert.Equal(new[] { iDeskGiftState.Initializing, iDeskGiftState.Composing }, estados.ToArray());
 				PonerFoto(regalo, (VistaEditarGift)VistaActiva());
 
 				regalo.PostAppCommand(IdComando.PREPARAR_PEDIDO);
 
-				Assert.True(Esperar(delegate { return terminado; }, 40000));
+				Assert.True(Esperar(delegate { return estados.Contains(iDeskGiftState.Finished); }, 40000));
 				Assert.Single(regalo.Order.JobList);
 				Assert.Single(Directory.GetFiles(regalo.Order.IOFPath, "*.jpg"));
 			}
@@ -310,10 +312,10 @@ namespace Fenvavik.Tests.Albums
 			iDeskComposerLocalization localizacion = new iDeskComposerLocalization();
 			localizacion.LanguageFolder = Path.Combine(Data, "Config", "Localization");
 			localizacion.LanguageCode = "en";
-			bool terminado = false;
+			List<iDeskComposerState> estados = new List<iDeskComposerState>();
 			using (iDeskComposerControler composicion = new iDeskComposerControler(apariencia, localizacion))
 			{
-				composicion.StateChanged += delegate (object sender, iDeskComposerStateEventArgs e) { terminado |= e.State == iDeskComposerState.Finished; };
+				composicion.StateChanged += delegate (object sender, iDeskComposerStateEventArgs e) { estados.Add(e.State); };
 				composicion.SetApplicationName("iDesk");
 				composicion.Catalog = new InfoPicture[] { Foto(1, "a.jpg", Color.Red) };
 				composicion.CatalogPath = Carpeta("catalogo");
@@ -329,11 +331,12 @@ namespace Fenvavik.Tests.Albums
 				composicion.MaterialList = new fenvavik.ProductModel.Material.Material[0];
 				composicion.run();
 				Assert.True(Esperar(delegate { return VistaActiva() is VistaEditarComposer; }, 20000));
+				Assert.Equal(new[] { iDeskComposerState.Initializing, iDeskComposerState.Composing }, estados.ToArray());
 				PonerFoto(composicion, (VistaEditarComposer)VistaActiva());
 
 				composicion.PostAppCommand(IdComando.PREPARAR_PEDIDO);
 
-				Assert.True(Esperar(delegate { return terminado; }, 40000));
+				Assert.True(Esperar(delegate { return estados.Contains(iDeskComposerState.Finished); }, 40000));
 				Assert.Single(composicion.Order.JobList);
 				Assert.Single(Directory.GetFiles(composicion.Order.IOFPath, "*.jpg"));
 			}
