@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Xml.Linq;
 using Fenvavik.Tests.Services;
 using Fenvavik.Tests.Util;
@@ -30,25 +29,9 @@ namespace Fenvavik.Tests.Catalog
 			products.Elements("Album").First().Add(new XElement("Path", "\\Albums\\A20x20.tpl"));
 			products.Save(Path.Combine(WsData, "Products.xml"));
 
-			int port = MediaManagerServerFixture.FreePort();
+			int port;
+			ws = WebServicesServerFixture.StartServer("WebServicesServer.exe", " --data=\"" + WsData + "\"", out port);
 			Url = "http://127.0.0.1:" + port + "/ProductServices.asmx";
-			ws = Process.Start(new ProcessStartInfo(Path.Combine(bin, "WebServicesServer.exe"), "--port=" + port + " --data=\"" + WsData + "\"")
-				{ UseShellExecute = false, RedirectStandardOutput = true });
-			ws.BeginOutputReadLine();
-			for (int attempt = 0; ; attempt++)
-			{
-				try
-				{
-					using (new TcpClient("127.0.0.1", port))
-						break;
-				}
-				catch (SocketException)
-				{
-					if (attempt > 50)
-						throw;
-					System.Threading.Thread.Sleep(200);
-				}
-			}
 		}
 
 		/// <summary>A file on the FTP server, written with '/' under its root.</summary>

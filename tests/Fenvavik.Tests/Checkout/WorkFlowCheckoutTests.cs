@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using fenvavik.EmbeddedNavigator;
 using fenvavik.iDesk;
@@ -38,27 +37,6 @@ namespace Fenvavik.Tests.Checkout
 			return order;
 		}
 
-		static Process StartServer(string exe, string args, out int port)
-		{
-			port = MediaManagerServerFixture.FreePort();
-			Process server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), "--port=" + port + args)
-				{ UseShellExecute = false, RedirectStandardOutput = true });
-			for (int attempt = 0; ; attempt++)
-			{
-				try
-				{
-					using (new TcpClient("127.0.0.1", port))
-						return server;
-				}
-				catch (SocketException)
-				{
-					if (attempt > 50)
-						throw;
-					System.Threading.Thread.Sleep(200);
-				}
-			}
-		}
-
 		static void WaitFor(Func<bool> done, int times = 200)
 		{
 			for (int i = 0; i < times && !done(); i++)
@@ -74,7 +52,7 @@ namespace Fenvavik.Tests.Checkout
 		public void CardPaymentRefusedByTheGatewayLeavesTheOrderUnpaid()
 		{
 			int port;
-			Process gateway = StartServer("PaymentGateway.exe", "", out port);
+			Process gateway = WebServicesServerFixture.StartServer("PaymentGateway.exe", "", out port);
 			try
 			{
 				using (WorkFlowHarness h = new WorkFlowHarness())
@@ -271,7 +249,7 @@ namespace Fenvavik.Tests.Checkout
 			foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebServicesData")))
 				File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
 			int port;
-			Process services = StartServer("WebServicesServer.exe", " --data=\"" + data + "\"", out port);
+			Process services = WebServicesServerFixture.StartServer("WebServicesServer.exe", " --data=\"" + data + "\"", out port);
 			try
 			{
 				using (WorkFlowHarness h = new WorkFlowHarness())

@@ -22,20 +22,24 @@ namespace Fenvavik.Tests.Services
 			foreach (string file in Directory.GetFiles(Path.Combine(bin, "WebServicesData")))
 				File.Copy(file, Path.Combine(data, Path.GetFileName(file)));
 
-			int port = MediaManagerServerFixture.FreePort();
+			int port;
+			process = StartServer("WebServicesServer.exe", " --data=\"" + data + "\"", out port);
 			Url = "http://127.0.0.1:" + port + "/OrderServices.asmx";
-			process = Process.Start(new ProcessStartInfo(Path.Combine(bin, "WebServicesServer.exe"), "--port=" + port + " --data=\"" + data + "\"")
-			{
-				UseShellExecute = false,
-				RedirectStandardOutput = true,
-			});
-			process.BeginOutputReadLine();
+		}
+
+		/// <summary>A stand-in server of bin/ on a free port, once it takes connections.</summary>
+		public static Process StartServer(string exe, string args, out int port)
+		{
+			port = MediaManagerServerFixture.FreePort();
+			Process server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), "--port=" + port + args)
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			server.BeginOutputReadLine();
 			for (int attempt = 0; ; attempt++)
 			{
 				try
 				{
 					using (new TcpClient("127.0.0.1", port))
-						break;
+						return server;
 				}
 				catch (SocketException)
 				{
