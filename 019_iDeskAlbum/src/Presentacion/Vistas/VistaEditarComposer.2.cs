@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using iDeskAlbum.Operacion;
 
 namespace iDeskAlbum.Presentacion.Vistas {
-  public partial class VistaEditarComposer : VistaEditarBase {
+  public partial class VistaEditarComposer : VistaEditarComposerBase {
 
 
     /// <summary>

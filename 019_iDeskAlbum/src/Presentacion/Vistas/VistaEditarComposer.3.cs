@@ -26,14 +26,14 @@ namespace iDeskAlbum.Presentacion.Vistas
 	/// <summary>
 	/// Vista para editar composer.
 	/// </summary>
-	public partial class VistaEditarComposer : VistaEditarBase
+	public partial class VistaEditarComposer : VistaEditarComposerBase
 	{
 		#region METODOS PRIVADOS
 		
 		/// <summary>
 		/// Enables the comandos.
 		/// </summary>
-		private void HabilitarComandos()
+		protected override void HabilitarComandos()
 		{
 			// The order matters because several command ids are set by more than one method.
 			// HabilitarComandosEfectos runs after HabilitarComandosEncuadre and overwrites

@@ -32,7 +32,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 	using iDeskAlbum.Idiomas;
 	using iDeskAlbum.Operacion;
 
-	public partial class VistaEditarComposer : VistaEditarBase
+	public partial class VistaEditarComposer : VistaEditarComposerBase
 	{
 		private void VistaEditarComposer_SizeChanged(object sender, System.EventArgs e)
 		{

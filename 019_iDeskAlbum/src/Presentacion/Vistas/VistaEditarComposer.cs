@@ -26,49 +26,29 @@ namespace iDeskAlbum.Presentacion.Vistas
     /// <summary>
     /// Vista del composer
     /// </summary>
-    public partial class VistaEditarComposer : VistaEditarBase
+    public partial class VistaEditarComposer : VistaEditarComposerBase
     {
         #region Miembros
 
         private iDeskAlbum.Presentacion.Appearances.AppearanceEditarComposer appearance;
-        private Infragistics.Win.UltraWinToolbars.ComboBoxTool comboCapas;
         private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox1;
-        private Fenvavik.ImageAlbum.Controles.EditorComposicion.CtrlEditorComposicion editorComposicion;
-        private Fenvavik.ImageAlbum.Controles.ListaFotosAlbum.CtrlListaFotosAlbum listaFotos;
-        private Infragistics.Win.Misc.UltraLabel labelPapel;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel8;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel14;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel13;
-        private Infragistics.Win.Misc.UltraLabel labelFotosMaximas;
-        private Infragistics.Win.Misc.UltraLabel labelFotosInsertadas;
-        private Infragistics.Win.Misc.UltraLabel labelFotosMinimas;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel12;
         private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel22;
-        private Infragistics.Win.Misc.UltraLabel labelPrecio;
-        private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox4;
         public System.Windows.Forms.Panel panel11;
         public System.Windows.Forms.Panel panel3;
         public System.Windows.Forms.Panel panel4;
-        private iDeskAlbum.Controles.OrdenarLista.CtrlOrdenarLista ctrlOrdenarLista1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         public System.Windows.Forms.Panel panel8;
-        private Infragistics.Win.Misc.UltraLabel labelAlbum2;
-        private iDeskAlbum.Presentacion.Formularios.FormEditorTexto editorTexto;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl4;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl5;
-        private Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum.CtrlListaPlantillasAlbum listaDiseños;
-        private Fenvavik.ImageAlbum.Controles.ListaCliparts.CtrlListaCliparts listaCliparts;
         private Fenvavik.ImageAlbum.Controles.ListaTexturas.CtrlListaTexturas listaFondos;
         private iDeskAlbum.Presentacion.Controles.PaletaColor.CtrlBotonPaletaColor botonPaletaColor;
         private Infragistics.Win.Misc.UltraButton buttonAddFiles;
         private Infragistics.Win.Misc.UltraButton btnAddCliparts;
         private Infragistics.Win.Misc.UltraButton btnAddBackgrounds;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl tcPaletaMaterial;
         public fenvavik.CommonControls.ImxSplitter splitRightPanel;
         public System.Windows.Forms.Panel panel12;
         public System.Windows.Forms.Panel pnlMaterialBorderBottom;
@@ -77,7 +57,6 @@ namespace iDeskAlbum.Presentacion.Vistas
         private Infragistics.Win.UltraWinEditors.UltraPictureBox pbZoomMenos;
         public System.Windows.Forms.Panel panel6;
         public System.Windows.Forms.Panel panel5;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor comboCliparts;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor comboFondos;
         public System.Windows.Forms.Panel panel7;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor comboDiseños;
@@ -86,16 +65,10 @@ namespace iDeskAlbum.Presentacion.Vistas
         private Infragistics.Win.UltraWinEditors.UltraPictureBox pbZoomLayoutMenos;
         public System.Windows.Forms.Panel panel9;
         
-        /// <summary>
-        /// Holds the sort rule for the photo list; it is created once per view and kept for the
-        /// life of the screen.
-        /// </summary>
-        protected ComparadorFotosLista comparadorFotos = new ComparadorFotosLista();
         private ModeloIDeskComposer modIDESK = null;
         private bool canUserAddBackgrounds = false;
         private bool canUserAddCliparts = false;
         private bool canDonwloadMaterial = false;
-        private Material[] materialList = null;
 
         /// <summary>
         /// These limits are in pixels per side, 1000 by 1000 for both backgrounds and clipart. They

@@ -4,7 +4,7 @@ using Infragistics.Win.UltraWinToolbars;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {
-    public partial class VistaEditarGift : VistaEditarBase
+    public partial class VistaEditarGift : VistaEditarComposerBase
     {
         /// <summary>
         /// Binds each command id to this view and hooks a handler to its AlEfectuarComando event.

@@ -34,7 +34,7 @@ namespace iDeskAlbum.Presentacion.Vistas
     /// <summary>
 	/// Vista de edición de compaginaciones de álbum.
 	/// </summary>
-	public partial class VistaEditarGift : VistaEditarBase
+	public partial class VistaEditarGift : VistaEditarComposerBase
 	{
 
         #region --- Métodos privados ---
@@ -42,7 +42,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// <summary>
         /// Habilita las opciones del menú.
         /// </summary>
-		private void HabilitarComandos()
+		protected override void HabilitarComandos()
 		{
 			// The four groups run in this order because HabilitarComandosEfectos sets
 			// AJUSTAR_AUTO, QUITAR_AJUSTE_AUTO, RED_EYES and the effect and opacity commands again

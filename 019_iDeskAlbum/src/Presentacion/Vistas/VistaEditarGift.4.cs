@@ -44,7 +44,7 @@ namespace iDeskAlbum.Presentacion.Vistas
     /// <summary>
     /// Resumen de descripción de VistaEditarGift.
     /// </summary>
-    public partial class VistaEditarGift : VistaEditarBase
+    public partial class VistaEditarGift : VistaEditarComposerBase
     {
         #region Eventos dispartados por los botones
 

@@ -35,46 +35,23 @@ using iDeskAlbum.Operacion;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {
-    public partial class VistaEditarGift : VistaEditarBase
+    public partial class VistaEditarGift : VistaEditarComposerBase
     {
         #region Campos privados
         private iDeskAlbum.Presentacion.Appearances.AppearanceEditarGift appearance;
-
-        protected ComparadorFotosLista comparadorFotos = new ComparadorFotosLista();
-        private Infragistics.Win.UltraWinToolbars.ComboBoxTool comboCapas;
         public fenvavik.CommonControls.ImxSplitter splitRightPanel;
         private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox1;
-        private Fenvavik.ImageAlbum.Controles.EditorComposicion.CtrlEditorComposicion editorComposicion;
-        private Fenvavik.ImageAlbum.Controles.ListaFotosAlbum.CtrlListaFotosAlbum listaFotos;
         private Infragistics.Win.UltraWinTabControl.UltraTabSharedControlsPage ultraTabSharedControlsPage1;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl1;
-        private System.Windows.Forms.OpenFileDialog openFileDialog1;
         private Infragistics.Win.Misc.UltraGroupBox ultraGroupBox4;
         public System.Windows.Forms.Panel panel3;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel22;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel12;
-        private Infragistics.Win.Misc.UltraLabel labelFotosMinimas;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel14;
-        private Infragistics.Win.Misc.UltraLabel labelFotosMaximas;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel13;
-        private Infragistics.Win.Misc.UltraLabel labelFotosInsertadas;
-        private Infragistics.Win.Misc.UltraLabel ultraLabel8;
-        private Infragistics.Win.Misc.UltraLabel labelPapel;
-        private iDeskAlbum.Controles.OrdenarLista.CtrlOrdenarLista ctrlOrdenarLista1;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel2;
         public System.Windows.Forms.Panel panel5;
         public System.Windows.Forms.Panel panel7;
-        private Infragistics.Win.Misc.UltraLabel labelAlbum2;
-        private Infragistics.Win.Misc.UltraLabel labelPrecio;
-        private iDeskAlbum.Presentacion.Formularios.FormEditorTexto editorTexto;
-        private Infragistics.Win.UltraWinTabControl.UltraTabControl tcPaletaMaterial;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl3;
         private Infragistics.Win.UltraWinTabControl.UltraTabPageControl ultraTabPageControl4;
-        private Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum.CtrlListaPlantillasAlbum listaDiseños;
-        private Fenvavik.ImageAlbum.Controles.ListaCliparts.CtrlListaCliparts listaCliparts;
         private Infragistics.Win.Misc.UltraButton buttonAddFiles;
-        private Infragistics.Win.UltraWinEditors.UltraComboEditor comboCliparts;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor comboDiseños;
         private Infragistics.Win.Misc.UltraButton btnAddCliparts;
         public fenvavik.CommonControls.ImxTracker trackImageSize;
@@ -91,7 +68,6 @@ namespace iDeskAlbum.Presentacion.Vistas
         private Fenvavik.ImageAlbum.Controles.ListaPlantillasAlbum.CtrlListaPlantillasAlbum ctrlListaPlantillasAlbum1;
 
         private iDeskAlbum.Operacion.ModeloIDeskGift modIDESK;
-        private fenvavik.ProductModel.Material.Material[] materialList;
 
         /// <summary>
         /// Both permissions start off and stay off unless they are switched on elsewhere.

@@ -20,14 +20,14 @@ using WiewInterfaces;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {
-    public partial class VistaEditarComposer : VistaEditarBase
+    public abstract partial class VistaEditarComposerBase : VistaEditarBase
     {
         /// <summary>
         /// Comandos de visualización
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void VER(object sender, EventArgs e)
+        protected void VER(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -74,7 +74,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void AJUSTAR_AVANZADO(object sender, EventArgs e)
+        protected void AJUSTAR_AVANZADO(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -113,7 +113,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void AJUSTAR_AUTO(object sender, EventArgs e)
+        protected void AJUSTAR_AUTO(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -135,7 +135,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             HabilitarComandos();
         }
 
-        private void PERFECT_COLOR(object sender, System.EventArgs e)
+        protected void PERFECT_COLOR(object sender, System.EventArgs e)
         {
             if (!EsVisible)
                 return;
@@ -153,7 +153,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             HabilitarComandos();
         }
 
-        private void RED_EYES_ISYS(object sender, EventArgs e)
+        protected void RED_EYES_ISYS(object sender, EventArgs e)
         {
             if (!EsVisible)
                 return;
@@ -171,7 +171,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             HabilitarComandos();
         }
 
-        private void QUITAR_AJUSTE_AUTO(object sender, EventArgs e)
+        protected void QUITAR_AJUSTE_AUTO(object sender, EventArgs e)
         {
             if (!EsVisible)
                 return;
@@ -184,7 +184,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 
             // Removal must use the same correction routine that applied it, chosen by the
             // AdvancedColor setting; using the other routine would not undo the adjustment.
-            if (modIDESK.DeskController.AdvancedColor)
+            if (AdvancedColor)
                 AutoAjusteColorPerfect(editorComposicion, editorComposicion.EsMarcoPapelSeleccionado, false);
             else
                 AutoAjusteColor(editorComposicion, editorComposicion.EsMarcoPapelSeleccionado, false);
@@ -199,7 +199,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void INTERCAMBIAR(object sender, EventArgs e)
+        protected void INTERCAMBIAR(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -244,7 +244,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void INSERTAR(object sender, EventArgs e)
+        protected void INSERTAR(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -278,7 +278,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ELIMINAR(object sender, EventArgs e)
+        protected void ELIMINAR(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -330,7 +330,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void QUITAR(object sender, EventArgs e)
+        protected void QUITAR(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -355,7 +355,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ASIGNAR_FOTO(object sender, EventArgs e)
+        protected void ASIGNAR_FOTO(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -389,7 +389,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void AGREGAR_MARCO_FOTO(object sender, EventArgs e)
+        protected void AGREGAR_MARCO_FOTO(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -409,7 +409,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void AGREGAR_MARCO_TEXTO(object sender, EventArgs e)
+        protected void AGREGAR_MARCO_TEXTO(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -432,7 +432,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void RED_EYES(object sender, EventArgs e)
+        protected void RED_EYES(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -459,7 +459,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void AGREGAR_ARCHIVOS(object sender, EventArgs e)
+        protected void AGREGAR_ARCHIVOS(object sender, EventArgs e)
         {
             if (false == EsVisible)
                 return;
@@ -485,7 +485,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             catalogoFotos.AgregarArchivos(openFileDialog1.FileNames);
         }
 
-        private void VARIANTES_ALBUM(object sender, EventArgs e)
+        protected void VARIANTES_ALBUM(object sender, EventArgs e)
         {
             if (!EsVisible)
                 return;
@@ -506,7 +506,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         }
 
         #region Gestion de Eventos de Catálogo
-        private void CatalogoImagenes_AlAgregarImagen(object sender, AgregarImagenEventArgs e)
+        protected void CatalogoImagenes_AlAgregarImagen(object sender, AgregarImagenEventArgs e)
         {
             // Catalogue events can arrive from a worker thread; the handler re-enters itself
             // through Invoke so the rest of the body only runs on the UI thread.
@@ -518,7 +518,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             }
         }
 
-        private void CatalogoImagenes_AlDescargarImagen(object sender, DescargaImagenEventArgs e)
+        protected void CatalogoImagenes_AlDescargarImagen(object sender, DescargaImagenEventArgs e)
         {
             // Same marshalling as for added images: the handler calls itself again on the UI
             // thread and returns, so the repaint below only happens on that thread.
@@ -537,7 +537,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             }
         }
 
-        private void CatalogarImagenes_Finalizada(object sender, TareaEventArgs e)
+        protected void CatalogarImagenes_Finalizada(object sender, TareaEventArgs e)
         {
             // When raised off the UI thread, the handler is re-invoked on it; loading the photo
             // list only happens inside the UI-thread branch.
@@ -563,7 +563,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         #endregion
 
         #region Gestion de eventos del editor de composicion
-        private void editorComposicion_AlModificarDiseño(object sender, EventArgs e)
+        protected void editorComposicion_AlModificarDiseño(object sender, EventArgs e)
         {
             // Layout changes reported during a drag are skipped so statistics, repaint and command
             // state are recomputed once the drag ends, not on every move.
@@ -579,7 +579,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             HabilitarComandos();
         }
 
-        private void editorComposicion_AlModificarSeleccion(object sender, EventArgs e)
+        protected void editorComposicion_AlModificarSeleccion(object sender, EventArgs e)
         {
             // The three selection kinds are exclusive here: paper and text selections clear the
             // selected photo frame, and only a text frame shows the keyboard panel.
@@ -611,7 +611,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void ctrlOrdenarLista1_SortList(object sender, iDeskAlbum.Controles.OrdenarLista.SortListEventArgs e)
+        protected void ctrlOrdenarLista1_SortList(object sender, iDeskAlbum.Controles.OrdenarLista.SortListEventArgs e)
         {
 
             // Any failure while reading the sort type or sorting is swallowed, so the list keeps
@@ -627,7 +627,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             }
         }
 
-        private void ultraButton_Click(object sender, EventArgs e)
+        protected void ultraButton_Click(object sender, EventArgs e)
         {
             // The command is deferred rather than run inline, so it executes after the click
             // handler returns.
@@ -635,7 +635,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         }
 
         #region Gestión de eventos de Lista de Fotos
-        private void listaFotos_DobleClickFoto(object sender, ListaFotosDobleClickFotoEventArgs e)
+        protected void listaFotos_DobleClickFoto(object sender, ListaFotosDobleClickFotoEventArgs e)
         {
             // Colocar la foto en el editor
             Comandos.DiferirComando(IdComando.ASIGNAR_FOTO);
@@ -643,7 +643,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         #endregion
 
         #region Gestión de eventos de la Barra de Herramientas
-        private void comboCapas_ToolValueChanged(object sender, ToolEventArgs e)
+        protected void comboCapas_ToolValueChanged(object sender, ToolEventArgs e)
         {
             // Value changes raised while the combo is being filled are ignored so loading data
             // does not switch layers.
@@ -671,7 +671,7 @@ namespace iDeskAlbum.Presentacion.Vistas
         }
         #endregion
 
-        private void buttonAddFiles_Click(object sender, EventArgs e)
+        protected void buttonAddFiles_Click(object sender, EventArgs e)
         {
             Comandos.DiferirComando(IdComando.AGREGAR_ARCHIVOS);
         }
