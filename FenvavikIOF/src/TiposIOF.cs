@@ -4,18 +4,17 @@ namespace Fenvavik.IOF
 {
 	/// <summary>
 	/// Kind of product of a job in the order file. The names of one value are the spellings the
-	/// callers use for it.
+	/// callers use for it: an album is closed-page work, a composition open-page work, a gift a
+	/// single piece (the editors' flow asks by those names). Listed so that the name in the
+	/// middle of each value, the one ToString gives on Mono, is the one the spool name carries.
 	/// </summary>
 	public enum WorkTypeIOF
 	{
 		WTIOF_UNDEFINED = 0,
-		ALBUM = 1, WTIOF_ALBUM = 1,
-		COMPOSITION = 2, ImageAlbum = 2,
-		GIFT = 3, Gift = 3,
-		FACTURA = 4,
-		MONTAJE_PIEZA = 5,
-		PAGINA_ABIERTA = 6,
-		PAGINA_CERRADA = 7
+		WTIOF_ALBUM = 1, ALBUM = 1, PAGINA_CERRADA = 1,
+		ImageAlbum = 2, COMPOSITION = 2, PAGINA_ABIERTA = 2,
+		Gift = 3, GIFT = 3, MONTAJE_PIEZA = 3,
+		FACTURA = 4
 	}
 
 	/// <summary>

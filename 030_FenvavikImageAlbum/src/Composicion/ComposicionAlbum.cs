@@ -155,6 +155,9 @@ namespace Fenvavik.ImageAlbum.Composicion
 			set { mediaFotosPorHoja = value; }
 		}
 
+		/// <summary>Diseño que el usuario ha elegido de un producto multiplantilla (null: el primero del álbum).</summary>
+		public PlantillaAlbum PlantillaElegida { get; set; }
+
 		/// <summary>Rango de hojas que el usuario ha elegido para el producto.</summary>
 		public RangoHojas RangoHojasSeleccionado
 		{

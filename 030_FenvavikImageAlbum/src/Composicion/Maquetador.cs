@@ -46,7 +46,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 	}
 
 	/// <summary>
-	/// Maquetado de una composición de una sola hoja: la primera plantilla del álbum.
+	/// Maquetado de una composición de una sola hoja: la plantilla elegida, o la primera del álbum.
 	/// </summary>
 	public class MaquetadorCOMPOSITION : Maquetador
 	{
@@ -58,7 +58,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 		{
 			if (album.Plantillas.Cuenta > 0)
 			{
-				composicion.AgregarHoja(album.Plantillas[0]);
+				composicion.AgregarHoja(composicion.PlantillaElegida ?? album.Plantillas[0]);
 			}
 		}
 	}

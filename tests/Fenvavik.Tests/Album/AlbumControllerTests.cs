@@ -161,10 +161,19 @@ namespace Fenvavik.Tests.Albums
 			return null;
 		}
 
+		/// <summary>The album in the editor; a new one composed by hand (the customer's Manual on the compose view).</summary>
 		private iDeskAlbum.Presentacion.Vistas.VistaEditarAlbum EsperarEditor()
 		{
+			Assert.True(Esperar(delegate { return VistaActiva() is iDeskAlbum.Presentacion.Vistas.VistaComponerAlbum || VistaActiva() is iDeskAlbum.Presentacion.Vistas.VistaEditarAlbum; }, 20000));
+			if (VistaActiva() is iDeskAlbum.Presentacion.Vistas.VistaComponerAlbum)
+				Boton(VistaActiva(), "botonManual").PerformClick();
 			Assert.True(Esperar(delegate { return VistaActiva() is iDeskAlbum.Presentacion.Vistas.VistaEditarAlbum; }, 20000));
 			return (iDeskAlbum.Presentacion.Vistas.VistaEditarAlbum)VistaActiva();
+		}
+
+		private static Button Boton(Control vista, string nombre)
+		{
+			return (Button)vista.Controls.Find(nombre, true)[0];
 		}
 
 		[Fact]

@@ -253,11 +253,9 @@ namespace Fenvavik.Tests.Albums
 			Assert.True(Esperar(delegate { return marco.TieneImagen; }, 5000));
 		}
 
-		[Fact]
-		public void APreparedGiftHasItsPhotoInTheOrderFolder()
+		/// <summary>The gift editor started as iDesk starts it (WorkFlowNew.7 LoadGift, WorkFlowNew.11) with the template at plantilla.</summary>
+		private iDeskGiftControler IniciarRegalo(string plantilla, List<iDeskGiftState> estados)
 		{
-			AlbumDePrueba prueba = new AlbumDePrueba();
-			File.WriteAllText(prueba.UbicacionPlantilla, PlantillaUnaHoja);
 			iDeskGiftAppearance apariencia = new iDeskGiftAppearance();
 			apariencia.CodecsFolder = Carpeta("Codecs");
 			apariencia.MaterialFolder = Carpeta("Material");
@@ -267,24 +265,33 @@ namespace Fenvavik.Tests.Albums
 			iDeskGiftLocalization localizacion = new iDeskGiftLocalization();
 			localizacion.LanguageFolder = Path.Combine(Data, "Config", "Localization");
 			localizacion.LanguageCode = "en";
+			iDeskGiftControler regalo = new iDeskGiftControler(apariencia, localizacion);
+			regalo.StateChanged += delegate (object sender, iDeskGiftStateEventArgs e) { estados.Add(e.State); };
+			regalo.SetApplicationName("iDesk");
+			regalo.Catalog = new InfoPicture[] { Foto(1, "a.jpg", Color.Red) };
+			regalo.CatalogPath = Carpeta("catalogo");
+			regalo.WorkPath = Carpeta("trabajo");
+			regalo.SavePath = Carpeta("guardado");
+			regalo.LoadPath = "";
+			regalo.CryptWord = "";
+			regalo.PriceList = new fenvavik.ProductModel.Price[0];
+			regalo.Order = Pedido();
+			fenvavik.ProductModel.Products.Gift producto = new fenvavik.ProductModel.Products.Gift();
+			producto.Path = plantilla;
+			regalo.Gift = producto;
+			regalo.MaterialList = new fenvavik.ProductModel.Material.Material[0];
+			regalo.run();
+			return regalo;
+		}
+
+		[Fact]
+		public void APreparedGiftHasItsPhotoInTheOrderFolder()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			File.WriteAllText(prueba.UbicacionPlantilla, PlantillaUnaHoja);
 			List<iDeskGiftState> estados = new List<iDeskGiftState>();
-			using (iDeskGiftControler regalo = new iDeskGiftControler(apariencia, localizacion))
+			using (iDeskGiftControler regalo = IniciarRegalo(prueba.UbicacionPlantilla, estados))
 			{
-				regalo.StateChanged += delegate (object sender, iDeskGiftStateEventArgs e) { estados.Add(e.State); };
-				regalo.SetApplicationName("iDesk");
-				regalo.Catalog = new InfoPicture[] { Foto(1, "a.jpg", Color.Red) };
-				regalo.CatalogPath = Carpeta("catalogo");
-				regalo.WorkPath = Carpeta("trabajo");
-				regalo.SavePath = Carpeta("guardado");
-				regalo.LoadPath = "";
-				regalo.CryptWord = "";
-				regalo.PriceList = new fenvavik.ProductModel.Price[0];
-				regalo.Order = Pedido();
-				fenvavik.ProductModel.Products.Gift producto = new fenvavik.ProductModel.Products.Gift();
-				producto.Path = prueba.UbicacionPlantilla;
-				regalo.Gift = producto;
-				regalo.MaterialList = new fenvavik.ProductModel.Material.Material[0];
-				regalo.run();
 				Assert.True(Esperar(delegate { return VistaActiva() is VistaEditarGift; }, 20000));
 				Assert.Equal(new[] { iDeskGiftState.Initializing, iDeskGiftState.Composing }, estados.ToArray());
 				PonerFoto(regalo, (VistaEditarGift)VistaActiva());

@@ -9,7 +9,8 @@ namespace iDeskAlbum.Presentacion.Vistas
 {
 	/// <summary>
 	/// Design of a multi-template product (open page or single piece): the album's visible
-	/// normal templates; Continue goes on to the sheet range with the one chosen.
+	/// normal templates; Continue goes on to the sheet range with the one chosen, which the
+	/// composition's single sheet takes.
 	/// </summary>
 	public class VistaElegirPlantilla : Vista
 	{
@@ -70,6 +71,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			if (!EsVisible || PlantillaSeleccionada == null)
 				return;
 			Traza.RegistrarSucesoF(Fenvavik.Util.Traza.AmbitoTraza.Presentacion, "Template chosen [{0}]", PlantillaSeleccionada);
+			ObtenerComposicion().PlantillaElegida = PlantillaSeleccionada;
 			Comandos.DiferirComando(IdComando.ELEGIR_RANGO_HOJAS);
 		}
 

@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.Tests.Engine;
+using iDeskAlbum.Operacion;
+using iDeskAlbum.Presentacion.Vistas;
+using PhotoProducts.Albums;
+using Xunit;
+
+namespace Fenvavik.Tests.Albums
+{
+	/// <summary>
+	/// The steps before the editor, as iDesk's album product takes them (see AlbumControllerTests.Iniciar):
+	/// sheet range, first month, the wizard and the automatic composition; and a gift's template.
+	/// </summary>
+	public sealed partial class AlbumControllerTests
+	{
+		private static void Pulsar(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
+		private static T EsperarVista<T>() where T : Control
+		{
+			Assert.True(Esperar(delegate { return VistaActiva() is T; }, 20000), typeof(T).Name + " expected, " + VistaActiva() + " shown");
+			return (T)(Control)VistaActiva();
+		}
+
+		[Fact]
+		public void ACalendarAlbumGoesThroughSheetRangeFirstMonthAndWizardAndIsFilledAutomatically()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			File.WriteAllText(prueba.UbicacionPlantilla, AlbumDePrueba.Plantilla.Replace("AltoPapel=\"100\">",
+				"AltoPapel=\"100\" TipoPlantilla=\"OneImagePepeGrils\"><RangoHojas Minimo=\"1\" Maximo=\"2\" Predeterminado=\"1\" /><RangoHojas Minimo=\"3\" Maximo=\"10\" />"));
+			Iniciar(prueba.UbicacionPlantilla, "", delegate (iDeskAlbumAppearance apariencia, fenvavik.ProductModel.Products.Album album)
+			{
+				album.MinimoFotosPorHoja = 1;
+				album.MaximoFotosPorHoja = 2;
+				album.MediaFotosPorHoja = 2;
+			});
+
+			// the customer takes the larger album of the two the product offers
+			VistaElegirRangoHojas rangos = EsperarVista<VistaElegirRangoHojas>();
+			Control opciones = Buscar<Infragistics.Win.UltraWinEditors.UltraOptionSet>(rangos);
+			Assert.Equal(2, opciones.Controls.Count);
+			((RadioButton)opciones.Controls[1]).PerformClick();
+			controlador.PostAppCommand(IdComando.RIGHT_BUTTON);
+
+			// December, the first month of the calendar
+			VistaElegirFechas fechas = EsperarVista<VistaElegirFechas>();
+			Pulsar(fechas.Controls.Find("uGMonth12", true)[0]);
+			Assert.Equal(new DateTime(DateTime.Today.Year, 12, 1), fechas.FechaInicio);
+			controlador.PostAppCommand(IdComando.RIGHT_BUTTON);
+
+			// the wizard takes the photos in date order
+			EsperarVista<VistaAlbumWizard>();
+			controlador.PostAppCommand(IdComando.RIGHT_BUTTON);
+
+			VistaEditarAlbum editor = EsperarVista<VistaEditarAlbum>();
+			ComposicionAlbum composicion = editor.ObtenerComposicion();
+			Assert.Equal(3, composicion.RangoHojasSeleccionado.HojasMinimo);
+			Assert.Equal(new[] { iDeskAlbumState.Initializing, iDeskAlbumState.Composing }, estados.ToArray());
+			// the wizard's layout: the cover left empty, the four photos two a sheet in date order
+			Assert.Equal(3, composicion.Hojas.Cuenta);
+			Assert.False(composicion.Hojas[0].MarcosFoto[0].TieneImagen);
+			string[] fotos = new string[4];
+			for (int i = 0; i < 4; i++)
+			{
+				Assert.Equal("doble", composicion.Hojas[1 + i / 2].Plantilla.Clave);
+				fotos[i] = Path.GetFileName(composicion.Hojas[1 + i / 2].MarcosFoto[i % 2].ClaveImagen);
+			}
+			Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg", "d.jpg" }, fotos);
+			prueba.Dispose();
+		}
+
+		[Fact]
+		public void AGiftOfSeveralDesignsIsMadeWithTheOneTheCustomerChooses()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			File.WriteAllText(prueba.UbicacionPlantilla, PlantillaUnaHoja.Replace("</Album>",
+				"<Plantilla Clave=\"corazones\" Papel=\"#FFFF0000\"><Capa Clave=\"Fotos\"><MarcoFoto Clave=\"f1\" Caja=\"50;10;100;80\" /></Capa></Plantilla></Album>"));
+			List<iDeskGiftState> estados = new List<iDeskGiftState>();
+			using (iDeskGiftControler regalo = IniciarRegalo(prueba.UbicacionPlantilla, estados))
+			{
+				ListBox disenos = Buscar<ListBox>(EsperarVista<VistaElegirPlantilla>());
+				Assert.Equal(2, disenos.Items.Count);
+				disenos.SelectedIndex = 1;
+				regalo.PostAppCommand(IdComando.RIGHT_BUTTON);
+
+				VistaEditarGift editor = EsperarVista<VistaEditarGift>();
+				Assert.Equal(1, editor.ObtenerComposicion().Hojas.Cuenta);
+				Assert.Equal("corazones", editor.ObtenerComposicion().Hojas[0].Plantilla.Clave);
+			}
+			prueba.Dispose();
+		}
+	}
+}
