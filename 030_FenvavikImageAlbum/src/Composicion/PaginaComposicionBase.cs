@@ -466,6 +466,15 @@ namespace Fenvavik.ImageAlbum.Composicion
 			hojas.Remove(hoja);
 		}
 
+		/// <summary>Las dos hojas cambian de lugar.</summary>
+		public void Intercambiar(PaginaComposicionBase hoja1, PaginaComposicionBase hoja2)
+		{
+			int indice1 = hojas.IndexOf(hoja1);
+			int indice2 = hojas.IndexOf(hoja2);
+			hojas[indice1] = hoja2;
+			hojas[indice2] = hoja1;
+		}
+
 		public bool EsVacio
 		{
 			get { return hojas.Count == 0; }

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Controles.EditorComposicion;
 using Fenvavik.Tests.Engine;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Vistas;
@@ -94,6 +96,65 @@ namespace Fenvavik.Tests.Albums
 				Assert.Equal(1, editor.ObtenerComposicion().Hojas.Cuenta);
 				Assert.Equal("corazones", editor.ObtenerComposicion().Hojas[0].Plantilla.Clave);
 			}
+			prueba.Dispose();
+		}
+
+		/// <summary>The customer opens the tab and the group of the panel that holds the control.</summary>
+		private static void Mostrar(Control control)
+		{
+			for (Control c = control; c != null; c = c.Parent)
+			{
+				if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+				if (c is Infragistics.Win.Misc.UltraExpandableGroupBox) ((Infragistics.Win.Misc.UltraExpandableGroupBox)c).Expanded = true;
+			}
+		}
+
+		/// <summary>The customer double-clicks the first item of a material palette of the editor.</summary>
+		private static void ElegirMaterial(ListView paleta)
+		{
+			Mostrar(paleta);
+			Assert.True(Esperar(delegate { return paleta.Items.Count > 0; }, 5000), paleta.Name + " empty");
+			Esperar(delegate { return false; }, 300);
+			paleta.Items[0].Selected = true;
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(paleta, new object[] { EventArgs.Empty });
+		}
+
+		[Fact]
+		public void SheetsPhotosAndTheMaterialOfTheCatalogueAreEditedInTheAlbumEditor()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			// the product's material: one category of the material folder, with one image
+			string categoria = Carpeta(Path.Combine("Material", "Fondos1"));
+			using (System.Drawing.Bitmap motivo = new System.Drawing.Bitmap(60, 60))
+				motivo.Save(Path.Combine(categoria, "motivo.png"), System.Drawing.Imaging.ImageFormat.Png);
+			CtrlEditorComposicion editor = EditorConFoto(prueba);
+			VistaEditarAlbum vista = (VistaEditarAlbum)VistaActiva();
+			ComposicionAlbum composicion = vista.ObtenerComposicion();
+			MarcoFoto marco = composicion.Hojas[0].MarcosFoto[0];
+
+			// the photo moved within its frame, then a mask put on the frame
+			controlador.PostAppCommand(IdComando.MOVER_E);
+			Assert.True(Esperar(delegate { return marco.Ajuste.Desplazamiento.Width == 2f; }, 5000));
+			ElegirMaterial((ListView)vista.Controls.Find("listaMascaras", true)[0]);
+			Assert.False(marco.ObtenerTema().Mascara.EsVacio);
+
+			// a clipart and, for this sheet only, a background texture
+			ElegirMaterial((ListView)vista.Controls.Find("listaCliparts", true)[0]);
+			Assert.NotEmpty(composicion.Hojas[0].ObtenerDiseño().Figuras.OfType<Clipart>());
+			Contestar<iDeskAlbum.Presentacion.Dialogos.DlgFondo>("botonActual");
+			ElegirMaterial((ListView)vista.Controls.Find("listaFondos", true)[0]);
+			Assert.True(Esperar(delegate { return !string.IsNullOrEmpty(composicion.Hojas[0].ObtenerDiseño().Papel.Interior.TexturaInterior); }, 10000));
+			Assert.True(string.IsNullOrEmpty(composicion.Hojas[1].ObtenerDiseño().Papel.Interior.TexturaInterior));
+
+			// the second sheet moved after the third, from the sheet list
+			PaginaComposicionBase segunda = composicion.Hojas[1];
+			Fenvavik.ImageAlbum.Controles.ListaHojasAlbum.CtrlListaHojasAlbum hojas = Buscar<Fenvavik.ImageAlbum.Controles.ListaHojasAlbum.CtrlListaHojasAlbum>(vista);
+			Mostrar(hojas);
+			hojas.SeleccionarHoja(segunda, true);
+			Assert.True(Esperar(delegate { return editor.ObtenerPaginaSeleccionada() == segunda; }, 5000));
+			controlador.PostAppCommand(IdComando.MOVER_HOJA_ABAJO);
+			Assert.True(Esperar(delegate { return composicion.Hojas[2] == segunda; }, 5000));
+			Assert.Equal("titulo", composicion.Hojas[1].Plantilla.Clave);
 			prueba.Dispose();
 		}
 	}

@@ -217,7 +217,7 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 			}
 		}
 
-		/// <summary>Intercambia en la lista los puestos de dos hojas (que la composición ya ha intercambiado).</summary>
+		/// <summary>Intercambia los puestos de dos hojas en la composición y en la lista.</summary>
 		public void IntercambiarHojas(PaginaComposicionBase hoja1, PaginaComposicionBase hoja2)
 		{
 			ListViewItem item1 = BuscarItem(hoja1);
@@ -228,6 +228,7 @@ namespace Fenvavik.ImageAlbum.Controles.ListaHojasAlbum
 			}
 			item1.Tag = hoja2;
 			item2.Tag = hoja1;
+			hoja1.Composicion.Hojas.Intercambiar(hoja1, hoja2);
 			InvalidarHoja(hoja1);
 			InvalidarHoja(hoja2);
 		}
