@@ -157,5 +157,25 @@ namespace Fenvavik.Tests.Albums
 			Assert.Equal("titulo", composicion.Hojas[1].Plantilla.Clave);
 			prueba.Dispose();
 		}
+
+		[Fact]
+		public void BrightnessSetInTheAdjustmentsViewStaysWithThePhoto()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			CtrlEditorComposicion editor = EditorConFoto(prueba);
+			Fenvavik.ImageAlbum.Catalogacion.Imagenes.ArchivoCatalogoImagenes foto = editor.ObtenerImagenSeleccionada();
+
+			controlador.PostAppCommand(IdComando.AJUSTAR_AVANZADO);
+			VistaAjustes ajustes = EsperarVista<VistaAjustes>();
+			// the customer drags the brightness bar, and the photo in the view follows
+			((TrackBar)ajustes.Controls.Find("trackBrillo", true)[0]).Value = 300;
+			Assert.True(Esperar(delegate { return ajustes.ObtenerModelo().ImagenEdAvanzada.Ajuste.Operaciones.TieneContraste; }, 5000));
+			controlador.PostAppCommand(IdComando.RIGHT_BUTTON);
+
+			EsperarVista<VistaEditarAlbum>();
+			Assert.True(foto.Ajuste.Operaciones.TieneContraste);
+			Assert.Equal(300f, foto.Ajuste.Operaciones.AjusteContraste.Brillo);
+			prueba.Dispose();
+		}
 	}
 }
