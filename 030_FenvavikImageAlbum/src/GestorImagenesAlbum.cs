@@ -102,7 +102,7 @@ namespace Fenvavik.ImageAlbum
 			ArchivoCatalogoImagenes foto = (catalogo == null) ? null : catalogo.ObtenerArchivoPorClave(clave);
 			if (foto != null)
 			{
-				imagen = AplicarVirado(AplicarPluginIsys(imagen, foto.Ajuste.Operaciones), foto.Ajuste.Operaciones);
+				imagen = AplicarVirado(AplicarContraste(AplicarPluginIsys(imagen, foto.Ajuste.Operaciones), foto.Ajuste.Operaciones), foto.Ajuste.Operaciones);
 			}
 			cache[clave] = imagen;
 			return imagen;
@@ -140,6 +140,30 @@ namespace Fenvavik.ImageAlbum
 			{
 				File.Delete(origen);
 				File.Delete(destino);
+			}
+		}
+
+		/// <summary>
+		/// La foto con el contraste, el brillo y la intensidad que piden sus operaciones (los de la
+		/// vista de ajustes), hechos como en las copias; si no los pide, la misma.
+		/// </summary>
+		private static Image AplicarContraste(Image imagen, Fenvavik.Util.Imagenes.Ajustes.OpsAjusteImagen operaciones)
+		{
+			Fenvavik.Util.Imagenes.Ajustes.AjusteContraste ajuste = operaciones.AjusteContraste;
+			if (ajuste == null || !ajuste.RequiereAplicar)
+			{
+				return imagen;
+			}
+			fenvavik.utils.Image.ImageProcessing procesado = new fenvavik.utils.Image.ImageProcessing();
+			using (Leadtools.RasterImage raster = new Leadtools.RasterImage(imagen))
+			{
+				procesado.ChangeContrast((int)ajuste.Contraste, raster);
+				procesado.ChangeBrightness((int)ajuste.Brillo, raster);
+				procesado.SaturateImage((int)ajuste.Intensidad, raster);
+				Image ajustada = raster.ConvertToGdiPlusImage();
+				((Bitmap)ajustada).SetResolution(imagen.HorizontalResolution, imagen.VerticalResolution);
+				imagen.Dispose();
+				return ajustada;
 			}
 		}
 

@@ -172,9 +172,11 @@ namespace Fenvavik.Tests.Albums
 			Assert.True(Esperar(delegate { return ajustes.ObtenerModelo().ImagenEdAvanzada.Ajuste.Operaciones.TieneContraste; }, 5000));
 			controlador.PostAppCommand(IdComando.RIGHT_BUTTON);
 
-			EsperarVista<VistaEditarAlbum>();
-			Assert.True(foto.Ajuste.Operaciones.TieneContraste);
+			VistaEditarAlbum vista = EsperarVista<VistaEditarAlbum>();
 			Assert.Equal(300f, foto.Ajuste.Operaciones.AjusteContraste.Brillo);
+			// the album shows the red photo lighter: 300 of 1000 adds 76 to each channel
+			System.Drawing.Bitmap mostrada = (System.Drawing.Bitmap)vista.ObtenerComposicion().GestorImagenesAlbum.CargarImagen(foto.Clave);
+			Assert.InRange(mostrada.GetPixel(10, 10).G, 66, 86);
 			prueba.Dispose();
 		}
 	}

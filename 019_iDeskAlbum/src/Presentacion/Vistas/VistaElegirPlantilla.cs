@@ -80,6 +80,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			listaPlantillas = new ListBox();
 			SuspendLayout();
 			listaPlantillas.Name = "listaPlantillas";
+			listaPlantillas.DisplayMember = "Clave";
 			listaPlantillas.Anchor = AnchorStyles.None;
 			listaPlantillas.Font = new Font("Arial", 12F);
 			listaPlantillas.Location = new Point(262, 120);
