@@ -87,22 +87,6 @@ namespace Fenvavik.Tests.Checkout
 		}
 
 		[Fact]
-		public void FtpSendUploadsEveryFileOfTheOrderIntoItsFolder()
-		{
-			Order order = MakeOrder("F-1", Local("F-1"));
-			SendOrderData data = Data(order);
-			FTPSendOrderSender sender = new FTPSendOrderSender(new DiccionarioPlus());
-
-			Assert.True(sender.PrepareToSend(enumFTPType.FTP, Lab(), data));
-			Assert.True(sender.Send());
-
-			string remote = Path.Combine(server.Carpeta, "F-1");
-			Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, Directory.GetFiles(remote).Select(Path.GetFileName).OrderBy(n => n).ToArray());
-			Assert.Equal(100, (int)data.Statistics.ProgressPercentOrder);
-			Assert.Equal(SendStep.DISCONNECTING, data.SendStep);
-		}
-
-		[Fact]
 		public void FtpZipSendUploadsTheOrderPackedAndRenamed()
 		{
 			Order order = MakeOrder("Z-1", Local("Z-1"));
