@@ -33,6 +33,11 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
         public event OpenTPVEventHandler OpenTPV;
 
         private DiccionarioPlus translator;
+
+        /// <summary>
+        /// The OrderNotifier processes started after a send; under Mono they run under the runtime's name, not "OrderNotifier".
+        /// </summary>
+        public static readonly ArrayList Notifiers = new ArrayList();
         
         private Laboratory laboratory = null;
 
@@ -542,7 +547,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                                                  orderData.Order.DealerOrderNumber,
                                                  this.translator.SelectedLangCode);
                     }
-                    System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "OrderNotifier.exe"), orderData.Order.DealerOrderNumber + " " + translator.SelectedLangCode + " " + (int)orderData.Order.PaymentMethod.PaymentType + " " + TPVInfo);
+                    Notifiers.Add(System.Diagnostics.Process.Start(Path.Combine(Application.StartupPath, "OrderNotifier.exe"), orderData.Order.DealerOrderNumber + " " + translator.SelectedLangCode + " " + (int)orderData.Order.PaymentMethod.PaymentType + " " + TPVInfo));
                 }
             }
             catch

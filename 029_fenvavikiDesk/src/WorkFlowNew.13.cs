@@ -161,6 +161,10 @@ namespace fenvavik.iDesk
                 TraceLogEnd("CloseApplication", "Kill OrderNotifier ID[{0}]", j.Id);
                 j.Kill();
             }
+            // Under Mono a notifier runs under the runtime's name: the ones the send started are killed by their process.
+            foreach (Process j in SendOrderManager.Notifiers)
+                if (j != null && !j.HasExited && Array.TrueForAll(p, k => k.Id != j.Id))
+                    j.Kill();
         }
 
         private void SaveLanguageConfiguration()
