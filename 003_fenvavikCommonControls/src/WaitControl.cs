@@ -345,8 +345,10 @@ namespace fenvavik.CommonControls
 			else
 			{
 				// by recreating the control's handle we force the forms to update any transparent controls
-				// that recide behind it.
-				this.RecreateHandle();
+				// that recide behind it; once the move is done, as recreating it inside the move's window
+				// message takes away the handle Mono's window code is still moving.
+				if (this.IsHandleCreated)
+					this.BeginInvoke(new MethodInvoker(this.RecreateHandle));
 			}
 		}
 		protected override void OnBackColorChanged(EventArgs e)

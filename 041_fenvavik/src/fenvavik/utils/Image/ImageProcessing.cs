@@ -63,19 +63,22 @@ namespace fenvavik.utils.Image
 			using (EncoderParameters parameters = new EncoderParameters(1))
 			{
 				parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)quality);
-				image.Save(fileName, jpeg, parameters);
+				using (FileStream stream = File.Create(fileName))
+					image.Save(stream, jpeg, parameters);
 			}
 		}
 
 		/// <summary>
-		/// PNG file of the bitmap (the stamps of the catalogues), its folder made when missing.
+		/// PNG file of the bitmap (the stamps of the catalogues), its folder made when missing; written
+		/// through a file stream, so the program's backslash paths reach the file as MONO_IOMAP maps them.
 		/// </summary>
 		public static void SaveBitmapAsPng(Bitmap image, string fileName)
 		{
 			string folder = Path.GetDirectoryName(fileName);
 			if (folder.Length > 0)
 				Directory.CreateDirectory(folder);
-			image.Save(fileName, ImageFormat.Png);
+			using (FileStream stream = File.Create(fileName))
+				image.Save(stream, ImageFormat.Png);
 		}
 
 		/// <summary>
