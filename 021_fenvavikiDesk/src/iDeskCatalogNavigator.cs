@@ -332,8 +332,10 @@ namespace fenvavik.iDesk
 				///Indica si se tiene acceso a internet
 				this.hasInternet = hasinternet;
 				// The selection and details panel are cleared before rebuilding so no product from
-				// the previous catalog stays selected.
+				// the previous catalog stays selected; the folders are read again (a second catalogue
+				// found them all known, left no root and put every product in twice).
 				this.catalogfolder = null;
+				this.foldersRelations.Clear();
 				this.selectedProduct = null;
 				this.pnlProductsRight.Visible = false;
 				this.splitProducts.Collapse();
