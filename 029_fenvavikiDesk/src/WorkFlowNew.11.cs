@@ -345,6 +345,9 @@ namespace fenvavik.iDesk
             // Folder de catalogacion
             oGiftControl.CatalogPath = catalogBaseFolder;
 
+            // Rutas de carga y guardado como en el álbum (vacías: producto nuevo); el editor no las admite nulas
+            oGiftControl.LoadPath = oGiftControl.SavePath = this.pathToLoadAlbum;
+
             // Calidad de color
             oGiftControl.AdvancedColor = bAdvancedColor;
 
@@ -474,6 +477,9 @@ namespace fenvavik.iDesk
 
             // Folder de catalogacion
             oCompControl.CatalogPath = catalogBaseFolder;
+
+            // Rutas de carga y guardado como en el álbum (vacías: producto nuevo); el editor no las admite nulas
+            oCompControl.LoadPath = oCompControl.SavePath = this.pathToLoadAlbum;
 
             // Calidad de color
             oCompControl.AdvancedColor = bAdvancedColor;
