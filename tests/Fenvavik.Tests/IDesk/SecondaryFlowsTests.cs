@@ -215,6 +215,7 @@ namespace Fenvavik.Tests.IDesk
 				Assert.True(Workflow.Init("en"));
 				bd = new AccessDatabase("Data Source=" + Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb"));
 				folder.FolderName = "Albums";
+				folder.FolderIcon = "";
 				folder.LangCode = "EN";
 				new FolderStructControl(bd).insertAccess(ref folder, false);
 				Album.IdCarpeta = folder.IdFolder;

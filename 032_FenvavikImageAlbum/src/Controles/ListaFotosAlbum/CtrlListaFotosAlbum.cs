@@ -189,7 +189,9 @@ namespace Fenvavik.ImageAlbum.Controles.ListaFotosAlbum
 				{
 					try
 					{
-						using (Image imagen = Image.FromFile(archivo.ScreenDisponible ? archivo.UbicacionScreen : archivo.UbicacionOriginal))
+						// leída por un FileStream, para que MONO_IOMAP traduzca las rutas con '\' del catálogo
+						using (Stream fichero = File.OpenRead(archivo.ScreenDisponible ? archivo.UbicacionScreen : archivo.UbicacionOriginal))
+						using (Image imagen = Image.FromStream(fichero))
 						{
 							float escala = Math.Min((float)tamañoMiniaturas.Width / imagen.Width, (float)tamañoMiniaturas.Height / imagen.Height);
 							SizeF dibujo = new SizeF(imagen.Width * escala, imagen.Height * escala);
