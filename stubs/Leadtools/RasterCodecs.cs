@@ -12,7 +12,9 @@ namespace Leadtools.Codecs
 
 		public RasterImage Load(string fileName)
 		{
-			using (Image image = Image.FromFile(fileName))
+			// read through a FileStream, so that MONO_IOMAP maps the '\' of the catalogue's paths
+			using (System.IO.Stream file = System.IO.File.OpenRead(fileName))
+			using (Image image = Image.FromStream(file))
 				return new RasterImage(image);
 		}
 

@@ -306,7 +306,9 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		/// <summary>La imagen original de una foto, cargada en memoria sin bloquear el archivo.</summary>
 		public System.Drawing.Image CargarImagenOriginal(string ubicacion)
 		{
-			using (System.Drawing.Image archivo = System.Drawing.Image.FromFile(ubicacion))
+			// leída por un FileStream, para que MONO_IOMAP traduzca las rutas con '\' del catálogo
+			using (Stream fichero = File.OpenRead(ubicacion))
+			using (System.Drawing.Image archivo = System.Drawing.Image.FromStream(fichero))
 			{
 				return new System.Drawing.Bitmap(archivo);
 			}
