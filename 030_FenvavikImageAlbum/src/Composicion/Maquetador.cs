@@ -46,7 +46,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 	}
 
 	/// <summary>
-	/// Maquetado de una composición de una sola hoja: la plantilla elegida, o la primera del álbum.
+	/// Maquetado de una composición de una sola hoja: la plantilla elegida, o la primera hoja normal
+	/// del álbum (la que se produce; una tapa sola no), o si no hay ninguna la primera del álbum.
 	/// </summary>
 	public class MaquetadorCOMPOSITION : Maquetador
 	{
@@ -56,9 +57,17 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 		public override void Maquetar(CompositorComposicion compositor, Album album, Producto producto, ComposicionAlbum composicion)
 		{
+			PlantillaAlbum plantilla = composicion.PlantillaElegida;
+			foreach (PlantillaAlbum candidata in album.Plantillas)
+			{
+				if (plantilla == null && candidata.EsHojaNormal)
+				{
+					plantilla = candidata;
+				}
+			}
 			if (album.Plantillas.Cuenta > 0)
 			{
-				composicion.AgregarHoja(composicion.PlantillaElegida ?? album.Plantillas[0]);
+				composicion.AgregarHoja(plantilla ?? album.Plantillas[0]);
 			}
 		}
 	}

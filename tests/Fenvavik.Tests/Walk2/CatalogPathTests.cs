@@ -3,7 +3,9 @@ using System.IO;
 using Fenvavik.ImageAlbum;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Composicion;
+using Fenvavik.ImageAlbum.Productos;
 using Fenvavik.Tests.Engine;
+using Fenvavik.Util.Configuracion.Idiomas;
 using Xunit;
 
 namespace Fenvavik.Tests.Walk2
@@ -34,6 +36,25 @@ namespace Fenvavik.Tests.Walk2
 				Assert.Equal(info.Key, composicion.Hojas[0].MarcosFoto[0].ClaveImagen);
 				Assert.NotNull(album.GestorImagenes.CargarImagen(info.Key));
 				Assert.Equal(12, catalogo.ObtenerImagenStamp(info.Key).ObtenerBitmapGdi().Width);
+			}
+		}
+
+		/// <summary>
+		/// A gift or composition is one sheet, and only a normal sheet is produced: a template that
+		/// opens with its cover lays the gift out on its first normal design.
+		/// </summary>
+		[Fact]
+		public void AGiftFromATemplateThatOpensWithACoverIsLaidOutOnItsFirstNormalDesign()
+		{
+			using (AlbumDePrueba prueba = new AlbumDePrueba())
+			{
+				Album album = prueba.AbrirAlbum(prueba.CrearCatalogo());
+				ComposicionAlbum composicion = new ComposicionAlbum(prueba.Traza, album, new Producto("MUG", "Mug"));
+				new CompositorComposicion(prueba.Traza, TraductorNeutro.Traductor, false, 100f)
+					.ComponerComposicion(album, composicion.Producto, composicion, new MaquetadorGIFT(prueba.Traza));
+
+				Assert.Equal(1, composicion.Hojas.Cuenta);
+				Assert.Equal("doble", composicion.Hojas[0].Plantilla.Clave);
 			}
 		}
 	}

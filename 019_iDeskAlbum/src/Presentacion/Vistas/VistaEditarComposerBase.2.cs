@@ -516,6 +516,8 @@ namespace iDeskAlbum.Presentacion.Vistas
                 Invoke(dlgt, new object[] { sender, e });
                 return;
             }
+            // la foto añadida en el editor se muestra en la lista de fotos
+            listaFotos.CargarCatalogo(ObtenerCatalogoImagenes());
         }
 
         protected void CatalogoImagenes_AlDescargarImagen(object sender, DescargaImagenEventArgs e)

@@ -72,7 +72,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 				info.Key = completa;
 				info.IsDownloaded = true;
 				gestorImportacion.LeerInfoImagen(completa, info);
-				Agregar(info).Seleccionado = info.IsUsable;
+				ArchivoCatalogoImagenes archivo = Agregar(info);
+				archivo.Seleccionado = info.IsUsable;
+				// la foto se prepara como las del catálogo: su aviso de descarga pone la miniatura en la lista del editor
+				IniciarDescargaArchivo(archivo);
 				agregados++;
 			}
 			Traza.RegistrarSucesoF(AmbitoTraza.Fichero, "Photos added to catalog [{0}]", agregados);
