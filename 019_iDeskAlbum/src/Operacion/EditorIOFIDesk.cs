@@ -172,7 +172,13 @@ namespace iDeskAlbum.Operacion
 			{
 				Job[] jobs = ObtenerJobs();
 				job = new Job();
-				job.JobID = parametros.jobId;
+				// a new job takes an id of its own in the order: the cart and iDesk tell jobs by it
+				ulong idNuevo = 1;
+				foreach (Job otro in jobs)
+				{
+					idNuevo = Math.Max(idNuevo, otro.JobID + 1);
+				}
+				job.JobID = parametros.jobId == JobIOF.IdNulo ? idNuevo : parametros.jobId;
 				job.OrderID = order.OrderID;
 				job.JobNumber = jobs.Length + 1;
 				job.FramesJobList = new FramesJob[0];
