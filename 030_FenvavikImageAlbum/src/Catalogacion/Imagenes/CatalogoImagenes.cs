@@ -72,7 +72,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 				info.Key = completa;
 				info.IsDownloaded = true;
 				gestorImportacion.LeerInfoImagen(completa, info);
-				Agregar(info).Seleccionado = info.IsUsable;
+				ArchivoCatalogoImagenes archivo = Agregar(info);
+				archivo.Seleccionado = info.IsUsable;
+				// la foto se prepara como las del catálogo: su aviso de descarga pone la miniatura en la lista del editor
+				IniciarDescargaArchivo(archivo);
 				agregados++;
 			}
 			Traza.RegistrarSucesoF(AmbitoTraza.Fichero, "Photos added to catalog [{0}]", agregados);
@@ -306,7 +309,9 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		/// <summary>La imagen original de una foto, cargada en memoria sin bloquear el archivo.</summary>
 		public System.Drawing.Image CargarImagenOriginal(string ubicacion)
 		{
-			using (System.Drawing.Image archivo = System.Drawing.Image.FromFile(ubicacion))
+			// leída por un FileStream, para que MONO_IOMAP traduzca las rutas con '\' del catálogo
+			using (Stream fichero = File.OpenRead(ubicacion))
+			using (System.Drawing.Image archivo = System.Drawing.Image.FromStream(fichero))
 			{
 				return new System.Drawing.Bitmap(archivo);
 			}
