@@ -8,7 +8,7 @@ using Fenvavik.Tests.Engine;
 using Fenvavik.Util.Configuracion.Idiomas;
 using Xunit;
 
-namespace Fenvavik.Tests.Walk2
+namespace Fenvavik.Tests.Albums
 {
 	public sealed class CatalogPathTests
 	{
