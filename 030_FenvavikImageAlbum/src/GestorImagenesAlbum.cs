@@ -81,13 +81,8 @@ namespace Fenvavik.ImageAlbum
 				}
 				else
 				{
-					// Se copia para no dejar el archivo bloqueado; leída por un FileStream, para que
-					// MONO_IOMAP traduzca las rutas con '\' del catálogo.
-					using (Stream fichero = File.OpenRead(ObtenerUbicacion(clave)))
-					using (Image archivo = Image.FromStream(fichero))
-					{
-						imagen = new Bitmap(archivo);
-					}
+					// Se copia para no dejar el archivo bloqueado.
+					imagen = CatalogoImagenes.LeerImagen(ObtenerUbicacion(clave));
 				}
 			}
 			catch (Exception ex)

@@ -309,7 +309,15 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		/// <summary>La imagen original de una foto, cargada en memoria sin bloquear el archivo.</summary>
 		public System.Drawing.Image CargarImagenOriginal(string ubicacion)
 		{
-			// leída por un FileStream, para que MONO_IOMAP traduzca las rutas con '\' del catálogo
+			return LeerImagen(ubicacion);
+		}
+
+		/// <summary>
+		/// Copia en memoria de la imagen de un archivo, que queda libre; leída por un FileStream, para
+		/// que MONO_IOMAP traduzca las rutas con '\' del catálogo.
+		/// </summary>
+		internal static System.Drawing.Bitmap LeerImagen(string ubicacion)
+		{
 			using (Stream fichero = File.OpenRead(ubicacion))
 			using (System.Drawing.Image archivo = System.Drawing.Image.FromStream(fichero))
 			{
