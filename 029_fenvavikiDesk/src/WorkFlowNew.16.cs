@@ -446,6 +446,8 @@ namespace fenvavik.iDesk
 				oSelectModuleControl.ViewGoBackClick     += OnViewSelectModuleControl_ViewGoBackClick;
 				oSelectModuleControl.OpenCartClick       += OnViewSelectModuleControl_OpenCartClick;
 				oSelectModuleControl.OpenPriceListClick  += OnViewSelectModuleControl_OpenPriceListClick;
+				oSelectModuleControl.LanguageDescriptions = translator.AvailableLanguages;
+				oSelectModuleControl.CurrentLang         = translator.SelectedLangCode;
 				LoadControl(oSelectModuleControl.Control);
 
 				appearancePath = iDeskConstants.GetPromoAppearancePath();
