@@ -57,6 +57,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 			this.ultraTabPageControl2 = new UltraTabPageControl();
 			this.ultraTabPageControl3 = new UltraTabPageControl();
 			this.tcTabMain.SetBounds(0, 56, 1000, 540);
+			this.tcTabMain.Style = UltraTabControlStyle.Wizard;
 			this.tcTabMain.SharedControlsPage = this.ultraTabSharedControlsPage1;
 			this.tcTabMain.Controls.AddRange(new Control[] { this.ultraTabPageControl1, this.ultraTabPageControl2, this.ultraTabPageControl3 });
 			AddTab(this.tcTabMain, TAB_SEND, this.ultraTabPageControl1);
@@ -79,6 +80,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 			this.ultraTabPageControl7 = new UltraTabPageControl();
 			this.ultraTabPageControl8 = new UltraTabPageControl();
 			this.tcTabSendProgress.SetBounds(232, 40, 750, 420);
+			this.tcTabSendProgress.Style = UltraTabControlStyle.Wizard;
 			this.tcTabSendProgress.SharedControlsPage = this.ultraTabSharedControlsPage2;
 			this.tcTabSendProgress.Controls.AddRange(new Control[] { this.ultraTabPageControl4, this.ultraTabPageControl5, this.ultraTabPageControl7, this.ultraTabPageControl8 });
 			AddTab(this.tcTabSendProgress, PROGRESS_NOTHINGTODO, this.ultraTabPageControl4);
@@ -190,7 +192,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 			this.uGridPendientes.DoubleClick += new EventHandler(this.OnGridPendientes_DoubleClick);
 			foreach (string key in new string[] { "Origen", "Pedido", "Ficheros", "Estado", "Nombre", "Estado2", "Fecha", "SizeMB", "SizeNum", "StatusID", "PaymentType", "EstadoPago", "Paid" })
 				this.uGridPendientes.DisplayLayout.Bands[0].Columns.Add(key);
-			foreach (string hidden in new string[] { "Origen", "SizeNum", "StatusID", "PaymentType", "Paid" })
+			foreach (string hidden in new string[] { "Origen", "Estado", "SizeNum", "StatusID", "PaymentType", "Paid" })
 				this.uGridPendientes.DisplayLayout.Bands[0].Columns[hidden].Hidden = true;
 			this.ButtonResend = NewButton(8, 420, new EventHandler(this.OnButtonResend_Click));
 			this.btnDuplicateOrder = NewButton(208, 420, new EventHandler(this.OnButtonDuplicateOrder_Click));

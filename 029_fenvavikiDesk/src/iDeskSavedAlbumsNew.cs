@@ -32,6 +32,7 @@ namespace fenvavik.iDesk
 			this.workFolder = workFolder;
 			this.order = order;
 			this.messageBox = messageBox;
+			LoadLocale(translator);
 
 			Text = localization.localeLblTitle;
 			StartPosition = FormStartPosition.CenterParent;
@@ -65,6 +66,32 @@ namespace fenvavik.iDesk
 		public string[] NotAllowedJobs { get; set; }
 
 		public Laboratory Laboratory { get; set; }
+
+		/// <summary>
+		/// Los textos del traductor; sin traductor quedan los de iDeskSavedAlbumsLocalization.
+		/// </summary>
+		private void LoadLocale(DiccionarioPlus translator)
+		{
+			if (translator == null)
+				return;
+			localization.localeLblTitle = translator.Literal("SavedAlbumsLblTitle");
+			localization.localeProjectName = translator.Literal("SavedAlbumsProjectName");
+			localization.localeCellDate = translator.Literal("SavedAlbumsCellDate");
+			localization.localeSizeMB = translator.Literal("SavedAlbumsSizeMB");
+			localization.localeButtonContinue = translator.Literal("SavedAlbumsContinue");
+			localization.localeButtonAdd = translator.Literal("SavedAlbumsAdd");
+			localization.localeButtonCopy = translator.Literal("SavedAlbumsCopy");
+			localization.localeButtonDelete = translator.Literal("SavedAlbumsDelete");
+			localization.localeButtonClose = translator.Literal("SavedAlbumsCerrar");
+			localization.localeMSGSelectToEdit = translator.Literal("SavedAlbumsMSGSelectToEdit");
+			localization.localeMSGSelectToCopy = translator.Literal("SavedAlbumsMSGSelectToCopy");
+			localization.localeMSGSelectToDelete = translator.Literal("SavedAlbumsMSGSelectToDelete");
+			localization.localeMSGAskDuplicate = translator.Literal("SavedAlbumsMSGAskDuplicate");
+			localization.localeMSGDeleteOrders = translator.Literal("SavedAlbumsMSGDeleteOrders");
+			localization.localeMSGCannotDelete = translator.Literal("SavedAlbumsMSGCannotDelete");
+			localization.localeMSGOK = translator.Literal("SavedAlbumsMSGOK");
+			localization.localeMSGCancel = translator.Literal("SavedAlbumsMSGCancel");
+		}
 
 		private Button AddButton(string text, int left)
 		{

@@ -99,7 +99,17 @@ namespace Infragistics.Win.UltraWinTabControl
 		public Appearance ActiveTabAppearance { get; set; }
 		public Appearance ClientAreaAppearance { get; set; }
 		public Appearance HotTrackAppearance { get; set; }
-		public UltraTabControlStyle Style { get; set; }
+		public UltraTabControlStyle Style
+		{
+			get { return style; }
+			set { style = value; PerformLayout(); }
+		}
+		UltraTabControlStyle style;
+		/// <summary>The Wizard style shows no tab strip: the pages fill the control.</summary>
+		public override Rectangle DisplayRectangle
+		{
+			get { return style == UltraTabControlStyle.Wizard ? ClientRectangle : base.DisplayRectangle; }
+		}
 		public ViewStyle ViewStyle { get; set; }
 		public TabLayoutStyle TabLayoutStyle { get; set; }
 		public TabOrientation TabOrientation

@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using fenvavik.iDesk;
+using fenvavik.iDesk.Common.Constants;
+using fenvavik.iDesk.iDeskSendOrderManager;
+using Fenvavik.Tests.CommonUI;
+using Infragistics.Win.UltraWinTabControl;
+using Xunit;
+
+namespace Fenvavik.Tests.IDesk
+{
+	/// <summary>
+	/// The shell shows what Localization.xml holds: its languages in the module selection's list, and
+	/// texts, not keys, on the terms page, in the saved jobs and in the orders window.
+	/// </summary>
+	public class ShellTextsTests
+	{
+		[Fact]
+		public void TheLanguageListOffersTheLanguagesOfTheLiterals()
+		{
+			using (OfflineIDesk desk = new OfflineIDesk())
+			{
+				desk.Click("btnSeleccionarIdioma");
+				Infragistics.Win.UltraWinEditors.UltraComboEditor languages = OfflineIDesk.Descendants(desk.Main).OfType<Infragistics.Win.UltraWinEditors.UltraComboEditor>().Single(c => c.Visible);
+
+				Assert.Equal(new[] { "English" }, languages.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText));
+			}
+		}
+
+		[Fact]
+		public void TheTermsPageShowsItsTitleAndTheAcceptCheck()
+		{
+			using (OfflineIDesk desk = new OfflineIDesk())
+			{
+				Control terms = OfflineIDesk.Field<iDeskTermsOfUseControllerNew>(desk.Workflow, "oTermsOfUseControl").Control;
+
+				Assert.Equal("Terms of use", terms.Controls.Find("lblTitle", true).Single().Text);
+				Assert.Equal("I accept the terms of use", terms.Controls.Find("chkPreAccept", true).Single().Text);
+			}
+		}
+
+		[Fact]
+		public void TheSavedJobsWindowShowsTheTextsOfTheLiterals()
+		{
+			using (OfflineIDesk desk = new OfflineIDesk())
+			{
+				string[] texts = null;
+				UiTestHelper.WhenModalShows(dialog =>
+				{
+					texts = dialog.Controls.OfType<ListView>().Single().Columns.Cast<ColumnHeader>().Select(c => c.Text)
+						.Concat(dialog.Controls.OfType<Button>().Select(b => b.Text)).ToArray();
+					dialog.DialogResult = DialogResult.Cancel;
+				});
+				desk.Click("btnOpenOrder");
+
+				Assert.Equal(new[] { "Project name", "Date", "Size (MB)", "Continue", "Duplicate", "Delete", "Close" }, texts);
+			}
+		}
+
+		[Fact]
+		public void TheOrdersWindowShowsTheOrdersStateAndNoTabKeys()
+		{
+			fenvavik.OrderModel.Order sent = new fenvavik.OrderModel.Order { StatusID = 15, IOFPath = Path.Combine(iDeskConstants.GetSendFolderPath(), "TEST_ORDER_TEXTS"), CreationDateAndTime = DateTime.Now };
+			using (OfflineIDesk desk = new OfflineIDesk(prepare: bd => new DBOrderManager(bd).AddNewOrder(ref sent)))
+			{
+				try
+				{
+					desk.Click("btnBrowseOrders");
+					Form manager = desk.OrderManager();
+					DataGridViewRow row = OfflineIDesk.Descendants(manager).OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Single(r => "TEST_ORDER_TEXTS".Equals(r.Cells[1].Value));
+					string[] shown = row.Cells.Cast<DataGridViewCell>().Where(c => c.Visible).Select(c => Convert.ToString(c.Value)).ToArray();
+
+					Assert.Contains("Sent", shown);
+					Assert.DoesNotContain("STATUS_SENDED", shown);
+					Assert.All(OfflineIDesk.Descendants(manager).OfType<UltraTabControl>(), tabs => Assert.Equal(tabs.ClientRectangle, tabs.SelectedTab.TabPage.Bounds));
+				}
+				finally
+				{
+					new DBOrderManager(desk.Database).DeleteOrder((int)sent.OrderID);
+				}
+			}
+		}
+	}
+}
