@@ -273,10 +273,14 @@ namespace fenvavik.iDesk
 				AddSavedClick(sender, e);
 		}
 
+		/// <summary>
+		/// The editor opens an album, composition or gift job from its work folder; a print job,
+		/// whose copies the list can't break up, is not edited here.
+		/// </summary>
 		private void OnEditJob_Click(object sender, EventArgs e)
 		{
 			Job job = SelectedJob();
-			if (job != null && EditJobClick != null)
+			if (job != null && job.WorkType != "PRINT" && EditJobClick != null)
 				EditJobClick(this, job.JobID);
 		}
 

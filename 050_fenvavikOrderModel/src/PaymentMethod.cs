@@ -10,8 +10,9 @@ namespace fenvavik.OrderModel
 	{
 		public enum enumPaymentMethod
 		{
-			Contrareembolso = 0, Reembolso, Protection, Delegacion, TPV, TPVM, Credit, CreditCard,
-			CreditCustomer, CreditCustomerPick, CreditCustomerSend, CreditCardPCustomerPick,
+			// CreditCard (the summary's card payment) is the card payment the order records as TPV
+			Contrareembolso = 0, Reembolso, Protection, Delegacion, TPV, TPVM, Credit, CreditCard = TPV,
+			CreditCustomer = Credit + 2, CreditCustomerPick, CreditCustomerSend, CreditCardPCustomerPick,
 			CreditCard4PCustomerPick, CreditCard4UPCustomerPick, BalanceCustomer, CashToCollect,
 			DeferredPayment, TransferenciaCuentaBancaria, CONTRA_REEMBOLSO, FENVAVIK_TPV, MOBILE_WEB,
 			PAGAR_AL_CONFIRMAR, PAGAR_A_LA_ENTREGA, PAGAR_CARGAR_EN_CD, PAGAR_CARGAR_EN_CUENTA,

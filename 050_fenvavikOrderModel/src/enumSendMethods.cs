@@ -5,7 +5,9 @@ namespace fenvavik.OrderModel
 	/// </summary>
 	public enum enumSendMethods
 	{
-		Standard = 0, FOLDER, SendToFolder, BurnCD, SEND_LATER, HTTP, Station, EasyId, EasyId2,
+		// FOLDER (an order exported again from the orders window) goes out as BurnCD does: burnt on
+		// a CD or written to the folder chosen
+		Standard = 0, SendToFolder = 2, BurnCD, FOLDER = BurnCD, SEND_LATER, HTTP, Station, EasyId, EasyId2,
 		DIRECTFTP, FTPZIP, ARTWORK_ON_FTP, EXTERNAL_TOOL, FENVAVIK_ONLY, BY_PROMOTION_CODE,
 		BY_PROMOTION_CODE_GROUPED, BY_SHIPPING_STATION
 	}

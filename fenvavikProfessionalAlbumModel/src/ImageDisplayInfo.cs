@@ -5,8 +5,10 @@ namespace fenvavik.ProfessionalAlbumModel
 {
 	/// <summary>
 	/// A picture as the picture lists show it and hand it on (double click, drag and drop): its
-	/// thumbnail, its files and the size of the original in pixels.
+	/// thumbnail, its files and the size of the original in pixels. The saved cart keeps it without
+	/// its thumbnail, which is made again from the file.
 	/// </summary>
+	[Serializable]
 	public class ImageDisplayInfo
 	{
 		private int id;
@@ -18,6 +20,7 @@ namespace fenvavik.ProfessionalAlbumModel
 		private int height;
 		private UInt64 fileSize;
 		private DateTime date;
+		[NonSerialized]
 		private Bitmap bitmap;
 
 		public ImageDisplayInfo()

@@ -8,6 +8,8 @@ using fenvavik.iDesk;
 using fenvavik.iDesk.Common.Constants;
 using fenvavik.iDesk.iDeskSendOrderManager;
 using fenvavik.OrderModel;
+using fenvavik.ProfessionalAlbumModel;
+using Fenvavik.Tests.IDesk;
 using iDeskBurn.Burning;
 using Fenvavik.Tests.Services;
 using Fenvavik.Tests.Util;
@@ -46,8 +48,9 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 
-		// PaidWithTPV: the card payment page opens from the wait window; the gateway refuses, the page it
-		// leads to is the KO one, and the order is recorded as unpaid (24) once the customer is told.
+		// The summary's Next on an order paid by card (the dealer's TPV method): the card payment page opens
+		// (PaidWithTPV); the gateway refuses, the page it leads to is the KO one, and the order is recorded as
+		// unpaid (24) once the customer is told.
 		[Fact]
 		public void CardPaymentRefusedByTheGatewayLeavesTheOrderUnpaid()
 		{
@@ -62,12 +65,12 @@ namespace Fenvavik.Tests.Checkout
 					config.VirtualTpvUrlOk = "http://127.0.0.1:" + port + "/payment-ok.html";
 					config.VirtualTpvUrlKo = "http://127.0.0.1:" + port + "/payment-ko.html";
 					Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.TPV);
+					h.Set("myOrder", order);
 					h.Get<Form>("myForm").Show();
 
-					bool cancelled = (bool)h.Call("PaidWithTPV", order, false, true);
+					h.Call("OnViewSummary_ButtonNextClick", null, EventArgs.Empty);
 
 					EmbeddedNavigatorControlerNew tpv = h.Get<EmbeddedNavigatorControlerNew>("oVirtualTPVControl");
-					Assert.False(cancelled);
 					Assert.True(tpv.Visible);
 					Assert.Same(order, h.Get<Order>("orderToPaid"));
 					// the customer follows the page's only link, to the refusal page
@@ -127,23 +130,23 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 
-		// SendOrder (BurnCD, to a pen drive): the order goes to a folder of its own on the chosen drive,
-		// the drive is remembered and the order is marked as going to be processed (1).
+		// The orders window's Export of an order, then "Save to disk" (SendOrder as BurnCD, to a pen drive):
+		// the order goes to a folder of its own on the chosen drive, the drive is remembered and the order is
+		// marked as going to be processed (1).
 		[Fact]
-		public void SavingToUsbCopiesTheOrderToTheChosenDriveAndMarksItToProcess()
+		public void ExportingToUsbCopiesTheOrderToTheChosenDriveAndMarksItToProcess()
 		{
 			string drive = Path.Combine(Path.GetTempPath(), "usb" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(drive);
 			using (WorkFlowHarness h = new WorkFlowHarness())
 			{
 				h.AnswerAlso = form => form != h.Get<Form>("myForm");
-				Config config = h.Get<Config>("oConfig");
-				config.SendMethod = enumSendMethods.BurnCD;
-				config.DefaultSaveCDFolderPath = drive;
+				h.Get<Config>("oConfig").DefaultSaveCDFolderPath = drive;
 				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
-				iDeskOrderOutputNew screen = OutputScreen(h, order);
+				h.Get<Form>("myForm").Show();
+				h.Call("OnViewSendOrderManager_ResendToCdOrFolder", null, new ManageOrderEventArgs(order));
 
-				screen.btnSaveToFolder.PerformClick();
+				((iDeskOrderOutputNew)h.Get<iDeskOrderOutputControllerNew>("oOrderOutput").Control).btnSaveToFolder.PerformClick();
 
 				Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" }, FilesIn(Path.Combine(drive, order.DealerOrderNumber)));
 				Assert.Equal(1, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
@@ -331,6 +334,50 @@ namespace Fenvavik.Tests.Checkout
 				Assert.True(withCart.Cancel);
 				Assert.True(withOrderToSend.Cancel);
 				Assert.Equal(new[] { "MessageBoxViewNew: " + h.Literal("MSGAskCloseWithCart"), "MessageBoxViewNew: " + h.Literal("MsgClosingPendingOrder") }, h.Dialogs);
+			}
+		}
+
+		// "Your products" saves the cart as it shows (SaveCurrentCart), the photos of its prints with it, and the
+		// next start loads it again (LoadCurrentCart).
+		[Fact]
+		public void TheCartAndItsPhotosComeBackAtTheNextStart()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.Leftovers.Add(iDeskConstants.GetSavedCart_Folder());
+				Job print = new Job { JobID = 1, WorkType = "PRINT", LocalProductCodeDescription = "10x15", FramesJobList = new FramesJob[0] };
+				h.Set("myOrder", new Order { DealerOrderNumber = "T-cart", IOFPath = Path.Combine(Path.GetTempPath(), "T-cart"), JobList = new[] { print } });
+				h.Get<System.Collections.Hashtable>("hashImagesPersistant").Add(1, new ImageDisplayInfo("/photos/p1.jpg") { Bitmap = new System.Drawing.Bitmap(8, 8) });
+				h.Flow.ShowView(h.Get<iDeskMoreProductsControllerNew>("oMoreProductsController"));
+
+				h.Set("myOrder", null);
+				h.Set("hashImagesPersistant", null);
+				h.Call("LoadCurrentCart");
+
+				Assert.Equal("10x15", h.Get<Order>("myOrder").JobList.Single().LocalProductCodeDescription);
+				Assert.Equal("/photos/p1.jpg", ((ImageDisplayInfo)h.Get<System.Collections.Hashtable>("hashImagesPersistant")[1]).FilePath);
+			}
+		}
+
+		// Edit in "Your products" opens the editor of an album, composition or gift job from its work folder; a
+		// print job has none, and the list stays as it was.
+		[Fact]
+		public void EditOnAPrintJobLeavesYourProductsAsTheyAre()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.Leftovers.Add(iDeskConstants.GetSavedCart_Folder());
+				Order order = new Order { JobList = new[] { new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 3, FramesJobList = new FramesJob[0] } } };
+				h.Set("myOrder", order);
+				h.Get<Form>("myForm").Show();
+				h.Call("OpenOrderCart");
+				iDeskMoreProducts view = (iDeskMoreProducts)h.Get<iDeskMoreProductsControllerNew>("oMoreProductsController").Control;
+				view.dgCart.Rows[0].Selected = true;
+
+				OfflineIDesk.Descendants(view).OfType<Button>().Single(b => b.Text == h.Literal("MoreProductsEditJob")).PerformClick();
+
+				Assert.True(view.Visible);
+				Assert.Same(order, h.Get<Order>("myOrder"));
 			}
 		}
 	}
