@@ -729,7 +729,8 @@ namespace fenvavik.utils
 		/// Lists the files in one folder, without subfolders, that match the allowed patterns. With
 		/// no patterns set, every file is returned. Any I/O or access error gives an empty array,
 		/// so an unreadable folder just shows no pictures. A file that matches two patterns is
-		/// listed twice.
+		/// listed twice. The extension's case doesn't count, as on Windows (Mono's own pattern
+		/// search is case-sensitive).
 		/// </summary>
 		private string[] GetFiles(string path)
 		{
@@ -742,7 +743,7 @@ namespace fenvavik.utils
 				ArrayList files = new ArrayList();
 				foreach (string ext in extensions)
 				{
-					string[] files1 = Directory.GetFiles(path, ext);
+					string[] files1 = Array.FindAll(Directory.GetFiles(path), f => f.EndsWith(ext.Substring(1), StringComparison.OrdinalIgnoreCase));
 					if (files1.Length > 0)
 						files.AddRange(files1);
 				}

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace fenvavik.iDesk.Prints.Controls
@@ -41,10 +42,20 @@ namespace fenvavik.iDesk.Prints.Controls
 			set { maxSelectedFiles = value; }
 		}
 
+		/// <summary>
+		/// The patterns of each file type are given in lower and upper case as well: Mono's dialog
+		/// matches them by case, Windows' does not.
+		/// </summary>
 		public string Filter
 		{
 			get { return dialog.Filter; }
-			set { dialog.Filter = value; }
+			set
+			{
+				string[] parts = value.Split('|');
+				for (int i = 1; i < parts.Length; i += 2)
+					parts[i] = string.Join(";", parts[i].Split(';').SelectMany(p => new[] { p, p.ToLowerInvariant(), p.ToUpperInvariant() }).Distinct().ToArray());
+				dialog.Filter = string.Join("|", parts);
+			}
 		}
 
 		/// <summary>Caption of the dialog; OpenFileText when none is given.</summary>
