@@ -220,9 +220,10 @@ namespace fenvavik.iDesk
 
 		private Button NewButton(EventHandler click)
 		{
+			// As tall as the view's button bar: the bottom bar with the rights sits right under it
 			Button button = new Button();
-			button.Size = new Size(150, 32);
-			button.Location = new Point(8 + view.ButtonPanel.Controls.Count * 158, 8);
+			button.Size = new Size(150, view.ButtonPanel.Height);
+			button.Location = new Point(8 + view.ButtonPanel.Controls.Count * 158, 0);
 			button.Click += click;
 			view.ButtonPanel.Controls.Add(button);
 			return button;

@@ -322,7 +322,9 @@ namespace Infragistics.Win.UltraWinGrid
 			AllowUserToDeleteRows = DisplayLayout.Override.AllowDelete != DefaultableBoolean.False;
 			MultiSelect = DisplayLayout.Override.SelectTypeRow != SelectType.Single && DisplayLayout.Override.SelectTypeRow != SelectType.SingleAutoDrag;
 			Appearance a = DisplayLayout.Appearance;
-			if (a != null && !a.BackColor.IsEmpty) BackgroundColor = a.BackColor;
+			// a see-through background stays the grid's own: DataGridView takes none (Mono's then paints nothing there,
+			// and rows removed stay on screen)
+			if (a != null && !a.BackColor.IsEmpty && a.BackColor.A == 255) BackgroundColor = a.BackColor;
 			a = DisplayLayout.Override.HeaderAppearance;
 			if (a != null)
 			{

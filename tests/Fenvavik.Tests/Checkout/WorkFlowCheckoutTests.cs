@@ -380,5 +380,31 @@ namespace Fenvavik.Tests.Checkout
 				Assert.Same(order, h.Get<Order>("myOrder"));
 			}
 		}
+
+		// "Your products" as OpenOrderCart shows it: its buttons sit whole in their bar, above the bottom bar, and a
+		// job removed (the question answered OK) leaves the list painted empty.
+		[Fact]
+		public void YourProductsShowsItsButtonsWholeAndARemovedJobGoesFromTheList()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				h.Leftovers.Add(iDeskConstants.GetSavedCart_Folder());
+				h.Set("myOrder", new Order { JobList = new[] { new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 3, FramesJobList = new FramesJob[0] } } });
+				h.Get<Form>("myForm").Show();
+				h.Call("OpenOrderCart");
+				iDeskMoreProducts view = (iDeskMoreProducts)h.Get<iDeskMoreProductsControllerNew>("oMoreProductsController").Control;
+				Assert.All(view.ButtonPanel.Controls.OfType<Button>(), b => Assert.True(view.ButtonPanel.ClientRectangle.Contains(b.Bounds), b.Text));
+
+				view.dgCart.Rows[0].Selected = true;
+				OfflineIDesk.Descendants(view).OfType<Button>().Single(b => b.Text == h.Literal("MoreProductsRemoveJob")).PerformClick();
+				Application.DoEvents();
+
+				using (System.Drawing.Bitmap shown = new System.Drawing.Bitmap(view.dgCart.Width, view.dgCart.Height))
+				{
+					view.dgCart.DrawToBitmap(shown, new System.Drawing.Rectangle(System.Drawing.Point.Empty, shown.Size));
+					Assert.Equal(view.dgCart.BackgroundColor.ToArgb(), shown.GetPixel(shown.Width / 2, view.dgCart.ColumnHeadersHeight + 10).ToArgb());
+				}
+			}
+		}
 	}
 }
