@@ -157,6 +157,9 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 			entire.PaymentMethod = GetOrderPaymentMethod(entire);
 			PickPoint[] pickPoints = FindRows<PickPoint>("SELECT * FROM ODPICKPOINTDATA WHERE PickPointInternalID = ?", entire.PickPointID);
 			entire.PickPoint = pickPoints.Length > 0 ? pickPoints[0] : null;
+			// the dealer the order's file names (saveIOF3 writes its data)
+			Dealer[] dealers = FindRows<Dealer>("SELECT * FROM ODDEALERDATA WHERE DealerInternalID = ?", entire.DealerID);
+			entire.Dealer = dealers.Length > 0 ? dealers[0] : null;
 			return entire;
 		}
 

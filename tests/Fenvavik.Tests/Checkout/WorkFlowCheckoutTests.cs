@@ -25,7 +25,7 @@ namespace Fenvavik.Tests.Checkout
 		/// <summary>An order of one job on two pictures in the send folder, stored in the program's database.</summary>
 		static Order StoredOrder(WorkFlowHarness h, PaymentMethod.enumPaymentMethod payment)
 		{
-			Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), OrderPriceAmount = 12.5 };
+			Order order = new Order { DealerOrderNumber = "T-" + Guid.NewGuid().ToString("N").Substring(0, 8), OrderPriceAmount = 12.5, DealerID = h.Get<Dealer>("myDealer").DealerInternalID };
 			// the dealer's payment method, as the program keeps it in its database
 			PaymentMethod[] methods = { new PaymentMethod { PaymentType = payment } };
 			fenvavik.OrderManager.DealerManager.savePaymentMethod(methods, h.Get<fenvavik.utils.Database.AccessDatabase>("bd"));
@@ -33,7 +33,7 @@ namespace Fenvavik.Tests.Checkout
 			order.PaymentMethodID = methods[0].PaymentInternalID;
 			// the program's paths are written with backslashes (MONO_IOMAP); the pictures are saved through libgdiplus
 			SendOrderTests.MakeOrderFolder(order, iDeskConstants.GetSendFolderPath().Replace('\\', '/'));
-			order.JobList = new[] { new Job { JobID = 1, FramesJobList = order.FrameList.Select(f => new FramesJob { FrameInternalID = f.FrameID }).ToArray() } };
+			order.JobList = new[] { new Job { JobID = 1, FramesJobList = order.FrameList.Select(f => new FramesJob { FrameInternalID = f.FrameID, JobInternalID = 1 }).ToArray() } };
 			h.Get<DBOrderManager>("dbOrderManager").AddNewOrder(ref order);
 			h.Leftovers.Add(order.IOFPath);
 			return order;
@@ -144,7 +144,8 @@ namespace Fenvavik.Tests.Checkout
 				h.Get<Config>("oConfig").DefaultSaveCDFolderPath = drive;
 				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
 				h.Get<Form>("myForm").Show();
-				h.Call("OnViewSendOrderManager_ResendToCdOrFolder", null, new ManageOrderEventArgs(order));
+				// the whole order as the orders window reads it from the database
+				h.Call("OnViewSendOrderManager_ResendToCdOrFolder", null, new ManageOrderEventArgs(h.Get<DBOrderManager>("dbOrderManager").GetEntireOrder(order)));
 
 				((iDeskOrderOutputNew)h.Get<iDeskOrderOutputControllerNew>("oOrderOutput").Control).btnSaveToFolder.PerformClick();
 
