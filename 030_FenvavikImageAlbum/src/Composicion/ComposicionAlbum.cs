@@ -332,7 +332,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 			rango.HojasMinimo = Math.Min(1, hojasNormales);
 			rango.HojasMaximo = hojasNormales;
 			rango.FotosMinimoPorHoja = Math.Max(marcosMinimoPorHoja, (hojasNormales == 0) ? 0 : marcosMinimo);
-			rango.FotosMaximoPorHoja = Math.Min(marcosMaximoPorHoja, marcosMaximo);
+			rango.FotosMaximoPorHoja = (marcosMaximoPorHoja > 0) ? Math.Min(marcosMaximoPorHoja, marcosMaximo) : marcosMaximo;
 			rango.MediaFotosPorHoja = (mediaFotosPorHoja > 0f) ? mediaFotosPorHoja : ((hojasNormales == 0) ? 0f : (float)marcosTotal / hojasNormales);
 			rango.FotosMinimo = rango.HojasMinimo * rango.FotosMinimoPorHoja;
 			rango.FotosMaximo = rango.HojasMaximo * rango.FotosMaximoPorHoja;

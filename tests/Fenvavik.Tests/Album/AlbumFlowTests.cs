@@ -79,6 +79,23 @@ namespace Fenvavik.Tests.Albums
 		}
 
 		[Fact]
+		public void TheAutomaticAlbumPlacesThePhotosInTheOrderChosenInTheWizard()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			// the catalogue's product sets no photo limit per sheet (MaximoFotosPorHoja 0)
+			Iniciar(prueba.UbicacionPlantilla);
+			Boton(EsperarVista<VistaComponerAlbum>(), "botonAutomatico").PerformClick();
+
+			// the customer takes the photos by name, from Z to A
+			((CheckBox)EsperarVista<VistaAlbumWizard>().Controls.Find("chkSortNameDesc", true)[0]).Checked = true;
+			controlador.PostAppCommand(IdComando.RIGHT_BUTTON);
+
+			ComposicionAlbum composicion = EsperarVista<VistaEditarAlbum>().ObtenerComposicion();
+			Assert.Equal(new[] { "d.jpg", "c.jpg", "b.jpg", "a.jpg" }, composicion.Marcos.Where(m => m.TieneImagen).Select(m => Path.GetFileName(m.ClaveImagen)));
+			prueba.Dispose();
+		}
+
+		[Fact]
 		public void AGiftOfSeveralDesignsIsMadeWithTheOneTheCustomerChooses()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();

@@ -968,7 +968,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.chkSortNameDesc.Style = Infragistics.Win.EditCheckStyle.RadioButton;
             this.chkSortNameDesc.SupportThemes = false;
             this.chkSortNameDesc.TabIndex = 11;
-            this.chkSortNameDesc.Tag = "CHK_SORT_NAME_DESC";
+            this.chkSortNameDesc.Tag = "SORT_NAME_DESC";
             this.chkSortNameDesc.CheckedChanged += new System.EventHandler(this.OnCheckedSort_CheckedChanged);
             // 
             // chkSortDateAsc
@@ -990,7 +990,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.chkSortDateAsc.Style = Infragistics.Win.EditCheckStyle.RadioButton;
             this.chkSortDateAsc.SupportThemes = false;
             this.chkSortDateAsc.TabIndex = 1;
-            this.chkSortDateAsc.Tag = "CHK_SORT_DATE_ASC";
+            this.chkSortDateAsc.Tag = "SORT_DATE_ASC";
             this.chkSortDateAsc.CheckedChanged += new System.EventHandler(this.OnCheckedSort_CheckedChanged);
             // 
             // btnSortDateDesc
@@ -1177,7 +1177,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.chkSortDateDesc.Style = Infragistics.Win.EditCheckStyle.RadioButton;
             this.chkSortDateDesc.SupportThemes = false;
             this.chkSortDateDesc.TabIndex = 3;
-            this.chkSortDateDesc.Tag = "CHK_SORT_DATE_DESC";
+            this.chkSortDateDesc.Tag = "SORT_DATE_DESC";
             this.chkSortDateDesc.CheckedChanged += new System.EventHandler(this.OnCheckedSort_CheckedChanged);
             // 
             // chkSortSizeAsc
@@ -1199,7 +1199,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.chkSortSizeAsc.Style = Infragistics.Win.EditCheckStyle.RadioButton;
             this.chkSortSizeAsc.SupportThemes = false;
             this.chkSortSizeAsc.TabIndex = 5;
-            this.chkSortSizeAsc.Tag = "CHK_SORT_SIZE_ASC";
+            this.chkSortSizeAsc.Tag = "SORT_SIZE_ASC";
             this.chkSortSizeAsc.CheckedChanged += new System.EventHandler(this.OnCheckedSort_CheckedChanged);
             // 
             // chkSortSizeDesc
@@ -1221,7 +1221,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.chkSortSizeDesc.Style = Infragistics.Win.EditCheckStyle.RadioButton;
             this.chkSortSizeDesc.SupportThemes = false;
             this.chkSortSizeDesc.TabIndex = 7;
-            this.chkSortSizeDesc.Tag = "CHK_SORT_SIZE_DESC";
+            this.chkSortSizeDesc.Tag = "SORT_SIZE_DESC";
             this.chkSortSizeDesc.CheckedChanged += new System.EventHandler(this.OnCheckedSort_CheckedChanged);
             // 
             // btnSortDateAsc
@@ -1277,7 +1277,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             this.chkSortNameAsc.Style = Infragistics.Win.EditCheckStyle.RadioButton;
             this.chkSortNameAsc.SupportThemes = false;
             this.chkSortNameAsc.TabIndex = 9;
-            this.chkSortNameAsc.Tag = "CHK_SORT_NAME_ASC";
+            this.chkSortNameAsc.Tag = "SORT_NAME_ASC";
             this.chkSortNameAsc.CheckedChanged += new System.EventHandler(this.OnCheckedSort_CheckedChanged);
             // 
             // ultraTabPageControl2

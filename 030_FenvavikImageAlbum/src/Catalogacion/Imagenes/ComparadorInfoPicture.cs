@@ -30,10 +30,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 					resultado = b.Date.CompareTo(a.Date);
 					break;
 				case TipoOrdenacionFotos.PorNombreAsc:
-					resultado = string.Compare(Path.GetFileName(a.Original), Path.GetFileName(b.Original), StringComparison.OrdinalIgnoreCase);
+					resultado = string.Compare(Nombre(a), Nombre(b), StringComparison.OrdinalIgnoreCase);
 					break;
 				case TipoOrdenacionFotos.PorNombreDesc:
-					resultado = string.Compare(Path.GetFileName(b.Original), Path.GetFileName(a.Original), StringComparison.OrdinalIgnoreCase);
+					resultado = string.Compare(Nombre(b), Nombre(a), StringComparison.OrdinalIgnoreCase);
 					break;
 				case TipoOrdenacionFotos.PorTamanioAsc:
 					resultado = a.Size.CompareTo(b.Size);
@@ -52,6 +52,12 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 					break;
 			}
 			return (resultado != 0) ? resultado : a.Id.CompareTo(b.Id);
+		}
+
+		/// <summary>Nombre de la foto tal como la trajo el cliente (el original del catálogo es una copia).</summary>
+		private static string Nombre(InfoPicture info)
+		{
+			return Path.GetFileName((info.OriginalPath != null && info.OriginalPath.Length > 0) ? info.OriginalPath : info.Original);
 		}
 	}
 
