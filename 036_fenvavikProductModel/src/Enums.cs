@@ -70,11 +70,11 @@ namespace fenvavik.ProductModel
         VOLUMEN = 4,
         Ranges = TRAMOS,
         BillingSetupFee = COSTEFIJO,
-        AREA = 5,
-        UNIT = 6,
-        LINEAL = 7,
-        RATE = 8,
-        INITIAL_VALUE = 9
+        AREA = HOJAS,
+        UNIT = TRAMOS,
+        LINEAL = HOJAADICIONAL,
+        RATE = COSTEFIJO,
+        INITIAL_VALUE = COSTEFIJO
     }
 
     /// <summary>

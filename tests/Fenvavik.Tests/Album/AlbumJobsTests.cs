@@ -55,9 +55,9 @@ namespace Fenvavik.Tests.Albums
 		}
 
 		/// <summary>The album open in the editor, the customer's first photo put in the cover's frame, the frame selected.</summary>
-		private CtrlEditorComposicion EditorConFoto(AlbumDePrueba prueba)
+		private CtrlEditorComposicion EditorConFoto(AlbumDePrueba prueba, Action<iDeskAlbumAppearance, fenvavik.ProductModel.Products.Album> ajustar = null)
 		{
-			Iniciar(prueba.UbicacionPlantilla);
+			Iniciar(prueba.UbicacionPlantilla, "", ajustar);
 			VistaEditarAlbum vista = EsperarEditor();
 			PonerFoto(controlador, vista);
 			// and clicks the frame again
@@ -182,15 +182,20 @@ namespace Fenvavik.Tests.Albums
 		}
 
 		[Fact]
-		public void APreparedOrderHasItsPhotoAndSpoolInTheOrderFolder()
+		public void APreparedOrderHasItsPhotoSpoolAndCataloguePrice()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			EditorConFoto(prueba);
+			// the album's price as the catalogue stores it (billing by ranges, TRAMOS)
+			EditorConFoto(prueba, delegate
+			{
+				controlador.PriceList = new[] { new fenvavik.ProductModel.Price { PriceFrom = 1, PriceTo = 9999, PriceValue = "29.90", PriceNumericalValue = 29.90m } };
+			});
 
 			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
 
 			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
 			Assert.Single(controlador.Order.JobList);
+			Assert.Equal(29.90, controlador.Order.JobList[0].JobPriceAmount, 2);
 			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*.jpg"));
 			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*.spool"));
 			prueba.Dispose();
