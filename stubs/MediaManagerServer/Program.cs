@@ -199,12 +199,24 @@ namespace MediaManagerServer
 		private object OpenCatalog(Dictionary<string, object> p)
 		{
 			string path = Text(p, "path");
+			// the ids go on after those of the copies already in the catalog folder, so that the
+			// copies of a catalog opened again are not overwritten
+			uint lastId = 0;
 			foreach (string folder in new[] { "stamp", "original", "screen" })
+			{
 				Directory.CreateDirectory(Path.Combine(path, folder));
+				foreach (string file in Directory.GetFiles(Path.Combine(path, folder)))
+				{
+					uint id;
+					string name = Path.GetFileNameWithoutExtension(file);
+					if (name.Length == 8 && uint.TryParse(name, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out id))
+						lastId = Math.Max(lastId, id);
+				}
+			}
 
 			lock (_lock)
 			{
-				Catalog cat = new Catalog { Id = "cat" + (++_lastCatalog).ToString(CultureInfo.InvariantCulture), Path = path, LogPath = Text(p, "log") };
+				Catalog cat = new Catalog { Id = "cat" + (++_lastCatalog).ToString(CultureInfo.InvariantCulture), Path = path, LogPath = Text(p, "log"), LastId = lastId };
 				_catalogs[cat.Id] = cat;
 				Log(cat, "open_catalog " + path);
 				return new Dictionary<string, object> { { "catid", cat.Id } };
@@ -328,7 +340,7 @@ namespace MediaManagerServer
 			try
 			{
 				start = DateTime.Now;
-				using (Image image = Image.FromFile(info.FullName))
+				using (Image image = Load(info.FullName))
 				{
 					item.Times[5] = Elapsed(start);
 					SetSize(f, "_12", "_13", image.Size);
@@ -380,7 +392,7 @@ namespace MediaManagerServer
 					bool thumbs = (int)f["_16"] == 0;
 					if (screens || thumbs)
 					{
-						using (Image image = Image.FromFile(item.FullPath))
+						using (Image image = Load(item.FullPath))
 						{
 							DateTime start = DateTime.Now;
 							if (screens)
@@ -410,8 +422,16 @@ namespace MediaManagerServer
 			double scale = Math.Min(1.0, Math.Min((double)max / image.Width, (double)max / image.Height));
 			Size size = new Size(Math.Max(1, (int)(image.Width * scale)), Math.Max(1, (int)(image.Height * scale)));
 			using (Bitmap bitmap = new Bitmap(image, size))
-				bitmap.Save(path, ImageFormat.Jpeg);
+			using (FileStream file = File.Create(path))
+				bitmap.Save(file, ImageFormat.Jpeg);
 			return size;
+		}
+
+		// images are read and written through streams, whose paths Mono maps (MONO_IOMAP: the
+		// client's paths joined with ''), while libgdiplus opens the path as given
+		private static Image Load(string path)
+		{
+			return Image.FromStream(new MemoryStream(File.ReadAllBytes(path)));
 		}
 
 		private static string ExifText(Image image, int id)

@@ -14,7 +14,8 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 		public static readonly string mascara = "mask";
 		public static readonly string textura = "texture";
 
-		public static readonly string ExtensionArchivoComposicion = ".xml";
+		public static readonly string ExtensionArchivoAlbum = ".fenvavik-af";
+		public static readonly string ExtensionArchivoComposicion = ".fenvavik-caf";
 		public static readonly string ExtensionArchivoSpool = ".spool";
 		public static readonly string ExtensionArchivoT2Embed = ".t2e";
 	}

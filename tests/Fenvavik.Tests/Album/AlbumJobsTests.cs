@@ -162,21 +162,33 @@ namespace Fenvavik.Tests.Albums
 		public void ASavedAlbumLoadsBackWithItsPhoto()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			EditorConFoto(prueba);
+			// iDesk names each photo's screen and stamp copies in the catalogue folder; the catalogue makes them
+			EditorConFoto(prueba, delegate
+			{
+				foreach (InfoPicture foto in controlador.Catalog)
+					foto.Screen = foto.Stamp = Path.Combine(Carpeta("SCREEN"), Path.GetFileName(foto.Original));
+			});
 			Contestar<iDeskAlbum.Presentacion.Dialogos.DlgGuardar>(null);
+			// on Saved iDesk writes its own copy of the product into the album's folder (WorkFlowNew.AlbumSaved)
+			controlador.StateChanged += delegate (object sender, iDeskAlbumStateEventArgs e)
+			{
+				if (e.State == iDeskAlbumState.Saved)
+					fenvavik.utils.ConfigManager.Save(Path.Combine(controlador.SavePath, "album.xml"), controlador.Album);
+			};
 
 			controlador.PostAppCommand(IdComando.GUARDAR_Y_SALIR);
-			Assert.True(Esperar(iDeskAlbumState.Disposed, 20000));
+			Assert.True(Esperar(iDeskAlbumState.Disposed, 10000));
 			Assert.Contains(iDeskAlbumState.Saved, estados);
 
-			// iDesk opens the saved album again with its folder as LoadPath
+			// iDesk opens the saved album again with its folder as LoadPath, and no new photos
 			string guardado = controlador.SavePath;
 			controlador.Dispose();
 			estados.Clear();
 			cerrarDialogos.Start();
-			Iniciar(prueba.UbicacionPlantilla, guardado);
+			Iniciar(prueba.UbicacionPlantilla, guardado, delegate { controlador.Catalog = new InfoPicture[0]; });
 			VistaEditarAlbum vista = EsperarEditor();
 			Assert.Equal(3, vista.ObtenerComposicion().Hojas.Cuenta);
+			Assert.Equal(4, vista.ObtenerCatalogoImagenes().Archivos.Length);
 			Assert.Equal(vista.ObtenerCatalogoImagenes().Archivos[0].Clave, vista.ObtenerComposicion().Hojas[0].MarcosFoto[0].ClaveImagen);
 			prueba.Dispose();
 		}

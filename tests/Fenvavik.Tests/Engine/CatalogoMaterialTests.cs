@@ -71,7 +71,7 @@ namespace Fenvavik.Tests.Engine
 		[Fact]
 		public void TheAlbumCatalogFindsTheTemplatesOfEachFamilyFolderDownToTheGivenDepth()
 		{
-			Crear(Path.Combine("Bodas", "Clasica", "boda.xml"));
+			Crear(Path.Combine("Bodas", "Clasica", "boda.fenvavik-af"));
 			Crear(Path.Combine("Bodas", "Clasica", "catalog.xml"));
 			using (System.Drawing.Bitmap miniatura = new System.Drawing.Bitmap(4, 4))
 			{
@@ -97,7 +97,7 @@ namespace Fenvavik.Tests.Engine
 			CarpetaCatalogoAlbumes clasica = (CarpetaCatalogoAlbumes)bodas.Carpetas[0];
 			Assert.Same(clasica, boda.CarpetaSuperior);
 			Assert.Same(boda, Assert.Single(clasica.Albumes));
-			Assert.Equal("boda.xml", boda.ArchivoCatalogo.Info.Nombre);
+			Assert.Equal("boda.fenvavik-af", boda.ArchivoCatalogo.Info.Nombre);
 
 			// One level down only: the family is there, its template folder is not explored.
 			catalogo.Explorar(carpeta, 1, null);

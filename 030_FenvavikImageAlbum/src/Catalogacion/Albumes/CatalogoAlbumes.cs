@@ -25,12 +25,12 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Albumes
 
 	/// <summary>
 	/// Catálogo de plantillas de álbum: el árbol de carpetas de plantillas, donde cada archivo de
-	/// composición (.xml) es un álbum y una imagen de la carpeta es su miniatura.
+	/// álbum (.fenvavik-af) es un álbum y una imagen de la carpeta es su miniatura.
 	/// </summary>
 	public sealed class CatalogoAlbumes : EmisorTraza, IDisposable
 	{
 		private GestorAlmacenamientoAlbum gestorAlmacenamiento;
-		private CatalogoArchivos catalogoArchivos = new CatalogoArchivos(new string[] { ArchivosConocidos.ExtensionArchivoComposicion });
+		private CatalogoArchivos catalogoArchivos = new CatalogoArchivos(new string[] { ArchivosConocidos.ExtensionArchivoAlbum });
 		private CarpetaCatalogoAlbumes carpetaRaiz;
 		private CarpetaCatalogoAlbumes carpetaSeleccionada;
 		private ArchivoCatalogoAlbumes albumSeleccionado;

@@ -5,9 +5,10 @@ using System.IO;
 namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 {
 	/// <summary>
-	/// Foto del catálogo: su ficha, si está seleccionada para el álbum y su estado de lectura.
+	/// Foto del catálogo: su ficha, si está seleccionada para el álbum y su estado de lectura; una
+	/// vez catalogada en el MediaManager, su referencia allí (Id, Uid).
 	/// </summary>
-	public sealed class ArchivoCatalogoImagenes
+	public sealed class ArchivoCatalogoImagenes : Fenvavik.MediaManager.IMediaItemReference
 	{
 		private InfoPicture infoPicture;
 		private bool seleccionado;
@@ -16,6 +17,12 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		private Fenvavik.Util.Imagenes.AjusteImagen ajuste = new Fenvavik.Util.Imagenes.AjusteImagen();
 		private int cuentaUso;
 		private bool marcadoComoError;
+		private bool errorLectura;
+		private bool originalDisponible = true;
+		private bool screenDisponible = true;
+		private bool stampDisponible = true;
+		private uint idMedia;
+		private string uidMedia;
 
 		public ArchivoCatalogoImagenes(InfoPicture infoPicture)
 		{
@@ -59,9 +66,20 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			get { return (infoPicture.Stamp != null && infoPicture.Stamp.Length > 0) ? infoPicture.Stamp : UbicacionOriginal; }
 		}
 
+		/// <summary>
+		/// La foto de pantalla está en el disco (y la importación de la foto, DescargaMediaManager,
+		/// no dijo lo contrario).
+		/// </summary>
 		public bool ScreenDisponible
 		{
-			get { return File.Exists(UbicacionScreen); }
+			get { return screenDisponible && File.Exists(UbicacionScreen); }
+			set { screenDisponible = value; }
+		}
+
+		public bool StampDisponible
+		{
+			get { return stampDisponible && File.Exists(UbicacionStamp); }
+			set { stampDisponible = value; }
 		}
 
 		/// <summary>La foto está guardada en la carpeta del catálogo.</summary>
@@ -101,7 +119,8 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		/// <summary>La foto no se puede leer, o no se pudo traer su original (marcada como error).</summary>
 		public bool ExisteErrorLectura
 		{
-			get { return infoPicture.IsCorrupt || marcadoComoError; }
+			get { return infoPicture.IsCorrupt || errorLectura || marcadoComoError; }
+			set { errorLectura = value; }
 		}
 
 		/// <summary>La foto quedó marcada como error al traer su original.</summary>
@@ -132,7 +151,20 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 
 		public bool OriginalDisponible
 		{
-			get { return File.Exists(UbicacionOriginal); }
+			get { return originalDisponible && File.Exists(UbicacionOriginal); }
+			set { originalDisponible = value; }
+		}
+
+		uint Fenvavik.MediaManager.IMediaItemReference.Id
+		{
+			get { return idMedia; }
+			set { idMedia = value; }
+		}
+
+		string Fenvavik.MediaManager.IMediaItemReference.Uid
+		{
+			get { return uidMedia; }
+			set { uidMedia = value; }
 		}
 
 		/// <summary>La foto se puede usar en un marco.</summary>

@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.IO;
+using System.Text.RegularExpressions;
+using Fenvavik.MediaManager;
+using Fenvavik.MediaManager.Scanning;
 using Fenvavik.Util.Traza;
 
 namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
@@ -17,6 +20,10 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		private string ubicacionCarpetaCatalogo = string.Empty;
 		private System.Threading.ManualResetEvent cargado = new System.Threading.ManualResetEvent(true);
 		private bool isDisposed;
+		private MediaManagerSession sesionMedia;
+		private MediaCatalog mediaCatalog;
+		private readonly object descargas = new object();
+		private ProcedimientoDescarga descarga;
 
 		/// <summary>Se ha añadido una foto al catálogo.</summary>
 		public event AgregarImagenEventHandler AlAgregarImagen;
@@ -61,6 +68,7 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public int AgregarArchivos(string[] ubicaciones)
 		{
 			int agregados = 0;
+			ArrayList nuevos = new ArrayList();
 			foreach (string ubicacion in ubicaciones)
 			{
 				string completa = Path.GetFullPath(ubicacion);
@@ -74,10 +82,11 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 				gestorImportacion.LeerInfoImagen(completa, info);
 				ArchivoCatalogoImagenes archivo = Agregar(info);
 				archivo.Seleccionado = info.IsUsable;
-				// la foto se prepara como las del catálogo: su aviso de descarga pone la miniatura en la lista del editor
-				IniciarDescargaArchivo(archivo);
+				nuevos.Add(archivo);
 				agregados++;
 			}
+			// las fotos se preparan como las del catálogo: su aviso de descarga pone la miniatura en la lista del editor
+			Descargar(nuevos, (int)PrioridadDescarga.Normal, true);
 			Traza.RegistrarSucesoF(AmbitoTraza.Fichero, "Photos added to catalog [{0}]", agregados);
 			return agregados;
 		}
@@ -92,6 +101,22 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			foreach (InfoPicture info in fichas)
 			{
 				Agregar(info).Almacenado = almacenado;
+			}
+			if (!almacenado)
+			{
+				// las fotos nuevas se preparan en segundo plano, para que estén al guardarlas o al usarlas
+				ArchivoCatalogoImagenes[] nuevas = Archivos;
+				System.Threading.ThreadPool.QueueUserWorkItem(delegate
+				{
+					try
+					{
+						Descargar(nuevas, 0, true);
+					}
+					catch (Exception ex)
+					{
+						Traza.RegistrarExcepcion(AmbitoTraza.Fichero, ex);
+					}
+				});
 			}
 		}
 
@@ -281,29 +306,144 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		}
 
 		/// <summary>
-		/// Prepara el original de una foto que se va a usar. Las fotos de este catálogo son
-		/// archivos del disco: queda descargada si su original está disponible.
+		/// Prepara una foto que se va a usar: su pantalla, su miniatura y su original en la
+		/// carpeta del catálogo; queda descargada si su original está disponible.
 		/// </summary>
 		public void IniciarDescargaArchivo(ArchivoCatalogoImagenes archivo)
 		{
-			archivo.InfoPicture.IsDownloaded = archivo.OriginalDisponible;
-			if (!archivo.InfoPicture.IsDownloaded)
-			{
-				Traza.RegistrarAdvertenciaF(AmbitoTraza.Fichero, "Photo not available [{0}]", archivo.Clave);
-			}
-			else if (AlDescargarImagen != null)
-			{
-				AlDescargarImagen(this, new DescargaImagenEventArgs(archivo));
-			}
+			IniciarDescargaArchivo(archivo, PrioridadDescarga.Normal, false);
 		}
 
 		/// <summary>
 		/// Pide la foto con una prioridad; diferida, la copia original se puede traer más tarde.
-		/// Las fotos del catálogo están en disco, así que solo se comprueba que esté.
 		/// </summary>
 		public void IniciarDescargaArchivo(ArchivoCatalogoImagenes archivo, PrioridadDescarga prioridad, bool diferida)
 		{
-			IniciarDescargaArchivo(archivo);
+			Descargar(new ArchivoCatalogoImagenes[] { archivo }, (int)prioridad, !diferida);
+		}
+
+		/// <summary>
+		/// Catálogo del MediaManager en la carpeta MediaManager del catálogo, donde la importación
+		/// deja las copias de las fotos (guardar el catálogo las lleva a ORIGINAL, SCREEN y STAMP);
+		/// se abre la primera vez que se pide, con el servidor que arranca el cliente.
+		/// </summary>
+		public MediaCatalog MediaCatalog
+		{
+			get
+			{
+				lock (descargas)
+				{
+					if (mediaCatalog == null)
+					{
+						sesionMedia = MediaManagerClient.CreateSession();
+						sesionMedia.StartServer();
+						mediaCatalog = sesionMedia.OpenCatalog(Path.Combine(ubicacionCarpetaCatalogo, "MediaManager"));
+					}
+					return mediaCatalog;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Pasa por la importación del MediaManager (DescargaMediaManager) las fotos a las que les
+		/// falta la pantalla, la miniatura o el original, una descarga cada vez, catalogándolas
+		/// antes en el MediaManager; luego avisa de las que tienen su original.
+		/// </summary>
+		private void Descargar(ICollection archivos, int prioridad, bool descargarOriginal)
+		{
+			lock (descargas)
+			{
+				if (isDisposed)
+				{
+					return;
+				}
+				ArrayList pendientes = new ArrayList();
+				foreach (ArchivoCatalogoImagenes archivo in archivos)
+				{
+					if (!archivo.ExisteErrorLectura && !(archivo.OriginalDisponible && archivo.ScreenDisponible && archivo.StampDisponible))
+					{
+						pendientes.Add(archivo);
+					}
+				}
+				if (pendientes.Count > 0)
+				{
+					try
+					{
+						descarga = new DescargaMediaManager(this, Catalogar(pendientes), prioridad, descargarOriginal);
+						descarga.Procesar();
+					}
+					catch (Exception ex)
+					{
+						Traza.RegistrarExcepcion(AmbitoTraza.Fichero, ex);
+					}
+					finally
+					{
+						descarga = null;
+					}
+				}
+			}
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				archivo.InfoPicture.IsDownloaded = archivo.OriginalDisponible;
+				if (!archivo.InfoPicture.IsDownloaded)
+				{
+					Traza.RegistrarAdvertenciaF(AmbitoTraza.Fichero, "Photo not available [{0}]", archivo.Clave);
+				}
+				else if (AlDescargarImagen != null)
+				{
+					AlDescargarImagen(this, new DescargaImagenEventArgs(archivo));
+				}
+			}
+		}
+
+		/// <summary>
+		/// Cataloga en el MediaManager las fotos que aún no lo están (una exploración por carpeta
+		/// de originales, solo de sus archivos) y devuelve las catalogadas.
+		/// </summary>
+		private ArrayList Catalogar(ArrayList archivos)
+		{
+			Hashtable carpetas = new Hashtable();
+			ArrayList catalogados = new ArrayList();
+			foreach (ArchivoCatalogoImagenes archivo in archivos)
+			{
+				if (((IMediaItemReference)archivo).Uid != null)
+				{
+					catalogados.Add(archivo);
+					continue;
+				}
+				if (!File.Exists(archivo.UbicacionOriginal))
+				{
+					continue;
+				}
+				string carpeta = Path.GetDirectoryName(archivo.UbicacionOriginal);
+				Hashtable nombres = (Hashtable)carpetas[carpeta];
+				if (nombres == null)
+				{
+					carpetas[carpeta] = nombres = new Hashtable(StringComparer.OrdinalIgnoreCase);
+				}
+				nombres[Path.GetFileName(archivo.UbicacionOriginal)] = archivo;
+			}
+			foreach (DictionaryEntry carpeta in carpetas)
+			{
+				Hashtable nombres = (Hashtable)carpeta.Value;
+				ArrayList patrones = new ArrayList();
+				foreach (string nombre in nombres.Keys)
+				{
+					patrones.Add(Regex.Escape(nombre));
+				}
+				ScanSettings ajustes = new ScanSettings().MatchFolders.All().MatchFiles.ByRegex("^(" + string.Join("|", (string[])patrones.ToArray(typeof(string))) + ")$");
+				foreach (MediaItem item in new MediaFileScanner().GetEnumerable(MediaCatalog, ajustes, (string)carpeta.Key).ToArray())
+				{
+					IMediaItemReference archivo = (IMediaItemReference)nombres[item.SourceFileName];
+					if (archivo != null && archivo.Uid == null)
+					{
+						archivo.Id = item.Id;
+						archivo.Uid = item.Uid;
+						catalogados.Add(archivo);
+					}
+				}
+			}
+			return catalogados;
 		}
 
 		/// <summary>La imagen original de una foto, cargada en memoria sin bloquear el archivo.</summary>
@@ -380,6 +520,18 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 			Vaciar();
 			isDisposed = true;
 			cargado.Set();
+			ProcedimientoDescarga enCurso = descarga;
+			if (enCurso != null)
+			{
+				enCurso.Abortar();
+			}
+			lock (descargas)
+			{
+				if (sesionMedia != null)
+				{
+					sesionMedia.ShutdownServer();
+				}
+			}
 		}
 	}
 }

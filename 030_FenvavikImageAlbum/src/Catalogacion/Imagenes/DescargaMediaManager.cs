@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 
-using Fenvavik.ImageAlbum.Catalogacion.Titulos;
-using Fenvavik.ImageAlbum.ProcesadorImagenes;
 using Fenvavik.Util.Traza;
-using Fenvavik.Util.Varios;
 
 namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 {

@@ -16,7 +16,7 @@ namespace Fenvavik.ImageAlbum.Catalogacion.Imagenes
 		public DateTime Date;
 		public int Width;
 		public int Height;
-		public int MPixels;
+		public long MPixels;
 		public long Size;
 		public int MediaNum;
 		public bool IsCorrupt;
