@@ -55,9 +55,9 @@ namespace Fenvavik.Tests.Albums
 		}
 
 		/// <summary>The album open in the editor, the customer's first photo put in the cover's frame, the frame selected.</summary>
-		private CtrlEditorComposicion EditorConFoto(AlbumDePrueba prueba)
+		private CtrlEditorComposicion EditorConFoto(AlbumDePrueba prueba, Action<iDeskAlbumAppearance, fenvavik.ProductModel.Products.Album> ajustar = null)
 		{
-			Iniciar(prueba.UbicacionPlantilla);
+			Iniciar(prueba.UbicacionPlantilla, "", ajustar);
 			VistaEditarAlbum vista = EsperarEditor();
 			PonerFoto(controlador, vista);
 			// and clicks the frame again
@@ -162,35 +162,52 @@ namespace Fenvavik.Tests.Albums
 		public void ASavedAlbumLoadsBackWithItsPhoto()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			EditorConFoto(prueba);
+			// iDesk names each photo's screen and stamp copies in the catalogue folder; the catalogue makes them
+			EditorConFoto(prueba, delegate
+			{
+				foreach (InfoPicture foto in controlador.Catalog)
+					foto.Screen = foto.Stamp = Path.Combine(Carpeta("SCREEN"), Path.GetFileName(foto.Original));
+			});
 			Contestar<iDeskAlbum.Presentacion.Dialogos.DlgGuardar>(null);
+			// on Saved iDesk writes its own copy of the product into the album's folder (WorkFlowNew.AlbumSaved)
+			controlador.StateChanged += delegate (object sender, iDeskAlbumStateEventArgs e)
+			{
+				if (e.State == iDeskAlbumState.Saved)
+					fenvavik.utils.ConfigManager.Save(Path.Combine(controlador.SavePath, "album.xml"), controlador.Album);
+			};
 
 			controlador.PostAppCommand(IdComando.GUARDAR_Y_SALIR);
-			Assert.True(Esperar(iDeskAlbumState.Disposed, 20000));
+			Assert.True(Esperar(iDeskAlbumState.Disposed, 10000));
 			Assert.Contains(iDeskAlbumState.Saved, estados);
 
-			// iDesk opens the saved album again with its folder as LoadPath
+			// iDesk opens the saved album again with its folder as LoadPath, and no new photos
 			string guardado = controlador.SavePath;
 			controlador.Dispose();
 			estados.Clear();
 			cerrarDialogos.Start();
-			Iniciar(prueba.UbicacionPlantilla, guardado);
+			Iniciar(prueba.UbicacionPlantilla, guardado, delegate { controlador.Catalog = new InfoPicture[0]; });
 			VistaEditarAlbum vista = EsperarEditor();
 			Assert.Equal(3, vista.ObtenerComposicion().Hojas.Cuenta);
+			Assert.Equal(4, vista.ObtenerCatalogoImagenes().Archivos.Length);
 			Assert.Equal(vista.ObtenerCatalogoImagenes().Archivos[0].Clave, vista.ObtenerComposicion().Hojas[0].MarcosFoto[0].ClaveImagen);
 			prueba.Dispose();
 		}
 
 		[Fact]
-		public void APreparedOrderHasItsPhotoAndSpoolInTheOrderFolder()
+		public void APreparedOrderHasItsPhotoSpoolAndCataloguePrice()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			EditorConFoto(prueba);
+			// the album's price as the catalogue stores it (billing by ranges, TRAMOS)
+			EditorConFoto(prueba, delegate
+			{
+				controlador.PriceList = new[] { new fenvavik.ProductModel.Price { PriceFrom = 1, PriceTo = 9999, PriceValue = "29.90", PriceNumericalValue = 29.90m } };
+			});
 
 			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
 
 			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
 			Assert.Single(controlador.Order.JobList);
+			Assert.Equal(29.90, controlador.Order.JobList[0].JobPriceAmount, 2);
 			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*.jpg"));
 			Assert.Single(Directory.GetFiles(controlador.Order.IOFPath, "*.spool"));
 			prueba.Dispose();
