@@ -10,9 +10,10 @@ using fenvavik.utils.MultiLanguage;
 namespace fenvavik.iDesk
 {
 	/// <summary>
-	/// Trabajos guardados: las carpetas de la carpeta de trabajo con un álbum (album.xml y
-	/// order.xml). Se puede continuar uno (selectedPath, DialogResult.OK), duplicarlo o borrarlo;
-	/// los trabajos del pedido en curso no se borran.
+	/// Trabajos guardados: las carpetas con un álbum (album.xml y order.xml) de la carpeta de
+	/// trabajo y de las carpetas de sus pedidos, donde el editor los guarda. Se puede continuar
+	/// uno (selectedPath, DialogResult.OK), duplicarlo o borrarlo; los trabajos del pedido en
+	/// curso no se borran.
 	/// </summary>
 	public class iDeskSavedAlbumsNew : Form
 	{
@@ -107,7 +108,7 @@ namespace fenvavik.iDesk
 			lvJobs.Items.Clear();
 			if (!Directory.Exists(workFolder))
 				return;
-			foreach (string dir in Directory.GetDirectories(workFolder))
+			foreach (string dir in Directory.GetDirectories(workFolder, "*", SearchOption.AllDirectories))
 			{
 				if (!File.Exists(Path.Combine(dir, "album.xml")) || !File.Exists(Path.Combine(dir, "order.xml")))
 					continue;

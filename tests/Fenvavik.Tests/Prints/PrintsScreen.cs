@@ -73,7 +73,7 @@ namespace Fenvavik.Tests.Prints
 		{
 			Print print = new Print { CodigoProducto = code, Nombre = name, Descripcion = name, Width = width, Height = height, ErrDPI = 100, MinDPI = 150, NivelOptimizacion = 90, IdPapel = 2, Border = 0, Orden = order };
 			Prints.Add(code, print);
-			prices.Add(code, new Price[] { new Price { PriceFrom = 1, PriceTo = 9999, PriceValue = unitPrice.ToString(), PriceNumericalValue = unitPrice, BillingMode = enumBilling.UNIT } });
+			prices.Add(code, new Price[] { new Price { PriceFrom = 1, PriceTo = 9999, PriceValue = unitPrice.ToString(), PriceNumericalValue = unitPrice, BillingMode = enumBilling.HOJAS } });
 		}
 
 		/// <summary>
