@@ -159,7 +159,7 @@ namespace fenvavik.iDesk
 			try
 			{
 				if (File.Exists(path))
-					using (Image image = Image.FromFile(path))
+					using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(path))))
 						return new Bitmap(image);
 			}
 			catch { }

@@ -116,7 +116,7 @@ namespace fenvavik.iDesk
 			{
 				try
 				{
-					using (Image image = Image.FromFile(miniatura))
+					using (Image image = Image.FromStream(new MemoryStream(File.ReadAllBytes(miniatura))))
 						this.pbxImage.Image = new Bitmap(image);
 				}
 				catch { }

@@ -517,7 +517,7 @@ namespace fenvavik.iDesk
                 {
                     if (System.IO.File.Exists(path) == true)
                     {
-                        System.Drawing.Bitmap img = new System.Drawing.Bitmap(path);
+                        System.Drawing.Bitmap img = new System.Drawing.Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(path)));
                         return img;
                     }
                 }
