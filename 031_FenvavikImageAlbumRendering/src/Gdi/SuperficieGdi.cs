@@ -166,7 +166,9 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi {
                     PointF ptDibujoImagen = new PointF(posicionMm.X*desescala - sizeImgMm.Width/2,
                                                        posicionMm.Y*desescala - sizeImgMm.Height/2);
 
-                    graphics.DrawImage(imagenMarco, ptDibujoImagen);
+                    // The size in millimetres is given too: libgdiplus lays a bitmap drawn at a point out
+                    // one world unit per pixel, whatever its resolution.
+                    graphics.DrawImage(imagenMarco, new RectangleF(ptDibujoImagen, sizeImgMm));
                 }
             }
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Fenvavik.ImageAlbum.Catalogacion;
+using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
 using Fenvavik.ImageAlbum.Presentacion;
 using Fenvavik.Util.Catalogacion;
 
@@ -143,7 +144,7 @@ namespace Fenvavik.ImageAlbum.Controles
 				g.Clear(colorFondoImagen);
 				try
 				{
-					using (Image imagen = Image.FromFile(ubicacion))
+					using (Image imagen = CatalogoImagenes.LeerImagen(ubicacion))
 					{
 						float escala = Math.Min((float)tamañoMiniaturas.Width / imagen.Width, (float)tamañoMiniaturas.Height / imagen.Height);
 						SizeF dibujo = new SizeF(imagen.Width * escala, imagen.Height * escala);

@@ -49,8 +49,10 @@ namespace Infragistics.Win.Misc
 		public int Bottom { get { return owner.Padding.Bottom; } set { Padding p = owner.Padding; p.Bottom = value; owner.Padding = p; } }
 	}
 
+	/// <summary>The content of an expandable box: it fills the box's content area (a designer keeps a collapsed one off-screen).</summary>
 	public class UltraExpandableGroupBoxPanel : Panel
 	{
+		public UltraExpandableGroupBoxPanel() { Dock = DockStyle.Fill; }
 	}
 
 	public class UltraExpandableGroupBox : UltraGroupBox

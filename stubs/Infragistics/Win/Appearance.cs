@@ -161,5 +161,7 @@ namespace Infragistics.Win
 		readonly int? value;
 		public DefaultableInteger(int value) { this.value = value; }
 		public static implicit operator DefaultableInteger(int value) { return new DefaultableInteger(value); }
+		/// <summary>The number; 0 while left at its default.</summary>
+		public int Value { get { return value ?? 0; } }
 	}
 }

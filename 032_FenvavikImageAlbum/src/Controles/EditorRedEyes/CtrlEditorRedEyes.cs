@@ -49,10 +49,7 @@ namespace Fenvavik.ImageAlbum.Controles.EditorRedEyes
 		public void CargarImagenRedEyes(ComposicionAlbum composicion, ArchivoCatalogoImagenes archivo, AjusteImagen ajuste)
 		{
 			Vaciar();
-			using (Image original = Image.FromFile(archivo.ScreenDisponible ? archivo.UbicacionScreen : archivo.UbicacionOriginal))
-			{
-				imagen = new Bitmap(original);
-			}
+			imagen = CatalogoImagenes.LeerImagen(archivo.ScreenDisponible ? archivo.UbicacionScreen : archivo.UbicacionOriginal);
 			AjusteRedEyes redEyes = (ajuste == null) ? null : ajuste.Operaciones.AjusteRedEyes;
 			Rectangle[] regiones = (redEyes == null) ? new Rectangle[0] : redEyes.Regiones;
 			AlCargar(redEyes == null ? Size.Empty : redEyes.Marco, regiones);
