@@ -313,9 +313,10 @@ namespace fenvavik.iDesk
 			Job job = SelectedJob();
 			if (job == null || UpsellingClick == null)
 				return;
+			// the catalogue's row, its paths relative to the catalogue folder as WorkFlowNew takes it
 			Album album = Array.Find(albums, a => a.CodigoProducto == job.LocalProductCode);
 			if (album != null)
-				UpsellingClick(this, job.JobID, album);
+				UpsellingClick(this, job.JobID, new fenvavik.PRBDManager.Albums.AlbumControl(database).findAlbumByProductCode(album.CodigoProducto));
 		}
 					
 		#endregion

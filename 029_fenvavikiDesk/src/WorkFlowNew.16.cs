@@ -244,6 +244,13 @@ namespace fenvavik.iDesk
 				oAlbumList = new PRBDManager.Albums.AlbumControl(bd).findAllAlbums();
 				oCompList  = new PRBDManager.Compositions.CompositionControl(bd).findAllCompositions();
 				oGiftList  = new PRBDManager.Gifts.GiftControl(bd).findAllGifts();
+				// La base de datos guarda la plantilla y la miniatura relativas a la carpeta del catálogo
+				foreach (fenvavik.ProductModel.Products.Product[] list in new fenvavik.ProductModel.Products.Product[][] { oAlbumList, oCompList, oGiftList })
+					foreach (fenvavik.ProductModel.Products.Product product in list)
+					{
+						product.Path = iDeskConstants.GetCatalogoPath(oConfig.UseWebService) + product.Path;
+						product.PathMiniatura = iDeskConstants.GetCatalogoPath(oConfig.UseWebService) + product.PathMiniatura;
+					}
 				return true;
 			}
 			catch (Exception oEx)

@@ -148,9 +148,10 @@ namespace Infragistics.Win.UltraWinTabControl
 			try
 			{
 				UltraTab keep = selected;
-				int i = 0;
+				int i = 0, fixedWidth = 0;
 				foreach (UltraTab t in tabs)
 				{
+					fixedWidth = Math.Max(fixedWidth, t.FixedWidth.Value);
 					if (t.TabPage == null) continue;
 					if (!t.Visible) { if (TabPages.Contains(t.TabPage)) TabPages.Remove(t.TabPage); continue; }
 					if (TabPages.IndexOf(t.TabPage) != i)
@@ -161,6 +162,8 @@ namespace Infragistics.Win.UltraWinTabControl
 					i++;
 				}
 				if (shared != null && TabPages.Contains(shared)) TabPages.Remove(shared);
+				// tabs of a fixed width keep their size without a text (the library shows their image)
+				if (fixedWidth > 0) { SizeMode = TabSizeMode.Fixed; ItemSize = new Size(fixedWidth, Font.Height + 8); }
 				if (keep != null && keep.TabPage != null && TabPages.Contains(keep.TabPage)) base.SelectedTab = keep.TabPage;
 			}
 			finally { syncing = false; }

@@ -107,7 +107,11 @@ namespace Fenvavik.Tests.Checkout
 			{
 				host.Controls.Add(products.Control);
 				host.Show();
-				fenvavik.ProductModel.Products.Album album = new fenvavik.ProductModel.Products.Album { CodigoProducto = "ALB20" };
+				// the catalogue's row keeps its template relative to the catalogue folder; the program's list, the full path
+				fenvavik.ProductModel.Products.Album album = new fenvavik.ProductModel.Products.Album { CodigoProducto = "ALB20", Nombre = "Album", Path = "\\Albums\\A20.tpl" };
+				products.Database = Fenvavik.Tests.Database.TestDatabase.Create();
+				new fenvavik.PRBDManager.Albums.AlbumControl(products.Database).insertAccess(ref album, 1, false);
+				album.Path = "/catalogue" + album.Path;
 				products.setColecciones(null, new[] { new fenvavik.ProductModel.Products.Album { CodigoProducto = "ALB30" }, album }, null, null, null, true);
 				products.Order = Cart();
 				iDeskMoreProducts view = (iDeskMoreProducts)products.Control;
@@ -122,7 +126,7 @@ namespace Fenvavik.Tests.Checkout
 				Select(view.dgCart, 2);
 				Button(view, "MoreProductsUpselling").PerformClick();
 				Assert.Equal(2UL, offeredJob);
-				Assert.Same(album, offered);
+				Assert.Equal("\\Albums\\A20.tpl", offered.Path);
 			}
 		}
 	}
