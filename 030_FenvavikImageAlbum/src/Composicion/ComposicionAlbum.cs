@@ -309,8 +309,9 @@ namespace Fenvavik.ImageAlbum.Composicion
 		}
 
 		/// <summary>
-		/// Rango del maquetado automático: entre una hoja y tantas como plantillas normales tiene
-		/// el álbum, con los marcos por hoja del producto limitados a los de las plantillas.
+		/// Rango del maquetado automático: las hojas del rango elegido, si no las del producto (sin
+		/// unas ni otras, entre una y tantas como plantillas normales tiene el álbum, que se repiten
+		/// si hacen falta más), con los marcos por hoja del producto limitados a los de las plantillas.
 		/// </summary>
 		public RangoHojasAuto DeterminarRangoHojasModoAuto()
 		{
@@ -328,9 +329,14 @@ namespace Fenvavik.ImageAlbum.Composicion
 				marcosMaximo = Math.Max(marcosMaximo, marcos);
 				marcosMinimo = Math.Min(marcosMinimo, marcos);
 			}
+			RangoHojas hojasPedidas = rangoHojasSeleccionado;
+			if (hojasPedidas.EsVacio && producto != null)
+			{
+				hojasPedidas = new RangoHojas(producto.HojasMinimo, producto.HojasMaximo);
+			}
 			RangoHojasAuto rango = new RangoHojasAuto();
-			rango.HojasMinimo = Math.Min(1, hojasNormales);
-			rango.HojasMaximo = hojasNormales;
+			rango.HojasMinimo = hojasPedidas.EsVacio ? Math.Min(1, hojasNormales) : hojasPedidas.HojasMinimo;
+			rango.HojasMaximo = hojasPedidas.EsVacio ? hojasNormales : hojasPedidas.HojasMaximo;
 			rango.FotosMinimoPorHoja = Math.Max(marcosMinimoPorHoja, (hojasNormales == 0) ? 0 : marcosMinimo);
 			rango.FotosMaximoPorHoja = (marcosMaximoPorHoja > 0) ? Math.Min(marcosMaximoPorHoja, marcosMaximo) : marcosMaximo;
 			rango.MediaFotosPorHoja = (mediaFotosPorHoja > 0f) ? mediaFotosPorHoja : ((hojasNormales == 0) ? 0f : (float)marcosTotal / hojasNormales);

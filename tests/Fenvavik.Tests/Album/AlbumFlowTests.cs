@@ -65,14 +65,14 @@ namespace Fenvavik.Tests.Albums
 			ComposicionAlbum composicion = editor.ObtenerComposicion();
 			Assert.Equal(3, composicion.RangoHojasSeleccionado.HojasMinimo);
 			Assert.Equal(new[] { iDeskAlbumState.Initializing, iDeskAlbumState.Composing }, estados.ToArray());
-			// the wizard's layout: the cover left empty, the four photos two a sheet in date order
-			Assert.Equal(3, composicion.Hojas.Cuenta);
+			// the wizard's layout: the cover left empty, the four photos one a sheet (the chosen range's 3 to 10) in date order
+			Assert.Equal(5, composicion.Hojas.Cuenta);
 			Assert.False(composicion.Hojas[0].MarcosFoto[0].TieneImagen);
 			string[] fotos = new string[4];
 			for (int i = 0; i < 4; i++)
 			{
-				Assert.Equal("doble", composicion.Hojas[1 + i / 2].Plantilla.Clave);
-				fotos[i] = Path.GetFileName(composicion.Hojas[1 + i / 2].MarcosFoto[i % 2].ClaveImagen);
+				Assert.Equal("titulo", composicion.Hojas[1 + i].Plantilla.Clave);
+				fotos[i] = Path.GetFileName(composicion.Hojas[1 + i].MarcosFoto[0].ClaveImagen);
 			}
 			Assert.Equal(new[] { "a.jpg", "b.jpg", "c.jpg", "d.jpg" }, fotos);
 			prueba.Dispose();
@@ -82,8 +82,8 @@ namespace Fenvavik.Tests.Albums
 		public void TheAutomaticAlbumPlacesThePhotosInTheOrderChosenInTheWizard()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			// the catalogue's product sets no photo limit per sheet (MaximoFotosPorHoja 0)
-			Iniciar(prueba.UbicacionPlantilla);
+			// the catalogue's product sets no photo limit per sheet (MaximoFotosPorHoja 0) and asks for more sheets than the template's 2 designs
+			Iniciar(prueba.UbicacionPlantilla, "", delegate (iDeskAlbumAppearance apariencia, fenvavik.ProductModel.Products.Album album) { album.MinHojas = 4; });
 			Boton(EsperarVista<VistaComponerAlbum>(), "botonAutomatico").PerformClick();
 
 			// the customer takes the photos by name, from Z to A
@@ -92,6 +92,9 @@ namespace Fenvavik.Tests.Albums
 
 			ComposicionAlbum composicion = EsperarVista<VistaEditarAlbum>().ObtenerComposicion();
 			Assert.Equal(new[] { "d.jpg", "c.jpg", "b.jpg", "a.jpg" }, composicion.Marcos.Where(m => m.TieneImagen).Select(m => Path.GetFileName(m.ClaveImagen)));
+			// the designs repeat over the product's sheets, as many as the preview asks for
+			Assert.Equal(4, composicion.Hojas.ContarHojasNormales());
+			Assert.True(composicion.ObtenerSumario().HojasUtilizadas >= composicion.Producto.HojasMinimo);
 			prueba.Dispose();
 		}
 

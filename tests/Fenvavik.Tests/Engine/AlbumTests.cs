@@ -151,6 +151,7 @@ namespace Fenvavik.Tests.Engine
 			ComposicionAlbum composicion = new ComposicionAlbum(prueba.Traza, album, new Producto("A20", "Album 20x10"));
 			composicion.MarcosMinimoPorHoja = 1;
 			composicion.MarcosMaximoPorHoja = 2;
+			composicion.Producto.HojasMaximo = 2;
 			composicion.NumeroHistogramas = 500;
 			composicion.ModoProcesadoAlgoritmo = 3;
 
