@@ -36,7 +36,7 @@ namespace fenvavik.iDesk
                 // does not overwrite, and any copy failure aborts startup.
                 if (!File.Exists(iDeskConstants.GetNewConfigurationPath()))
                 {
-                    TraceError("CheckFiles", "No existe el ficheros de configuracion: {0} {1}", iDeskConstants.GetConfigurationPath());
+                    TraceError("CheckFiles", "No existe el ficheros de configuracion: {0}", iDeskConstants.GetConfigurationPath());
                     ShowUserErrorMessage(translator.Literal("MSGNoExistNeedFile", iDeskConstants.GetConfigurationPath()), translator.Literal("MSGReinstallApp"), new IOException(translator.Literal("MSGNoExistNeedFile", iDeskConstants.GetConfigurationPath())));
                     return false;
                 }

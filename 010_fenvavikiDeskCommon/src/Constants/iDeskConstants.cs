@@ -1465,9 +1465,11 @@ namespace fenvavik.iDesk.Common.Constants
             {
                 // This reads the same config.xml that GetConfigurationPath returns. That method
                 // calls GetDataFolderPath, which uses neither APP_NAME nor useProgramFilesData, so
-                // it can run before APP_NAME is settled. If the load throws, conf stays null and
-                // only the folder-name fallback applies.
-                conf = iDeskConfigManager.load(GetConfigurationPath(), "CRYPTWORD_PLACEHOLDER", true);
+                // it can run before APP_NAME is settled. On the first start this runs before
+                // CheckFiles has copied newconfig.xml to config.xml, so newconfig.xml is read: the
+                // first start and the later ones keep one profile. If the load throws, conf stays
+                // null and only the folder-name fallback applies.
+                conf = iDeskConfigManager.load(File.Exists(GetConfigurationPath()) ? GetConfigurationPath() : GetNewConfigurationPath(), "CRYPTWORD_PLACEHOLDER", true);
                 #region actualizar reg_app_name si era antiguo
                 try
                 {

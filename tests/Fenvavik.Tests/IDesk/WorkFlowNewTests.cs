@@ -49,34 +49,125 @@ namespace Fenvavik.Tests.IDesk
 		[Fact]
 		public void OnlineTheActivationKeyIsRefusedAndClosingTheKeyScreenEndsTheStart()
 		{
+			bool started;
+			Assert.Equal("The activation key is not valid.", FirstStart(out started));
+			Assert.False(started);
+		}
+
+		// Program.Main's first use of iDeskConstants (the settings' language) comes before CheckFiles installs
+		// config.xml: the first start keeps its profile where the later starts look for it.
+		[Fact]
+		public void TheFirstStartAndTheLaterStartsUseOneProfile()
+		{
+			string[] files = { iDeskConstants.GetConfigurationPath(), iDeskConstants.GetNewConfigurationPath() };
+			string[] kept = files.Select(f => File.Exists(f) ? File.ReadAllText(f) : null).ToArray();
+			// as installed: the shipped newconfig.xml, no config.xml yet
+			File.Delete(files[0]);
+			File.Copy(Path.Combine(UiTestHelper.DataFolder, "Config", "newconfig.xml"), files[1], true);
+			try
+			{
+				string first = ProfileOfAStart();
+				Assert.True(File.Exists(files[0]));
+				Assert.Equal(first, ProfileOfAStart());
+			}
+			finally
+			{
+				for (int i = 0; i < files.Length; i++)
+					if (kept[i] != null)
+						File.WriteAllText(files[i], kept[i]);
+					else
+						File.Delete(files[i]);
+			}
+		}
+
+		/// <summary>A start in an application domain of its own (iDeskConstants new): Program's first step, then
+		/// Init's up to CheckFiles; the profile folder it uses.</summary>
+		static string ProfileOfAStart()
+		{
+			AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				start.DoCallBack(StartUpToCheckFiles);
+				return (string)start.GetData("profile");
+			}
+			finally
+			{
+				AppDomain.Unload(start);
+			}
+		}
+
+		static void StartUpToCheckFiles()
+		{
+			System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+			string lang = (string)System.Reflection.Assembly.LoadFrom(Path.Combine(Bin, "iDesk.exe")).GetType("fenvavik.iDesk.Program").GetMethod("SettingsLanguage", hidden).Invoke(null, null);
+			WorkFlowNew workflow = new WorkFlowNew();
+			typeof(WorkFlowNew).GetMethod("LoadLanguages", hidden).Invoke(workflow, new object[] { lang });
+			typeof(WorkFlowNew).GetMethod("CheckFiles", hidden).Invoke(workflow, null);
+			AppDomain.CurrentDomain.SetData("profile", iDeskConstants.GetAppDataFolder());
+		}
+
+		/// <summary>
+		/// A profile as a started iDesk leaves it: when its database lacks the laboratory or the dealer, a user's
+		/// first start (<see cref="FirstStart"/>) stores them.
+		/// </summary>
+		internal static void StartedProfile()
+		{
+			bool started;
+			string error = Started() ? null : FirstStart(out started);
+			Assert.True(Started(), "The first start stored no laboratory or dealer: " + error);
+		}
+
+		static bool Started()
+		{
+			string mdb = Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb");
+			if (!File.Exists(mdb))
+				return false;
+			AccessDatabase bd = new AccessDatabase("Data Source=" + mdb);
+			try
+			{
+				return new fenvavik.ODBDManager.Laboratories.LaboratoryControl(bd).findLaboratoryByDealerID(1) != null && new fenvavik.ODBDManager.Dealers.DealerControl(bd).findAllDealers().Length > 0;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			finally
+			{
+				bd.Disconnect();
+			}
+		}
+
+		/// <summary>
+		/// A first start as a user makes it: the web-service stand-in up, a key typed on the key screen (the
+		/// stand-in refuses it), the key screen closed and its confirmation accepted. Gives the key screen's error,
+		/// or the texts of another box that showed first (closed).
+		/// </summary>
+		static string FirstStart(out bool started)
+		{
 			int port = MediaManagerServerFixture.FreePort();
 			using (Process ws = StartWebServices(port))
 			{
 				string error = null;
-				UiTestHelper.WhenModalShows(key =>
+				Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+				using (UiTestHelper.WhenModalShows(key =>
 				{
+					if (key.Controls.OfType<TextBox>().Count() != 1)
+					{
+						error = string.Join(" ", Texts(key));
+						key.Close();
+						return;
+					}
 					key.Controls.OfType<TextBox>().Single().Text = "AAAA-BBBB-CCCC";
 					OfflineIDesk.Button(key, "Accept").PerformClick();
 					error = key.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
 					// closing asks for confirmation in a message box of its own
-					Timer confirm = new Timer { Interval = 100 };
-					confirm.Tick += delegate
-					{
-						Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != key && f.Modal && f.Visible);
-						if (box == null)
-							return;
-						confirm.Stop();
-						OfflineIDesk.Button(box, "Accept").PerformClick();
-					};
-					confirm.Start();
-					OfflineIDesk.Button(key, "Cancel").PerformClick();
-				});
-
-				bool started = WithServicesOn(port, () => Start(new WorkFlowNew()));
+					using (UiTestHelper.WhenModalShows(box => OfflineIDesk.Button(box, "Accept").PerformClick(), box => box != key))
+						OfflineIDesk.Button(key, "Cancel").PerformClick();
+				}, box => !before.Contains(box)))
+					started = WithServicesOn(port, () => Start(new WorkFlowNew()));
 
 				ws.Kill();
-				Assert.Equal("The activation key is not valid.", error);
-				Assert.False(started);
+				return error;
 			}
 		}
 
@@ -148,7 +239,7 @@ namespace Fenvavik.Tests.IDesk
 			}
 		}
 
-		static IEnumerable<string> Texts(Control control)
+		internal static IEnumerable<string> Texts(Control control)
 		{
 			return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
 		}
