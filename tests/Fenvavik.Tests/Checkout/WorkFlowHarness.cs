@@ -42,6 +42,8 @@ namespace Fenvavik.Tests.Checkout
 		/// <param name="beforeStep">what a test sets on the flow before an Init step runs (given its name)</param>
 		public WorkFlowHarness(Action<WorkFlowHarness, string> beforeStep = null)
 		{
+			// the profile a first start leaves, as the offline load reads it
+			Fenvavik.Tests.IDesk.WorkFlowNewTests.StartedProfile();
 			IntPtr handle = marshal.Handle;
 			MethodInvoker answer = delegate
 			{

@@ -23,21 +23,32 @@ namespace Fenvavik.Tests.CommonUI
 		}
 
 		/// <summary>
-		/// Polls from a timer until a modal form is open, then lets act click on it.
+		/// Polls from a timer until a modal form (one that which takes, if given) is open, then lets act click on
+		/// it; disposing the timer stops the wait. Should act fail, the form is closed, so the test goes on to fail
+		/// rather than wait on it.
 		/// </summary>
-		public static void WhenModalShows(Action<Form> act)
+		public static Timer WhenModalShows(Action<Form> act, Func<Form, bool> which = null)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && (which == null || which(f)));
 				if (modal == null)
 					return;
 				timer.Stop();
-				act(modal);
+				try
+				{
+					act(modal);
+				}
+				catch (Exception e)
+				{
+					Console.Error.WriteLine("Closed the box \"" + modal.Text + "\": " + e);
+					modal.Close();
+				}
 			};
 			timer.Start();
+			return timer;
 		}
 	}
 }

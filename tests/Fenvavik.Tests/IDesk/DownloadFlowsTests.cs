@@ -53,6 +53,7 @@ namespace Fenvavik.Tests.IDesk
 		/// <summary>Runs the test on the program's database and puts the file back after the flow closed it.</summary>
 		static void KeepingTheDatabase(Action test)
 		{
+			WorkFlowNewTests.StartedProfile();
 			string mdb = Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb");
 			byte[] shipped = File.Exists(mdb) ? File.ReadAllBytes(mdb) : null;
 			try

@@ -205,14 +205,38 @@ namespace Fenvavik.Tests.IDesk
 		/// <param name="prepare">what is put in the database before Start</param>
 		public OfflineIDesk(Action<Form> notice = null, Action<AccessDatabase> prepare = null)
 		{
+			WorkFlowNewTests.StartedProfile();
 			shippedWSconfig = File.ReadAllText(wsconfig);
+			// a box inside Init stops the start: it is closed and the test fails with its text; in Start the
+			// offline notice comes first, then any other message the start shows (an order pending in the
+			// database) is accepted
+			List<string> inInit = new List<string>();
+			bool starting = false;
+			Action<Form> accept = box => Button(box, "Accept").PerformClick();
+			Form handled = null;
+			Timer boxes = new Timer { Interval = 100 };
+			boxes.Tick += delegate
+			{
+				Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !before.Contains(f) && !(f is fenvavik.iDesk.ProxySettings.ProxySettingsForm));
+				if (box == null || box == handled)
+					return;
+				if (!starting)
+				{
+					inInit.Add(string.Join(" ", WorkFlowNewTests.Texts(box).Where(t => t != "")));
+					box.Close();
+					return;
+				}
+				(handled == null ? notice ?? accept : accept)(box);
+				handled = box;
+			};
+			boxes.Start();
 			try
 			{
 				int closed = MediaManagerServerFixture.FreePort();
 				WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + closed);
 				Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + closed);
 				File.WriteAllText(wsconfig, System.Text.RegularExpressions.Regex.Replace(shippedWSconfig, @"127\.0\.0\.1:\d+", "127.0.0.1:" + closed));
-				Assert.True(Workflow.Init("en"));
+				Assert.True(Workflow.Init("en"), string.Join(" | ", inInit));
 				bd = new AccessDatabase("Data Source=" + Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb"));
 				folder.FolderName = "Albums";
 				folder.FolderIcon = "";
@@ -225,34 +249,18 @@ namespace Fenvavik.Tests.IDesk
 
 				if (prepare != null)
 					prepare(bd);
-				// the offline notice first; then any other message the start shows (an order pending in
-				// the database) is accepted
-				Action<Form> accept = box => Button(box, "Accept").PerformClick();
-				Form handled = null;
-				Timer boxes = new Timer { Interval = 100 };
-				boxes.Tick += delegate
-				{
-					Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && !(f is fenvavik.iDesk.ProxySettings.ProxySettingsForm));
-					if (box == null || box == handled)
-						return;
-					(handled == null ? notice ?? accept : accept)(box);
-					handled = box;
-				};
-				boxes.Start();
-				try
-				{
-					Workflow.Start();
-				}
-				finally
-				{
-					boxes.Dispose();
-				}
+				starting = true;
+				Workflow.Start();
 				Main = Application.OpenForms.OfType<iDeskForm>().Single();
 			}
 			catch
 			{
 				Dispose();
 				throw;
+			}
+			finally
+			{
+				boxes.Dispose();
 			}
 		}
 
