@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using fenvavik.iDesk;
@@ -144,8 +142,8 @@ namespace Fenvavik.Tests.IDesk
 		/// </summary>
 		static string FirstStart(out bool started)
 		{
-			int port = MediaManagerServerFixture.FreePort();
-			using (Process ws = StartWebServices(port))
+			int port;
+			using (Process ws = WebServicesServerFixture.StartServer("WebServicesServer.exe", "", out port))
 			{
 				string error = null;
 				Form[] before = Application.OpenForms.Cast<Form>().ToArray();
@@ -216,26 +214,6 @@ namespace Fenvavik.Tests.IDesk
 			finally
 			{
 				File.WriteAllText(WSconfig, shipped);
-			}
-		}
-
-		static Process StartWebServices(int port)
-		{
-			Process ws = Process.Start(new ProcessStartInfo(Path.Combine(Bin, "WebServicesServer.exe"), "--port=" + port) { UseShellExecute = false, RedirectStandardOutput = true });
-			ws.BeginOutputReadLine();
-			for (int attempt = 0; ; attempt++)
-			{
-				try
-				{
-					using (new TcpClient("127.0.0.1", port))
-						return ws;
-				}
-				catch (SocketException)
-				{
-					if (attempt > 50)
-						throw;
-					System.Threading.Thread.Sleep(200);
-				}
 			}
 		}
 

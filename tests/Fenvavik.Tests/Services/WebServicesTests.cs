@@ -32,8 +32,9 @@ namespace Fenvavik.Tests.Services
 		{
 			port = MediaManagerServerFixture.FreePort();
 			Process server = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), "--port=" + port + args)
-				{ UseShellExecute = false, RedirectStandardOutput = true });
+				{ UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
 			server.BeginOutputReadLine();
+			server.BeginErrorReadLine();
 			for (int attempt = 0; ; attempt++)
 			{
 				try
