@@ -49,7 +49,7 @@ namespace Fenvavik.Tests.Checkout
 			{
 				// the program's message boxes only (Mono lists a box opened inside another's events in no
 				// OpenForms): its wait windows end by themselves
-				foreach (Form form in MessageBoxes.Where(f => f != null && !f.IsDisposed && f.Modal)
+				foreach (Form form in MessageBoxes(Flow).Where(f => f != null && !f.IsDisposed && f.Modal)
 					.Concat(Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && AnswerAlso(f))).Distinct().ToArray())
 				{
 					FieldInfo message = form.GetType().GetField("lblMessage");
@@ -58,7 +58,17 @@ namespace Fenvavik.Tests.Checkout
 					form.DialogResult = Answer;
 				}
 			};
-			answerer = new System.Threading.Timer(delegate { marshal.BeginInvoke(answer); }, null, 150, 150);
+			answerer = new System.Threading.Timer(delegate
+			{
+				// a tick may still come after Dispose has disposed marshal
+				try
+				{
+					marshal.BeginInvoke(answer);
+				}
+				catch (InvalidOperationException)
+				{
+				}
+			}, null, 150, 150);
 			foreach (string step in InitSteps)
 			{
 				if (beforeStep != null)
@@ -70,17 +80,15 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 
-		IEnumerable<Form> MessageBoxes
+		/// <summary>The flow's message boxes (its wait windows end by themselves).</summary>
+		internal static IEnumerable<Form> MessageBoxes(WorkFlowNew flow)
 		{
-			get
+			foreach (string box in new[] { "oMessageBoxControl", "oMessageBoxProgressBar", "oMessageBoxSaveDialog", "oMessageBoxError" })
 			{
-				foreach (string box in new[] { "oMessageBoxControl", "oMessageBoxProgressBar", "oMessageBoxSaveDialog", "oMessageBoxError" })
-				{
-					iDeskMessageBoxControllerNew controller = Get<iDeskMessageBoxControllerNew>(box);
-					if (controller != null)
-						foreach (string view in new[] { "view", "viewError" })
-							yield return (Form)typeof(iDeskMessageBoxControllerNew).GetField(view, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller);
-				}
+				iDeskMessageBoxControllerNew controller = (iDeskMessageBoxControllerNew)Field(box).GetValue(flow);
+				if (controller != null)
+					foreach (string view in new[] { "view", "viewError" })
+						yield return (Form)typeof(iDeskMessageBoxControllerNew).GetField(view, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(controller);
 			}
 		}
 

@@ -23,17 +23,16 @@ namespace Fenvavik.Tests.CommonUI
 		}
 
 		/// <summary>
-		/// Polls from a timer until a modal form (one that which takes, if given) is open, then lets act click on
-		/// it; disposing the timer stops the wait. Should act fail, the form is closed, so the test goes on to fail
-		/// rather than wait on it.
+		/// Polls from a timer until a modal form is open, then lets act click on it. Should act fail, the form is
+		/// closed, so the test goes on to fail rather than wait on it.
 		/// </summary>
-		public static Timer WhenModalShows(Action<Form> act, Func<Form, bool> which = null)
+		public static void WhenModalShows(Action<Form> act)
 		{
 			Timer timer = new Timer();
 			timer.Interval = 100;
 			timer.Tick += delegate
 			{
-				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible && (which == null || which(f)));
+				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
 				if (modal == null)
 					return;
 				timer.Stop();
@@ -48,7 +47,6 @@ namespace Fenvavik.Tests.CommonUI
 				}
 			};
 			timer.Start();
-			return timer;
 		}
 	}
 }

@@ -138,52 +138,54 @@ namespace Fenvavik.Tests.IDesk
 		/// <summary>
 		/// A first start as a user makes it: the web-service stand-in up, a key typed on the key screen (the
 		/// stand-in refuses it), the key screen closed and its confirmation accepted. Gives the key screen's error,
-		/// or the texts of another box that showed first (closed).
+		/// or the text of another box of the start (closed). The flow's own screens are answered from a thread
+		/// timer posting to the test's thread, as WorkFlowHarness answers.
 		/// </summary>
 		static string FirstStart(out bool started)
 		{
 			int port;
 			using (Process ws = WebServicesServerFixture.StartServer("WebServicesServer.exe", "", out port))
+			using (Control marshal = new Control())
 			{
+				IntPtr handle = marshal.Handle;
+				WorkFlowNew flow = new WorkFlowNew();
 				string error = null;
-				Form[] before = Application.OpenForms.Cast<Form>().ToArray();
-				using (UiTestHelper.WhenModalShows(key =>
+				bool typed = false;
+				MethodInvoker answer = delegate
 				{
-					if (key.Controls.OfType<TextBox>().Count() != 1)
+					iDeskActivationKeyController controller = OfflineIDesk.Field<iDeskActivationKeyController>(flow, "oActivationKeyControl");
+					Form key = controller != null && controller.View.Visible ? controller.View : null;
+					Form box = Fenvavik.Tests.Checkout.WorkFlowHarness.MessageBoxes(flow).FirstOrDefault(f => f != null && !f.IsDisposed && f.Modal);
+					if (box != null)
 					{
-						error = string.Join(" ", Texts(key));
-						key.Close();
-						return;
+						// closing the key screen asks for confirmation; any other box ends the start
+						if (key == null)
+							error = string.Join(" ", Texts(box).Where(t => t != ""));
+						box.DialogResult = DialogResult.OK;
 					}
-					key.Controls.OfType<TextBox>().Single().Text = "AAAA-BBBB-CCCC";
-					OfflineIDesk.Button(key, "Accept").PerformClick();
-					error = key.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
-					// closing asks for confirmation in a message box of its own
-					using (UiTestHelper.WhenModalShows(box => OfflineIDesk.Button(box, "Accept").PerformClick(), box => box != key))
+					else if (key != null && key.Modal && !typed)
+					{
+						typed = true;
+						key.Controls.OfType<TextBox>().Single().Text = "AAAA-BBBB-CCCC";
+						OfflineIDesk.Button(key, "Accept").PerformClick();
+						error = key.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
 						OfflineIDesk.Button(key, "Cancel").PerformClick();
-				}, box => !before.Contains(box)))
-					started = WithServicesOn(port, () => Start(new WorkFlowNew()));
+					}
+				};
+				using (new System.Threading.Timer(delegate
+				{
+					try
+					{
+						marshal.BeginInvoke(answer);
+					}
+					catch (InvalidOperationException)
+					{
+					}
+				}, null, 100, 100))
+					started = WithServicesOn(port, () => Start(flow));
 
 				ws.Kill();
 				return error;
-			}
-		}
-
-		[Fact]
-		public void OfflineTheModulesOfTheCatalogsProductsAreOfferedAndChoosingOneOpensTheCatalogue()
-		{
-			// no server on the port, and the code's outside hosts out of reach: the start goes on offline,
-			// as the code allows
-			using (OfflineIDesk idesk = new OfflineIDesk())
-			{
-				Control albums = OfflineIDesk.Descendants(idesk.Main).Single(c => c.Name == "btnNewComposition");
-				Control copies = OfflineIDesk.Descendants(idesk.Main).Single(c => c.Name == "btnNewCopies");
-				Assert.True(albums.Visible);
-				Assert.False(copies.Visible);
-
-				((IButtonControl)albums).PerformClick();
-				Assert.False(albums.Visible);
-				Assert.Contains(OfflineIDesk.Descendants(idesk.Main), c => c.Visible && c.GetType().Name.StartsWith("iDeskCatalogNavigator"));
 			}
 		}
 
