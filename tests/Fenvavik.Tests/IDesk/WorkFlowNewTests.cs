@@ -189,6 +189,24 @@ namespace Fenvavik.Tests.IDesk
 			}
 		}
 
+		[Fact]
+		public void OfflineTheModulesOfTheCatalogsProductsAreOfferedAndChoosingOneOpensTheCatalogue()
+		{
+			// no server on the port, and the code's outside hosts out of reach: the start goes on offline,
+			// as the code allows
+			using (OfflineIDesk idesk = new OfflineIDesk())
+			{
+				Control albums = OfflineIDesk.Descendants(idesk.Main).Single(c => c.Name == "btnNewComposition");
+				Control copies = OfflineIDesk.Descendants(idesk.Main).Single(c => c.Name == "btnNewCopies");
+				Assert.True(albums.Visible);
+				Assert.False(copies.Visible);
+
+				((IButtonControl)albums).PerformClick();
+				Assert.False(albums.Visible);
+				Assert.Contains(OfflineIDesk.Descendants(idesk.Main), c => c.Visible && c.GetType().Name.StartsWith("iDeskCatalogNavigator"));
+			}
+		}
+
 		/// <summary>Init as Program.Main calls it; the forms it leaves open are closed.</summary>
 		static bool Start(WorkFlowNew workflow)
 		{
