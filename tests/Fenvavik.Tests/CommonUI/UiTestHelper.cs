@@ -23,7 +23,8 @@ namespace Fenvavik.Tests.CommonUI
 		}
 
 		/// <summary>
-		/// Polls from a timer until a modal form is open, then lets act click on it.
+		/// Polls from a timer until a modal form is open, then lets act click on it. Should act fail, the form is
+		/// closed, so the test goes on to fail rather than wait on it.
 		/// </summary>
 		public static void WhenModalShows(Action<Form> act)
 		{
@@ -35,7 +36,15 @@ namespace Fenvavik.Tests.CommonUI
 				if (modal == null)
 					return;
 				timer.Stop();
-				act(modal);
+				try
+				{
+					act(modal);
+				}
+				catch (Exception e)
+				{
+					Console.Error.WriteLine("Closed the box \"" + modal.Text + "\": " + e);
+					modal.Close();
+				}
 			};
 			timer.Start();
 		}

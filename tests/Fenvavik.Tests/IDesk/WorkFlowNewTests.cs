@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using fenvavik.iDesk;
@@ -49,34 +47,145 @@ namespace Fenvavik.Tests.IDesk
 		[Fact]
 		public void OnlineTheActivationKeyIsRefusedAndClosingTheKeyScreenEndsTheStart()
 		{
-			int port = MediaManagerServerFixture.FreePort();
-			using (Process ws = StartWebServices(port))
-			{
-				string error = null;
-				UiTestHelper.WhenModalShows(key =>
-				{
-					key.Controls.OfType<TextBox>().Single().Text = "AAAA-BBBB-CCCC";
-					OfflineIDesk.Button(key, "Accept").PerformClick();
-					error = key.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
-					// closing asks for confirmation in a message box of its own
-					Timer confirm = new Timer { Interval = 100 };
-					confirm.Tick += delegate
-					{
-						Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != key && f.Modal && f.Visible);
-						if (box == null)
-							return;
-						confirm.Stop();
-						OfflineIDesk.Button(box, "Accept").PerformClick();
-					};
-					confirm.Start();
-					OfflineIDesk.Button(key, "Cancel").PerformClick();
-				});
+			bool started;
+			Assert.Equal("The activation key is not valid.", FirstStart(out started));
+			Assert.False(started);
+		}
 
-				bool started = WithServicesOn(port, () => Start(new WorkFlowNew()));
+		// Program.Main's first use of iDeskConstants (the settings' language) comes before CheckFiles installs
+		// config.xml: the first start keeps its profile where the later starts look for it.
+		[Fact]
+		public void TheFirstStartAndTheLaterStartsUseOneProfile()
+		{
+			string[] files = { iDeskConstants.GetConfigurationPath(), iDeskConstants.GetNewConfigurationPath() };
+			string[] kept = files.Select(f => File.Exists(f) ? File.ReadAllText(f) : null).ToArray();
+			// as installed: the shipped newconfig.xml, no config.xml yet
+			File.Delete(files[0]);
+			File.Copy(Path.Combine(UiTestHelper.DataFolder, "Config", "newconfig.xml"), files[1], true);
+			try
+			{
+				string first = ProfileOfAStart();
+				Assert.True(File.Exists(files[0]));
+				Assert.Equal(first, ProfileOfAStart());
+			}
+			finally
+			{
+				for (int i = 0; i < files.Length; i++)
+					if (kept[i] != null)
+						File.WriteAllText(files[i], kept[i]);
+					else
+						File.Delete(files[i]);
+			}
+		}
+
+		/// <summary>A start in an application domain of its own (iDeskConstants new): Program's first step, then
+		/// Init's up to CheckFiles; the profile folder it uses.</summary>
+		static string ProfileOfAStart()
+		{
+			AppDomain start = AppDomain.CreateDomain("start", null, AppDomain.CurrentDomain.SetupInformation);
+			try
+			{
+				start.DoCallBack(StartUpToCheckFiles);
+				return (string)start.GetData("profile");
+			}
+			finally
+			{
+				AppDomain.Unload(start);
+			}
+		}
+
+		static void StartUpToCheckFiles()
+		{
+			System.Reflection.BindingFlags hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+			string lang = (string)System.Reflection.Assembly.LoadFrom(Path.Combine(Bin, "iDesk.exe")).GetType("fenvavik.iDesk.Program").GetMethod("SettingsLanguage", hidden).Invoke(null, null);
+			WorkFlowNew workflow = new WorkFlowNew();
+			typeof(WorkFlowNew).GetMethod("LoadLanguages", hidden).Invoke(workflow, new object[] { lang });
+			typeof(WorkFlowNew).GetMethod("CheckFiles", hidden).Invoke(workflow, null);
+			AppDomain.CurrentDomain.SetData("profile", iDeskConstants.GetAppDataFolder());
+		}
+
+		/// <summary>
+		/// A profile as a started iDesk leaves it: when its database lacks the laboratory or the dealer, a user's
+		/// first start (<see cref="FirstStart"/>) stores them.
+		/// </summary>
+		internal static void StartedProfile()
+		{
+			bool started;
+			string error = Started() ? null : FirstStart(out started);
+			Assert.True(Started(), "The first start stored no laboratory or dealer: " + error);
+		}
+
+		static bool Started()
+		{
+			string mdb = Path.Combine(iDeskConstants.GetDBFolderPath(), "iDesk.mdb");
+			if (!File.Exists(mdb))
+				return false;
+			AccessDatabase bd = new AccessDatabase("Data Source=" + mdb);
+			try
+			{
+				return new fenvavik.ODBDManager.Laboratories.LaboratoryControl(bd).findLaboratoryByDealerID(1) != null && new fenvavik.ODBDManager.Dealers.DealerControl(bd).findAllDealers().Length > 0;
+			}
+			catch (Exception)
+			{
+				return false;
+			}
+			finally
+			{
+				bd.Disconnect();
+			}
+		}
+
+		/// <summary>
+		/// A first start as a user makes it: the web-service stand-in up, a key typed on the key screen (the
+		/// stand-in refuses it), the key screen closed and its confirmation accepted. Gives the key screen's error,
+		/// or the text of another box of the start (closed). The flow's own screens are answered from a thread
+		/// timer posting to the test's thread, as WorkFlowHarness answers.
+		/// </summary>
+		static string FirstStart(out bool started)
+		{
+			int port;
+			using (Process ws = WebServicesServerFixture.StartServer("WebServicesServer.exe", "", out port))
+			using (Control marshal = new Control())
+			{
+				IntPtr handle = marshal.Handle;
+				WorkFlowNew flow = new WorkFlowNew();
+				string error = null;
+				bool typed = false;
+				MethodInvoker answer = delegate
+				{
+					iDeskActivationKeyController controller = OfflineIDesk.Field<iDeskActivationKeyController>(flow, "oActivationKeyControl");
+					Form key = controller != null && controller.View.Visible ? controller.View : null;
+					Form box = Fenvavik.Tests.Checkout.WorkFlowHarness.MessageBoxes(flow).FirstOrDefault(f => f != null && !f.IsDisposed && f.Modal);
+					if (box != null)
+					{
+						// closing the key screen asks for confirmation; any other box ends the start
+						if (key == null)
+							error = string.Join(" ", Texts(box).Where(t => t != ""));
+						box.DialogResult = DialogResult.OK;
+					}
+					else if (key != null && key.Modal && !typed)
+					{
+						typed = true;
+						key.Controls.OfType<TextBox>().Single().Text = "AAAA-BBBB-CCCC";
+						OfflineIDesk.Button(key, "Accept").PerformClick();
+						error = key.Controls.OfType<Label>().Single(l => l.ForeColor == System.Drawing.Color.Red).Text;
+						OfflineIDesk.Button(key, "Cancel").PerformClick();
+					}
+				};
+				using (new System.Threading.Timer(delegate
+				{
+					try
+					{
+						marshal.BeginInvoke(answer);
+					}
+					catch (InvalidOperationException)
+					{
+					}
+				}, null, 100, 100))
+					started = WithServicesOn(port, () => Start(flow));
 
 				ws.Kill();
-				Assert.Equal("The activation key is not valid.", error);
-				Assert.False(started);
+				return error;
 			}
 		}
 
@@ -128,27 +237,7 @@ namespace Fenvavik.Tests.IDesk
 			}
 		}
 
-		static Process StartWebServices(int port)
-		{
-			Process ws = Process.Start(new ProcessStartInfo(Path.Combine(Bin, "WebServicesServer.exe"), "--port=" + port) { UseShellExecute = false, RedirectStandardOutput = true });
-			ws.BeginOutputReadLine();
-			for (int attempt = 0; ; attempt++)
-			{
-				try
-				{
-					using (new TcpClient("127.0.0.1", port))
-						return ws;
-				}
-				catch (SocketException)
-				{
-					if (attempt > 50)
-						throw;
-					System.Threading.Thread.Sleep(200);
-				}
-			}
-		}
-
-		static IEnumerable<string> Texts(Control control)
+		internal static IEnumerable<string> Texts(Control control)
 		{
 			return new[] { control.Text }.Concat(control.Controls.Cast<Control>().SelectMany(Texts));
 		}
