@@ -69,7 +69,8 @@ namespace Fenvavik.Tests.IDesk
 		[Fact]
 		public void TheSavedAlbumsListTheWorkFoldersAlbumsAndContinuingOneOpensItsEditor()
 		{
-			string saved = Path.Combine(iDeskConstants.GetWorkFolderPath(), "TEST_SAVED_ALBUM");
+			// where the album editor saves it: the order's folder of the work folder (WorkFlowNew.12)
+			string saved = Path.Combine(iDeskConstants.GetWorkFolderPath(), "TEST_ORDER", "TEST_SAVED_ALBUM");
 			Directory.CreateDirectory(saved);
 			fenvavik.utils.ConfigManager.Save(Path.Combine(saved, "album.xml"), new Album { Nombre = "Album 20x20", CodigoProducto = "A20X20" });
 			fenvavik.utils.ConfigManager.Save(Path.Combine(saved, "order.xml"), new fenvavik.OrderModel.Order { EnvelopeName = "Saved envelope" });
@@ -92,7 +93,7 @@ namespace Fenvavik.Tests.IDesk
 			}
 			finally
 			{
-				Directory.Delete(saved, true);
+				Directory.Delete(Path.GetDirectoryName(saved), true);
 			}
 		}
 
