@@ -124,6 +124,14 @@ namespace AxSHDocVw
 			Interlocked.Increment(ref navigation);
 		}
 
+		/// <summary>Lays the page out again once the children have their windows: Mono's text box takes back the
+		/// one-line height it had before it was docked when its window is made, and a plain control lays out no more.</summary>
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			PerformLayout();
+		}
+
 		public void BeginInit()
 		{
 		}

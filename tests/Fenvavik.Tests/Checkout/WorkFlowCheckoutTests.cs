@@ -72,6 +72,9 @@ namespace Fenvavik.Tests.Checkout
 
 					EmbeddedNavigatorControlerNew tpv = h.Get<EmbeddedNavigatorControlerNew>("oVirtualTPVControl");
 					Assert.True(tpv.Visible);
+					// the gateway's page fills the browser (it showed in a one-line strip at its top)
+					Control browser = ((EmbeddedNavigatorUserControlNew)tpv.Control).WebBrowser;
+					Assert.NotNull(browser.GetChildAtPoint(new System.Drawing.Point(browser.Width / 2, browser.Height / 2)));
 					Assert.Same(order, h.Get<Order>("orderToPaid"));
 					// the customer follows the page's only link, to the refusal page
 					tpv.Url = config.VirtualTpvUrlKo;
