@@ -104,6 +104,15 @@ namespace fenvavik.CommonControls
 			this.btnRestoreForm.Visible = this.showCaptionCloseButton && this.allowMaxRestoreWindow && maximized;
 		}
 
+		/// <summary>
+		/// The caption bar is docked before what the window adds later, so a filling view sits below it.
+		/// </summary>
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			base.OnControlAdded(e);
+			this.Controls.SetChildIndex(this.pnlFormTop, this.Controls.Count - 1);
+		}
+
 		protected override void OnTextChanged(EventArgs e)
 		{
 			base.OnTextChanged(e);

@@ -72,7 +72,9 @@ namespace Fenvavik.Tests.Checkout
 
 					EmbeddedNavigatorControlerNew tpv = h.Get<EmbeddedNavigatorControlerNew>("oVirtualTPVControl");
 					Assert.True(tpv.Visible);
-					// the gateway's page fills the browser (it showed in a one-line strip at its top)
+					// the payment view lies below the window's caption bar, and the gateway's page fills its browser
+					// (the bar hid the view's top, the page showed in a one-line strip)
+					Assert.Equal(((fenvavik.CommonControls.fenvavikForm)h.Get<Form>("myForm")).pnlFormTop.Bottom, tpv.Control.Top);
 					Control browser = ((EmbeddedNavigatorUserControlNew)tpv.Control).WebBrowser;
 					Assert.NotNull(browser.GetChildAtPoint(new System.Drawing.Point(browser.Width / 2, browser.Height / 2)));
 					Assert.Same(order, h.Get<Order>("orderToPaid"));
