@@ -184,12 +184,15 @@ namespace Fenvavik.Tests.Albums
 			string guardado = controlador.SavePath;
 			controlador.Dispose();
 			estados.Clear();
-			cerrarDialogos.Start();
-			Iniciar(prueba.UbicacionPlantilla, guardado, delegate { controlador.Catalog = new InfoPicture[0]; });
+			Iniciar(prueba.UbicacionPlantilla, guardado, delegate { controlador.Catalog = new InfoPicture[0]; controlador.EnableAutoSave = true; });
 			VistaEditarAlbum vista = EsperarEditor();
 			Assert.Equal(3, vista.ObtenerComposicion().Hojas.Cuenta);
 			Assert.Equal(4, vista.ObtenerCatalogoImagenes().Archivos.Length);
 			Assert.Equal(vista.ObtenerCatalogoImagenes().Archivos[0].Clave, vista.ObtenerComposicion().Hojas[0].MarcosFoto[0].ClaveImagen);
+
+			// and finished: confirmed, it is saved again (its photos already stored) before it goes back to iDesk
+			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
 			prueba.Dispose();
 		}
 

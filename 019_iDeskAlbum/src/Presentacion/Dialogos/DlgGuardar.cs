@@ -45,11 +45,12 @@ namespace iDeskAlbum.Presentacion.Dialogos
 			MouseDown+=new MouseEventHandler(messageBoxControlBase1_MouseDown);
 			MouseUp+=new MouseEventHandler(messageBoxControlBase1_MouseUp);
 			MouseMove+=new MouseEventHandler(messageBoxControlBase1_MouseMove);
+			Load+=new EventHandler(DlgGuardar_Load);
 		}
 
 		public DialogResult Mostrar(Formularios.Formulario formulario)
 		{
-			IniciarOperacion(formulario);
+			this.formulario=formulario;
 
 			return ShowDialog(formulario);
 		}
@@ -92,6 +93,13 @@ namespace iDeskAlbum.Presentacion.Dialogos
 		#endregion
 
 		#region Eventos internos ...
+
+		// El guardado empieza al cargar el diálogo, con su ventana ya creada: uno rápido (fotos ya
+		// almacenadas) lo cierra entonces por Invoke, y no antes de mostrarse.
+		private void DlgGuardar_Load(object sender, EventArgs e)
+		{
+			IniciarOperacion(formulario);
+		}
 
 		private void AcoplarEventos()
 		{
