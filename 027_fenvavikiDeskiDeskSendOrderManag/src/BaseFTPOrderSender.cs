@@ -96,7 +96,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
             ArrayList frames = orderData.IOF.OrderData.FrameList;
             foreach (fenvavik.utils.IOF.Frame frame in frames)
             {
-                string file = Path.Combine(order.IOFPath, frame.ImageName ?? "");
+                string file = Path.Combine(order.IOFPath, frame.ImageID ?? "");
                 if (!File.Exists(file))
                     return IntegrityError(SendErrorCode.FILE_NOT_FOUND, file);
                 if (frame.FileSize > 0 && new FileInfo(file).Length != frame.FileSize)

@@ -553,7 +553,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 				return false;
 			if (order.FrameList != null)
 				foreach (Frame frame in order.FrameList)
-					if (!File.Exists(Path.Combine(directory, frame.ImageName ?? frame.ImageID ?? "")))
+					if (!File.Exists(Path.Combine(directory, frame.ImageID ?? "")))
 						return false;
 			return true;
 		}

@@ -26,7 +26,8 @@ namespace Fenvavik.Tests.Checkout
 			this.server = server;
 		}
 
-		/// <summary>An order folder as the program leaves it: two pictures and the order's iof.xml.</summary>
+		/// <summary>An order folder as the program leaves it: two pictures and the order's iof.xml; as the prints
+		/// module names a frame, its file in the folder (ImageID) and the photo it was made from (ImageName).</summary>
 		public static Order MakeOrder(string number, string parent)
 		{
 			Order order = new Order();
@@ -54,7 +55,7 @@ namespace Fenvavik.Tests.Checkout
 				order.FrameList[i].FrameID = (ulong)(i + 1);
 				order.FrameList[i].FrameNumber = i + 1;
 				order.FrameList[i].ImageID = name;
-				order.FrameList[i].ImageName = name;
+				order.FrameList[i].ImageName = "apple" + i + ".jpg";
 				order.FrameList[i].FileSize = new FileInfo(Path.Combine(order.IOFPath, name)).Length;
 			}
 			order.JobList = new Job[0];
