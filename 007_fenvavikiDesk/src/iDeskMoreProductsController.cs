@@ -275,13 +275,14 @@ namespace fenvavik.iDesk
 		}
 
 		/// <summary>
-		/// The editor opens an album, composition or gift job from its work folder; a print job,
-		/// whose copies the list can't break up, is not edited here.
+		/// The album editor opens an album job again from its work folder, where iDesk keeps its
+		/// album.xml and composition (WorkFlowNew.AlbumSaved); prints, gifts and compositions keep
+		/// none there, and are not edited again.
 		/// </summary>
 		private void OnEditJob_Click(object sender, EventArgs e)
 		{
 			Job job = SelectedJob();
-			if (job != null && job.WorkType != "PRINT" && EditJobClick != null)
+			if (job != null && job.WorkType == "ALBUM" && EditJobClick != null)
 				EditJobClick(this, job.JobID);
 		}
 

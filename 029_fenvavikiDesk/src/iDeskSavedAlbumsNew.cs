@@ -115,8 +115,11 @@ namespace fenvavik.iDesk
 				long bytes = 0;
 				foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
 					bytes += new FileInfo(file).Length;
-				ListViewItem item = new ListViewItem(Path.GetFileName(dir));
-				item.Tag = dir;
+				// the project's name, kept by WorkFlowNew.AlbumSaved as the saved order's envelope name
+				Order saved = (Order)fenvavik.utils.ConfigManager.Load(Path.Combine(dir, "order.xml"), typeof(Order));
+				ListViewItem item = new ListViewItem(string.IsNullOrEmpty(saved.EnvelopeName) ? Path.GetFileName(dir) : saved.EnvelopeName);
+				// the folder named as WorkFlowNew names a job's WorkPath ('\\' within the work folder), which tells a job of the order
+				item.Tag = Path.Combine(workFolder, dir.Substring(workFolder.Length).TrimStart('/', '\\').Replace('/', '\\'));
 				item.SubItems.Add(Directory.GetLastWriteTime(dir).ToString("g"));
 				item.SubItems.Add((bytes / (1024.0 * 1024.0)).ToString("F1"));
 				lvJobs.Items.Add(item);

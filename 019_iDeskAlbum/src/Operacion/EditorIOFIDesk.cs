@@ -209,6 +209,8 @@ namespace iDeskAlbum.Operacion
 			job.PrintedSheets = parametros.sheets;
 			job.ListCount = parametros.picturesUsed;
 			job.SpoolFile = parametros.spoolFile;
+			// the job's work folder (its photos; an album's composition): "Your products" edits and removes the job from it
+			job.WorkPath = modelo.ObtenerUbicacionCarpetaCatalogo();
 			job.RenderMode = parametros.renderMode.ToString();
 			job.ProjectTitle = parametros.projectTitle;
 			job.ProjectSubTitle = parametros.projectSubTitle;

@@ -365,8 +365,8 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 
-		// Edit in "Your products" opens the editor of an album, composition or gift job from its work folder; a
-		// print job has none, and the list stays as it was.
+		// Edit in "Your products" opens the album editor on an album job's work folder; a print job has none to
+		// reopen, and the list stays as it was.
 		[Fact]
 		public void EditOnAPrintJobLeavesYourProductsAsTheyAre()
 		{

@@ -83,11 +83,12 @@ namespace Fenvavik.Tests.IDesk
 					{
 						ListView jobs = dialog.Controls.OfType<ListView>().Single();
 						listed = jobs.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-						jobs.Items.Cast<ListViewItem>().Single(i => i.Text == "TEST_SAVED_ALBUM").Selected = true;
+						jobs.Items.Cast<ListViewItem>().Single(i => i.Text == "Saved envelope").Selected = true;
 						OfflineIDesk.Button(dialog, "Continue").PerformClick();
 					});
 					desk.Click("btnOpenOrder");
-					Assert.Contains("TEST_SAVED_ALBUM", listed);
+					// listed by its project name (the envelope name WorkFlowNew.AlbumSaved keeps), not its folder's
+					Assert.Contains("Saved envelope", listed);
 					Assert.Contains(Application.OpenForms.Cast<Form>(), f => f.Visible && f.GetType().Name == "FormIDeskAlbum");
 				}
 			}

@@ -1,0 +1,26 @@
+using Fenvavik.Tests.Engine;
+using iDeskAlbum.Operacion;
+using PhotoProducts.Albums;
+using Xunit;
+
+namespace Fenvavik.Tests.Albums
+{
+	public sealed partial class AlbumControllerTests
+	{
+		// "Your products" edits an album job again, and removes it, from the work folder the job names
+		// (WorkFlowNew.OnViewMoreProducts_ButtonEditJobClick, iDeskMoreProductsControllerNew): the job the
+		// editor adds to the order names its catalogue folder (it named none, and Edit ended iDesk on 'savePath').
+		[Fact]
+		public void AnAlbumJobNamesTheFolderItIsEditedFrom()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			EditorConFoto(prueba);
+
+			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+
+			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
+			Assert.Equal(controlador.CatalogPath, controlador.Order.JobList[0].WorkPath);
+			prueba.Dispose();
+		}
+	}
+}
