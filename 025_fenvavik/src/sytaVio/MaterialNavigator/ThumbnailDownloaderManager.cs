@@ -444,10 +444,10 @@ namespace fenvavik.sytaVio.MaterialNavigator
 				string path = Path.GetDirectoryName(item.LocalPath);
 				if(!Directory.Exists(path))
 					Directory.CreateDirectory(path);
+				//Selecciona el item actual de descarga; antes del login, para que un login fallido lo marque con error
+				currentitem = item;
 				//Login
 				Login();
-				//Selecciona el item actual de descarga
-				currentitem = item;
 				//Obtiene el tamaño del fichero remoto
 				long remotefilesize = ftp.getFileSize(item.RemotePath);
 				//Inicia la descarga del fichero
