@@ -42,20 +42,22 @@ namespace fenvavik.iDesk.Prints.Controls
 			set { maxSelectedFiles = value; }
 		}
 
-		/// <summary>
-		/// The patterns of each file type are given in lower and upper case as well: Mono's dialog
-		/// matches them by case, Windows' does not.
-		/// </summary>
 		public string Filter
 		{
 			get { return dialog.Filter; }
-			set
-			{
-				string[] parts = value.Split('|');
-				for (int i = 1; i < parts.Length; i += 2)
-					parts[i] = string.Join(";", parts[i].Split(';').SelectMany(p => new[] { p, p.ToLowerInvariant(), p.ToUpperInvariant() }).Distinct().ToArray());
-				dialog.Filter = string.Join("|", parts);
-			}
+			set { dialog.Filter = AnyCase(value); }
+		}
+
+		/// <summary>
+		/// The filter with the patterns of each file type in lower and upper case as well: Mono's
+		/// dialog matches them by case, Windows' does not.
+		/// </summary>
+		public static string AnyCase(string filter)
+		{
+			string[] parts = filter.Split('|');
+			for (int i = 1; i < parts.Length; i += 2)
+				parts[i] = string.Join(";", parts[i].Split(';').SelectMany(p => new[] { p, p.ToLowerInvariant(), p.ToUpperInvariant() }).Distinct().ToArray());
+			return string.Join("|", parts);
 		}
 
 		/// <summary>Caption of the dialog; OpenFileText when none is given.</summary>

@@ -20,6 +20,7 @@ using iDeskAlbum.Idiomas;
 using Leadtools;
 using Fenvavik.ImageAlbum.Figuras;
 using Leadtools.ImageProcessing.Color;
+using fenvavik.iDesk.Prints.Controls;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {
@@ -772,7 +773,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			openFileDialog1.Multiselect = true;
 			openFileDialog1.AddExtension = true;
 			openFileDialog1.CheckFileExists = true;
-			openFileDialog1.Filter = LiteralesAplicacion.ArchivosDeImagen + " (*.bmp;*.jpg;*.png;*.tif;*.gif)|*.bmp;*.jpg;*.png;*.tif;*.gif";
+			openFileDialog1.Filter = IxOpenFileDialog.AnyCase(LiteralesAplicacion.ArchivosDeImagen + " (*.bmp;*.jpg;*.png;*.tif;*.gif)|*.bmp;*.jpg;*.png;*.tif;*.gif");
 
 			DialogResult dr = openFileDialog1.ShowDialog(this.Formulario);
 			if (DialogResult.OK != dr) return;

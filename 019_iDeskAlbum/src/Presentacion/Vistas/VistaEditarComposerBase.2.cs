@@ -17,6 +17,7 @@ using iDeskAlbum.Controles.OrdenarLista;
 using iDeskAlbum.Operacion;
 using iDeskAlbum.Presentacion.Dialogos;
 using WiewInterfaces;
+using fenvavik.iDesk.Prints.Controls;
 
 namespace iDeskAlbum.Presentacion.Vistas
 {
@@ -472,7 +473,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             openFileDialog1.AddExtension = true;
             openFileDialog1.CheckFileExists = true;
             // The filter limits the dialog to bmp, jpg, png, tif and gif files.
-            openFileDialog1.Filter = LiteralesAplicacion.ArchivosDeImagen + " (*.bmp;*.jpg;*.png;*.tif;*.gif)|*.bmp;*.jpg;*.png;*.tif;*.gif";
+            openFileDialog1.Filter = IxOpenFileDialog.AnyCase(LiteralesAplicacion.ArchivosDeImagen + " (*.bmp;*.jpg;*.png;*.tif;*.gif)|*.bmp;*.jpg;*.png;*.tif;*.gif");
 
             // Mostrar el diálogo de carga de imagenes
             DialogResult resultado = openFileDialog1.ShowDialog(Formulario);
