@@ -168,5 +168,34 @@ namespace Fenvavik.Tests.Catalog
 
 			Assert.Equal(jpg, File.ReadAllBytes(local));
 		}
+
+		// Off line (the catalogue FTP not there), each folder's icon is tried once and left, not again and again.
+		[Fact]
+		public void OfflineEachIconIsTriedOnce()
+		{
+			System.Net.Sockets.TcpListener cerrado = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			cerrado.Start();
+			int port = ((System.Net.IPEndPoint)cerrado.LocalEndpoint).Port;
+			cerrado.Stop();
+			FolderStruct[] folders =
+			{
+				new FolderStruct { IdFolder = 1, IdParentFolder = 0, FolderName = "Catálogo", FolderIcon = "" },
+				new FolderStruct { IdFolder = 2, IdParentFolder = 1, FolderName = "Álbumes", FolderIcon = "" },
+				new FolderStruct { IdFolder = 3, IdParentFolder = 1, FolderName = "Regalos", FolderIcon = "" },
+			};
+			fenvavik.iDesk.Config config = new fenvavik.iDesk.Config { UseWebService = true, CatalogFtpAddress = "127.0.0.1", CatalogFTPPort = port };
+			iDeskCatalogNavigatorAppearance appearance = (iDeskCatalogNavigatorAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "iDeskCatalogNavigator", "CatalogNavigatorConfig.xml"), typeof(iDeskCatalogNavigatorAppearance));
+			iDeskToolbarAppearance toolbar = (iDeskToolbarAppearance)UiTestHelper.LoadAppearance(Path.Combine("Config", "Common", "iDeskToolbarAppearanceConfig.xml"), typeof(iDeskToolbarAppearance));
+			iDeskCatalogNavigatorControler navigator = new iDeskCatalogNavigatorControler(Path.Combine(UiTestHelper.DataFolder, "Img"), null, appearance, toolbar, config, TestDatabase.Create(), "{0:0.00} EUR");
+
+			navigator.setColecciones(folders, new Album[0], new Composition[0], new Gift[0], false);
+			List<object> tried = new List<object>();
+			navigator.View.ThumbnailDownloaderManager.DownloadThumbnailStart += delegate (object sender, DownloadThumbnailArgs e) { lock (tried) tried.Add(e.Item); };
+			System.Threading.Thread.Sleep(9000);
+			navigator.View.ThumbnailDownloaderManager.Stop();
+
+			// (the first try may come before the handler is there)
+			Assert.Equal(tried.Distinct().Count(), tried.Count);
+		}
 	}
 }
