@@ -164,13 +164,15 @@ namespace Fenvavik.Aplicacion.Operacion
 		}
 
 		/// <summary>
-		/// Clave de comando de una fuente: el propio comando, el Tag de un control, la Key de una
-		/// herramienta o el valor dado.
+		/// Clave de comando de una fuente: el propio comando, el comando al que se enlazó un control
+		/// (o si no su Tag), la Key de una herramienta o el valor dado.
 		/// </summary>
-		private static object ObtenerClave(object fuente)
+		private object ObtenerClave(object fuente)
 		{
 			Comando comando = fuente as Comando;
 			if (comando != null) return comando.Clave;
+			foreach (Comando enlazado in comandos.Values)
+				if (enlazado.Controles.Contains(fuente)) return enlazado.Clave;
 			Control control = fuente as Control;
 			if (control != null) return control.Tag != null ? control.Tag : control.Name;
 			if (fuente != null && !(fuente is string) && !(fuente is Enum))
