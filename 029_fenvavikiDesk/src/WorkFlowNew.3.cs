@@ -579,6 +579,8 @@ namespace fenvavik.iDesk
             // OnViewOrderOutput_ButtonSendFTPClick restores it from initialConfigSendMethod.
             oConfig.SendMethod = enumSendMethods.FOLDER;
             myOrder = e.Order;
+            // As Finish does: the cart shown before is no longer the order, and it ends with it.
+            this.VisibleLoadCart(false);
             oSendOrderManager.Hide();
             HideViews();
             oOrderOutput.Order = myOrder;

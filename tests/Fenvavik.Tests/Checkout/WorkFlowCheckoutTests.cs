@@ -137,7 +137,9 @@ namespace Fenvavik.Tests.Checkout
 
 		// The orders window's Export of an order, then "Save to disk" (SendOrder as BurnCD, to a pen drive):
 		// the order goes to a folder of its own on the chosen drive, the drive is remembered and the order is
-		// marked as going to be processed (1).
+		// marked as going to be processed (1). A cart loaded at the start (the window opens there once the
+		// pending orders are sent) ends with it, and the start screen offers no Cart to open ("Add a product"
+		// there ended iDesk on the order gone).
 		[Fact]
 		public void ExportingToUsbCopiesTheOrderToTheChosenDriveAndMarksItToProcess()
 		{
@@ -149,6 +151,11 @@ namespace Fenvavik.Tests.Checkout
 				h.Get<Config>("oConfig").DefaultSaveCDFolderPath = drive;
 				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
 				h.Get<Form>("myForm").Show();
+				iDeskSelectModuleControllerNew start = h.Get<iDeskSelectModuleControllerNew>("oSelectModuleControl");
+				// its toolbar as the start screen's first tick shows it, and the cart as LoadCurrentCart leaves it
+				((iDeskSelectModuleControlNew)start.Control).IDeskToolbar.Visible = true;
+				h.Set("myOrder", new Order { JobList = new[] { new Job { JobID = 1, WorkType = "ALBUM", FramesJobList = new FramesJob[0] } } });
+				h.Call("VisibleLoadCart", true);
 				// the whole order as the orders window reads it from the database
 				h.Call("OnViewSendOrderManager_ResendToCdOrFolder", null, new ManageOrderEventArgs(h.Get<DBOrderManager>("dbOrderManager").GetEntireOrder(order)));
 
@@ -158,6 +165,8 @@ namespace Fenvavik.Tests.Checkout
 				Assert.Equal(1, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
 				Assert.Null(h.Get<Order>("myOrder"));
 				Assert.DoesNotContain(h.Dialogs, d => d.StartsWith("MessageBox"));
+				h.Flow.ShowView(start);
+				Assert.False(start.VisibleLoadCart);
 			}
 			Directory.Delete(drive, true);
 		}
