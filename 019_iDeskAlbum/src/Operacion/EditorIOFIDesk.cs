@@ -10,9 +10,10 @@ namespace iDeskAlbum.Operacion
 {
 	/// <summary>
 	/// Writes the produced job into iDesk's order (the Order the host gave the editor): each
-	/// rendered file becomes a frame, each sheet a print of the job, numbered from 1 as iDesk
-	/// numbers them (a print's FrameInternalID is the frame number). The lists are replaced, not
-	/// changed in place, so that TransaccionOrder can put the previous ones back on abort.
+	/// rendered file becomes a frame, each sheet a print of the job, a frame numbered after the
+	/// order's highest as iDesk numbers them (a print's FrameInternalID is the frame number). The
+	/// lists are replaced, not changed in place, so that TransaccionOrder can put the previous
+	/// ones back on abort.
 	/// </summary>
 	public sealed class EditorIOFIDesk : EmisorTraza, IEditorIOF
 	{
@@ -69,8 +70,8 @@ namespace iDeskAlbum.Operacion
 
 		/// <summary>
 		/// Removes the job's prints (and, if asked, their files and the job's spool file from the
-		/// output folder), so the job can be produced again. Frames no job prints any more are
-		/// left for the order manager, which drops them before the order is sent.
+		/// output folder), so the job can be produced again. Frames no job prints any more leave
+		/// the order with them: the order is sent as it is when it is not registered on line.
 		/// </summary>
 		public void Vaciar_Job(ulong jobId, string carpetaSalida, bool borrarArchivos)
 		{
@@ -92,6 +93,9 @@ namespace iDeskAlbum.Operacion
 			if (borrarArchivos)
 				BorrarArchivo(carpetaSalida, job.SpoolFile);
 			job.FramesJobList = new FramesJob[0];
+			Order order = ObtenerOrder();
+			fenvavik.OrderManager.OrderManager.purgue(ref order);
+			order.NumberOfFrames = order.FrameList.Length;
 			Traza.RegistrarSucesoF(AmbitoTraza.Modelo, "Job [{0}] emptied", job.JobNumber);
 		}
 
@@ -101,7 +105,11 @@ namespace iDeskAlbum.Operacion
 			Frame[] frames = ObtenerFrames();
 
 			Frame frame = new Frame();
-			frame.FrameNumber = frames.Length + 1;
+			frame.FrameNumber = 1;
+			foreach (Frame otro in frames)
+			{
+				frame.FrameNumber = Math.Max(frame.FrameNumber, otro.FrameNumber + 1);
+			}
 			frame.FrameID = (ulong)frame.FrameNumber;
 			frame.ImageID = imageId;
 			frame.ImageName = imageName;

@@ -22,5 +22,27 @@ namespace Fenvavik.Tests.Albums
 			Assert.Equal(controlador.CatalogPath, controlador.Order.JobList[0].WorkPath);
 			prueba.Dispose();
 		}
+
+		// An album job edited again (EditJobId) and confirmed replaces its frames in the order: they were
+		// added again on each confirm, and the iof.xml an order sent by FTP carries listed them each time.
+		[Fact]
+		public void AnAlbumEditedAndConfirmedAgainKeepsItsFramesOnce()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			EditorConFoto(prueba);
+			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
+			fenvavik.OrderModel.Order pedido = controlador.Order;
+			controlador.Dispose();
+			estados.Clear();
+
+			EditorConFoto(prueba, delegate { controlador.Order = pedido; controlador.EditJobId = pedido.JobList[0].JobID.ToString(); });
+			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+
+			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
+			Assert.Single(pedido.JobList);
+			Assert.Single(pedido.FrameList);
+			prueba.Dispose();
+		}
 	}
 }
