@@ -300,6 +300,9 @@ namespace fenvavik.iDesk
 				return;
 			order.JobList = Array.FindAll(order.JobList, j => j != job);
 			order.NumberOfJobs = order.JobList.Length;
+			// its frames go with it: an order not registered on line is sent as it is
+			fenvavik.OrderManager.OrderManager.purgue(ref order);
+			order.NumberOfFrames = order.FrameList.Length;
 			order.ActualizaOrderPriceAmount();
 			if (!string.IsNullOrEmpty(job.WorkPath) && Directory.Exists(job.WorkPath))
 				Directory.Delete(job.WorkPath, true);

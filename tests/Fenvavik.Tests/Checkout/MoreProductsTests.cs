@@ -22,9 +22,10 @@ namespace Fenvavik.Tests.Checkout
 			return new Order
 			{
 				DealerOrderNumber = "1-4001",
+				FrameList = new[] { new Frame { FrameID = 1 } },
 				JobList = new[]
 				{
-					new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 10, JobQuantity = 10, LocalProductCodeDescription = "10x15", JobPriceAmount = 5, FramesJobList = new FramesJob[0] },
+					new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 10, JobQuantity = 10, LocalProductCodeDescription = "10x15", JobPriceAmount = 5, FramesJobList = new[] { new FramesJob { FrameInternalID = 1 } } },
 					new Job { JobID = 2, WorkType = "ALBUM", LocalProductCode = "ALB20", JobQuantity = 1, LocalProductCodeDescription = "Album 20x20", JobPriceAmount = 20, FramesJobList = new FramesJob[0] },
 				}
 			};
@@ -71,6 +72,7 @@ namespace Fenvavik.Tests.Checkout
 				Select(view.dgCart, 1);
 				Button(view, "MoreProductsRemoveJob").PerformClick();
 				Assert.Equal(new ulong[] { 2 }, order.JobList.Select(j => j.JobID).ToArray());
+				Assert.Empty(order.FrameList);
 				Assert.Equal(20, order.OrderPriceAmount);
 				Assert.Equal(1, view.dgCart.Rows.Count);
 

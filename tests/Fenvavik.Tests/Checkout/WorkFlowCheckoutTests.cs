@@ -404,7 +404,7 @@ namespace Fenvavik.Tests.Checkout
 			using (WorkFlowHarness h = new WorkFlowHarness())
 			{
 				h.Leftovers.Add(iDeskConstants.GetSavedCart_Folder());
-				h.Set("myOrder", new Order { JobList = new[] { new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 3, FramesJobList = new FramesJob[0] } } });
+				h.Set("myOrder", new Order { FrameList = new Frame[0], JobList = new[] { new Job { JobID = 1, WorkType = "PRINT", PrintsRequested = 3, FramesJobList = new FramesJob[0] } } });
 				h.Get<Form>("myForm").Show();
 				h.Call("OpenOrderCart");
 				iDeskMoreProducts view = (iDeskMoreProducts)h.Get<iDeskMoreProductsControllerNew>("oMoreProductsController").Control;
