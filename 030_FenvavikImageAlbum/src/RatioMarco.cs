@@ -3,7 +3,6 @@ using System.Text;
 
 using System.Drawing;
 
-using Fenvavik.Util.Collections;
 
 namespace Fenvavik.ImageAlbum
 {

@@ -2,11 +2,8 @@ using System;
 using System.Drawing;
 
 using Fenvavik.Geometria;
-using Fenvavik.Imagenes;
 using Fenvavik.Util;
-using Fenvavik.Util.Diagnostico;
 using Fenvavik.Util.Imagenes;
-using Fenvavik.Util.Xml;
 
 namespace Fenvavik.ImageAlbum.Figuras
 {

@@ -1,4 +1,5 @@
 #region Using directives
+using Fenvavik.ImageAlbum.Comandos;
 
 
 #endregion
