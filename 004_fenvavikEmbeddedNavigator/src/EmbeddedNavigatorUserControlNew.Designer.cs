@@ -53,6 +53,8 @@ namespace fenvavik.EmbeddedNavigator
             // pnlUserInfo
             // 
             this.pnlUserInfo.BackColor = System.Drawing.Color.Transparent;
+            this.pnlUserInfo.Controls.Add(this.lbUserInfoText);
+            this.pnlUserInfo.Controls.Add(this.button2);
             this.pnlUserInfo.Location = new System.Drawing.Point(0, 389);
             this.pnlUserInfo.Name = "pnlUserInfo";
             this.pnlUserInfo.PathToImagesFolder = null;
@@ -61,9 +63,9 @@ namespace fenvavik.EmbeddedNavigator
             // 
             // lbUserInfoText
             // 
-            this.lbUserInfoText.Location = new System.Drawing.Point(-10, 202);
+            this.lbUserInfoText.Location = new System.Drawing.Point(10, 45);
             this.lbUserInfoText.Name = "lbUserInfoText";
-            this.lbUserInfoText.Size = new System.Drawing.Size(10, 10);
+            this.lbUserInfoText.Size = new System.Drawing.Size(447, 40);
             this.lbUserInfoText.TabIndex = 4;
             // 
             // button2
@@ -88,8 +90,6 @@ namespace fenvavik.EmbeddedNavigator
             // 
             // EmbeddedNavigatorUserControlNew
             // 
-            this.Controls.Add(this.lbUserInfoText);
-            this.Controls.Add(this.button2);
             this.Controls.Add(this.pnlUserInfo);
             this.Controls.Add(this.button1);
             this.Controls.Add(this.webBrowserNavigator);

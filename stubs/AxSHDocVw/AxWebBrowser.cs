@@ -1,6 +1,8 @@
 // Stand-in for the Internet Explorer browser control (AxSHDocVw.AxWebBrowser): a plain control with no
 // browser engine. Navigate loads file and http(s) URLs, shows the page's title and text, keeps the markup
-// as Document and raises the events our code handles. Only the members our code calls.
+// as Document and raises the events our code handles. Below the text, the page's links and each form's
+// submit button: the user follows them (a form sends its fields as the markup gives them, GET or POST)
+// through Navigate, with its events. Only the members our code calls.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -61,6 +63,7 @@ namespace AxSHDocVw
 	{
 		readonly Label title = new Label { Dock = DockStyle.Top, Height = 24, Font = new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold) };
 		readonly TextBox text = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, BorderStyle = BorderStyle.None };
+		readonly FlowLayoutPanel links = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true };
 		int navigation;
 		byte[] lastPost;
 		string lastHeaders;
@@ -68,6 +71,7 @@ namespace AxSHDocVw
 		public AxWebBrowser()
 		{
 			Controls.Add(text);
+			Controls.Add(links);
 			Controls.Add(title);
 		}
 
@@ -229,9 +233,68 @@ namespace AxSHDocVw
 			LocationURL = url;
 			title.Text = document.title;
 			text.Text = WebUtility.HtmlDecode(Regex.Replace(Regex.Replace(html, "<(script|style)[^>]*>.*?</\\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase), "<[^>]+>", " ")).Trim();
+			ShowLinks(url, html);
 			NavigateComplete2?.Invoke(this, new DWebBrowserEvents2_NavigateComplete2Event { uRL = url });
 			UpdatePageStatus?.Invoke(this, new DWebBrowserEvents2_UpdatePageStatusEvent());
 			DocumentComplete?.Invoke(this, new DWebBrowserEvents2_DocumentCompleteEvent { uRL = url });
+		}
+
+		/// <summary>A link for each http or file link of the page, a button for each form.</summary>
+		void ShowLinks(string url, string html)
+		{
+			while (links.Controls.Count > 0)
+				links.Controls[0].Dispose();
+			foreach (Match a in Regex.Matches(html, "<a\\b([^>]*)>(.*?)</a>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+			{
+				Uri target = Target(url, Attribute(a.Groups[1].Value, "href"));
+				if (target == null)
+					continue;
+				LinkLabel link = new LinkLabel { AutoSize = true, Text = WebUtility.HtmlDecode(Regex.Replace(a.Groups[2].Value, "<[^>]+>", "")).Trim() };
+				link.LinkClicked += (sender, e) => Go(target.AbsoluteUri, null);
+				links.Controls.Add(link);
+			}
+			foreach (Match form in Regex.Matches(html, "<form\\b([^>]*)>(.*?)</form>", RegexOptions.IgnoreCase | RegexOptions.Singleline))
+			{
+				Uri target = Target(url, Attribute(form.Groups[1].Value, "action") ?? "");
+				if (target == null)
+					continue;
+				bool post = "post".Equals(Attribute(form.Groups[1].Value, "method"), StringComparison.OrdinalIgnoreCase);
+				StringBuilder fields = new StringBuilder();
+				string submit = null;
+				foreach (Match input in Regex.Matches(form.Groups[2].Value, "<input\\b[^>]*>", RegexOptions.IgnoreCase))
+				{
+					string type = (Attribute(input.Value, "type") ?? "text").ToLowerInvariant(), name = Attribute(input.Value, "name");
+					if (type == "submit")
+						submit = submit ?? Attribute(input.Value, "value");
+					if (name == null || type == "submit" || type == "button" || type == "reset" || type == "image" || ((type == "checkbox" || type == "radio") && !Regex.IsMatch(input.Value, "\\bchecked\\b", RegexOptions.IgnoreCase)))
+						continue;
+					fields.Append(fields.Length > 0 ? "&" : "").Append(WebUtility.UrlEncode(name)).Append('=').Append(WebUtility.UrlEncode(Attribute(input.Value, "value") ?? ""));
+				}
+				Button send = new Button { AutoSize = true, Text = submit ?? "Submit" };
+				send.Click += (sender, e) => Go(post ? target.AbsoluteUri : target.GetLeftPart(UriPartial.Path) + "?" + fields, post ? Encoding.ASCII.GetBytes(fields.ToString()) : null);
+				links.Controls.Add(send);
+			}
+		}
+
+		void Go(string url, byte[] post)
+		{
+			object none = null, data = post;
+			Navigate(url, ref none, ref none, ref data, ref none);
+		}
+
+		/// <summary>The address a link or form leads to, from the page's; null when it is not http or a file.</summary>
+		static Uri Target(string page, string href)
+		{
+			Uri target;
+			if (href == null || !Uri.TryCreate(new Uri(page), href, out target))
+				return null;
+			return target.Scheme == Uri.UriSchemeHttp || target.Scheme == Uri.UriSchemeHttps || target.IsFile ? target : null;
+		}
+
+		static string Attribute(string tag, string name)
+		{
+			Match m = Regex.Match(tag, "\\b" + name + "\\s*=\\s*(?:\"([^\"]*)\"|'([^']*)'|([^\\s>]+))", RegexOptions.IgnoreCase);
+			return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value) : null;
 		}
 	}
 }

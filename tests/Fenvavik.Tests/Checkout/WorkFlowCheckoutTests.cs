@@ -49,8 +49,8 @@ namespace Fenvavik.Tests.Checkout
 		}
 
 		// The summary's Next on an order paid by card (the dealer's TPV method): the card payment page opens
-		// (PaidWithTPV); the gateway refuses, the page it leads to is the KO one, and the order is recorded as
-		// unpaid (24) once the customer is told.
+		// (PaidWithTPV); the gateway refuses, its page's Continue leads to the KO one, and the order is recorded
+		// as unpaid (24) once the customer is told.
 		[Fact]
 		public void CardPaymentRefusedByTheGatewayLeavesTheOrderUnpaid()
 		{
@@ -75,15 +75,21 @@ namespace Fenvavik.Tests.Checkout
 					// the payment view lies below the window's caption bar, and the gateway's page fills its browser
 					// (the bar hid the view's top, the page showed in a one-line strip)
 					Assert.Equal(((fenvavik.CommonControls.fenvavikForm)h.Get<Form>("myForm")).pnlFormTop.Bottom, tpv.Control.Top);
-					Control browser = ((EmbeddedNavigatorUserControlNew)tpv.Control).WebBrowser;
+					EmbeddedNavigatorUserControlNew view = (EmbeddedNavigatorUserControlNew)tpv.Control;
+					AxSHDocVw.AxWebBrowser browser = view.WebBrowser;
 					Assert.NotNull(browser.GetChildAtPoint(new System.Drawing.Point(browser.Width / 2, browser.Height / 2)));
+					// the instruction shows in the view, and the cancel button leaves the page whole (the label lay off the
+					// view, the button over the page's title)
+					Func<Control, System.Drawing.Rectangle> inView = c => view.RectangleToClient(c.Parent.RectangleToScreen(c.Bounds));
+					Assert.True(view.ClientRectangle.Contains(inView(view.lbUserInfoText)));
+					Assert.False(inView(view.button2).IntersectsWith(browser.Bounds));
 					Assert.Same(order, h.Get<Order>("orderToPaid"));
-					// the customer follows the page's only link, to the refusal page
-					tpv.Url = config.VirtualTpvUrlKo;
-					tpv.PostParameters = "";
-					tpv.Load();
+					// the customer follows the page's "Continue", to the refusal page
+					LinkLabel next = OfflineIDesk.Descendants(browser).OfType<LinkLabel>().Single(l => l.Text == "Continue");
+					typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(next, new object[] { new LinkLabelLinkClickedEventArgs(next.Links[0]) });
 					WaitFor(() => h.Get<Order>("orderToPaid") == null);
 
+					Assert.Equal(config.VirtualTpvUrlKo, browser.LocationURL);
 					Assert.Equal(new[] { "MessageBoxViewNew: " + h.Literal("MSGNoVirtualTPVOK") }, h.Dialogs);
 					Assert.Equal(24, h.Get<DBOrderManager>("dbOrderManager").FindOrderByDealerOrderNumber(order.DealerOrderNumber).StatusID);
 					Assert.False(order.Paid);
