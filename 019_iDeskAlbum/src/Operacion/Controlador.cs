@@ -230,10 +230,11 @@ namespace iDeskAlbum.Operacion
                 typeof(TareaCatalogarTexturas));
             TareaCatalogarTexturas.Param param = new TareaCatalogarTexturas.Param(
                 modelo);
-            // Textures, cliparts and masks are all catalogued from the same configured material
-            // folder, after its variables are expanded.
-            param.carpeta = aplicacion.Entorno.ExpandirVariables(
-                aplicacion.Configuracion.CarpetaMaterial);
+            // Textures, cliparts and masks are each catalogued from their own subfolder of the
+            // configured material folder (Fondos, Cliparts, Mascaras), as the material download
+            // lays them.
+            param.carpeta = System.IO.Path.Combine(aplicacion.Entorno.ExpandirVariables(
+                aplicacion.Configuracion.CarpetaMaterial), "Fondos");
 
             this.Tareas.IniciarTarea(tarea, param);
         }
@@ -252,8 +253,8 @@ namespace iDeskAlbum.Operacion
                 typeof(TareaCatalogarCliparts));
             TareaCatalogarCliparts.Param param = new TareaCatalogarCliparts.Param(
                 modelo);
-            param.carpeta = aplicacion.Entorno.ExpandirVariables(
-                aplicacion.Configuracion.CarpetaMaterial);
+            param.carpeta = System.IO.Path.Combine(aplicacion.Entorno.ExpandirVariables(
+                aplicacion.Configuracion.CarpetaMaterial), "Cliparts");
 
             this.Tareas.IniciarTarea(tarea, param);
         }
@@ -272,8 +273,8 @@ namespace iDeskAlbum.Operacion
                 typeof(TareaCatalogarMascaras));
             TareaCatalogarMascaras.Param param = new TareaCatalogarMascaras.Param(
                 modelo);
-            param.carpeta = aplicacion.Entorno.ExpandirVariables(
-                aplicacion.Configuracion.CarpetaMaterial);
+            param.carpeta = System.IO.Path.Combine(aplicacion.Entorno.ExpandirVariables(
+                aplicacion.Configuracion.CarpetaMaterial), "Mascaras");
 
             this.Tareas.IniciarTarea(tarea, param);
         }

@@ -143,10 +143,10 @@ namespace Fenvavik.Tests.Albums
 		public void SheetsPhotosAndTheMaterialOfTheCatalogueAreEditedInTheAlbumEditor()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			// the product's material: one category of the material folder, with one image
-			string categoria = Carpeta(Path.Combine("Material", "Fondos1"));
-			using (System.Drawing.Bitmap motivo = new System.Drawing.Bitmap(60, 60))
-				motivo.Save(Path.Combine(categoria, "motivo.png"), System.Drawing.Imaging.ImageFormat.Png);
+			// the product's material: one category each of the masks, cliparts and backgrounds, with one image
+			foreach (string categoria in new[] { Path.Combine("Mascaras", "Mascaras1"), Path.Combine("Cliparts", "Cliparts1"), Path.Combine("Fondos", "Fondos1") })
+				using (System.Drawing.Bitmap motivo = new System.Drawing.Bitmap(60, 60))
+					motivo.Save(Path.Combine(Carpeta(Path.Combine("Material", categoria)), "motivo.png"), System.Drawing.Imaging.ImageFormat.Png);
 			CtrlEditorComposicion editor = EditorConFoto(prueba);
 			VistaEditarAlbum vista = (VistaEditarAlbum)VistaActiva();
 			ComposicionAlbum composicion = vista.ObtenerComposicion();

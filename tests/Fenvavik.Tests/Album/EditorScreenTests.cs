@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Fenvavik.ImageAlbum.Catalogacion.Imagenes;
@@ -91,13 +92,12 @@ namespace Fenvavik.Tests.Albums
 		public void TheMaterialPalettesShowInTheirTabsAndEveryTabCanStillBeChosen()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
-			// the material folder as iDesk names it (the profile folder joined with '\'), one clipart in it
-			string material = Carpeta("Material");
-			Directory.CreateDirectory(Path.Combine(material, "Cliparts1"));
+			// the material folder as iDesk names it (the profile folder joined with '\'), one clipart in its cliparts
+			string material = Carpeta(Path.Combine("Material", "Cliparts", "Cliparts1"));
 			using (Bitmap motivo = new Bitmap(60, 60))
 			{
 				using (Graphics g = Graphics.FromImage(motivo)) g.Clear(Color.Red);
-				motivo.Save(Path.Combine(material, "Cliparts1", "motivo.png"), ImageFormat.Png);
+				motivo.Save(Path.Combine(material, "motivo.png"), ImageFormat.Png);
 			}
 			Iniciar(prueba.UbicacionPlantilla, "", delegate (iDeskAlbumAppearance apariencia, fenvavik.ProductModel.Products.Album album)
 			{
@@ -116,6 +116,24 @@ namespace Fenvavik.Tests.Albums
 			TabControl pestañas = (TabControl)vista.Controls.Find("tcPaletaMaterial", true)[0];
 			for (int i = 0; i < pestañas.TabCount; i++)
 				Assert.InRange(pestañas.GetTabRect(i).Height, 40, 200);
+			prueba.Dispose();
+		}
+
+		[Fact]
+		public void AClipartLaidInTheClipartFolderShowsInTheClipartPaletteOnly()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			// where the material download lays a clipart category: Material\Cliparts\<category>
+			using (Bitmap motivo = new Bitmap(60, 60))
+				motivo.Save(Path.Combine(Carpeta(Path.Combine("Material", "Cliparts", "Flores")), "rosa.png"), ImageFormat.Png);
+			Iniciar(prueba.UbicacionPlantilla);
+			VistaEditarAlbum vista = EsperarEditor();
+			ListView cliparts = (ListView)vista.Controls.Find("listaCliparts", true)[0];
+
+			Assert.True(Esperar(delegate { return cliparts.Items.Count > 0; }, 5000));
+			Assert.Equal("rosa.png", Assert.Single(cliparts.Items.Cast<ListViewItem>()).Text);
+			Assert.Empty(((ListView)vista.Controls.Find("listaMascaras", true)[0]).Items);
+			Assert.Empty(((ListView)vista.Controls.Find("listaFondos", true)[0]).Items);
 			prueba.Dispose();
 		}
 	}
