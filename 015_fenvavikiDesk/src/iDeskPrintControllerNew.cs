@@ -3921,9 +3921,8 @@ namespace fenvavik.iDesk
 
         /// <summary>
         /// Fit takes the larger ratio so both sides fit inside the print. For example, 4000x3000
-        /// into 1772x1181 takes max(2.26, 2.54) = 2.54, giving 1574x1181. In the portrait branches
-        /// the axes pair oddly: landscape targets compare directly and portrait targets are
-        /// crossed.
+        /// into 1772x1181 takes max(2.26, 2.54) = 2.54, giving 1574x1181. A target of the photo's
+        /// orientation compares directly, one of the other orientation is crossed.
         /// </summary>
         private double GetScaleFactorForFit(double srcWidth, double srcHeight, double destWidth, double destHeight)
         {
@@ -3955,7 +3954,7 @@ namespace fenvavik.iDesk
             }
             else
             {
-                if (destWidth > destHeight)
+                if (destWidth < destHeight)
                 {
                     if (srcWidth > destWidth || srcHeight > destHeight)
                     {

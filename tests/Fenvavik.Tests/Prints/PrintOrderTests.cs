@@ -134,5 +134,21 @@ namespace Fenvavik.Tests.Prints
 				Assert.All(screen.Elements, e => Assert.True(System.IO.File.Exists(System.IO.Path.ChangeExtension(e.idi.FilePath, ".jpg"))));
 			}
 		}
+
+		[Fact]
+		public void APortraitPhotoIsWrittenFittingThePrintsLongSide()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				screen.AnswerModals(DialogResult.OK);
+				screen.AddPhotos(screen.Photo("portrait.jpg", 1200, 1600));
+
+				((Button)screen.Control.Control.Controls.Find("btnRight1", true)[0]).PerformClick();
+
+				// 10x15 at 150 dpi takes 897 x 602 pixels: the photo's long side lies along the print's
+				using (System.Drawing.Image written = System.Drawing.Image.FromFile(System.IO.Path.ChangeExtension(screen.Elements[0].idi.FilePath, ".jpg")))
+					Assert.Equal(new System.Drawing.Size(602, 803), written.Size);
+			}
+		}
 	}
 }
