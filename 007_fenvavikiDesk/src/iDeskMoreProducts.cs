@@ -25,6 +25,7 @@ namespace fenvavik.iDesk
 		#region private controls & data
 		private fenvavik.OrderModel.Order order                    = null;
 		private string imagesBasePath = null;
+		private string currencyFormat = null;
 		#endregion
 
 		#region Designer
@@ -67,6 +68,10 @@ namespace fenvavik.iDesk
 		public string ImagesBasePath
 		{
 			set { imagesBasePath = value; }
+		}
+		public string CurrencyFormat
+		{
+			set { currencyFormat = value; }
 		}
 		#endregion
 		#region Private methods
@@ -126,8 +131,8 @@ namespace fenvavik.iDesk
 			row.TypeImage = "";
 			row.Quantity = quantity;
 			row.Description = description;
-			row.Price = price;
-			row.PriceTotal = priceTotal;
+			row.Price = String.Format(currencyFormat, price);
+			row.PriceTotal = String.Format(currencyFormat, priceTotal);
 			// Print rows show no unit price, only the line total.
 			if (job.WorkType == "PRINT") {
 				row.SetPriceNull();
@@ -232,8 +237,8 @@ namespace fenvavik.iDesk
 					}
 					//Update datasetcart data
 					order.ActualizaOrderPriceAmount();
-					// Updating the cart row refreshes the line total and the summed footer total.
-					updatedrow.PriceTotal = newamount;
+					// Updating the cart row refreshes the line total.
+					updatedrow.PriceTotal = String.Format(currencyFormat, newamount);
 					return;
 				}
 			}

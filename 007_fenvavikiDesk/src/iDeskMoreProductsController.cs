@@ -167,6 +167,7 @@ namespace fenvavik.iDesk
 			
 			// The view gets the base path too, since it loads images on its own.
 			this.view.ImagesBasePath = basePath;
+			this.view.CurrencyFormat = currencyFormat;
 			this.imagesBasePath = basePath;
 			// Locales before Appearance: both only write control properties, but the hover
 			// handlers read the localization object.

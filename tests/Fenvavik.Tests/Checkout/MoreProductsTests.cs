@@ -46,7 +46,7 @@ namespace Fenvavik.Tests.Checkout
 		{
 			iDeskMessageBoxControllerNew messages = new iDeskMessageBoxControllerNew("",
 				(iDeskMessageBoxAppearanceNew)UiTestHelper.LoadAppearance("Config/MessageBoxes/MessageBoxConfig.xml", typeof(iDeskMessageBoxAppearanceNew)));
-			return new iDeskMoreProductsControllerNew("", new DiccionarioPlus(), null, "{0:0.00}", messages);
+			return new iDeskMoreProductsControllerNew("", new DiccionarioPlus(), null, "{0:0.00} EUR", messages);
 		}
 
 		[Fact]
@@ -78,6 +78,23 @@ namespace Fenvavik.Tests.Checkout
 
 				products.ReadOnly = true;
 				Assert.False(Button(view, "MoreProductsRemoveJob").Visible);
+			}
+		}
+
+		[Fact]
+		public void ThePricesShowInTheShopsCurrency()
+		{
+			iDeskMoreProductsControllerNew products = Products();
+			using (Form host = new Form())
+			{
+				host.Controls.Add(products.Control);
+				host.Show();
+				products.Order = Cart();
+				UltraGrid grid = ((iDeskMoreProducts)products.Control).dgCart;
+
+				// a print job shows no unit price
+				Assert.Equal(new[] { "", "20.00 EUR" }, grid.Rows.Select(r => r.Cells["Price"].Text).ToArray());
+				Assert.Equal(new[] { "5.00 EUR", "20.00 EUR" }, grid.Rows.Select(r => r.Cells["PriceTotal"].Text).ToArray());
 			}
 		}
 
