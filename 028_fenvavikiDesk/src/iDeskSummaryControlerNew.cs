@@ -236,7 +236,7 @@ namespace fenvavik.iDesk
 					if (job.StatusID == (int)Job.enumOrderStatus.ORDERSTATUS_CANCEL)
 						continue;
 					subtotal += job.JobPriceAmount;
-					ListViewItem item = new ListViewItem(job.JobQuantity.ToString());
+					ListViewItem item = new ListViewItem((job.WorkType == "PRINT" ? job.PrintsRequested : job.JobQuantity).ToString());
 					item.SubItems.Add(job.LocalProductCodeDescription ?? job.LocalProductCode ?? "");
 					item.SubItems.Add(Money(job.JobPriceAmount));
 					view.lvJobs.Items.Add(item);

@@ -28,7 +28,7 @@ namespace Fenvavik.Tests.Checkout
 				Customer = new Customer { CustomerFirstName = "Ana", CustomerCity = "Vigo" },
 				JobList = new[]
 				{
-					new Job { JobQuantity = 10, LocalProductCodeDescription = "10x15", JobPriceAmount = 10 },
+					new Job { WorkType = "PRINT", JobQuantity = 1, PrintsRequested = 10, LocalProductCodeDescription = "10x15", JobPriceAmount = 10 },
 					new Job { JobQuantity = 1, LocalProductCodeDescription = "Album", JobPriceAmount = 5.5 },
 					new Job { JobQuantity = 2, LocalProductCodeDescription = "Mug", JobPriceAmount = 7, StatusID = (int)Job.enumOrderStatus.ORDERSTATUS_CANCEL },
 				}
@@ -49,6 +49,8 @@ namespace Fenvavik.Tests.Checkout
 			iDeskSummaryViewNew view = (iDeskSummaryViewNew)summary.Control;
 
 			Assert.Equal(new[] { "10x15", "Album" }, view.lvJobs.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+			// a print job counts its prints
+			Assert.Equal(new[] { "10", "1" }, view.lvJobs.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
 			Assert.Equal(Money(15.5), view.lblSubtotal.Text);
 			Assert.Equal(Money(4), view.lblDelivery.Text);
 			Assert.Equal(Money(-2), view.lblDiscount.Text);
