@@ -60,6 +60,9 @@ namespace Fenvavik.Tests.Catalog
 
 				Assert.Equal(folder, controller.LastSelectedPath);
 				Assert.Equal(new[] { "foto1.jpg", "foto2.jpg", "foto10.jpg" }, view.selectPicturesViewControl1.Paths.Select(Path.GetFileName).ToArray());
+				// the last progress report is 100: "Loading..." and its bar go away
+				Assert.False(view.lbLoadImagesProgress.Visible);
+				Assert.False(view.pbLoadImagesProgress.Visible);
 
 				view.selectPicturesViewControl1.ToggleSelection(Path.Combine(folder, "foto2.jpg"));
 				view.selectPicturesViewControl1.ToggleSelection(Path.Combine(folder, "foto10.jpg"));
