@@ -230,6 +230,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		}
 
 		public void Localize() {
+			localization = new iDeskSendOrderManagerLocalization(translator);
 			this.lblSend.Text = translator.Literal("SendOrder_NothingToSend");
 			
 			this.Text = localization.LocaleSendOrderTitle;

@@ -130,37 +130,6 @@ namespace Fenvavik.Tests.IDesk
 		}
 
 		[Fact]
-		public void ChoosingALanguageInTheToolbarRelocalizesTheModuleSelection()
-		{
-			// a second language in the literals, for the module selection's button
-			string literals = Path.Combine(iDeskConstants.GetDataFolderPath(), "Config", "Localization", "Localization.xml");
-			string shipped = File.ReadAllText(literals);
-			File.WriteAllText(literals, shipped
-				.Replace("<LanguageDescription langCode=\"en\" langDesc=\"English\"/>", "<LanguageDescription langCode=\"en\" langDesc=\"English\"/><LanguageDescription langCode=\"es\" langDesc=\"Español\"/>")
-				.Replace("<Literal ID=\"AskForOthers\">", "<Literal ID=\"AskForOthers\"><Equivalencia LangCode=\"es\">Pedir álbumes, composiciones, regalos...</Equivalencia>")
-				.Replace("<Literal ID=\"AskForAlbum\">", "<Literal ID=\"AskForAlbum\"><Equivalencia LangCode=\"es\">Pedir álbum</Equivalencia>"));
-			try
-			{
-				using (OfflineIDesk desk = new OfflineIDesk())
-				{
-					desk.Click("btnSeleccionarIdioma");
-					Infragistics.Win.UltraWinEditors.UltraComboEditor languages = OfflineIDesk.Descendants(desk.Main).OfType<Infragistics.Win.UltraWinEditors.UltraComboEditor>().Single(c => c.Visible);
-					languages.SelectedItem = languages.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => "es".Equals(i.DataValue));
-					OfflineIDesk.Raise(languages, "OnDropDownClosed");
-					Control modules = OfflineIDesk.Descendants(desk.Main).Single(c => c.Name == "btnNewComposition");
-					OfflineIDesk.Pump(() => modules.Text.StartsWith("Pedir"));
-
-					Assert.StartsWith("Pedir álbum", modules.Text);
-					Assert.True(modules.Visible);
-				}
-			}
-			finally
-			{
-				File.WriteAllText(literals, shipped);
-			}
-		}
-
-		[Fact]
 		public void TheProxySettingsOpenFromTheOfflineNoticeAndTheOrderManagerTakesThem()
 		{
 			Action<Form> notice = box =>

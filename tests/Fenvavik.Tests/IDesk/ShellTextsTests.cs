@@ -18,14 +18,32 @@ namespace Fenvavik.Tests.IDesk
 	public class ShellTextsTests
 	{
 		[Fact]
-		public void TheLanguageListOffersTheLanguagesOfTheLiterals()
+		public void ChoosingEspañolTurnsTheScreensSpanishTheCatalogueKeepsItsProductsAndEnglishTurnsThemBack()
 		{
 			using (OfflineIDesk desk = new OfflineIDesk())
 			{
 				desk.Click("btnSeleccionarIdioma");
 				Infragistics.Win.UltraWinEditors.UltraComboEditor languages = OfflineIDesk.Descendants(desk.Main).OfType<Infragistics.Win.UltraWinEditors.UltraComboEditor>().Single(c => c.Visible);
+				Assert.Equal(new[] { "English", "Español" }, languages.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText));
+				languages.SelectedItem = languages.Items.Cast<Infragistics.Win.ValueListItem>().Single(i => "es".Equals(i.DataValue));
+				OfflineIDesk.Raise(languages, "OnDropDownClosed");
+				Control modules = OfflineIDesk.Descendants(desk.Main).Single(c => c.Name == "btnNewComposition");
+				OfflineIDesk.Pump(() => modules.Text.StartsWith("Pedir"));
+				Assert.StartsWith("Pedir álbum", modules.Text);
 
-				Assert.Equal(new[] { "English" }, languages.Items.Cast<Infragistics.Win.ValueListItem>().Select(i => i.DisplayText));
+				// the orders window made at the start takes the new texts
+				desk.Click("btnBrowseOrders");
+				Control sending = OfflineIDesk.Field<Control>(OfflineIDesk.Descendants(desk.OrderManager()).OfType<iDeskSendOrderManagerView>().Single(), "btnSendOrders");
+				Assert.Equal("Envío", sending.Text);
+
+				// the catalogue names its folder and product as the database holds them
+				desk.Click("btnNewComposition");
+				FolderViewerControl albums = OfflineIDesk.Descendants(desk.Main).OfType<FolderViewerControl>().First(f => f.FolderData.Folder.FolderName == "Albums");
+				albums.GetType().GetMethod("OnFolder_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(albums, new object[] { albums, EventArgs.Empty });
+				Assert.Contains(OfflineIDesk.Descendants(desk.Main).OfType<ProductViewerControl>(), p => OfflineIDesk.Descendants(p).Any(c => c.Text == "Album 20x20"));
+
+				typeof(WorkFlowNew).GetMethod("OnViewSelectModuleControl_LangChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(desk.Workflow, new object[] { "en" });
+				Assert.Equal("Sending", sending.Text);
 			}
 		}
 
