@@ -215,7 +215,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 			return documento;
 		}
 
-		/// <summary>Fichas del catálogo de las fotos que usan las hojas.</summary>
+		/// <summary>Fichas del catálogo de las fotos que usan las hojas, con las operaciones de su ajuste.</summary>
 		private InfoPictureList FotosUtilizadas(ComposicionAlbum composicion)
 		{
 			composicion.ActualizarCuentaDeUsoRecursos();
@@ -228,6 +228,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 					ArchivoCatalogoImagenes archivo = catalogo.ObtenerArchivoPorClave(clave);
 					if (archivo != null)
 					{
+						archivo.InfoPicture.EstablecerOperaciones(archivo.Ajuste.Operaciones);
 						fichas.Add(archivo.InfoPicture);
 					}
 				}
@@ -262,7 +263,7 @@ namespace Fenvavik.ImageAlbum.Almacenamiento
 				{
 					foreach (InfoPicture info in lista.Items)
 					{
-						catalogoImagenes.AgregarFicha(info);
+						info.AplicarOperaciones(catalogoImagenes.AgregarFicha(info).Ajuste.Operaciones);
 					}
 				}
 			}

@@ -346,6 +346,7 @@ namespace Fenvavik.ImageAlbum.Composicion
 
 				//Crear el infopicture de salida optimizada
 				InfoPicture infoImagenOptimizada = ComponerInfoPicture(parametros, infoOrigen, listaCatalogo);
+				infoImagenOptimizada.EstablecerOperaciones(archivo.Ajuste.Operaciones);
 
 				//=====>OPTIMIZAR LA FOTO
 				if (!OptimizarImagen(parametros, archivo, infoOrigen, infoImagenOptimizada, optimizarPorMarco))

@@ -197,6 +197,42 @@ namespace Fenvavik.Tests.Albums
 		}
 
 		[Fact]
+		public void ARedEyeRegionStaysWithTheSavedAlbumAndGoesInItsSpool()
+		{
+			AlbumDePrueba prueba = new AlbumDePrueba();
+			CtrlEditorComposicion editor = EditorConFoto(prueba, delegate
+			{
+				foreach (InfoPicture foto in controlador.Catalog)
+					foto.Screen = foto.Stamp = Path.Combine(Carpeta("SCREEN"), Path.GetFileName(foto.Original));
+			});
+			// the customer marks an eye in the red-eye view and continues (VistaRedEyes)
+			Rectangle[] ojo = { new Rectangle(190, 140, 20, 15) };
+			iDeskAlbum.Operacion.Controlador editorAlbum = ((VistaEditarAlbum)VistaActiva()).ObtenerControlador();
+			editorAlbum.ComenzarEdicionRedEyes(editor.ObtenerImagenSeleccionada());
+			editorAlbum.ConfirmarEdicionRedEyes(new Size(400, 300), ojo);
+			Contestar<iDeskAlbum.Presentacion.Dialogos.DlgGuardar>(null);
+			controlador.PostAppCommand(IdComando.GUARDAR_Y_SALIR);
+			Assert.True(Esperar(iDeskAlbumState.Disposed, 10000));
+
+			string guardado = controlador.SavePath;
+			controlador.Dispose();
+			Iniciar(prueba.UbicacionPlantilla, guardado, delegate { controlador.Catalog = new InfoPicture[0]; });
+			VistaEditarAlbum vista = EsperarEditor();
+			ArchivoCatalogoImagenes enMarco = vista.ObtenerCatalogoImagenes().ObtenerArchivoPorClave(vista.ObtenerComposicion().Hojas[0].MarcosFoto[0].ClaveImagen);
+			Assert.Equal(ojo, enMarco.Ajuste.Operaciones.AjusteRedEyes.Regiones);
+
+			// confirmed, the spool in the order folder carries it to the lab
+			controlador.PostAppCommand(IdComando.PREPARAR_PEDIDO);
+			Assert.True(Esperar(iDeskAlbumState.Finished, 40000));
+			using (Fenvavik.ImageAlbum.Renderizado.TrabajoRenderizadoAlbum trabajo = new Fenvavik.ImageAlbum.Almacenamiento.GestorAlmacenamientoAlbum(prueba.Traza).RecuperarTrabajoRenderizado(
+				new Fenvavik.ImageAlbum.Almacenamiento.AlmacenamientoAlbumNoEditable(prueba.Traza), null, new GestorImportacionAlbum(prueba.Traza, prueba.Carpeta), Directory.GetFiles(controlador.Order.IOFPath, "*.spool")[0]))
+			{
+				Assert.Equal(ojo, trabajo.Composicion.CatalogoImagenes.Archivos[0].Ajuste.Operaciones.AjusteRedEyes.Regiones);
+			}
+			prueba.Dispose();
+		}
+
+		[Fact]
 		public void APreparedOrderHasItsPhotoSpoolAndCataloguePrice()
 		{
 			AlbumDePrueba prueba = new AlbumDePrueba();
