@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using fenvavik.iDesk;
 using fenvavik.iDesk.iDeskSendOrderManager;
 using fenvavik.ODBDManager.PaymentMethods;
@@ -36,17 +37,10 @@ namespace Fenvavik.Tests.Checkout
 		[Fact]
 		public void APendingOrderIsUploadedAndRegisteredAsSent()
 		{
-			AccessDatabase bd = TestDatabase.Create();
-			DBOrderManager dbOrders = new DBOrderManager(bd);
-			PaymentMethod payment = new PaymentMethod { DealerID = 1, PaymentType = PaymentMethod.enumPaymentMethod.CONTRA_REEMBOLSO };
-			new PaymentMethodControl(bd).insert(ref payment);
-			Order order = new Order { DealerID = 1, DealerOrderNumber = "1-1001", PaymentMethodID = payment.PaymentInternalID };
-			SendOrderTests.MakeOrderFolder(order, Path.Combine(ftp.Carpeta, "local-manager"));
-			dbOrders.AddNewOrder(ref order);
-			dbOrders.ChangeOrderStatus(order, (int)enumStatus.STATUS_PAYID, "PENDINGTOSEND");
+			DBOrderManager dbOrders = PendingOrder("1-1001");
 
 			SendOrderManager manager = new SendOrderManager(new DiccionarioPlus(), dbOrders);
-			manager.Laboratory = new Laboratory { LaboratoryFtpAddress = "127.0.0.1", LaboratoryPort = ftp.Puerto, LaboratoryFtpUser = "lab", LaboratoryFtpPassword = "secreto" };
+			manager.Laboratory = Lab();
 			manager.IDeskConfig = new Config { SendMethod = enumSendMethods.Standard, UseWebService = true };
 			manager.OrderWS = new fenvavik.OrderWebServices.OrderWebServices(ws.Url, 10000, false, null, 0, null, null);
 			List<SendStep> steps = new List<SendStep>();
@@ -67,6 +61,49 @@ namespace Fenvavik.Tests.Checkout
 			Assert.Equal("SENDED_WITH_REGISTER", sent.StatusMessage);
 			Assert.Equal((int)enumStatus.SENDED, manager.OrderWS.getOrderStatus(1001));
 			Assert.Empty(dbOrders.GetSendOrderList(false, false));
+		}
+
+		[Fact]
+		public void AStatusWhileTheOrdersWindowHasNoHandleDoesNotStopTheSend()
+		{
+			DBOrderManager dbOrders = PendingOrder("1-1002");
+			using (Form host = new Form())
+			{
+				host.Show();
+				iDeskSendOrderManagerController manager = new iDeskSendOrderManagerController(host, dbOrders, null, null, Lab(), new UserConfig(),
+					new Config { SendMethod = enumSendMethods.Standard, UseWebService = false }, "", new DiccionarioPlus(), null, null, null);
+				// the Orders window was shown, and its handle is gone when the send reports its steps
+				manager.Show();
+				Application.OpenForms.Cast<Form>().Single(f => f.Visible && f.Controls.OfType<iDeskSendOrderManagerView>().Any()).Dispose();
+
+				manager.StartSendOrder();
+				for (int i = 0; i < 600 && dbOrders.FindOrderByDealerOrderNumber("1-1002").StatusID != (int)enumStatus.SENDED; i++)
+					Thread.Sleep(100);
+				manager.CerrarProcesos();
+			}
+
+			Assert.Equal((int)enumStatus.SENDED, dbOrders.FindOrderByDealerOrderNumber("1-1002").StatusID);
+			Assert.Equal(new[] { "iof.xml", "photo0.jpg", "photo1.jpg" },
+				Directory.GetFiles(Path.Combine(ftp.Carpeta, "1-1002")).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+		}
+
+		/// <summary>An order waiting in a new database, its folder as the program leaves it.</summary>
+		DBOrderManager PendingOrder(string number)
+		{
+			AccessDatabase bd = TestDatabase.Create();
+			DBOrderManager dbOrders = new DBOrderManager(bd);
+			PaymentMethod payment = new PaymentMethod { DealerID = 1, PaymentType = PaymentMethod.enumPaymentMethod.CONTRA_REEMBOLSO };
+			new PaymentMethodControl(bd).insert(ref payment);
+			Order order = new Order { DealerID = 1, DealerOrderNumber = number, PaymentMethodID = payment.PaymentInternalID };
+			SendOrderTests.MakeOrderFolder(order, Path.Combine(ftp.Carpeta, "local-manager"));
+			dbOrders.AddNewOrder(ref order);
+			dbOrders.ChangeOrderStatus(order, (int)enumStatus.STATUS_PAYID, "PENDINGTOSEND");
+			return dbOrders;
+		}
+
+		Laboratory Lab()
+		{
+			return new Laboratory { LaboratoryFtpAddress = "127.0.0.1", LaboratoryPort = ftp.Puerto, LaboratoryFtpUser = "lab", LaboratoryFtpPassword = "secreto" };
 		}
 	}
 }
