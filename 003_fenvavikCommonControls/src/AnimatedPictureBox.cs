@@ -370,12 +370,11 @@ namespace fenvavik.CommonControls
                         }
                     }
 
-                    if (draw == true)
+                    if (draw == true && IsHandleCreated)
                     {
                         // The control is redrawn after initialisation and after each step that
-                        // actually ran.
-                        Invalidate();
-                        Update();
+                        // actually ran, on the window's thread (painting from this one races it).
+                        BeginInvoke(new MethodInvoker(Refresh));
                     }
                 }
             }
