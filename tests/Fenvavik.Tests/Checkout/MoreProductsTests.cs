@@ -61,6 +61,9 @@ namespace Fenvavik.Tests.Checkout
 				products.Order = order;
 				iDeskMoreProducts view = (iDeskMoreProducts)products.Control;
 				Assert.Equal(2, view.dgCart.Rows.Count);
+				// the prices in the shop's currency; a print job shows no unit price
+				Assert.Equal(new[] { "", "20.00 EUR" }, view.dgCart.Rows.Select(r => r.Cells["Price"].Text).ToArray());
+				Assert.Equal(new[] { "5.00 EUR", "20.00 EUR" }, view.dgCart.Rows.Select(r => r.Cells["PriceTotal"].Text).ToArray());
 
 				ulong edited = 0;
 				products.EditJobClick += delegate(object sender, ulong jobID) { edited = jobID; };
@@ -78,23 +81,6 @@ namespace Fenvavik.Tests.Checkout
 
 				products.ReadOnly = true;
 				Assert.False(Button(view, "MoreProductsRemoveJob").Visible);
-			}
-		}
-
-		[Fact]
-		public void ThePricesShowInTheShopsCurrency()
-		{
-			iDeskMoreProductsControllerNew products = Products();
-			using (Form host = new Form())
-			{
-				host.Controls.Add(products.Control);
-				host.Show();
-				products.Order = Cart();
-				UltraGrid grid = ((iDeskMoreProducts)products.Control).dgCart;
-
-				// a print job shows no unit price
-				Assert.Equal(new[] { "", "20.00 EUR" }, grid.Rows.Select(r => r.Cells["Price"].Text).ToArray());
-				Assert.Equal(new[] { "5.00 EUR", "20.00 EUR" }, grid.Rows.Select(r => r.Cells["PriceTotal"].Text).ToArray());
 			}
 		}
 
