@@ -431,9 +431,15 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 					this.orderManager.ScanForOrders = true;
 			}
 		}
+		// While the view has no handle (not made yet, or gone), or its window is still being made on iDesk's
+		// thread (Mono answers InvokeRequired false until it is made), the handlers of the manager's events
+		// touch no control and the send goes on; the view catches up when shown (OnForm_VisibleChanged).
+		private bool ShowsSendEvents {
+			get { return this.IsHandleCreated && (this.InvokeRequired || !this.parentform.InvokeRequired); }
+		}
 		// Actualiza el progreso.
 		public void OnOrderManager_ImageLoaded(object sender, SendOrderEventArgs e) {
-            if (!this.IsHandleCreated || !this.InvokeRequired && this.parentform.InvokeRequired) return;
+            if (!ShowsSendEvents) return;
             if (this.InvokeRequired) {
                 this.Invoke(new SendImageLoadedEventHandler(OnOrderManager_ImageLoaded), sender, e);
                 return;
@@ -453,11 +459,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		}
 
 		public void OnOrderManager_Status(object sender, SendOrderEventArgs e) {
-			// Here and in the other handlers of the manager's events: while the view has no handle (not made yet,
-			// or gone), or its window is still being made on iDesk's thread (Mono answers InvokeRequired false
-			// until it is made), the send thread touches no control and goes on; the view catches up when shown
-			// (OnForm_VisibleChanged).
-			if (!this.IsHandleCreated || !this.InvokeRequired && this.parentform.InvokeRequired) return;
+			if (!ShowsSendEvents) return;
 			if (this.InvokeRequired) {
 				this.Invoke(new SendStatusEventHandler(OnOrderManager_Status), sender, e);
 				return;
@@ -467,7 +469,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		}
 
 		public void OnOrderManager_StartSend(object sender, SendOrderEventArgs e) {
-			if (!this.IsHandleCreated || !this.InvokeRequired && this.parentform.InvokeRequired) return;
+			if (!ShowsSendEvents) return;
 			if (this.InvokeRequired) {
 				this.Invoke(new SendProgressEventHandler(OnOrderManager_StartSend), sender, e);
 				return;
@@ -477,7 +479,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 		}
 
 		public void OnOrderManager_PrepareProgress(object sender, PrepareOrderEventArgs e) {
-			if (!this.IsHandleCreated || !this.InvokeRequired && this.parentform.InvokeRequired) return;
+			if (!ShowsSendEvents) return;
 			if (this.InvokeRequired) {
 				this.Invoke(new PrepareProgressEventHandler(OnOrderManager_PrepareProgress), sender, e);
 				return;
@@ -488,7 +490,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 
 		public void OnOrderManager_Progress(object sender, SendOrderEventArgs e) {
 
-			if (!this.IsHandleCreated || !this.InvokeRequired && this.parentform.InvokeRequired) return;
+			if (!ShowsSendEvents) return;
 			if (this.InvokeRequired) {
 				this.Invoke(new SendProgressEventHandler(OnOrderManager_Progress), sender, e);
 				return;
