@@ -64,6 +64,8 @@ namespace Infragistics.Win.UltraWinGrid
 		public bool AutoEdit { get; set; }
 		public ColumnStyle Style { get; set; }
 		public string Format { get; set; }
+		/// <summary>When set, the grid shows each cell as String.Format(FormatInfo, "{0:Format}", value), a null value empty.</summary>
+		public IFormatProvider FormatInfo { get; set; }
 		public SortIndicator SortIndicator
 		{
 			get
@@ -130,9 +132,10 @@ namespace Infragistics.Win.UltraWinGrid
 		public SummarySettings(string key, SummaryType type, object customSummary, string sourceColumn, int sourceColumnIndex, bool sourceColumnIsBound,
 			string band, int bandIndex, SummaryPosition position, string positionColumn, int positionColumnIndex, bool positionColumnIsBound)
 		{
-			Key = key; SummaryType = type; SummaryPosition = position;
+			Key = key; SummaryType = type; SummaryPosition = position; SourceColumnKey = sourceColumn;
 		}
 		public string Key { get; private set; }
+		internal string SourceColumnKey { get; private set; }
 		public SummaryType SummaryType { get; private set; }
 		public SummaryPosition SummaryPosition { get; private set; }
 		public string DisplayFormat { get; set; }
@@ -141,6 +144,18 @@ namespace Infragistics.Win.UltraWinGrid
 
 	public class SummariesCollection : List<SummarySettings>
 	{
+	}
+
+	/// <summary>A summary worked out over the rows: the sum, written through DisplayFormat and the source column's FormatInfo.</summary>
+	public class SummaryValue
+	{
+		internal SummaryValue(SummarySettings settings, double value, IFormatProvider format)
+		{
+			SummarySettings = settings; Value = value; SummaryText = String.Format(format, settings.DisplayFormat ?? "{0}", value);
+		}
+		public SummarySettings SummarySettings { get; private set; }
+		public double Value { get; private set; }
+		public string SummaryText { get; private set; }
 	}
 
 	public class UltraGridBand : IKeyedItem

@@ -174,6 +174,23 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The rows not hidden (by a filter or the code).</summary>
 		public int VisibleRowCount { get { int n = 0; foreach (UltraGridRow row in this) if (!row.Hidden) n++; return n; } }
 		public UltraGridRow this[int index] { get { return grid.Row(grid.DataRows[index]); } }
+		/// <summary>The summaries of band 0 over the current rows; empty cells are left out of the sums.</summary>
+		public SummaryValue[] SummaryValues
+		{
+			get
+			{
+				UltraGridBand band = grid.DisplayLayout.Bands[0];
+				var values = new List<SummaryValue>();
+				foreach (SummarySettings s in band.Summaries)
+				{
+					double sum = 0;
+					foreach (UltraGridRow row in this) { object v = row.Cells[s.SourceColumnKey].Value; if (v != null) sum += Convert.ToDouble(v); }
+					UltraGridColumn column = band.Columns.FindKey(s.SourceColumnKey);
+					values.Add(new SummaryValue(s, sum, column == null ? null : column.FormatInfo));
+				}
+				return values.ToArray();
+			}
+		}
 		public IEnumerator<UltraGridRow> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 		internal void RemoveGridRow(DataGridViewRow row) { grid.DataRows.Remove(row); }
@@ -524,6 +541,16 @@ namespace Infragistics.Win.UltraWinGrid
 			TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, r, e.CellStyle.ForeColor,
 				TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
 			e.Handled = true;
+		}
+
+		/// <summary>A column with a FormatInfo shows its cells through it; under Mono FormattedValue (the cell's Text) comes here too.</summary>
+		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+		{
+			base.OnCellFormatting(e);
+			UltraGridColumn col = e.RowIndex < 0 || e.ColumnIndex < 0 || e.FormattingApplied ? null : LayoutColumn(Columns[e.ColumnIndex]);
+			if (col == null || col.FormatInfo == null) return;
+			e.Value = e.Value == null || e.Value == DBNull.Value ? "" : String.Format(col.FormatInfo, col.Format == null ? "{0}" : "{0:" + col.Format + "}", e.Value);
+			e.FormattingApplied = true;
 		}
 
 		UltraGridCell CellAt(int row, int column) { return Row(DataRows[row]).Cell(DataRows[row].Cells[column]); }
