@@ -5,8 +5,7 @@ namespace fenvavik.iDesk
 {
 	/// <summary>
 	/// The cart as the products list shows it: one Order row per job, keyed by JobId, with its
-	/// kind, quantity, description, unit price (none for prints) and total price, in the shop's
-	/// currency format.
+	/// kind, quantity, description, unit price (none for prints) and total price.
 	/// </summary>
 	public class DataSetCart : DataSet
 	{
@@ -34,8 +33,8 @@ namespace fenvavik.iDesk
 				Columns.Add("Type", typeof(string));
 				Columns.Add("Quantity", typeof(int));
 				Columns.Add("Description", typeof(string));
-				Columns.Add("Price", typeof(string));
-				Columns.Add("PriceTotal", typeof(string));
+				Columns.Add("Price", typeof(double));
+				Columns.Add("PriceTotal", typeof(double));
 				PrimaryKey = new DataColumn[] { jobId };
 			}
 
@@ -77,8 +76,8 @@ namespace fenvavik.iDesk
 			public string Type { get { return (string)this["Type"]; } set { this["Type"] = value; } }
 			public int Quantity { get { return (int)this["Quantity"]; } set { this["Quantity"] = value; } }
 			public string Description { get { return (string)this["Description"]; } set { this["Description"] = value; } }
-			public string Price { get { return (string)this["Price"]; } set { this["Price"] = value; } }
-			public string PriceTotal { get { return (string)this["PriceTotal"]; } set { this["PriceTotal"] = value; } }
+			public double Price { get { return (double)this["Price"]; } set { this["Price"] = value; } }
+			public double PriceTotal { get { return (double)this["PriceTotal"]; } set { this["PriceTotal"] = value; } }
 
 			public void SetPriceNull()
 			{

@@ -25,7 +25,6 @@ namespace fenvavik.iDesk
 		#region private controls & data
 		private fenvavik.OrderModel.Order order                    = null;
 		private string imagesBasePath = null;
-		private string currencyFormat = null;
 		#endregion
 
 		#region Designer
@@ -69,9 +68,28 @@ namespace fenvavik.iDesk
 		{
 			set { imagesBasePath = value; }
 		}
+		/// <summary>
+		/// The grid shows the prices, and the summed footer total, in the shop's currency format
+		/// (a composite format such as "{0:F} EUR").
+		/// </summary>
 		public string CurrencyFormat
 		{
-			set { currencyFormat = value; }
+			set
+			{
+				CurrencyFormatter formatter = new CurrencyFormatter(value);
+				dgCart.DisplayLayout.Bands[0].Columns["Price"].FormatInfo = formatter;
+				dgCart.DisplayLayout.Bands[0].Columns["PriceTotal"].FormatInfo = formatter;
+			}
+		}
+		/// <summary>
+		/// Writes a number through the currency format, for a grid column's FormatInfo.
+		/// </summary>
+		private class CurrencyFormatter : IFormatProvider, ICustomFormatter
+		{
+			private readonly string currencyFormat;
+			public CurrencyFormatter(string currencyFormat) { this.currencyFormat = currencyFormat; }
+			public object GetFormat(Type formatType) { return formatType == typeof(ICustomFormatter) ? this : null; }
+			public string Format(string format, object arg, IFormatProvider formatProvider) { return String.Format(currencyFormat, arg); }
 		}
 		#endregion
 		#region Private methods
@@ -131,8 +149,8 @@ namespace fenvavik.iDesk
 			row.TypeImage = "";
 			row.Quantity = quantity;
 			row.Description = description;
-			row.Price = String.Format(currencyFormat, price);
-			row.PriceTotal = String.Format(currencyFormat, priceTotal);
+			row.Price = price;
+			row.PriceTotal = priceTotal;
 			// Print rows show no unit price, only the line total.
 			if (job.WorkType == "PRINT") {
 				row.SetPriceNull();
@@ -237,8 +255,8 @@ namespace fenvavik.iDesk
 					}
 					//Update datasetcart data
 					order.ActualizaOrderPriceAmount();
-					// Updating the cart row refreshes the line total.
-					updatedrow.PriceTotal = String.Format(currencyFormat, newamount);
+					// Updating the cart row refreshes the line total and the summed footer total.
+					updatedrow.PriceTotal = newamount;
 					return;
 				}
 			}

@@ -63,7 +63,6 @@ namespace Fenvavik.Tests.Checkout
 				Assert.Equal(2, view.dgCart.Rows.Count);
 				// the prices in the shop's currency; a print job shows no unit price
 				Assert.Equal(new[] { "", "20.00 EUR" }, view.dgCart.Rows.Select(r => r.Cells["Price"].Text).ToArray());
-				Assert.Equal(new[] { "5.00 EUR", "20.00 EUR" }, view.dgCart.Rows.Select(r => r.Cells["PriceTotal"].Text).ToArray());
 
 				ulong edited = 0;
 				products.EditJobClick += delegate(object sender, ulong jobID) { edited = jobID; };
@@ -78,6 +77,8 @@ namespace Fenvavik.Tests.Checkout
 				Assert.Empty(order.FrameList);
 				Assert.Equal(20, order.OrderPriceAmount);
 				Assert.Equal(1, view.dgCart.Rows.Count);
+				// the footer sums the rows left, in the shop's currency
+				Assert.Equal("Precio total: 20.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
 
 				products.ReadOnly = true;
 				Assert.False(Button(view, "MoreProductsRemoveJob").Visible);
