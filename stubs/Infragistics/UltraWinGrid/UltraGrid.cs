@@ -233,6 +233,7 @@ namespace Infragistics.Win.UltraWinGrid
 		readonly HashSet<DataGridViewRow> initialized = new HashSet<DataGridViewRow>();
 		bool layoutInitialized;
 		UltraGridCell lastCell;
+		int rowsBottom;
 
 		public event InitializeRowEventHandler InitializeRow;
 		public event InitializeLayoutEventHandler InitializeLayout;
@@ -406,6 +407,7 @@ namespace Infragistics.Win.UltraWinGrid
 			initialized.Clear();
 			if (!layoutInitialized) InitLayout(); else ApplyLayout();
 			foreach (DataGridViewRow r in DataRows) InitRow(r);
+			RepaintSummaries();
 		}
 
 		protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
@@ -419,7 +421,16 @@ namespace Infragistics.Win.UltraWinGrid
 			base.OnRowsAdded(e);
 			if (!layoutInitialized) InitLayout();
 			for (int i = e.RowIndex; i < e.RowIndex + e.RowCount && i < Rows.Count; i++) InitRow(DataRows[i]);
+			RepaintSummaries();
 		}
+
+		protected override void OnRowsRemoved(DataGridViewRowsRemovedEventArgs e)
+		{
+			base.OnRowsRemoved(e);
+			RepaintSummaries();
+		}
+
+		void RepaintSummaries() { if (DisplayLayout.Bands[0].Summaries.Count > 0) Invalidate(); }
 
 		/// <summary>Rows the grid adds without telling (new rows of a bound list) get InitializeRow before they show.</summary>
 		protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
@@ -493,6 +504,7 @@ namespace Infragistics.Win.UltraWinGrid
 		protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
 		{
 			base.OnCellValueChanged(e);
+			RepaintSummaries();
 			if (AfterCellUpdate != null && e.RowIndex >= 0 && e.ColumnIndex >= 0)
 				AfterCellUpdate(this, new CellEventArgs(CellAt(e.RowIndex, e.ColumnIndex)));
 		}
@@ -541,6 +553,41 @@ namespace Infragistics.Win.UltraWinGrid
 			TextRenderer.DrawText(e.Graphics, Convert.ToString(e.FormattedValue), e.CellStyle.Font, r, e.CellStyle.ForeColor,
 				TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
 			e.Handled = true;
+		}
+
+		protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
+		{
+			base.OnRowPostPaint(e);
+			rowsBottom = Math.Max(rowsBottom, e.RowBounds.Bottom);
+		}
+
+		/// <summary>Draws band 0's summary footer below the last row painted (under the headers without rows), kept in
+		/// the client area: the SummaryFooterCaption in the headers' style, then each summary's text.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			rowsBottom = ColumnHeadersVisible ? ColumnHeadersHeight : 0;
+			base.OnPaint(e);
+			SummaryValue[] values = Rows.SummaryValues;
+			if (values.Length == 0) return;
+			string caption = DisplayLayout.Bands[0].SummaryFooterCaption;
+			int h = Font.Height + 8, lines = values.Length + (string.IsNullOrEmpty(caption) ? 0 : 1);
+			int bottom = ClientSize.Height - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);
+			var r = new Rectangle(0, Math.Max(0, Math.Min(rowsBottom, bottom - lines * h)), ClientSize.Width - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0), h);
+			if (!string.IsNullOrEmpty(caption)) { DrawFooterLine(e.Graphics, r, caption, ColumnHeadersDefaultCellStyle, Color.Empty, TextFormatFlags.Left); r.Y += h; }
+			foreach (SummaryValue v in values)
+			{
+				Appearance a = v.SummarySettings.Appearance;
+				DrawFooterLine(e.Graphics, r, v.SummaryText, DefaultCellStyle, a == null ? Color.Empty : a.ForeColor,
+					v.SummarySettings.SummaryPosition == SummaryPosition.Right ? TextFormatFlags.Right : TextFormatFlags.Left);
+				r.Y += h;
+			}
+		}
+
+		void DrawFooterLine(Graphics g, Rectangle r, string text, DataGridViewCellStyle style, Color fore, TextFormatFlags align)
+		{
+			using (var b = new SolidBrush(style.BackColor)) g.FillRectangle(b, r);
+			TextRenderer.DrawText(g, text, style.Font ?? Font, Rectangle.Inflate(r, -4, 0), fore.IsEmpty ? style.ForeColor : fore,
+				align | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
 		}
 
 		/// <summary>A column with a FormatInfo shows its cells through it; under Mono FormattedValue (the cell's Text) comes here too.</summary>
