@@ -570,9 +570,9 @@ namespace Infragistics.Win.UltraWinGrid
 			SummaryValue[] values = Rows.SummaryValues;
 			if (values.Length == 0) return;
 			string caption = DisplayLayout.Bands[0].SummaryFooterCaption;
-			int h = Font.Height + 8, lines = values.Length + (string.IsNullOrEmpty(caption) ? 0 : 1);
-			int bottom = ClientSize.Height - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);
-			var r = new Rectangle(0, Math.Max(0, Math.Min(rowsBottom, bottom - lines * h)), ClientSize.Width - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0), h);
+			int h = Font.Height + 8, lines = values.Length + (string.IsNullOrEmpty(caption) ? 0 : 1), edge = BorderStyle == BorderStyle.None ? 0 : 1;
+			int bottom = ClientSize.Height - edge - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);
+			var r = new Rectangle(edge, Math.Max(edge, Math.Min(rowsBottom, bottom - lines * h)), ClientSize.Width - 2 * edge - (VerticalScrollBar.Visible ? VerticalScrollBar.Width : 0), h);
 			if (!string.IsNullOrEmpty(caption)) { DrawFooterLine(e.Graphics, r, caption, ColumnHeadersDefaultCellStyle, Color.Empty, TextFormatFlags.Left); r.Y += h; }
 			foreach (SummaryValue v in values)
 			{
