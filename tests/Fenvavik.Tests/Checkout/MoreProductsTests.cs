@@ -69,16 +69,20 @@ namespace Fenvavik.Tests.Checkout
 				Select(view.dgCart, 2);
 				Button(view, "MoreProductsEditJob").PerformClick();
 				Assert.Equal(2UL, edited);
+				// a new quantity reprices the job, and the footer sums it
+				view.dgCart.Rows[1].Cells["Quantity"].Value = 2;
+				Assert.Equal(40, order.JobList[1].JobPriceAmount);
+				Assert.Equal("Precio total: 45.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
 
 				UiTestHelper.WhenModalShows(modal => modal.DialogResult = DialogResult.OK);
 				Select(view.dgCart, 1);
 				Button(view, "MoreProductsRemoveJob").PerformClick();
 				Assert.Equal(new ulong[] { 2 }, order.JobList.Select(j => j.JobID).ToArray());
 				Assert.Empty(order.FrameList);
-				Assert.Equal(20, order.OrderPriceAmount);
+				Assert.Equal(40, order.OrderPriceAmount);
 				Assert.Equal(1, view.dgCart.Rows.Count);
 				// the footer sums the rows left, in the shop's currency
-				Assert.Equal("Precio total: 20.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
+				Assert.Equal("Precio total: 40.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
 
 				products.ReadOnly = true;
 				Assert.False(Button(view, "MoreProductsRemoveJob").Visible);
