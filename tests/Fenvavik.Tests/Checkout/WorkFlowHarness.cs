@@ -47,6 +47,9 @@ namespace Fenvavik.Tests.Checkout
 			IntPtr handle = marshal.Handle;
 			MethodInvoker answer = delegate
 			{
+				// an answer posted before Dispose may still come in a later test: it answers nothing there
+				if (marshal.IsDisposed)
+					return;
 				// the program's message boxes only (Mono lists a box opened inside another's events in no
 				// OpenForms): its wait windows end by themselves
 				foreach (Form form in MessageBoxes(Flow).Where(f => f != null && !f.IsDisposed && f.Modal)

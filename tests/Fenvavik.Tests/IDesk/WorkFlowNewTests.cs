@@ -153,6 +153,9 @@ namespace Fenvavik.Tests.IDesk
 				bool typed = false;
 				MethodInvoker answer = delegate
 				{
+					// as WorkFlowHarness: an answer still posted after the start answers nothing
+					if (marshal.IsDisposed)
+						return;
 					iDeskActivationKeyController controller = OfflineIDesk.Field<iDeskActivationKeyController>(flow, "oActivationKeyControl");
 					Form key = controller != null && controller.View.Visible ? controller.View : null;
 					Form box = Fenvavik.Tests.Checkout.WorkFlowHarness.MessageBoxes(flow).FirstOrDefault(f => f != null && !f.IsDisposed && f.Modal);
