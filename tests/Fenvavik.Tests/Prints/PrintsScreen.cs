@@ -64,6 +64,7 @@ namespace Fenvavik.Tests.Prints
 
 			Control.Control.Dock = DockStyle.Fill;
 			Form.Controls.Add(Control.Control);
+			Application.Idle += OnIdle;
 			Form.Show();
 			Control.Show();
 			Application.DoEvents();
@@ -167,6 +168,15 @@ namespace Fenvavik.Tests.Prints
 			answer.Start();
 		}
 		private readonly Timer answer = new Timer();
+		private readonly System.Collections.Generic.List<System.Threading.Thread> drops = new System.Collections.Generic.List<System.Threading.Thread>();
+
+		/// <summary>Notes the thread of each wait window that is open (a drop of photos runs on it).</summary>
+		private void OnIdle(object sender, EventArgs e)
+		{
+			foreach (fenvavik.CommonControls.IDeskWaitForm wait in Application.OpenForms.OfType<fenvavik.CommonControls.IDeskWaitForm>())
+				if (!drops.Contains(Field<System.Threading.Thread>(wait, "th")))
+					drops.Add(Field<System.Threading.Thread>(wait, "th"));
+		}
 		public readonly System.Collections.Generic.List<Form> Modals = new System.Collections.Generic.List<Form>();
 
 		public static object Invoke(object target, string method, params object[] args)
@@ -190,6 +200,10 @@ namespace Fenvavik.Tests.Prints
 		public void Dispose()
 		{
 			answer.Dispose();
+			Application.Idle -= OnIdle;
+			// a drop of photos ends on its wait window's thread after the window has closed (EndRunDropItems
+			// invokes the screen): the screen goes once those threads are done
+			Fenvavik.Tests.IDesk.OfflineIDesk.Pump(() => drops.All(t => !t.IsAlive));
 			Form.Dispose();
 			try { Directory.Delete(Folder, true); } catch (IOException) { }
 		}
