@@ -430,7 +430,10 @@ namespace Infragistics.Win.UltraWinGrid
 			RepaintSummaries();
 		}
 
-		void RepaintSummaries() { if (DisplayLayout.Bands[0].Summaries.Count > 0) Invalidate(); }
+		/// <summary>Whether band 0 has summaries; asks for no band the grid has not got.</summary>
+		bool HasSummaries { get { return DisplayLayout.Bands.Count > 0 && DisplayLayout.Bands[0].Summaries.Count > 0; } }
+
+		void RepaintSummaries() { if (HasSummaries) Invalidate(); }
 
 		/// <summary>Rows the grid adds without telling (new rows of a bound list) get InitializeRow before they show.</summary>
 		protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
@@ -567,8 +570,8 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			rowsBottom = ColumnHeadersVisible ? ColumnHeadersHeight : 0;
 			base.OnPaint(e);
+			if (!HasSummaries) return;
 			SummaryValue[] values = Rows.SummaryValues;
-			if (values.Length == 0) return;
 			string caption = DisplayLayout.Bands[0].SummaryFooterCaption;
 			int h = Font.Height + 8, lines = values.Length + (string.IsNullOrEmpty(caption) ? 0 : 1), edge = BorderStyle == BorderStyle.None ? 0 : 1;
 			int bottom = ClientSize.Height - edge - (HorizontalScrollBar.Visible ? HorizontalScrollBar.Height : 0);

@@ -173,9 +173,9 @@ namespace Fenvavik.Tests.Prints
 		/// <summary>Notes the thread of each wait window that is open (a drop of photos runs on it).</summary>
 		private void OnIdle(object sender, EventArgs e)
 		{
-			foreach (fenvavik.CommonControls.IDeskWaitForm wait in Application.OpenForms.OfType<fenvavik.CommonControls.IDeskWaitForm>())
-				if (!drops.Contains(Field<System.Threading.Thread>(wait, "th")))
-					drops.Add(Field<System.Threading.Thread>(wait, "th"));
+			foreach (System.Threading.Thread thread in Application.OpenForms.OfType<fenvavik.CommonControls.IDeskWaitForm>().Select(wait => Field<System.Threading.Thread>(wait, "th")))
+				if (!drops.Contains(thread))
+					drops.Add(thread);
 		}
 		public readonly System.Collections.Generic.List<Form> Modals = new System.Collections.Generic.List<Form>();
 
