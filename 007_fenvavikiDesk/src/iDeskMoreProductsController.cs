@@ -201,6 +201,12 @@ namespace fenvavik.iDesk
 			locale.ProductListDescription = translator.Literal("MoreProductsDescription");
 			locale.ProductListSubtotal = translator.Literal("SummarySubtotal");
 			locale.ProductListTotal = translator.Literal("SummaryTotal");
+			locale.Info_ProductList = translator.Literal("MoreProductsInfoList");
+			locale.Info_AddProduct = translator.Literal("MoreProductsInfoAdd");
+			locale.Info_EndOrder = translator.Literal("MoreProductsInfoFinish");
+			locale.Error_CannotAddCopies = translator.Literal("MoreProductsCannotChangeCopies");
+			locale.ProductListFooterCaption = translator.Literal("MoreProductsFooterCaption");
+			locale.ProductListFooterTotal = translator.Literal("MoreProductsFooterTotal");
 			this.Locales = locale;
 			btnNext.Text = translator.Literal("next");
 			btnEmptyCart.Text = translator.Literal("MoreProductsEmptyCart");

@@ -46,7 +46,7 @@ namespace Fenvavik.Tests.Checkout
 		{
 			iDeskMessageBoxControllerNew messages = new iDeskMessageBoxControllerNew("",
 				(iDeskMessageBoxAppearanceNew)UiTestHelper.LoadAppearance("Config/MessageBoxes/MessageBoxConfig.xml", typeof(iDeskMessageBoxAppearanceNew)));
-			return new iDeskMoreProductsControllerNew("", new DiccionarioPlus(), null, "{0:0.00} EUR", messages);
+			return new iDeskMoreProductsControllerNew("", new DiccionarioPlus("ImageDesk").LoadSection(System.IO.Path.Combine(UiTestHelper.DataFolder, "Config", "Localization", "Localization.xml")), null, "{0:0.00} EUR", messages);
 		}
 
 		[Fact]
@@ -67,25 +67,25 @@ namespace Fenvavik.Tests.Checkout
 				ulong edited = 0;
 				products.EditJobClick += delegate(object sender, ulong jobID) { edited = jobID; };
 				Select(view.dgCart, 2);
-				Button(view, "MoreProductsEditJob").PerformClick();
+				Button(view, "Edit").PerformClick();
 				Assert.Equal(2UL, edited);
 				// a new quantity reprices the job, and the footer sums it
 				view.dgCart.Rows[1].Cells["Quantity"].Value = 2;
 				Assert.Equal(40, order.JobList[1].JobPriceAmount);
-				Assert.Equal("Precio total: 45.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
+				Assert.Equal("Total price: 45.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
 
 				UiTestHelper.WhenModalShows(modal => modal.DialogResult = DialogResult.OK);
 				Select(view.dgCart, 1);
-				Button(view, "MoreProductsRemoveJob").PerformClick();
+				Button(view, "Remove").PerformClick();
 				Assert.Equal(new ulong[] { 2 }, order.JobList.Select(j => j.JobID).ToArray());
 				Assert.Empty(order.FrameList);
 				Assert.Equal(40, order.OrderPriceAmount);
 				Assert.Equal(1, view.dgCart.Rows.Count);
 				// the footer sums the rows left, in the shop's currency
-				Assert.Equal("Precio total: 40.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
+				Assert.Equal("Total price: 40.00 EUR", view.dgCart.Rows.SummaryValues[0].SummaryText);
 
 				products.ReadOnly = true;
-				Assert.False(Button(view, "MoreProductsRemoveJob").Visible);
+				Assert.False(Button(view, "Remove").Visible);
 			}
 		}
 
@@ -99,12 +99,12 @@ namespace Fenvavik.Tests.Checkout
 				host.Show();
 				products.Order = new Order { JobList = new Job[0] };
 				Control view = products.Control;
-				Assert.False(Button(view, "MoreProductsEmptyCart").Visible);
+				Assert.False(Button(view, "Empty the cart").Visible);
 
 				products.Order = Cart();
 				bool emptied = false;
 				products.EmptyCartClick += delegate { emptied = true; };
-				Button(view, "MoreProductsEmptyCart").PerformClick();
+				Button(view, "Empty the cart").PerformClick();
 				Assert.True(emptied);
 			}
 		}
@@ -130,11 +130,11 @@ namespace Fenvavik.Tests.Checkout
 				products.UpsellingClick += delegate(object sender, ulong jobID, fenvavik.ProductModel.Products.Album a) { offeredJob = jobID; offered = a; };
 
 				Select(view.dgCart, 1);
-				Button(view, "MoreProductsUpselling").PerformClick();
+				Button(view, "Make it an album").PerformClick();
 				Assert.Null(offered);
 
 				Select(view.dgCart, 2);
-				Button(view, "MoreProductsUpselling").PerformClick();
+				Button(view, "Make it an album").PerformClick();
 				Assert.Equal(2UL, offeredJob);
 				Assert.Equal("\\Albums\\A20.tpl", offered.Path);
 			}

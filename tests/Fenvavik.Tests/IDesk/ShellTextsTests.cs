@@ -35,6 +35,9 @@ namespace Fenvavik.Tests.IDesk
 				desk.Click("btnBrowseOrders");
 				Control sending = OfflineIDesk.Field<Control>(OfflineIDesk.Descendants(desk.OrderManager()).OfType<iDeskSendOrderManagerView>().Single(), "btnSendOrders");
 				Assert.Equal("Envío", sending.Text);
+				// and so does the footer of "Your products"
+				Infragistics.Win.UltraWinGrid.UltraGridBand products = ((iDeskMoreProducts)OfflineIDesk.Field<iDeskMoreProductsControllerNew>(desk.Workflow, "oMoreProductsController").Control).dgCart.DisplayLayout.Bands[0];
+				Assert.Equal("Resumen pedido", products.SummaryFooterCaption);
 
 				// the catalogue names its folder and product as the database holds them
 				desk.Click("btnNewComposition");
@@ -44,6 +47,7 @@ namespace Fenvavik.Tests.IDesk
 
 				typeof(WorkFlowNew).GetMethod("OnViewSelectModuleControl_LangChanged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(desk.Workflow, new object[] { "en" });
 				Assert.Equal("Sending", sending.Text);
+				Assert.Equal("Order summary", products.SummaryFooterCaption);
 			}
 		}
 
