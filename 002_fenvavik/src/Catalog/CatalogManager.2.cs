@@ -120,8 +120,8 @@ namespace fenvavik.Catalog
 						{
 							this.beginFullDownload();
 							// Wait releases the lock and returns only after generateProducts
-							// pulses at its very end, so every sync step has finished by the time
-							// this returns.
+							// pulses at its very end, so every sync step has finished or failed by
+							// the time this returns.
 							System.Threading.Monitor.Wait(dummy);
 						}
 						// Silent mode always marks the download as finished, so the catalogue copy
@@ -215,7 +215,7 @@ namespace fenvavik.Catalog
 				ftp.setRemotePort(iRemotePort);
 				ftp.setRemoteUser(strRemoteUser);
 				ftp.login();
-				ftp.setBinaryMode(false);
+				ftp.setBinaryMode(true);
 				
 				// descargamos el fichero
 				ftp.download(cfg.DownloadFile,cfg.LocalPathDownload+"\\catalog.zip",false);
@@ -299,6 +299,8 @@ namespace fenvavik.Catalog
 			dtPrecios=dsCatalog.Tables["Precios"];
 			dtCarpetaProducto=dsCatalog.Tables["CarpetaProducto"];
 			dtProdCarpetaProducto=dsCatalog.Tables["Producto-CarpetaProducto"];
+			try
+			{
 
 			/////////////////////////////////////////////
 			// DESCARGAMOS LAS CARPETAS E ICONOS
@@ -338,11 +340,15 @@ namespace fenvavik.Catalog
 			if(cfg.ShowMessages)
 				this.OnDownloadProducts(iProgress,"Fin descarga actualización","Fin descarga actualización");
 			
-			// Pulse has to run under the same lock that CheckIfExistsUpdate waits on. If an
-			// exception escapes before this point, no pulse is sent.
-			lock(dummy)
+			}
+			finally
 			{
-				System.Threading.Monitor.Pulse(dummy);
+				// Pulse has to run under the same lock that CheckIfExistsUpdate waits on. It is
+				// sent even if an exception escapes the sync steps above.
+				lock(dummy)
+				{
+					System.Threading.Monitor.Pulse(dummy);
+				}
 			}
 		}
 
@@ -374,6 +380,7 @@ namespace fenvavik.Catalog
 			for (int i=7; i < dtCarpetaProducto.Rows.Count;i++)
 			{
 				oFolderStruct=new FolderStruct();
+				strFolder="";
 				
 				// The row's Ancestro picks the local root folder and the IdWorkType stored with
 				// it: Print 1, Album 2, Gift 3, Composition 4.
@@ -442,7 +449,7 @@ namespace fenvavik.Catalog
 						if(!isInsideFolder(strCarpetaLocal,strIconoLocal))
 							throw new IOException(strIconoLocal);
 						ftp.login();
-						ftp.setBinaryMode(false);
+						ftp.setBinaryMode(true);
 						ftp.download(dtCarpetaProducto.Rows[i]["PathIcono"].ToString(),strIconoLocal,true);
 						ftp.close();
 					}
@@ -580,7 +587,7 @@ namespace fenvavik.Catalog
 					PathTemplatePathLocal=PathTemplateGenLab+dtComposition.Rows[i]["PathThumbnail"].ToString().Substring(dtComposition.Rows[i]["PathThumbnail"].ToString().IndexOf("\\",2));
 				
 					CultureInfo cultureInfo = new CultureInfo("en-US");
-					if(prodbd!=null)
+					if(prodbd!=null && prodbd.DateModified!="")
 					DateModified=DateTime.Parse(prodbd.DateModified); 
 					DateCatalog=(DateTime)dtComposition.Rows[i]["Modified"];
 				
@@ -607,7 +614,7 @@ namespace fenvavik.Catalog
 							if(!isInsideFolder(PathTemplateGenLab,PathTemplatePathLocal))
 								throw new IOException(PathTemplatePathLocal);
 							ftp.login();
-							ftp.setBinaryMode(false);
+							ftp.setBinaryMode(true);
 							ftp.download(dtComposition.Rows[i]["PathThumbnail"].ToString(),PathTemplatePathLocal,false);
 							ftp.close();
 						}
@@ -626,7 +633,7 @@ namespace fenvavik.Catalog
 					PathTemplatePathLocal=PathTemplateGenLab+dtComposition.Rows[i]["Path"].ToString().Substring(dtComposition.Rows[i]["Path"].ToString().IndexOf("\\",2));
 				
 					CultureInfo cultureInfo = new CultureInfo("en-US");
-					if(prodbd!=null)
+					if(prodbd!=null && prodbd.DateModified!="")
 					DateModified=DateTime.Parse(prodbd.DateModified); 
 					// The catalogue date is parsed with en-US rules, while the stored date uses
 					// the current culture.
@@ -655,7 +662,7 @@ namespace fenvavik.Catalog
 							if(!isInsideFolder(PathTemplateGenLab,PathTemplatePathLocal))
 								throw new IOException(PathTemplatePathLocal);
 							ftp.login();
-							ftp.setBinaryMode(false);
+							ftp.setBinaryMode(true);
 							ftp.download(dtComposition.Rows[i]["Path"].ToString(),PathTemplatePathLocal,false);
 							ftp.close();
 						}
@@ -802,7 +809,7 @@ namespace fenvavik.Catalog
 					PathTemplatePathLocal=PathTemplateGenLab+dtGift.Rows[i]["Path"].ToString().Substring(dtGift.Rows[i]["Path"].ToString().IndexOf("\\",2));
 				
 					cultureInfo = new System.Globalization.CultureInfo("en-US");
-					if(prodbd!=null)
+					if(prodbd!=null && prodbd.DateModified!="")
 						DateModified=DateTime.Parse(prodbd.DateModified); 
 					DateCatalog=DateTime.Parse(dtGift.Rows[i]["Modified"].ToString(),cultureInfo,DateTimeStyles.NoCurrentDateDefault);					
 				
@@ -829,7 +836,7 @@ namespace fenvavik.Catalog
 							if(!isInsideFolder(PathTemplateGenLab,PathTemplatePathLocal))
 								throw new IOException(PathTemplatePathLocal);
 							ftp.login();
-							ftp.setBinaryMode(false);
+							ftp.setBinaryMode(true);
 							ftp.download(dtGift.Rows[i]["Path"].ToString(),PathTemplatePathLocal,false);
 							ftp.close();
 						}
@@ -849,7 +856,7 @@ namespace fenvavik.Catalog
 					PathTemplatePathLocal=PathTemplateGenLab+dtGift.Rows[i]["PathThumbnail"].ToString().Substring(dtGift.Rows[i]["PathThumbnail"].ToString().IndexOf("\\",2));
 				
 					cultureInfo = new System.Globalization.CultureInfo("en-US");
-					if(prodbd!=null)
+					if(prodbd!=null && prodbd.DateModified!="")
 						DateModified=DateTime.Parse(prodbd.DateModified); 
 					DateCatalog=(DateTime)dtGift.Rows[i]["Modified"];				
 				
@@ -876,7 +883,7 @@ namespace fenvavik.Catalog
 							if(!isInsideFolder(PathTemplateGenLab,PathTemplatePathLocal))
 								throw new IOException(PathTemplatePathLocal);
 							ftp.login();
-							ftp.setBinaryMode(false);
+							ftp.setBinaryMode(true);
 							ftp.download(dtGift.Rows[i]["PathThumbnail"].ToString(),PathTemplatePathLocal,false);
 							ftp.close();
 						}
@@ -1142,7 +1149,7 @@ namespace fenvavik.Catalog
 					PathTemplatePathLocal=PathTemplateGenLab+dtAlbum.Rows[i]["Path"].ToString().Substring(dtAlbum.Rows[i]["Path"].ToString().IndexOf("\\",2));
 				
 					CultureInfo cultureInfo = new CultureInfo("en-US");
-					if(prodbd!=null)
+					if(prodbd!=null && prodbd.DateModified!="")
 					DateModified=DateTime.Parse(prodbd.DateModified); 
 					DateCatalog=DateTime.Parse(dtAlbum.Rows[i]["Modified"].ToString(),cultureInfo,DateTimeStyles.NoCurrentDateDefault);					
 					
@@ -1169,7 +1176,7 @@ namespace fenvavik.Catalog
 							if(!isInsideFolder(PathTemplateGenLab,PathTemplatePathLocal))
 								throw new IOException(PathTemplatePathLocal);
 							ftp.login();
-							ftp.setBinaryMode(false);
+							ftp.setBinaryMode(true);
 							ftp.download(dtAlbum.Rows[i]["Path"].ToString(),PathTemplatePathLocal,false);
 							ftp.close();
 						}
@@ -1189,7 +1196,7 @@ namespace fenvavik.Catalog
 					PathTemplatePathLocal=PathTemplateGenLab+dtAlbum.Rows[i]["PathThumbnail"].ToString().Substring(dtAlbum.Rows[i]["PathThumbnail"].ToString().IndexOf("\\",2));
 				
 					CultureInfo cultureInfo = new CultureInfo("en-US");
-					if(prodbd!=null)
+					if(prodbd!=null && prodbd.DateModified!="")
 						DateModified=DateTime.Parse(prodbd.DateModified); 
 					DateCatalog=(DateTime)dtAlbum.Rows[i]["Modified"];				
 				
@@ -1216,7 +1223,7 @@ namespace fenvavik.Catalog
 							if(!isInsideFolder(PathTemplateGenLab,PathTemplatePathLocal))
 								throw new IOException(PathTemplatePathLocal);
 							ftp.login();
-							ftp.setBinaryMode(false);
+							ftp.setBinaryMode(true);
 							ftp.download(dtAlbum.Rows[i]["PathThumbnail"].ToString(),PathTemplatePathLocal,false);
 							ftp.close();
 						}
@@ -1321,14 +1328,15 @@ namespace fenvavik.Catalog
 			if (!File.Exists(cfg.LocalPathDownload + "\\Catalogo\\catalog.xml"))
 				return false;
 
-			// This reads into the shared dsCatalog field, so calling it while a sync is running
-			// changes the tables that the worker uses.
+			// This reads into its own dataset and tables, so the tables that the worker uses
+			// are left untouched.
+			DataSet dsCatalog=new DataSet();
 			dsCatalog.ReadXmlSchema(cfg.LocalPathDownload + "\\Catalogo\\catalog.xml");
 			dsCatalog.ReadXml(cfg.LocalPathDownload + "\\Catalogo\\catalog.xml");
-			dtProducto=dsCatalog.Tables["Producto"];
-			dtAlbum=dsCatalog.Tables["Album"];
-			dtGift=dsCatalog.Tables["Gift"];
-			dtComposition=dsCatalog.Tables["Composition"];
+			DataTable dtProducto=dsCatalog.Tables["Producto"];
+			DataTable dtAlbum=dsCatalog.Tables["Album"];
+			DataTable dtGift=dsCatalog.Tables["Gift"];
+			DataTable dtComposition=dsCatalog.Tables["Composition"];
 
 			if(!pC.isExistsProductCode(vsProductCode)) return false;
 			drProducts=dtProducto.Select(" CodigoProducto='"+vsProductCode+"'");
@@ -1336,7 +1344,7 @@ namespace fenvavik.Catalog
 			
 			// Only COMPOSITION, ALBUM and GIFT are handled. Only the ALBUM branch reads a stored
 			// date to compare against.
-			if(System.DBNull.Value==drProducts[0]["WorkType"]) return false;
+			if(drProducts.Length==0 || System.DBNull.Value==drProducts[0]["WorkType"]) return false;
 			if(drProducts[0]["WorkType"].ToString()=="COMPOSITION")
 			{
 				work=dtComposition.Select(" CodigoProducto='"+vsProductCode+"'");
@@ -1368,7 +1376,7 @@ namespace fenvavik.Catalog
 				Directory.CreateDirectory(Path.GetDirectoryName(PathTemplate));
 	
 			System.Globalization.CultureInfo cultureInfo = new System.Globalization.CultureInfo("en-US");
-			DateTime DatePathTemplateLocal=DateTime.Parse(PathTemplateStringDate); 
+			DateTime DatePathTemplateLocal=PathTemplateStringDate=="" ? DateTime.MinValue : DateTime.Parse(PathTemplateStringDate); 
 			DateTime DatePathTemplateCatalogo=DateTime.Parse(work[0]["Modified"].ToString());
 
 			// The server is contacted only when the stored date is strictly older than the
