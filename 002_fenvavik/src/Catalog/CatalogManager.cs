@@ -202,7 +202,7 @@ namespace fenvavik.Catalog
                 ftp.setRemotePort(cfg.Port);
                 ftp.setRemoteUser(cfg.Login);
                 ftp.login();
-                ftp.setBinaryMode(false);
+                ftp.setBinaryMode(true);
 
                 // The zip is unpacked into LocalPathDownload, which produces the catalog.xml that
                 // compareCatalogs and beginFullDownload read. Any exception is reported as "no
@@ -284,6 +284,7 @@ namespace fenvavik.Catalog
         private void generateProducts()
 		{
 			#region - Recorre el catálogo y descarga todos los productos ././.././.././././.././.
+			try {
 			// A table missing from the catalog yields null here, and the stage that uses it fails.
 			dtLaboratorio = dsCatalog.Tables["Laboratorio"];
 			dtProducto = dsCatalog.Tables["Producto"];
@@ -335,11 +336,17 @@ namespace fenvavik.Catalog
                 OnDownloadProducts(iProgress, "Fin descarga actualización", "Fin descarga actualización");
             }
 
+            } catch (Exception ex) {
+                if (cfg.ShowMessages && !(ex is ThreadAbortException)) {
+                    OnDownloadProducts(iProgress, "Error descarga actualización", ex.Message);
+                }
+            } finally {
             // Wakes the caller blocked in Monitor.Wait on the path without messages. When messages
             // are shown nobody waits on dummy, and the Pulse has no effect.
             lock (dummy) {
                 Monitor.Pulse(dummy);
             }  
+            }
 			#endregion
 		}
 
@@ -448,7 +455,7 @@ namespace fenvavik.Catalog
                         // Each file uses its own login and close. The session opened in
                         // downloadCatalog is closed once the catalog is unzipped.
                         ftp.login();
-                        ftp.setBinaryMode(false);
+                        ftp.setBinaryMode(true);
                         ftp.download(dtCarpetaProducto.Rows[i]["PathIcono"].ToString(), 
                                             string.Concat(vsPath, 
                                             "\\", 
@@ -605,7 +612,7 @@ namespace fenvavik.Catalog
 										dtComposition.Rows[i]["PathThumbnail"].ToString().Substring(dtComposition.Rows[i]["PathThumbnail"].ToString().IndexOf(@"\",2));
 
 							CultureInfo MyCultureInfo = new CultureInfo("en-US");
-							if(oComposicion != null)
+							if(oComposicion != null && oComposicion.DateModified != "")
 								dtRemota = System.DateTime.Parse(oComposicion.DateModified);
 							// A direct cast requires the schema to type Modified as a date. The
 							// template branch below parses the same column as text with en-US
@@ -634,7 +641,7 @@ namespace fenvavik.Catalog
 									if(!isInsideFolder(vsCarpetaRaiz, vsDestino))
 										throw new IOException("Ruta de destino fuera del catálogo: " + vsDestino);
 									ftp.login();
-									ftp.setBinaryMode(false);
+									ftp.setBinaryMode(true);
 									ftp.download(dtComposition.Rows[i]["PathThumbnail"].ToString(), vsDestino, false);
 									ftp.close();
 								}
@@ -656,11 +663,11 @@ namespace fenvavik.Catalog
 							vsDestino = vsCarpetaRaiz + dtComposition.Rows[i]["Path"].ToString().Substring(dtComposition.Rows[i]["Path"].ToString().IndexOf(@"\",2));
 
 							CultureInfo MyCultureInfo = new CultureInfo("en-US");
-							if(oComposicion != null)
+							if(oComposicion != null && oComposicion.DateModified != "")
 								dtRemota = System.DateTime.Parse(oComposicion.DateModified);
 							// The catalog date is parsed as en-US text, while DateModified is
 							// parsed with the current culture.
-							dtLocal = System.DateTime.Parse(dtComposition.Rows[i]["Modified"].ToString(), MyCultureInfo, DateTimeStyles.AllowWhiteSpaces);
+							dtLocal = System.DateTime.Parse(Convert.ToString(dtComposition.Rows[i]["Modified"], MyCultureInfo), MyCultureInfo, DateTimeStyles.AllowWhiteSpaces);
 							if(oComposicion == null || oComposicion.DateModified == "" || DateTime.Compare(dtRemota, dtLocal) < 0 || !System.IO.File.Exists(vsDestino))
 							{ //Si no esta el fichero  o es más nuevo el remoto, entonces descargamos
 								//Actualiza fecha descarga
@@ -676,7 +683,7 @@ namespace fenvavik.Catalog
 									if(!isInsideFolder(vsCarpetaRaiz, vsDestino))
 										throw new IOException("Ruta de destino fuera del catálogo: " + vsDestino);
 									ftp.login();
-									ftp.setBinaryMode(false);
+									ftp.setBinaryMode(true);
 									ftp.download(dtComposition.Rows[i]["Path"].ToString(), vsDestino, false);
 									ftp.close();
 								}
@@ -825,9 +832,9 @@ namespace fenvavik.Catalog
 										dtGift.Rows[i]["Path"].ToString().Substring(dtGift.Rows[i]["Path"].ToString().IndexOf(@"\",2));
 
 						CultureInfo MyCultureInfo = new CultureInfo("en-US");
-						if(oGiftn != null)
+						if(oGiftn != null && oGiftn.DateModified != "")
 							dtRemota = System.DateTime.Parse(oGiftn.DateModified);
-						dtLocal = System.DateTime.Parse(dtGift.Rows[i]["Modified"].ToString(), MyCultureInfo, DateTimeStyles.AllowWhiteSpaces);
+						dtLocal = System.DateTime.Parse(Convert.ToString(dtGift.Rows[i]["Modified"], MyCultureInfo), MyCultureInfo, DateTimeStyles.AllowWhiteSpaces);
 
 						if(oGiftn == null || oGiftn.DateModified == "" || DateTime.Compare(dtRemota, dtLocal) < 0 || !System.IO.File.Exists(vsDestino))
 						{ //Si no esta el fichero  o es más nuevo el remoto, entonces descargamos
@@ -844,7 +851,7 @@ namespace fenvavik.Catalog
 								if(!isInsideFolder(vsCarpetaRaiz, vsDestino))
 									throw new IOException("Ruta de destino fuera del catálogo: " + vsDestino);
 								ftp.login();
-								ftp.setBinaryMode(false);
+								ftp.setBinaryMode(true);
 								ftp.download(dtGift.Rows[i]["Path"].ToString(), vsDestino, false);
 								ftp.close();
 							}
@@ -867,7 +874,7 @@ namespace fenvavik.Catalog
 										dtGift.Rows[i]["PathThumbnail"].ToString().Substring(dtGift.Rows[i]["PathThumbnail"].ToString().IndexOf(@"\",2));
 
 						CultureInfo MyCultureInfo = new CultureInfo("en-US");
-						if(oGiftn != null)
+						if(oGiftn != null && oGiftn.DateModified != "")
 							dtRemota = System.DateTime.Parse(oGiftn.DateModified);
 						dtLocal = (DateTime)dtGift.Rows[i]["Modified"];
 
@@ -886,7 +893,7 @@ namespace fenvavik.Catalog
 								if(!isInsideFolder(vsCarpetaRaiz, vsDestino))
 									throw new IOException("Ruta de destino fuera del catálogo: " + vsDestino);
 								ftp.login();
-								ftp.setBinaryMode(false);
+								ftp.setBinaryMode(true);
 								ftp.download(dtGift.Rows[i]["PathThumbnail"].ToString(), vsDestino, false);
 								ftp.close();
 							}
@@ -1153,9 +1160,9 @@ namespace fenvavik.Catalog
 										dtAlbum.Rows[i]["Path"].ToString().Substring(dtAlbum.Rows[i]["Path"].ToString().IndexOf(@"\",2));
 
 						CultureInfo MyCultureInfo = new CultureInfo("en-US");
-						if(oAlbumn != null)
+						if(oAlbumn != null && oAlbumn.DateModified != "")
 							dtRemota = System.DateTime.Parse(oAlbumn.DateModified);
-						dtLocal = System.DateTime.Parse(dtAlbum.Rows[i]["Modified"].ToString(), MyCultureInfo, DateTimeStyles.AllowWhiteSpaces);
+						dtLocal = System.DateTime.Parse(Convert.ToString(dtAlbum.Rows[i]["Modified"], MyCultureInfo), MyCultureInfo, DateTimeStyles.AllowWhiteSpaces);
 
 						if(oAlbumn == null || oAlbumn.DateModified == "" || DateTime.Compare(dtRemota, dtLocal) < 0 || !System.IO.File.Exists(vsDestino))
 						{ //Si no esta el fichero  o es más nuevo el remoto, entonces descargamos
@@ -1174,7 +1181,7 @@ namespace fenvavik.Catalog
 								if(!isInsideFolder(vsCarpetaRaiz, vsDestino))
 									throw new IOException("Ruta de destino fuera del catálogo: " + vsDestino);
 								ftp.login();
-								ftp.setBinaryMode(false);
+								ftp.setBinaryMode(true);
 								ftp.download(dtAlbum.Rows[i]["Path"].ToString(), vsDestino, false);
 								ftp.close();
 							}
@@ -1197,7 +1204,7 @@ namespace fenvavik.Catalog
 										dtAlbum.Rows[i]["PathThumbnail"].ToString().Substring(dtAlbum.Rows[i]["PathThumbnail"].ToString().IndexOf(@"\",2));
 
 						CultureInfo MyCultureInfo = new CultureInfo("en-US");
-						if(oAlbumn != null)
+						if(oAlbumn != null && oAlbumn.DateModified != "")
 							dtRemota = System.DateTime.Parse(oAlbumn.DateModified);
 						dtLocal = (DateTime)dtAlbum.Rows[i]["Modified"];
 
@@ -1218,7 +1225,7 @@ namespace fenvavik.Catalog
 								if(!isInsideFolder(vsCarpetaRaiz, vsDestino))
 									throw new IOException("Ruta de destino fuera del catálogo: " + vsDestino);
 								ftp.login();
-								ftp.setBinaryMode(false);
+								ftp.setBinaryMode(true);
 								ftp.download(dtAlbum.Rows[i]["PathThumbnail"].ToString(), vsDestino, false);
 								ftp.close();
 							}
@@ -1293,6 +1300,7 @@ namespace fenvavik.Catalog
 			// catalog.xml.
 			if(File.Exists(cfg.LocalPathDownload + @"\Catalogo\catalog.xml"))
 			{	
+				dsCatalog = new DataSet();
 				dsCatalog.ReadXmlSchema(cfg.LocalPathDownload + @"\Catalogo\catalog.xml");
 				dsCatalog.ReadXml(cfg.LocalPathDownload + @"\Catalogo\catalog.xml");
 
@@ -1342,7 +1350,7 @@ namespace fenvavik.Catalog
 									System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(vsDestino));
 							
 								CultureInfo MyCultureInfo = new CultureInfo("en-US");
-								DateTime iLocalDateMod = System.DateTime.Parse(vsLocalModified);
+								DateTime iLocalDateMod = vsLocalModified == "" ? DateTime.MinValue : System.DateTime.Parse(vsLocalModified);
 								DateTime iRemoteDateMod = System.DateTime.Parse(dRawFolderProduct[0]["Modified"].ToString());
 								if(DateTime.Compare(iLocalDateMod, iRemoteDateMod) < 0)
 								{
