@@ -5,22 +5,6 @@ using Infragistics.Win.Layout;
 
 namespace fenvavik.Catalog.DownloadCatalogKiosk.Layout
 {
-    [Serializable]
-    public enum TypeWork
-    {
-        Print,
-        Print_Save,
-        Save,
-        Direc_Print
-    }
-
-    public enum Patron
-    {
-        IdBatch_NameBatch,
-        IdBatch_NameProduct_Paper,
-        List_DealerNumber,
-        IdBatch_NameBatch_Paper
-    }
     /// <summary>
     /// Marked Serializable, so formatter-based serialization stores private fields by name;
     /// renaming them breaks data saved earlier.
