@@ -120,6 +120,11 @@ namespace fenvavik.Catalog
         {
             if( disposing )
             {
+                if(catalogmanager != null)
+                {
+                    catalogmanager.OnDownloadTemplateFile -= new XmlCatalogManager.OnDownloadTemplate(OnCatalogManager_DownloadTemplateFile);
+                    catalogmanager.OnDownloadTemplateEnd -= new XmlCatalogManager.OnDownloadTemplateEnded(OnCatalogManager_OnDownloadTemplateEnd);
+                }
                 if(components != null)
                 {
                     components.Dispose();
