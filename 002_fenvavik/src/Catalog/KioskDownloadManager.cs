@@ -2380,7 +2380,7 @@ namespace fenvavik.Catalog
             {
                 for (int j = 0; j < cpRemotas.Length && !bFind; j++)
                 {
-                    if (cpLocales[i].IDCarpeta == cpRemotas[j].IDCarpeta || cpLocales[i].Local)
+                    if ((cpRemotas[j] != null && cpLocales[i].IDCarpeta == cpRemotas[j].IDCarpeta) || cpLocales[i].Local)
                     {
                         bFind = true;
                         break;
@@ -2835,7 +2835,7 @@ namespace fenvavik.Catalog
             string[] tempWorkType;
             string[] tempFamilia;
             string[] tempProducto;
-            foreach (fenvavik.OrderLabManager.Tablas.CFijos productoRM in cFijos)
+            foreach (fenvavik.OrderLabManager.Tablas.CFijos productoRM in (cFijos != null ? cFijos : new fenvavik.OrderLabManager.Tablas.CFijos[0]))
             {
                 try
                 {
@@ -2917,6 +2917,7 @@ namespace fenvavik.Catalog
                 for (int i = 0; i < remoteConfig.Length; i++)
                 {
                     this.incProduct++;
+                    aProductosPermitidos.Add("ALBUM" + remoteConfig[i].Codigo);
 
                     
                     this.SendEvent_DownloadProductsStart(this.incProduct, remoteConfig[i]);
@@ -2931,7 +2932,6 @@ namespace fenvavik.Catalog
                             this.SendEvent_DownloadProductsProgress(this.GetPercent(i, iMaxValue), remoteConfig[i]);
                         }
                         catch { }
-                        aProductosPermitidos.Add("ALBUM" + remoteConfig[i].Codigo);
                         productoInstalado = searchStationProduct(remoteConfig[i].Codigo, prod);
                         if (productoInstalado == null)
                         {
