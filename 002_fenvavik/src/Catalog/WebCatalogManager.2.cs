@@ -1454,7 +1454,7 @@ namespace fenvavik.Catalog
         /// Removes database albums that appear neither in any manufacturer's album catalogue for
         /// this laboratory nor in the dealer catalogue. It runs after the dealer download, so the
         /// dealer catalogue must be part of the union; otherwise the albums just downloaded would
-        /// be deleted. If nothing can be fetched, the union is null and every database album is
+        /// be deleted. If nothing can be fetched, the union is null and no database album is
         /// deleted.
         /// </summary>
         private void DeleteAllOldBDAlbums()
@@ -1470,6 +1470,8 @@ namespace fenvavik.Catalog
             if (albumDB == null)
                 return;
             DataSet vRespuesta = this.wsManagement.findAllManufacturerByLaboratoryAndWorkType(cfg.LabId, Product.ALBUM);
+            if (vRespuesta == null)
+                return;
             for (int i = 0; i < vRespuesta.Tables[0].Rows.Count; i++)
             {
                 albumCatalogAux = this.GetAllCatalogAlbumsByManufacturer(Int32.Parse(vRespuesta.Tables[0].Rows[i]["IdLaboratory"].ToString()));
@@ -1494,6 +1496,8 @@ namespace fenvavik.Catalog
                     albumCatalog = AppendProducts(albumCatalog, albumCatalogAux1);
                 }
             }
+            if (albumCatalog == null)
+                return;
             albumCatalogAux = albumCatalog;
             for (int i = 0; i < albumDB.Length; i++)
             {
@@ -1561,6 +1565,8 @@ namespace fenvavik.Catalog
                         giftCatalog = AppendProducts(giftCatalog, giftCatalogAux1);
                     }
                 }
+                if (giftCatalog == null)
+                    return;
                 giftCatalogAux = giftCatalog;
                 for (int i = 0; i < giftDB.Length; i++)
                 {
@@ -1631,6 +1637,8 @@ namespace fenvavik.Catalog
                         compositionCatalog = AppendProducts(compositionCatalog, compositionCatalogAux1);
                     }
                 }
+                if (compositionCatalog == null)
+                    return;
                 compositionCatalogAux = compositionCatalog;
                 for (int i = 0; i < compositionDB.Length; i++)
                 {
