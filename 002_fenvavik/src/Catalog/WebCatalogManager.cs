@@ -563,7 +563,7 @@ namespace fenvavik.Catalog
                 ftpDealer.download(strPathToDownload, pLocalFile);
 
                 //Evento de descarga finalizada
-                downloadTemplateEndHandler.Invoke(false,oProduct);
+                if (downloadTemplateEndHandler != null) downloadTemplateEndHandler.Invoke(false,oProduct);
             }
             catch
             {
@@ -580,7 +580,7 @@ namespace fenvavik.Catalog
                     }
 
                     //Evento de descarga finalizada con error
-                     downloadTemplateEndHandler.Invoke(true,oProduct);
+                     if (downloadTemplateEndHandler != null) downloadTemplateEndHandler.Invoke(true,oProduct);
                 }
 
             }
@@ -770,6 +770,7 @@ namespace fenvavik.Catalog
             Album[] albumManufacturerCatalog = null;
             Album[] albumDealerCatalog = null;
             DataSet ds = this.wsManagement.findAllManufacturerByLaboratoryAndWorkType(this.cfg.LabId, 2);
+            if (ds == null) return;
             for (int j = 0; j < ds.Tables[0].Rows.Count; j++)
             {
                 albumManufacturerCatalog = GetAllCatalogAlbumsByManufacturer(Int32.Parse(ds.Tables[0].Rows[j]["IdLaboratory"].ToString()));
@@ -797,6 +798,8 @@ namespace fenvavik.Catalog
                 if (albumDealerCatalog != null)
                     albumDealerCatalog.CopyTo(albumCatalog, albumCatalog.Length);
             }
+
+            if (albumCatalog == null) return;
 
             //Comprueba si los productos descargados se siguen usando (y borra si no es asi)
             for (int i = 0; i < dbAlbums.Length; i++)
@@ -865,6 +868,8 @@ namespace fenvavik.Catalog
                     if (giftDealerCatalog != null)
                         giftDealerCatalog.CopyTo(giftCatalog, giftCatalog.Length);
                 }
+
+                if (giftCatalog == null) return;
 
                 //Comprueba si los productos descargados se siguen usando (y borra si no es asi)
                 for (int i = 0; i < dbGifts.Length; i++)
@@ -936,6 +941,8 @@ namespace fenvavik.Catalog
                         if (compositionDealerCatalog != null)
                             compositionDealerCatalog.CopyTo(compositionCatalog, compositionCatalog.Length);
                     }
+
+                    if (compositionCatalog == null) return;
 
                     //Comprueba si los productos descargados se siguen usando (y borra si no es asi)
                     for (int i = 0; i < dbCompositions.Length; i++)
@@ -1806,12 +1813,12 @@ namespace fenvavik.Catalog
                 else
                 {
                     //Evento de descarga finalizada -> Sin descargarla pq no se ha encontrado
-                    this.downloadTemplateEndHandler.Invoke(false,prod);
+                    if (this.downloadTemplateEndHandler != null) this.downloadTemplateEndHandler.Invoke(false,prod);
                     return false;
                 }
             }
             catch {
-                this.downloadTemplateEndHandler.Invoke(true,prod);
+                if (this.downloadTemplateEndHandler != null) this.downloadTemplateEndHandler.Invoke(true,prod);
                 return false; }
         }
 
