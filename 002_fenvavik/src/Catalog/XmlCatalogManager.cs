@@ -1714,6 +1714,7 @@ namespace fenvavik.Catalog
 		int iDownloadProgress;
 		long iDownloadFileSize;
 		bool bCancelDownload;
+		bool bTemplateDownloaded;
 		Product downloadedproduct;
 		Thread thDownloadTemplate = null;
 
@@ -1867,6 +1868,7 @@ namespace fenvavik.Catalog
 					if (cfg.DownloadTemplates)
 					{						
 						DownloadTemplateFromFTP();
+						return this.bTemplateDownloaded;
 					}
 					else
 					{						
@@ -1898,6 +1900,7 @@ namespace fenvavik.Catalog
 
 			try
 			{					
+				this.bTemplateDownloaded = false;
 				this.bCancelDownload = false;
 				this.iDownloadProgress = 0;
 				
@@ -1905,6 +1908,7 @@ namespace fenvavik.Catalog
 
 				this.iDownloadFileSize = ftpDealer.getFileSize(strPathToDownload);				
 				ftpDealer.download(strPathToDownload, strFSPath);
+				this.bTemplateDownloaded = true;
 				
 				this.s(false, this.downloadedproduct);
 			}
