@@ -45,6 +45,10 @@ namespace fenvavik.Catalog
 		{
 			if( disposing )
 			{
+				if(cm != null)
+				{
+					cm.OnDownloadProducts -= new CatalogManager.OnDownloadProductsProgress(cm_OnDownloadProducts);
+				}
 				if(components != null)
 				{
 					components.Dispose();
