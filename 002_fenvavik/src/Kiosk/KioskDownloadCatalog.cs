@@ -232,10 +232,13 @@ namespace fenvavik.Kiosk
 
 		private void OnButtonClose_Click(object sender, System.EventArgs e)
 		{
+            // While the worker still runs, the Close button ends the download as if there were no
+            // connection, so the no-connection message is shown before Close is tried.
+            if (downloading)
+            {
+                OnThreadDownloadCatalogKioskEnd(false);
+            }
             mustUserClose = false;
-            // The Close button ends the download as if there were no connection, so the
-            // no-connection message is shown before Close is tried.
-            OnThreadDownloadCatalogKioskEnd(false);
             Close();
         }
 
