@@ -279,10 +279,16 @@ namespace fenvavik.Kiosk
 			{
 				result = this.mKioskDownloadManager.generateProducts(ref strError);
 			}
-			catch (System.Exception)
+			catch (System.Exception ex)
 			{
 				// On an exception, result stays false, and that false is still reported below.
 				this.bDownloading = false;
+				try
+				{
+					this.mKioskDownloadManager_OnDownloadProductsError(null, ex.Message);
+					this.mKioskDownloadManager_OnDownloadEnd();
+				}
+				catch {}
 			}
 			
 			
@@ -795,10 +801,20 @@ namespace fenvavik.Kiosk
 		
 		private void mKioskDownloadManager_OnDownloadProductsStart(int iLength, object product)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new fenvavik.Catalog.KioskDownloadManager.OnDownloadCatalogProductStart(mKioskDownloadManager_OnDownloadProductsStart), new object[] {iLength, product});
+				return;
+			}
 			this.RellenarAccion(iLength,product,this.mLocale.localeStartProduct, "");
 		}
 		private void mKioskDownloadManager_OnDownloadProductsError(object product, string errormessage)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new fenvavik.Catalog.KioskDownloadManager.OnDownloadCatalogProductError(mKioskDownloadManager_OnDownloadProductsError), new object[] {product, errormessage});
+				return;
+			}
 			this.bError = true;
 			// An empty message adds no text, but it still sets the error flag and adds a grid row.
 			if (errormessage != "")
@@ -812,7 +828,7 @@ namespace fenvavik.Kiosk
 				// default DateTime format rather than strFormatDate.
 				this.txtError.Text = System.Environment.NewLine + System.Environment.NewLine + System.DateTime.Now.ToString() + System.Environment.NewLine + errormessage + System.Environment.NewLine + this.txtError.Text; 
 			}
-			if (!(bool)this.btDetalles.Tag)
+			if ((bool)this.btDetalles.Tag)
 			{
 				Colapse_Des();
 			}
@@ -826,15 +842,29 @@ namespace fenvavik.Kiosk
 
 		private void mKioskDownloadManager_OnDownloadProductsEnd(int iLength, object product)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new fenvavik.Catalog.KioskDownloadManager.OnDownloadCatalogProductEnd(mKioskDownloadManager_OnDownloadProductsEnd), new object[] {iLength, product});
+				return;
+			}
 			this.RellenarAccion(iLength, product, this.mLocale.localeEndProgram, "");
 		}
 		private void mKioskDownloadManager_OnDownloadProducts(int iProgress, object product)
 		{
-			
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new fenvavik.Catalog.KioskDownloadManager.OnDownloadCatalogProductProgress(mKioskDownloadManager_OnDownloadProducts), new object[] {iProgress, product});
+				return;
+			}
 			this.SetProductProgress(iProgress, product);
 		}
 		private void mKioskDownloadManager_OnDownloadEnd()
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new fenvavik.Catalog.KioskDownloadManager.OnDownloadCatalogEnd(mKioskDownloadManager_OnDownloadEnd));
+				return;
+			}
 			// OK only when no product error was reported during the run.
 			if (!this.bError)
 			{
