@@ -883,7 +883,7 @@ namespace fenvavik.Kiosk
 					txtError.Text =  Environment.NewLine + Environment.NewLine + System.DateTime.Now.ToString() + Environment.NewLine
 										+ errormessage + Environment.NewLine + txtError.Text;
 				}
-				if (!(bool)btDetalles.Tag)
+				if ((bool)btDetalles.Tag)
 				{
 					Colapse_Des();
 				}
