@@ -644,6 +644,10 @@ namespace fenvavik.iDesk {
 
 		private void OnDowloadFTPFileProgress(int progresspercent, string strFile)
 		{
+			if (this.InvokeRequired) {
+				this.Invoke(new XmlCatalogManager.OnDownloadTemplate(this.OnDowloadFTPFileProgress), new object[] { progresspercent, strFile });
+				return;
+			}
 			// Shown on each file progress and hidden again when the product ends or the next
 			// product progress arrives.
 			this.pbProgressFile.Visible = true;
@@ -652,6 +656,10 @@ namespace fenvavik.iDesk {
 		}
 
 		void OnDownloadCatalogStart() {
+			if (this.InvokeRequired) {
+				this.Invoke(new XmlCatalogManager.OnDownloadCatalogStart(this.OnDownloadCatalogStart));
+				return;
+			}
 			this.pbProgress.Visible = true;
 			this.lbProgressText.Visible = true;
 		}
@@ -663,10 +671,18 @@ namespace fenvavik.iDesk {
 		}
 		
 		void OnDownloadProductEnd(int iLength, object product) {
+			if (this.InvokeRequired) {
+				this.Invoke(new XmlCatalogManager.OnDownloadCatalogProductEnd(this.OnDownloadProductEnd), new object[] { iLength, product });
+				return;
+			}
 			this.pbProgressFile.Visible = false;
 		}
 
 		void OnDownloadProductError(object product, string error) {
+			if (this.InvokeRequired) {
+				this.Invoke(new XmlCatalogManager.OnDownloadCatalogProductError(this.OnDownloadProductError), new object[] { product, error });
+				return;
+			}
 			this.SetProductLogError(product);
 			this.SetDownloadError(false, error);
 		}
@@ -676,6 +692,10 @@ namespace fenvavik.iDesk {
 		/// FindByIDProducto.
 		/// </summary>
 		void OnDownloadProductProgress(int progresspercent, object product) {
+			if (this.InvokeRequired) {
+				this.Invoke(new XmlCatalogManager.OnDownloadCatalogProductProgress(this.OnDownloadProductProgress), new object[] { progresspercent, product });
+				return;
+			}
 			this.AddProductToLog(product);
 
 			this.pbProgressFile.Visible = false;
@@ -918,6 +938,10 @@ namespace fenvavik.iDesk {
 		/// Cierra el proceso de descarga.
 		/// </summary>
 		private void DoEndCatalogDownload() {
+			if (this.InvokeRequired) {
+				this.Invoke(new delegateCatalogDownloadEnd(this.DoEndCatalogDownload));
+				return;
+			}
 			// Without a connection the dialog stays open: SetDownloadError shows the close button
 			// and the user must close it.
 			if (!this.connectionOK) {
