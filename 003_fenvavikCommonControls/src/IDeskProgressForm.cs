@@ -653,7 +653,10 @@ namespace fenvavik.CommonControls
 		/// <param name="e">null</param>
 		private void OnMouseMove(object sender, MouseEventArgs e)
 		{
-            this.MoveForm();
+            if ((e.Button == MouseButtons.Left) && (Control.MouseButtons == MouseButtons.Left))
+            {
+                this.MoveForm();
+            }
 		}
 
 		/// <summary>
