@@ -344,7 +344,8 @@ namespace fenvavik.CommonControls
 		#region move
 		private void OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			MoveForm();
+			if (e.Button == MouseButtons.Left && Control.MouseButtons == MouseButtons.Left)
+				MoveForm();
 		}
 
 		private void MoveForm()
