@@ -20,8 +20,8 @@ namespace fenvavik.CommonControls
 		private int outerradius;
 		private int innerradius;
 		/// <summary>
-		/// OnPaint draws only while this is true and clears it, and the timer sets it again when
-		/// the angle changes, so other repaints draw no ring or text.
+		/// OnPaint clears this on every paint, and the timer sets it again when the angle
+		/// changes.
 		/// </summary>
 		private bool redraw;
 		private float numLinearAngle;
@@ -371,17 +371,14 @@ namespace fenvavik.CommonControls
 			}
 			else
 			{
-				if (this.redraw == true)
+				this.redraw = false;
+
+				if (this.drawInnerText == true)
 				{
-					this.redraw = false;
-
-					if (this.drawInnerText == true)
-					{
-						e.Graphics.DrawString(this.innerText, this.Font, new SolidBrush(this.ForeColor), this.rcInnerText);
-					}
-
-					this.Rotate(e.Graphics);
+					e.Graphics.DrawString(this.innerText, this.Font, new SolidBrush(this.ForeColor), this.rcInnerText);
 				}
+
+				this.Rotate(e.Graphics);
 			}
 		}
 
