@@ -73,7 +73,7 @@ namespace Fenvavik.Controles
 
         [Category("Appearance")]
         [Description("Estilo de la animación")]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         [DefaultValue(EstiloCtrlEspera.Predeterminado)]
         public EstiloCtrlEspera Estilo
         {
@@ -379,7 +379,7 @@ namespace Fenvavik.Controles
                         case EstiloCtrlEspera.IDesk:
                             // Predeterminado and IDesk draw trapezoids; every other style draws
                             // round-capped lines grosorRayo thick.
-                            DrawTrapezoid(graphics, angulo, CalcularExtremo(centro, radioInterior, angulo), CalcularExtremo(centro, radioExterior, angulo), paletaActiva[i], paletaInactiva[i]);
+                            DrawTrapezoid(graphics, angulo, CalcularExtremo(centro, radioInterior, angulo), CalcularExtremo(centro, radioExterior, angulo), paleta[i], paleta[i]);
                             break;
                         default:
                             DrawLine(graphics, CalcularExtremo(centro, radioInterior, angulo), CalcularExtremo(centro, radioExterior, angulo), paleta[i], grosorRayo);
@@ -512,7 +512,7 @@ namespace Fenvavik.Controles
             //Puntos del Trapezoide.
             Point[] puntos = new Point[] { new Point(0, -1 * (smallbase)), new Point((radioExterior - radioInterior), -1 * bigbase), new Point(radioExterior - radioInterior, bigbase), new Point(0, smallbase), new Point(0, -1 * (smallbase)) };
             //Rectángulo que representa el gradiente lineal.
-            Rectangle rectangulo = new Rectangle(0, smallbase, radioExterior - radioInterior, bigbase * 2);
+            Rectangle rectangulo = new Rectangle(0, smallbase, Math.Max(1, radioExterior - radioInterior), bigbase * 2);
             //Matrix de rotación y traslación.
             Matrix matriz = new Matrix();
             // Under the default prepend order the rotation is applied first, about the local
