@@ -187,6 +187,8 @@ public class iDeskToolbar : System.Windows.Forms.UserControl
             this.btnBrowseOrders.Enabled = value;
             this.btnSeleccionarIdioma.Enabled = value;
             this.ComboLanguagesNew.Enabled = value;
+            this.btnPriceList.Enabled = value;
+            this.btnOrderCart.Enabled = value;
 		}
 	}
 	public string ImagesBasePath
@@ -314,7 +316,7 @@ public class iDeskToolbar : System.Windows.Forms.UserControl
 	{
 		try
 		{
-			Rectangle rect = parent.RectangleToScreen(parent.Bounds);
+			Rectangle rect = parent.RectangleToScreen(parent.ClientRectangle);
 			rect.Offset(0, 0);
 			using (System.Drawing.Image image = Fenvavik.Win32.WindowsScreen.GetImage(rect))
 			{
