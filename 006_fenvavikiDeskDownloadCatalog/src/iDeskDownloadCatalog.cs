@@ -289,10 +289,20 @@ namespace fenvavik.iDeskDownloadCatalog
         #region ThreadDownloadCatalogEnd
         private void OnThreadDownloadCatalogEnd(bool ok)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new delegateThreadDownloadEnd(OnThreadDownloadCatalogEnd), new object[] { ok });
+                return;
+            }
             this.connectionOK = ok;
             this.DoEndCatalogDownload();
         }
         private void OnThreadDownloadCatalogKioskEnd(bool ok) {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new delegateThreadDownloadEnd(OnThreadDownloadCatalogKioskEnd), new object[] { ok });
+                return;
+            }
             this.connectionOK = ok;
             this.DoEndCatalogDownload();
         }
@@ -344,6 +354,11 @@ namespace fenvavik.iDeskDownloadCatalog
         #region CatalogManager
         private void OnDowloadFTPFileProgress(int progresspercent, string strFile)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new fenvavik.Catalog.XmlCatalogManager.OnDownloadTemplate(OnDowloadFTPFileProgress), new object[] { progresspercent, strFile });
+                return;
+            }
             this.pbProgressFile.Visible = true;
             // The percent goes straight into Value, so the manager must report values inside the
             // bar's range.
@@ -352,6 +367,11 @@ namespace fenvavik.iDeskDownloadCatalog
         
         private void OnDownloadCatalogStart()
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new fenvavik.Catalog.XmlCatalogManager.OnDownloadCatalogStart(OnDownloadCatalogStart));
+                return;
+            }
             this.pbProgress.Visible = true;
             this.lbProgressText.Visible = true;
         }
@@ -370,6 +390,11 @@ namespace fenvavik.iDeskDownloadCatalog
         /// <param name="product"></param>
         private void OnDownloadProductEnd(int iLength, object product)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new fenvavik.Catalog.XmlCatalogManager.OnDownloadCatalogProductEnd(OnDownloadProductEnd), new object[] { iLength, product });
+                return;
+            }
             // Hides the per-file bar between products. The next template-file report shows it
             // again.
             this.pbProgressFile.Visible = false;
@@ -381,6 +406,11 @@ namespace fenvavik.iDeskDownloadCatalog
         /// <param name="product"></param>
         private void OnDownloadProductError(object product, string error)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new fenvavik.Catalog.XmlCatalogManager.OnDownloadCatalogProductError(OnDownloadProductError), new object[] { product, error });
+                return;
+            }
             this.SetProductLogError(product);
             this.SetDownloadError(false, error);
         }
@@ -392,6 +422,11 @@ namespace fenvavik.iDeskDownloadCatalog
         /// <param name="progresspercent"></param>
         private void OnDownloadProductProgress(int progresspercent, object product)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new fenvavik.Catalog.XmlCatalogManager.OnDownloadCatalogProductProgress(OnDownloadProductProgress), new object[] { progresspercent, product });
+                return;
+            }
             // Logs the product first so that a later error for it can find the row by ID.
             this.AddProductToLog(product);
             this.pbProgressFile.Visible = false;
