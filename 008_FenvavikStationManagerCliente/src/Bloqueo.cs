@@ -43,11 +43,15 @@ namespace Fenvavik.StationManager.Cliente {
         /// Libera el bloqueo entablado sobre el objeto.
         /// </summary>
         public void Dispose() {
-            // Closing drops this handle without calling ReleaseMutex, so an owned lock passes to
-            // others as abandoned; a second Dispose does nothing.
+            // An owned lock is released before this handle is closed, so others acquire it
+            // cleanly; a second Dispose does nothing.
             if(sincronizador!=null) {
-                sincronizador.Close();
-                sincronizador=null;
+                try {
+                    Liberar();
+                } finally {
+                    sincronizador.Close();
+                    sincronizador=null;
+                }
             }
         }
 
