@@ -185,9 +185,9 @@ namespace Fenvavik.StationManager.Cliente
             // composed on the first call.
             this.puerto = puerto;
             this.servidor = servidor;
-            // Storing the proxy's current URL leaves the cached address non-empty.
-            // PrepararStationManagerWs rebuilds it only after Puerto or Direccion is assigned.
-            this.stationManagerWsUrl = this.stationManagerWs.Url;
+            // An empty cached URL marks the address as stale, so
+            // PrepararStationManagerWs rebuilds it from the host and port on the first call.
+            this.stationManagerWsUrl = String.Empty;
         }
         /// <summary>
         /// Puerto de escucha
