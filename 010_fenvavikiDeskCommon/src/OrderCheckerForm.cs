@@ -62,8 +62,8 @@ namespace fenvavik.iDesk.Common {
         /// <param name="order">Object Order to analyze</param>
         /// <param name="show">if true, always show the window</param>
         public static void Check(Order order, bool show, bool ignoremissigfiles) {
-            // Any exception is passed to TraceException and not rethrown. If it happens before the
-            // window opens, the caller sees nothing.
+            // Any exception is passed to TraceException and not rethrown. An error message box is
+            // then shown, so the failure is not silent.
             try {
                 // Messages are added in the order the checks run, so the review window lists
                 // record problems first, then count problems, then missing files, then job photos
@@ -271,6 +271,7 @@ namespace fenvavik.iDesk.Common {
             } catch(Exception e) {
                 // The method name is passed so the trace identifies where the failure happened.
                 TraceException(order, e, "Check");
+                MessageBox.Show(string.Format("Error al comprobar el pedido: {0}", e.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
