@@ -43,7 +43,7 @@ namespace QuataTo.Entidades
                 // here only when items is non-empty.
                 foreach (Default myDefaultAux in this.items)
                 {
-                    if (myDefaultAux.WorkType.ToUpper() == workType.ToUpper())
+                    if (myDefaultAux.WorkType != null && myDefaultAux.WorkType.ToUpper() == workType.ToUpper())
                         myDefault = myDefaultAux;
                 }
             }
