@@ -313,7 +313,7 @@ namespace iDeskBurn.Burning
 			// set to 0, so the size comparison happens ahead of choosing the default media.
 			if (size > this.CDSize)
 			{
-				bo.CDDVD.Items.Remove(0);
+				bo.CDDVD.Items.RemoveAt(0);
 			}
 			bo.CDDVD.SelectedIndex = 0;
 
@@ -369,8 +369,9 @@ namespace iDeskBurn.Burning
 				if ((cdsize + sizes[i]) > this.CDSize)
 				{
 					// i == a means the folder alone is the whole current disc and still does not
-					// fit, so no split can help and the constructor fails instead.
-					if (i == a)
+					// fit; a later folder larger than a disc does not fit alone either. No split
+					// can help, so the constructor fails instead.
+					if (i == a || sizes[i] > this.CDSize)
 					{
 						// Throwing an exception, because there is a too big order folder
 						throw new System.Exception(this.LocaleTooBigForCD);
@@ -393,7 +394,7 @@ namespace iDeskBurn.Burning
 				// user can switch media type later without repacking.
 				if ((dvdsize + sizes[i]) > this.DVDSize)
 				{
-					if (i == b)
+					if (i == b || sizes[i] > this.DVDSize)
 					{
 						// Throwing an exception, because there is a too big order folder
 						throw new System.Exception(this.LocaleTooBigForDVD);
@@ -660,6 +661,8 @@ namespace iDeskBurn.Burning
 			{
 				MessageBox.Show(bo, e.Message);
 				lastState = BurnStates.ErrorBurning;
+				bo.Close();
+				return;
 			}
 			if (cancelTotal)
 			{
@@ -751,6 +754,8 @@ namespace iDeskBurn.Burning
 				{
 					MessageBox.Show(bo, e.Message);
 					lastState = BurnStates.ErrorBurning;
+					bo.Close();
+					return;
 				}
 				if (cancelTotal)
 				{
