@@ -146,19 +146,21 @@ namespace iDeskBurn.Burning
 					Thread.Sleep(1000);
 				}
 				unit=burner.GetActivateUnit();
+				if(unit==null)
+					continue;
                 MediaTypes type=unit.Disc.MediaType;
                 if(type==MediaTypes.MediaDummy)
                 {
-                    wf.SetErrorText(string.Format(LocaleNoDisk,actualType.ToString()));
+                    ShowErrorText(string.Format(LocaleNoDisk,actualType.ToString()));
                 }
                 else if(type!=actualType)
                 {
                     //We are in the wrong disk type
-                    wf.SetErrorText(string.Format(LocaleIncorrectDisk,actualType.ToString()));
+                    ShowErrorText(string.Format(LocaleIncorrectDisk,actualType.ToString()));
                 }
                 else if(!multis&&unit.Disc.State!=InfoStatus.DiskBlank)
                 {
-                    wf.SetErrorText(string.Format(LocaleNoBlank,actualType.ToString()));
+                    ShowErrorText(string.Format(LocaleNoBlank,actualType.ToString()));
                 }
                 else
                 {
@@ -168,7 +170,11 @@ namespace iDeskBurn.Burning
 			// Stays false when the wait ended through cancel.
 			if(!cancel)
 				result=true;
-			wf.Close();
+			wf.BeginInvoke(new MethodInvoker(wf.Close));
+		}
+		private void ShowErrorText(string text)
+		{
+			wf.BeginInvoke(new MethodInvoker(delegate { wf.SetErrorText(text); }));
 		}
 		private void cancel_Click(object sender, System.EventArgs e)
 		{
