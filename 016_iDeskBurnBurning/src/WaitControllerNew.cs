@@ -147,19 +147,19 @@ namespace iDeskBurn.Burning
 					Thread.Sleep(1000);
 				}
 				unit=burner.GetActivateUnit();
-                MediaTypes type=unit.Disc.MediaType;
+                MediaTypes type=unit!=null?unit.Disc.MediaType:MediaTypes.MediaDummy;
                 if(type==MediaTypes.MediaDummy)
                 {
-                    wf.SetErrorText(string.Format(LocaleNoDisk,actualType.ToString()));
+                    SetFormErrorText(string.Format(LocaleNoDisk,actualType.ToString()));
                 }
                 else if(type!=actualType)
                 {
                     //We are in the wrong disk type
-                    wf.SetErrorText(string.Format(LocaleIncorrectDisk,actualType.ToString()));
+                    SetFormErrorText(string.Format(LocaleIncorrectDisk,actualType.ToString()));
                 }
                 else if(!multis&&unit.Disc.State!=InfoStatus.DiskBlank)
                 {
-                    wf.SetErrorText(string.Format(LocaleNoBlank,actualType.ToString()));
+                    SetFormErrorText(string.Format(LocaleNoBlank,actualType.ToString()));
                 }
                 else
                 {
@@ -169,7 +169,21 @@ namespace iDeskBurn.Burning
 			// result becomes true only when a matching disc was found, never after a cancel.
 			if(!cancel)
 				result=true;
-			wf.Close();
+			CloseForm();
+		}
+		private void SetFormErrorText(string text)
+		{
+			if(wf.InvokeRequired)
+				wf.BeginInvoke(new MethodInvoker(delegate{wf.SetErrorText(text);}));
+			else
+				wf.SetErrorText(text);
+		}
+		private void CloseForm()
+		{
+			if(wf.InvokeRequired)
+				wf.BeginInvoke(new MethodInvoker(delegate{wf.Close();}));
+			else
+				wf.Close();
 		}
 		private void cancel_Click(object sender, System.EventArgs e)
 		{
