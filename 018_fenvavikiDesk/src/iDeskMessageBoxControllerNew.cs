@@ -291,6 +291,7 @@ namespace fenvavik.iDesk
             this.view.txtProjectName.Visible = false;
             this.view.lblSaveDialogTitle.Visible = false;
             this.view.buttonRight2.Text = buttonRight1Text;
+            MessageOrProgress = true;
             this.view.buttonRight2.Visible = false;
             view.TopMost = TopMost;
 
@@ -337,6 +338,7 @@ namespace fenvavik.iDesk
         {
             view.Owner = owner;
             this.view.lblSaveDialogTitle.Text = message;
+            MessageOrProgress = false;
             this.view.progressBar1.Visible = false;
             this.view.txtProjectName.Visible = true;
             this.view.lblSaveDialogTitle.Visible = true;
@@ -393,8 +395,10 @@ namespace fenvavik.iDesk
         /// </summary>
         private DialogResult ShowMessageInternal(IWin32Window owner, string message, MessageType type, params object[] parameters)
         {
+            System.Windows.Forms.Form previousOwner = view.Owner;
             view.Dispose();
             view = new MessageBoxViewNew();
+            view.Owner = previousOwner;
             view.StartPosition = FormStartPosition.CenterParent;
             view.ShowInTaskbar = false;
             view.buttonRight1.Click += new EventHandler(buttonRight1_Click);
