@@ -279,8 +279,9 @@ namespace iDeskAlbum.Controles.EditorTexto
         /// </summary>
         public void EditarMarcoSeleccionado()
         {
-            // Clearing the manager first means that if nothing is selected, the font manager left
-            // here is null rather than that of the frame edited before.
+            // Clearing the frame and manager first means that if nothing is selected, the frame and
+            // font manager left here are null rather than those of the frame edited before.
+            marcoSeleccionado = null;
             gestorFuentes = null;
 
             if (editorComposicion == null)
