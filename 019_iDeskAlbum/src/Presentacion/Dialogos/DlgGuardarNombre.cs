@@ -405,7 +405,14 @@ namespace iDeskAlbum.Presentacion.Dialogos
 			// Assigning Text here raises TextChanged again, so this handler runs a second time
 			// with the already stripped text. The 150-character MaxLength applies to the typed
 			// text before stripping.
-			this.txtProjectName.Text = fenvavik.utils.Strings.ClearFileChars(this.txtProjectName.Text);
+			string original = this.txtProjectName.Text;
+			string limpio = fenvavik.utils.Strings.ClearFileChars(original);
+			if (limpio != original)
+			{
+				int pos = this.txtProjectName.SelectionStart - (original.Length - limpio.Length);
+				this.txtProjectName.Text = limpio;
+				this.txtProjectName.SelectionStart = Math.Max(0, Math.Min(pos, limpio.Length));
+			}
 		}
 	}
 }
