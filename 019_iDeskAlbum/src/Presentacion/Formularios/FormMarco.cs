@@ -1082,6 +1082,7 @@ namespace iDeskAlbum.Presentacion.Formularios
 		{
 			if (!this.Guardar())
 			{
+				this.salidaConfirmada = false;
 				return;
 			}
 			
