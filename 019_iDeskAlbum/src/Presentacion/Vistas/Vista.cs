@@ -56,6 +56,8 @@ namespace iDeskAlbum.Presentacion.Vistas
             ObtenerFormulario().LeftButtonText = "";
             ObtenerFormulario().RightButtonText = "";
 
+            if (commonAppearance == null) return;
+
             ObtenerFormulario().HeaderLeftLogo = LoadBitmap(commonAppearance.AppTopPanelLeftImage);
             ObtenerFormulario().TopPanelTexture = LoadBitmap(commonAppearance.AppTopPanelTexture);
             ObtenerFormulario().TopPanelPictureRight = LoadBitmap(commonAppearance.AppTopPanelRightImage);
