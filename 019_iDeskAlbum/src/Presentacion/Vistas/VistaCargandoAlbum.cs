@@ -115,9 +115,8 @@ namespace iDeskAlbum.Presentacion.Vistas
         {
             this.LoadFormAppearance();
 
-            // The spinner is kept hidden while still set to animate; it is only made visible
-            // elsewhere.
-            this.waitControl1.Visible = false;
+            // The spinner is made visible and set to animate while the view is shown.
+            this.waitControl1.Visible = true;
             this.waitControl1.Animate = true;
 
         }
