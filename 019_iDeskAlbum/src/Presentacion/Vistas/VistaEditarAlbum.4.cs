@@ -847,10 +847,10 @@ namespace iDeskAlbum.Presentacion.Vistas
                 
 				ComposicionAlbum composicion;
 				composicion = this.ObtenerComposicion();
-				// The command index is clamped to at least 0 and at most the number of frames.
+				// The command index is clamped to at least 0 and at most the last frame index.
 				numero = System.Math.Max(		
 							System.Math.Min(
-								numero, composicion.Marcos.Cuenta), 0);
+								numero, composicion.Marcos.Cuenta - 1), 0);
                 
 				editorComposicion.SeleccionarMarco(composicion.Marcos[numero]);
 			}
