@@ -927,6 +927,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			{
 				TareaEventHandler d = new TareaEventHandler(CatalogarImagenes_Finalizada);
 				Invoke(d, new object[] { sender, e });
+				return;
 			}
 			else
 			{
