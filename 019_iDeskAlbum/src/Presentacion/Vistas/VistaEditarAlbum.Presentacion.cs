@@ -304,8 +304,9 @@ Idiomas.LiteralesAplicacion.CategoriaMascaras5});
             // would fail. Every menu tool is cast to ButtonTool, so any other tool type in the
             // menu throws.
             this.comboVer.SelectedIndex = 0;
-            // The handler is added again on every call, and this method runs every time the view
-            // is shown.
+            // The handler is removed before it is added, because this method runs every time the
+            // view is shown.
+            comboVer.SelectionChangeCommitted -= new EventHandler(comboVer_SelectionChangeCommitted);
             comboVer.SelectionChangeCommitted += new EventHandler(comboVer_SelectionChangeCommitted);
         }
 
