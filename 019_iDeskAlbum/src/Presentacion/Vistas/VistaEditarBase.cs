@@ -155,6 +155,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             // same sheet.
             editorComposicion.CargarHoja(marco.Hoja);
             paginaSeleccionada = marco.Hoja;
+            ObtenerComposicion().PaginaSeleccionada = marco.Hoja;
             marcoSeleccionado = marco;
 
             editorComposicion.SeleccionarMarco(marcoSeleccionado);
