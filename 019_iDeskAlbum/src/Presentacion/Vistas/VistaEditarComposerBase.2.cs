@@ -548,6 +548,7 @@ namespace iDeskAlbum.Presentacion.Vistas
             {
                 TareaEventHandler dlgt = new TareaEventHandler(CatalogarImagenes_Finalizada);
                 Invoke(dlgt, new object[] { sender, e });
+                return;
             }
             else
             {
@@ -558,9 +559,7 @@ namespace iDeskAlbum.Presentacion.Vistas
                     listaFotos.CargarCatalogo(ObtenerCatalogoImagenes());
             }
 
-            // This runs on both paths, so on a worker thread it executes after the marshalled call
-            // has already run on the UI thread, touching the control a second time off that
-            // thread.
+            // This only runs on the UI thread, after the photo list has been loaded or emptied.
             listaFotos.SetItemsSpacing(EstiloPresentacion.MiniaturasSpacingImagenes.Width, EstiloPresentacion.MiniaturasSpacingImagenes.Height);
         }
         #endregion
