@@ -146,7 +146,8 @@ namespace iDeskAlbum.Presentacion.Vistas
                     tool.SharedProps.ToolTipText = LiteralesAplicacion.ComandoDeshacer;
             }
 
-            comando = (existePagina && editorComposicion.EsComandoHabilitado(IdComando.EDITAR_ELIMINAR));
+            comando = (existePagina && permitirEditar &&
+                editorComposicion.EsComandoHabilitado(IdComando.EDITAR_ELIMINAR));
             Comandos.HabilitarComando(IdComando.EDITAR_ELIMINAR, comando);
 
             comando = (existePagina && permitirEditar &&
