@@ -46,6 +46,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			PrepararControles();
 			PrepararComandos();
 			PrepararTareas();
+			PrepararEventos();
 		}
 		
 		protected override void PrepararSkin()
