@@ -207,7 +207,10 @@ namespace iDeskAlbum.Presentacion.Vistas
             int hojasEspeciales = GetHojasEspeciales ();
             // The price shown is the entry price: the range's minimum sheets plus the special
             // sheets.
-            ActualizarPrecio (rango.HojasMinimo + hojasEspeciales);
+            if (rango != null)
+            {
+                ActualizarPrecio (rango.HojasMinimo + hojasEspeciales);
+            }
 
             CargandoDatos = false;
         }
