@@ -98,10 +98,10 @@ namespace iDeskAlbum.Presentacion.Vistas
 
             if (composicion.PaginaSeleccionada == null)
             {
-                // With mover set to false the walk starts on this page itself and only steps back
+                // With mover set to false the walk starts on this page itself and only steps forward
                 // past pages that have no content. If no page with content is found, the viewer
                 // keeps whatever sheet it showed before.
-                HojaAnterior(composicion.Hojas.Inicial, false);
+                HojaSiguiente(composicion.Hojas.Inicial, false);
             }
             else
             {
