@@ -542,6 +542,14 @@ namespace fenvavik.iDesk
 		{
 			if (disposing)
 			{
+				if (parent != null && parent.ThumbnailDownloaderManager != null)
+				{
+					parent.ThumbnailDownloaderManager.DownloadThumbnailEnd -= new DownloadThumbnailEndEventHandler(this.OnDownloaderManager_DownloadThumbnailEnd);
+					parent.ThumbnailDownloaderManager.DownloadThumbnailError -= new DownloadThumbnailErrorEventHandler(this.OnDownloaderManager_DownloadThumbnailError);
+					parent.ThumbnailDownloaderManager.DownloadThumbnailProgress -= new DownloadThumbnailProgressEventHandler(this.OnDownloaderManager_DownloadThumbnailProgress);
+					parent.ThumbnailDownloaderManager.DownloadThumbnailStart -= new DownloadThumbnailStartEventHandler(this.OnDownloaderManager_DownloadThumbnailStart);
+				}
+
 				// The displayed image is released here together with the picture box.
 				if (this.btnImage.Image != null) ((Bitmap)this.btnImage.Image).Dispose();
 
