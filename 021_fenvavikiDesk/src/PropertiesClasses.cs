@@ -289,6 +289,7 @@ namespace fenvavik.iDesk
 			
 			try
 			{
+				this.currentitem = item;
                 // start
 				if (downloadThumbnailStart != null)
 				{
