@@ -64,9 +64,18 @@ namespace fenvavik.iDesk
 
                 Idi = element.idi;
                 
-                // System.Drawing.Image.FromFile keeps the file locked while the image lives, and a
-                // missing or unreadable file throws out of this setter.
-                view.Image.Image = new Leadtools.RasterImage(System.Drawing.Image.FromFile(element.ScreenPath));
+                // The image read from the file is copied and disposed at once, so the file is not
+                // kept locked, and the previous image is disposed. A missing or unreadable file
+                // throws out of this setter.
+                Leadtools.RasterImage previousImage = view.Image.Image;
+                using (System.Drawing.Image screenImage = System.Drawing.Image.FromFile(element.ScreenPath))
+                {
+                    view.Image.Image = new Leadtools.RasterImage(screenImage);
+                }
+                if (previousImage != null && previousImage != view.Image.Image)
+                {
+                    previousImage.Dispose();
+                }
                 view.NumCopias = element.Copias;
                                 
             }
