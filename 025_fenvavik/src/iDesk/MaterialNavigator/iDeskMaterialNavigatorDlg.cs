@@ -97,8 +97,12 @@ namespace fenvavik.iDesk.MaterialNavigator
 		{
 			// The view is detached first so base.Dispose does not dispose it. The controller
 			// reuses the view for later dialogs.
-			this.pnlContainer.Controls.Remove(this.view);
-			this.view.Parent = null;
+			if (this.view != null)
+			{
+				this.view.btnClose.Click -= new EventHandler(btnClose_Click);
+				this.pnlContainer.Controls.Remove(this.view);
+				this.view.Parent = null;
+			}
 			if( disposing )
 			{
 				if(components != null)
