@@ -38,6 +38,8 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 this.laboratory = laboratory;
                 this.orderData = orderData;
                 this.startsending = false;
+                lock (sync)
+                    this.cancelorder = false;
                 int timeini = Environment.TickCount;
                 int expectedtime = 4000;
                 SendEvent_Status(SendStep.PREPARING);
