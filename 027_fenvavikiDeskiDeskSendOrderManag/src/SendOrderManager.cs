@@ -952,7 +952,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                         {
                             if (order.DealerOrderNumber == tpvorder.DealerOrderNumber)
                             {
-                                res = (order.StatusID != (int)fenvavik.ODBDManager.Status.enumStatus.TPV_REDIRECTIONED);
+                                res = true;
                                 return res;
                             }
                         }
