@@ -474,7 +474,7 @@ namespace fenvavik.iDesk
 		[Category("Pestaña Datos Seleccionados")]
 		[Browsable(true)]
 		[Bindable(true)]
-		[Editor(typeof(RelativeFileNameEditor), typeof(UITypeEditor))]
+		[Editor(typeof(UITypeEditor), typeof(UITypeEditor))]
 		public StringAlignment AppPestañaDatosTabTextAlingment
 		{
 			get { return appPestañaDatosTabTextAlingment; }
@@ -860,7 +860,7 @@ namespace fenvavik.iDesk
 		}
 
 		StringAlignment appPestañaDetallesTabTextAlingment = StringAlignment.Near;
-		[Editor(typeof(RelativeFileNameEditor), typeof(UITypeEditor))]
+		[Editor(typeof(UITypeEditor), typeof(UITypeEditor))]
 		[Description("")]
 		[Category("Pestaña Detalle del Pedido")]
 		[Browsable(true)]
