@@ -128,20 +128,20 @@ namespace fenvavik.iDesk
                 if (ResamplingSVGSettingAvailable)
                 {
                     MaxMP = softwareConfig.IDesk.ImagesResampling.RenderSVG.MaxMP;
-                    MinMP = softwareConfig.IDesk.ImagesResampling.RenderSVG.MaxMP;
+                    MinMP = softwareConfig.IDesk.ImagesResampling.RenderSVG.MinMP;
                     active = softwareConfig.IDesk.ImagesResampling.RenderSVG.Activate;
                 }
                 else if (ResamplingJPGSettingAvailable)
                 {
                     MaxMP = softwareConfig.IDesk.ImagesResampling.RenderJPG.MaxMP;
-                    MinMP = softwareConfig.IDesk.ImagesResampling.RenderJPG.MaxMP;
+                    MinMP = softwareConfig.IDesk.ImagesResampling.RenderJPG.MinMP;
                     active = softwareConfig.IDesk.ImagesResampling.RenderJPG.Activate;
                 }
             }
             else if (ResamplingJPGSettingAvailable)
             {
                 MaxMP = softwareConfig.IDesk.ImagesResampling.RenderJPG.MaxMP;
-                MinMP = softwareConfig.IDesk.ImagesResampling.RenderJPG.MaxMP;
+                MinMP = softwareConfig.IDesk.ImagesResampling.RenderJPG.MinMP;
                 active = softwareConfig.IDesk.ImagesResampling.RenderJPG.Activate;
             }
         }
