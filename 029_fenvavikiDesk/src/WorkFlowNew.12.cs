@@ -71,6 +71,7 @@ namespace fenvavik.iDesk
                         }
                         else
                         {
+                            catalogBaseFolder = pathToLoadAlbum;
                             oAlbumControl.SavePath = pathToLoadAlbum;
                         }
                         // Millimetres / 25.4 gives inches, and inches * MinDPI gives pixels,
@@ -87,7 +88,7 @@ namespace fenvavik.iDesk
                     else if (oGiftControl.WorkPath != "" && myGift != null)
                     {
                         catalogBaseFolder = oGiftControl.WorkPath + "\\" + (DateTime.Now).ToString("yyMMddHHmmss");
-                        tamanyoProducto = new Size((int)(myGift.Width / 25.4) * myGift.MinDPI, (int)(myGift.Height / 25.4 * myGift.MinDPI));
+                        tamanyoProducto = new Size((int)((myGift.Width / 25.4) * myGift.MinDPI), (int)((myGift.Height / 25.4) * myGift.MinDPI));
                         rendermode = myGift.RenderModeType;
                     }
 
