@@ -337,8 +337,11 @@ namespace fenvavik.iDesk
                 {
                     TraceLog(myOrder, "UpdateOrder", "El tipo de pago {0} requiere anular el ID de customer", myOrder.PaymentMethod.PaymentType);
                     cleanOrder.CustomerID = 0;
-                    cleanOrder.Customer.CustomerID = "";
-                    cleanOrder.Customer.CustomerInternalID = 0;
+                    if (cleanOrder.Customer != null)
+                    {
+                        cleanOrder.Customer.CustomerID = "";
+                        cleanOrder.Customer.CustomerInternalID = 0;
+                    }
                 }
                 try
                 {
