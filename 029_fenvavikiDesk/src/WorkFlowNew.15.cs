@@ -172,9 +172,12 @@ namespace fenvavik.iDesk
             if (product != null && path != "")
             {
                 // Only album products get this path written back; a gift or composition whose path
-                // is found here reaches this cast to Album as well.
+                // is found here only updates templatepath.
                 templatepath = Constants.iDeskConstants.GetCatalogoPath(oConfig.UseWebService) + path;
-                ((fenvavik.ProductModel.Products.Album)product).Path = templatepath;
+                if (product is Products.Album)
+                {
+                    ((fenvavik.ProductModel.Products.Album)product).Path = templatepath;
+                }
             }
         }
 
