@@ -340,9 +340,9 @@ namespace fenvavik.iDesk
                 //Si es una impresión borramos el directorio final de fotos individuales si existe
                 if (mySelection == ModuleSelection.PRINT)
                 {
-                    if (Directory.Exists(oPrintControl.WorkPath + "\\" + myOrder.NumberOfJobs.ToString() + 1))
+                    if (Directory.Exists(oPrintControl.WorkPath + "\\" + (myOrder.NumberOfJobs + 1).ToString()))
                     {
-                        Directory.Delete(oPrintControl.WorkPath + "\\" + myOrder.NumberOfJobs.ToString() + 1, true);
+                        Directory.Delete(oPrintControl.WorkPath + "\\" + (myOrder.NumberOfJobs + 1).ToString(), true);
                     }
                 }
 
