@@ -142,11 +142,11 @@ namespace fenvavik.iDesk
 			// añado el precio del unico metodo de envio seleccionado
 			if(order.PickOrSend == "SEND" && order.DeliveryMethod!=null)
 			{
-				// When a positive extra cost is set, it is used in place of the base delivery cost
-				// rather than added to it. With dynamic costs, DeliveryExtraCost already holds the
-				// base cost plus the extras.
+				// With dynamic costs, a positive extra cost is used in place of the base delivery
+				// cost, because DeliveryExtraCost already holds the base cost plus the extras;
+				// otherwise it is added to the base cost.
 				if(order.DeliveryMethod.DeliveryExtraCost > 0)
-				   order.OrderPriceAmount += order.DeliveryMethod.DeliveryExtraCost;
+				   order.OrderPriceAmount += softwareConfig.IDesk.DynamicCosts ? order.DeliveryMethod.DeliveryExtraCost : order.DeliveryMethod.DeliveryCost + order.DeliveryMethod.DeliveryExtraCost;
 				else
 				   order.OrderPriceAmount += order.DeliveryMethod.DeliveryCost;
 			}
@@ -366,7 +366,7 @@ namespace fenvavik.iDesk
 				{
 					// Status 5 is recorded when the user declines the payment prompt.
 					EndTPVPaid(5);
-					return false;
+					return true;
 				}
 			}
 
