@@ -35,6 +35,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
         private Thread thSend;
         private FTPFactory ftp;
         private bool bThread = true;
+        private readonly object orderLock = new object();
 
 
         private DiccionarioPlus dicPlus;
@@ -58,9 +59,10 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
             oFrameJobControl = new FramesJobControl(bd);
             oPaymentMethodControl = new PaymentMethodControl(bd);
 
-            // The monitor thread is a foreground thread. Nothing shown sets bThread to false, so
+            // The monitor thread is a background thread. Nothing shown sets bThread to false, so
             // the loop runs until the process ends.
             thSend = new Thread(new ThreadStart(MonitorizarPedidos));
+            thSend.IsBackground = true;
 
             try
             {
@@ -71,7 +73,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 
         /// <summary>
         /// Builds the controls without the web service, FTP client, payment method control or
-        /// monitor thread. SetOrderStatus needs ows, so it cannot be used on an instance built this
+        /// monitor thread. SetOrderStatus only updates the database on an instance built this
         /// way.
         /// </summary>
         public SendOrderManager(AccessDatabase pbd, DiccionarioPlus pDicPlus)
@@ -93,24 +95,33 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 
         public void AddNewOrder(ref fenvavik.OrderModel.Order pOrder)
         {
-            myOrder = pOrder;
-            InsertOrder();            
+            lock (orderLock)
+            {
+                myOrder = pOrder;
+                InsertOrder();
+            }
         }
 
         public void ModifyOrder(ref fenvavik.OrderModel.Order pOrder)
         {
-            myOrder = pOrder;
-            UpdateOrder();
+            lock (orderLock)
+            {
+                myOrder = pOrder;
+                UpdateOrder();
+            }
         }
 
         public void SetOrderStatus(ref fenvavik.OrderModel.Order pOrder, Int32 pStatus)
         {
-            myOrder = pOrder;
-            ChangeOrderStatus(pStatus);
-            // Reports the status to the web service with the order held in myOrderToSend, not
-            // pOrder. Only the FTP-enabled constructor sets ows, and myOrderToSend is only set
-            // inside the send loop.
-            ows.changeOrderStatus(myOrderToSend.DealerOrderNumber, pStatus);
+            lock (orderLock)
+            {
+                myOrder = pOrder;
+                ChangeOrderStatus(pStatus);
+            }
+            // Reports the status of pOrder to the web service. Only the FTP-enabled constructor
+            // sets ows.
+            if (ows != null)
+                ows.changeOrderStatus(pOrder.DealerOrderNumber, pStatus);
         }
 
 
@@ -137,7 +148,10 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 
             if (myOrder.PickPoint != null)
             {
-                UpdatePickPoint();
+                if (myOrder.PickPointID == 0)
+                    InsertPickPoint();
+                else
+                    UpdatePickPoint();
             }
 
 
@@ -293,10 +307,11 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                     {
                         strIOFPath = myOrder.IOFPath;
                         myOrderToSend = myOrder;
-                        // Picks the laboratory by the order's DealerID. A null result would throw
-                        // on the next lines. Nothing catches that here, so it would end the
-                        // monitor thread.
+                        // Picks the laboratory by the order's DealerID. An order without a
+                        // laboratory is skipped.
                         fenvavik.OrderModel.Laboratory myLabData = getOrderLabFTPData(myOrder);
+                        if (myLabData == null)
+                            continue;
 
                         // A new handler is added to OnUploadFile for every order on every pass,
                         // and none is ever removed.
