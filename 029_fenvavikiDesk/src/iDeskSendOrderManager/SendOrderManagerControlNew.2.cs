@@ -634,7 +634,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                         {
                             if (order.DealerOrderNumber == bbddorder.DealerOrderNumber)
                             {
-                                return order.StatusID != 6;     
+                                return bbddorder.StatusID != 6;     
                             }
                         }
                     }
