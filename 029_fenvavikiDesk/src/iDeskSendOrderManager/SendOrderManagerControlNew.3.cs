@@ -173,7 +173,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                                             // Aqui estamos cambiando el CustomerID del objeto que recibimos de RM por uno de iDesk, hay que resetear el customerID
                                             // Y el RecipientID
 
-                                            if (order.Customer.CustomerLogin == "")
+                                            if (order.Customer != null && order.Customer.CustomerLogin == "")
                                             {
                                                 order.Customer.CustomerInternalID = 0;
                                                 order.Customer.CustomerID = "";
@@ -551,11 +551,11 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 
                 TraceLog(myOrder, "Directorio FTP creado: " + folder.Name, "EnviarDirectorio");
 
-                this.lblOrder.Text = folder.Name;
-                this.txtSendFiles.Text = strFiles.Length.ToString();
-                this.txtSentFiles.Text = "0";
+                this.SetOrderText(folder.Name);
+                this.SetSendFilesText(strFiles.Length.ToString());
+                this.SetSentFilesText("0");
                 OrderLabManagerStart();
-                this.uProgressFile.Value = 0;
+                this.SetProgressFile(0);
 
                 this.SetStatusText(translator.Literal("SendOrderPreparando"));
                 this.HistorialDirectorios();
@@ -728,11 +728,11 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 ftp.ChangeDir("./" + folder.Name);
                 if (CancelCurrentOrder()) return;
 
-                lblOrder.Text = folder.Name;
-                txtSendFiles.Text = strFiles.Length.ToString();
-                txtSentFiles.Text = "0";
+                SetOrderText(folder.Name);
+                SetSendFilesText(strFiles.Length.ToString());
+                SetSentFilesText("0");
                 OrderLabManagerStart();
-                uProgressFile.Value = 0;
+                SetProgressFile(0);
 
                 SetStatusText(translator.Literal("SendOrderPreparando"));
                 HistorialDirectorios();
@@ -744,7 +744,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                     {
                         
                         FileInfo fi = new FileInfo(strOrderFilesToSend[i]); 
-                        txtStatus.Text = translator.Literal("SendOrderEnviandoFoto") + fi.FullName;
+                        this.Invoke((MethodInvoker)delegate { txtStatus.Text = translator.Literal("SendOrderEnviandoFoto") + fi.FullName; });
                         SetStatusText(translator.Literal("SendOrderEnviandoFoto") + fi.FullName);
                         UnSetErrorButton();
                         ftp.Timeout = 10000;
