@@ -424,6 +424,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
 
                     if (oNewJob.FramesJobList != null)
                     {
+                        myFrames = oFrameControl.findFramesByOrderID(myOrder.OrderID);
                         for (int f = 0; f < oNewJob.FramesJobList.Length; f++)
                         {
                             fenvavik.OrderModel.FramesJob framejob = oNewJob.FramesJobList[f];
@@ -691,9 +692,12 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
             try
             {
                 TraceLog(myOrder, "Actualizando datos de cabecera de pedido", "UpdateOrderData");
-                // Doubled backslashes are collapsed to one before saving. A UNC path that starts
-                // with two backslashes would also lose one of them.
+                // Doubled backslashes are collapsed to one before saving. The two leading
+                // backslashes of a UNC path are kept.
+                bool bUncPath = myOrder.IOFPath.StartsWith(@"\\");
                 myOrder.IOFPath = myOrder.IOFPath.Replace(@"\\", @"\");
+                if (bUncPath && !myOrder.IOFPath.StartsWith(@"\\"))
+                    myOrder.IOFPath = @"\" + myOrder.IOFPath;
 
                 // GetCallingAssembly reports the assembly that called this method. Here that is
                 // always this assembly, because the only caller is UpdateOrder.
