@@ -524,7 +524,7 @@ namespace Fenvavik.ImageAlbum
         /// <param name="stream">Stream de destino.</param>
         public override void AlmacenarImagenPantalla(ImagenAlbum imagen, System.IO.Stream stream)
         {
-            albumMaestro.AlmacenarImagenMiniatura(imagen, stream);
+            albumMaestro.AlmacenarImagenPantalla(imagen, stream);
         }
 
         /// <summary>
