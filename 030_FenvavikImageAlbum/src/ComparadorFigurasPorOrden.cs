@@ -123,7 +123,7 @@ namespace Fenvavik.ImageAlbum
             // is left of it. An edge exactly on the centre counts as the left side.
             if (cajaX.X > this.centroDiseño.hoja.X)
             {
-                if (cajaY.X < this.centroDiseño.hoja.X)
+                if (cajaY.X <= this.centroDiseño.hoja.X)
                 {
                     return 1;
                 }
