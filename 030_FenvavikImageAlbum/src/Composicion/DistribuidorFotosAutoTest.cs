@@ -329,10 +329,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 								else
 								{
 									huboAsignacionEnContraportada=true;
-									marco=null;
-									paginaTemporal=null;
 
-									estado=2000;
+									estado=30;
 								}
 							}
 							else
