@@ -74,7 +74,8 @@ namespace Fenvavik.ImageAlbum.Composicion
 					// The integer division happens before the cast to double, so Math.Round
 					// receives an already truncated value; 25 photos at 6 per sheet gives 4
 					// sheets.
-					result = DebugDistrib(list,(int)Math.Round((double)(list.Count / maquetacion.RangoHojas.MediaFotosPorHoja)));
+					// The split never uses fewer sheets than the album has.
+					result = DebugDistrib(list,Math.Max(nhojas,(int)Math.Round((double)(list.Count / maquetacion.RangoHojas.MediaFotosPorHoja))));
 				}
 			}
 
