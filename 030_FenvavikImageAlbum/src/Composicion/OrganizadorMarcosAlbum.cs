@@ -72,7 +72,7 @@ namespace Fenvavik.ImageAlbum.Composicion
             // Every move happens inside one edit session on the design, closed straight after the
             // moves.
             diseño.ComenzarEdicion(out esSesionEdicionExistente);
-            esSesionEdicionExistente = OrganizadorMarcosAlbum.ReubicarMarcos(reubicables, areas);
+            OrganizadorMarcosAlbum.ReubicarMarcos(reubicables, areas);
             diseño.FinalizarEdicion(esSesionEdicionExistente);
         }
 
