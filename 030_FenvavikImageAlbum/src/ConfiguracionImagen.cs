@@ -121,9 +121,8 @@ namespace Fenvavik.ImageAlbum {
             // The centre is derived from the box so both descriptions of the frame agree; a box at
             // (10, 20) sized 40 by 30 gives the centre (30, 35).
             CentroMarcoMm = Fenvavik.Geometria.RectanguloF.ObtenerCentro(cajaMarcoMm);
-            // This constructor ignores the adjustment's own enhancement flag, unlike the
-            // non-rectangular one, so enhancement stays enabled here.
-            DesactivarMejoraAutomatica = false;
+            // The flag is read from the adjustment's operation list, as in the non-rectangular one.
+            DesactivarMejoraAutomatica = ajuste.Operaciones.TieneMejoraAutomaticaDesactivada;
             FormaMarco = TipoForma.Rectangulo;
         }
 
