@@ -150,6 +150,10 @@ namespace Fenvavik.ImageAlbum
 		{
 			// Both lookups depend on the design holding the known shapes; a missing one throws
 			// instead of editing nothing.
+			if(EsTemaPredeterminado)
+			{
+				throw new InvalidOperationException("Predefined theme cannot be edited");
+			}
 			Figura figuraFondo=diseño.Figuras[FigurasConocidas.Fondo];
 			if(figuraFondo==null)
 			{
@@ -163,6 +167,10 @@ namespace Fenvavik.ImageAlbum
 		/// </summary>
 		private Figura ObtenerFiguraPapel()
 		{
+			if(EsTemaPredeterminado)
+			{
+				throw new InvalidOperationException("Predefined theme cannot be edited");
+			}
 			Figura figuraPapel=diseño.Figuras[FigurasConocidas.Papel];
 			if(figuraPapel==null)
 			{
