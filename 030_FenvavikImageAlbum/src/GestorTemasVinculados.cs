@@ -96,6 +96,7 @@ namespace Fenvavik.ImageAlbum {
                 }
                 this.archivosVinculados.Add(archivo);
                 this.archivoPorUbicacion.Add(ubicacion, archivo);
+                this.imagenPorArchivo.Clear();
                 return true;
             } else {
                 archivo = (ArchivoTemaVinculado)this.archivoPorUbicacion[ubicacion];
@@ -136,8 +137,8 @@ namespace Fenvavik.ImageAlbum {
                         return true;
                     }
                 }
-                // The miss is cached as null, so a file linked after this lookup is not searched
-                // for this key until Dispose clears the cache.
+                // The miss is cached as null, so this key is not searched again until another
+                // file is linked or Dispose clears the cache.
                 this.imagenPorArchivo.Add(clave, null);
                 archivo = null;
                 return false;
