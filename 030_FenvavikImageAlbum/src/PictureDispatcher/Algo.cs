@@ -1268,6 +1268,8 @@ namespace PictureDispatcher
 				/** split sheets **/
 				for ( ; lArea < TargetNbSheets ; lArea++ )  // split AUTO
 				{
+					IncIndex = 0;
+					lTmpIndex = -1;
 					for ( int i = 0 ; i < Groups.Count ; i++ )
 					{
 						if ( SheetCreationGlobalMethod )
