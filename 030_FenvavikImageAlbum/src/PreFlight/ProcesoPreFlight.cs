@@ -186,8 +186,16 @@ namespace Fenvavik.ImageAlbum.PreFlight
         private static string SinComillas(string valor)
         {
             // Strips every double quote. A value containing quotes is passed on without them
-            // rather than rejected.
-            return valor == null ? null : valor.Replace("\"", string.Empty);
+            // rather than rejected. Trailing backslashes are doubled so they stay literal
+            // before the closing quote.
+            if (valor == null)
+            {
+                return null;
+            }
+
+            string limpio = valor.Replace("\"", string.Empty);
+            int barrasFinales = limpio.Length - limpio.TrimEnd('\\').Length;
+            return limpio + new string('\\', barrasFinales);
         }
 
         /// <summary>
