@@ -151,6 +151,7 @@ namespace Fenvavik.ImageAlbum.Rendering.Dalnebex
 			FinalizarBook();			
 			DescartarSuperficie();
 			CerrarArchivoOrder();
+			EmpaquetarSalida();
 			tareaActual = null;
 			trabajoActual = null;
 			hojaActual = null;
