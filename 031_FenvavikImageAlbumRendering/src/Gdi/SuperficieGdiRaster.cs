@@ -181,7 +181,7 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 			}
 		}
 		/// <summary>
-		/// Polygon shadow. The clip is the figure plus the area outside the shifted copy, so only
+		/// Polygon shadow. The clip is the shifted copy minus the area of the figure, so only
 		/// the part of the shifted polygon that sticks out from under the figure is filled. The
 		/// clip and transform stay changed after return.
 		/// </summary>
@@ -197,8 +197,8 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 				using (Region regionSombra=new Region(figuraSombra))
 				using (Region regionPlano=new Region(figuraPlano))
 				{
-					this.graphicsSalida.SetClip(regionSombra, CombineMode.Union);
-					this.graphicsSalida.SetClip(regionPlano, CombineMode.Exclude);
+					this.graphicsSalida.SetClip(regionPlano, CombineMode.Union);
+					this.graphicsSalida.SetClip(regionSombra, CombineMode.Exclude);
 					using (Brush brushSombra=GestorAtributosDiseño.CrearBrushSombra(cfgSombra.ColorSombra, verticesPlano))
 					{
 						this.graphicsSalida.FillPolygon(brushSombra, verticesPlano);
@@ -270,8 +270,8 @@ namespace Fenvavik.ImageAlbum.Rendering.Gdi
 				using (Region regionSombra=new Region(figuraSombra))
 				using (Region regionPlano=new Region(figuraPlano))
 				{
-					this.graphicsSalida.SetClip(regionSombra, CombineMode.Union);
-					this.graphicsSalida.SetClip(regionPlano, CombineMode.Exclude);
+					this.graphicsSalida.SetClip(regionPlano, CombineMode.Union);
+					this.graphicsSalida.SetClip(regionSombra, CombineMode.Exclude);
 					using (Brush brushSombra=GestorAtributosDiseño.CrearBrushSombra(cfgSombra.ColorSombra, figuraPlano))
 					{
 						this.graphicsSalida.FillPath(brushSombra, figuraPlano);
