@@ -148,9 +148,8 @@ namespace Fenvavik.ImageAlbum.Rendering.Svg {
         public abstract HojaRenderizada FinalizarHoja(ConfiguracionHoja configuracion);
 
         public void SetClip(IRegionRenderizado region, CombineMode combineMode) {
-            // The region is pushed so that ResetClip can close one clip group per SetClip call.
-            // The actual clip group is opened lazily by the next ComenzarFigura.
-            ClipStack.Push(region);
+            // The actual clip group is opened lazily by the next ComenzarFigura, which pushes it
+            // so that ResetClip can close one clip group per opened group.
             this.ClipRegion = (RegionSvg)region;
         }
 
@@ -436,6 +435,7 @@ namespace Fenvavik.ImageAlbum.Rendering.Svg {
 
             // Clip
             this.SvgWriter.ComenzarClip(ClipRegion);
+            ClipStack.Push(ClipRegion);
             // A clip region is used by the next figure only. Clearing it stops it from opening a
             // second clip group on later figures.
             ClipRegion = null;
