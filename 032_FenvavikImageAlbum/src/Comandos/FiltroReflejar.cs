@@ -63,9 +63,9 @@ namespace Fenvavik.ImageAlbum.Comandos
                 if (!figura.EsFiguraOrtogonal())
                 {
                     float angulo = figura.ObtenerAngulo();
-                    // Rotating by minus the current angle leaves the figure at zero angle, so the
-                    // result is straightened, not mirrored.
-                    figura.Rotar(Presentacion.TipoAsa.Centro, -angulo, true);
+                    // Rotating by minus twice the current angle leaves the figure at the negated
+                    // angle, so the result is mirrored.
+                    figura.Rotar(Presentacion.TipoAsa.Centro, -2 * angulo, true);
                 }
                 return true;
             }
@@ -78,7 +78,7 @@ namespace Fenvavik.ImageAlbum.Comandos
                 if (!figura.EsFiguraOrtogonal())
                 {
                     float angulo = figura.ObtenerAngulo();
-                    figura.Rotar(Presentacion.TipoAsa.Centro, -angulo, true);
+                    figura.Rotar(Presentacion.TipoAsa.Centro, -2 * angulo, true);
                 }
                 return true;
             }
