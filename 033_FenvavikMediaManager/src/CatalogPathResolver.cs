@@ -66,8 +66,8 @@ namespace Fenvavik.MediaManager
             }
 
             string folder = GetThumbnailFolder();
-            // New thumbnail files are named ThumbFileName plus a fixed ".jpg".
-            return Path.Combine(folder, item.ThumbFileName + ".jpg");
+            // New thumbnail files are named ThumbName plus a fixed ".jpg".
+            return Path.Combine(folder, item.ThumbName + ".jpg");
         }
 
         /// <summary>Determines the path of the directory where the original image
