@@ -94,7 +94,9 @@ namespace Fenvavik.MediaManager
 		/// </returns>
 		public override int GetHashCode()
 		{
-			// Hashes the uid and throws if it is null, as with the parameterless constructor.
+			// Hashes the uid; an item without a uid, as with the parameterless constructor, hashes to zero.
+			if (_uid == null)
+				return 0;
 			return _uid.GetHashCode();
 		}
 
