@@ -121,9 +121,9 @@ namespace Fenvavik.MediaManager
 
             string uid = item.Uid;
             if (_itemByUid.ContainsKey(uid)) {
-                // ArrayList.Remove uses Equals on the given instance; if a different object shares
-                // the uid, the list keeps the stored one while the table loses it.
-                _items.Remove(item);
+                // The stored instance is removed from the list, so a different object sharing the
+                // uid still keeps the list and the table in step.
+                _items.Remove(_itemByUid[uid]);
                 _itemByUid.Remove(uid);
             }
         }
