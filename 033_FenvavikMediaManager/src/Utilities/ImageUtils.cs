@@ -127,7 +127,7 @@ namespace Fenvavik.MediaManager.Utilities
 			
 			// Only JPEG gets an explicit quality. Other formats use the encoder defaults, and
 			// jpegQuality is ignored.
-			if (ImageFormat.Jpeg != format)
+			if (!ImageFormat.Jpeg.Equals(format))
 				image.Save(filePath, format);
 			else
 			{
@@ -147,7 +147,7 @@ namespace Fenvavik.MediaManager.Utilities
 			if (stream == null)
 				throw new ArgumentNullException("stream");
 			
-			if (ImageFormat.Jpeg != format)
+			if (!ImageFormat.Jpeg.Equals(format))
 				image.Save(stream, format);
 			else
 			{
