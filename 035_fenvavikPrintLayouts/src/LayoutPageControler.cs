@@ -346,9 +346,9 @@ namespace fenvavik.PrintLayouts
 				//Realizar la Pagina:
 				szArea = szPaper;
 				if (szSangria.Width > 0)
-					szArea.Width -= szSangria.Width;
+					szArea.Width -= szSangria.Width * 2;
 				if (szSangria.Height > 0)
-					szArea.Height -= szSangria.Height;
+					szArea.Height -= szSangria.Height * 2;
 
 				// Returns null when even one slot cannot fit.
 				if (szArea.Height < szRectangle.Height || szArea.Width < szRectangle.Width)
@@ -576,8 +576,8 @@ namespace fenvavik.PrintLayouts
 				{
 					irTemporal = (ImageRectangle)lPage.LayoutImageRectangles[ir];
 
-					// Slots must start at zero or above. Only the right edge is checked against
-					// the page width.
+					// Slots must start at zero or above. The right and bottom edges are checked
+					// against the page width and height.
 					if (irTemporal.CoordinateX < 0)
 						return false;
 					else
@@ -585,6 +585,8 @@ namespace fenvavik.PrintLayouts
 						return false;
 
 					if (irTemporal.CoordinateX2 > fPageWidth)
+						return false;
+					if (irTemporal.CoordinateY2 > fPageHeight)
 						return false;
 				}
 
