@@ -482,12 +482,13 @@ namespace fenvavik.Windows.Forms
             {
                 if (this.image != null)
                     this.image.Dispose();
+                this.image = null;
 
                 if (value != null)
                 {
                     this.image = new Leadtools.RasterImage(value);
-                    UpdateProperties();
                 }
+                UpdateProperties();
             }
         }
 
@@ -668,7 +669,7 @@ namespace fenvavik.Windows.Forms
         private Color loadingTextColor = Color.DarkGray;
         private Color backLoading = Color.Silver;
 
-        private bool showCutArea = false;
+        private bool showCutArea = true;
 
         private Color patternColor = Color.DimGray;
         private int patternAlpha = 255;
@@ -1011,6 +1012,8 @@ namespace fenvavik.Windows.Forms
         {
             // Only a left press starts an edit. The flag is cleared on mouse up after EditVOsEnd
             // has used it.
+            if (IsLeftMouseDown && e.Button != System.Windows.Forms.MouseButtons.Left)
+                return;
             IsLeftMouseDown = (e.Button == System.Windows.Forms.MouseButtons.Left);
             EditVOsStart(e);
         }
