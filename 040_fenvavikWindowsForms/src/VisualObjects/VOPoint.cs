@@ -23,10 +23,10 @@ namespace fenvavik.Windows.Forms.VisualObjects
             get { return NormalPoint(ptUser); }
             set
             {
-                // Converts unscaled image coordinates to view coordinates: subtract the scroll
-                // offset, then scale. E.g. X=100, scrollX=20, ZoomFactor=2 gives xp=160.
-                xp = (float)((value.X - scrollX) * ZoomFactor);
-                yp = (float)((value.Y - scrollY) * ZoomFactor);
+                // Converts unscaled image coordinates to view coordinates: scale, then subtract
+                // the scroll offset in view pixels. E.g. X=100, scrollX=20, ZoomFactor=2 gives xp=180.
+                xp = (float)(value.X * ZoomFactor - scrollX);
+                yp = (float)(value.Y * ZoomFactor - scrollY);
                 ptEdit.X = xp;
                 ptEdit.Y = yp;
                 CalculateAreas();
