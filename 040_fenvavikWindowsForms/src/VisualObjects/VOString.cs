@@ -858,6 +858,7 @@ namespace fenvavik.Windows.Forms.VisualObjects
 		private void RecalculateRect(Graphics g)
 		{
 			// recalculate the fonts with zoom
+			if (fontTextNormal != null) fontTextNormal.Dispose();
 			fontTextNormal = new Font("Arial", fontsize*zoomFactor);
 			// The flag is cleared here because the measurement below always reflects the current
 			// text and zoom.
