@@ -177,10 +177,15 @@ namespace QuadaLor.ViesusProcessing
         public static extern IsImageMemoryOrg IsEnhanceGetMemoryOrg();
 
         /// <summary>
-        /// The native string return is marshalled by the default string marshaller.
+        /// The native string return is read as an ANSI string and left owned by the library.
         /// </summary>
-        [DllImport("Viesus.dll")]
-        public static extern string IsEnhanceVersion();
+        public static string IsEnhanceVersion()
+        {
+            return Marshal.PtrToStringAnsi(IsEnhanceVersionNative());
+        }
+
+        [DllImport("Viesus.dll", EntryPoint = "IsEnhanceVersion")]
+        private static extern IntPtr IsEnhanceVersionNative();
 
         /// <summary>
         /// Returns an engine handle that must be released with IsEnhanceDestroy; the color order is
