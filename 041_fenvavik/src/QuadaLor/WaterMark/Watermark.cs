@@ -87,14 +87,13 @@ namespace QuadaLor.WaterMark
                 // 19, times 98 gives 1862 rather than 1959.
                 WaterMarkWidth = imgWidth/100 * config.PercentImageWidth;
                 WaterMarkHeight = imgHeight / 100 * config.PercentImageHeigth;
-                // This ratio comes from the target box and not the overlay image, so the next line
-                // only repeats the rounding and keeps the height as it was.
-                float porcent = (float)WaterMarkWidth / (float)WaterMarkHeight;
+                // This ratio comes from the overlay image, so the next line sets the height
+                // from the width and keeps the overlay's aspect ratio.
+                float porcent = (float)imgWaterMark.Width / (float)imgWaterMark.Height;
                 WaterMarkHeight = (int)(WaterMarkWidth / porcent);
 
                 imgWaterMark = new Bitmap(BitmapWaterMarck());
-                // The overlay is resized to the target box, so its drawn size no longer depends on
-                // the resource dimensions.
+                // The overlay is resized to the computed width and height.
                 imgWaterMark = new Bitmap(imgWaterMark, new Size(WaterMarkWidth, WaterMarkHeight));
 
                 int x = imgWidth / 100 * config.PercentImageLeft;
@@ -104,6 +103,7 @@ namespace QuadaLor.WaterMark
                    new Rectangle(x, y, WaterMarkWidth, WaterMarkHeight),
                    0, 0, WaterMarkWidth, WaterMarkHeight, GraphicsUnit.Pixel, cloneImageAttributesM);
 
+                imgFoto.Dispose();
                 imgFoto = bitmapP;
 
                 g.Dispose();
