@@ -43,13 +43,15 @@ namespace fenvavik.utils.Image.Editing
 			// and if a kind appears twice the later entry wins.
 			set
 			{
-				commands = value;
-				// The count is the full array length, null slots included.
-				currentCommandCount = value.Length;
-				foreach(BaseCommand cb in commands)
+				// Non-null entries are packed at the front, with five spare slots left for appends.
+				commands = new BaseCommand[value.Length + 5];
+				// The count is the number of non-null entries.
+				currentCommandCount = 0;
+				foreach(BaseCommand cb in value)
 				{
 					if(cb == null)
 						continue;
+					commands[currentCommandCount++] = cb;
 					//checkeamos si el comando es alguno importante
 					switch(cb.CommandType)
 					{
@@ -348,7 +350,7 @@ namespace fenvavik.utils.Image.Editing
 			icl.hasContrast = hasContrast;
 			icl.hasIntensity = hasIntensity;
 			icl.hasSaturation = hasSaturation;
-			BaseCommand[] newCommands = new BaseCommand[5];
+			BaseCommand[] newCommands = new BaseCommand[commands.Length];
 			// q advances for null slots too, so each copy keeps its original position.
 			int q = 0;
 			foreach(BaseCommand b in commands)
@@ -359,8 +361,8 @@ namespace fenvavik.utils.Image.Editing
 				}
 				q++;
 			}
-			// The setter sets the count to the array length (5), so the real count must be
-			// restored afterwards.
+			// The setter recounts the non-null entries, and the real count is restored
+			// afterwards.
 			icl.Commands = newCommands;
 			icl.currentCommandCount = currentCommandCount;
 			return icl;
