@@ -77,7 +77,7 @@ namespace fenvavik.utils.Image
         /// </summary>
         /// <param name="path">Path where will be located the interop library</param>
         /// <returns>Null if there is any error, non null in any other case.</returns>
-        [DllImport("kernel32.dll", CallingConvention = CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity]
+        [DllImport("kernel32.dll", CallingConvention = CallingConvention.StdCall), SuppressUnmanagedCodeSecurity]
         public static extern Int16 SetCurrentDirectory(string path);
 
     }
