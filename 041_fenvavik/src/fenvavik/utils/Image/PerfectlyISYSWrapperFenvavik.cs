@@ -54,17 +54,20 @@ namespace fenvavik.utils.Image
 
         PerfectlyClearLibrary.PerfectlyClearLibraryAdaptor adaptor = null;
         PerfectyClearFenvavikSetting setting = new PerfectyClearFenvavikSetting();
+        private static int instanciasLibreria = 0;
+        private static readonly object bloqueoLibreria = new object();
 
         #region constructor
 
         /// <summary>
-        /// Every constructor initialises the shared library before creating its adaptor. Disposing
-        /// any instance releases it for all of them.
+        /// Every constructor initialises the shared library before creating its adaptor. The
+        /// library is released when the last constructed instance is disposed.
         /// </summary>
         public PerfectlyISYSWrapperFenvavik(string key)
         {
             PerfectlyClearLibrary.PerfectlyClearLibraryAdaptor.InitLibrary(key);
             adaptor = new PerfectlyClearLibrary.PerfectlyClearLibraryAdaptor();
+            lock (bloqueoLibreria) { instanciasLibreria++; }
         }
 
         public PerfectlyISYSWrapperFenvavik(string key, string pathCFG)
@@ -76,6 +79,7 @@ namespace fenvavik.utils.Image
             {
                 throw new Exception("Error LoadSetting in PerfectlyISYSWrapperFenvavik. File "+pathCFG+" ");
             }
+            lock (bloqueoLibreria) { instanciasLibreria++; }
         }
 
         public PerfectlyISYSWrapperFenvavik(string key, PerfectyClearFenvavikSetting setting)
@@ -89,6 +93,7 @@ namespace fenvavik.utils.Image
                 throw new Exception("setting in PerfectlyISYSWrapperFenvavik==null");
             }
             this.setting = setting;           
+            lock (bloqueoLibreria) { instanciasLibreria++; }
         }
         #endregion
 
@@ -238,9 +243,13 @@ namespace fenvavik.utils.Image
         {
             // The processed bitmap is disposed when the using block ends, so the copy into raster
             // must finish inside it. A null result from ProcessRasterImage throws
-            // NullReferenceException here rather than ArgumentException.
+            // InvalidOperationException here.
             using (Bitmap orig = this.ProcessRasterImage(raster, this.setting))
             {
+                if (null == orig)
+                {
+                    throw new InvalidOperationException("Error ProcessRasterImage in PerfectlyISYSWrapperFenvavik");
+                }
                 //Obliga a recibir un bitmap de 32bpp
                 if (PixelFormat.Format32bppArgb != (PixelFormat)orig.PixelFormat)
                 {
@@ -285,6 +294,10 @@ namespace fenvavik.utils.Image
             // needed. orig must outlive imgR, which borrows its Scan0.
             using (SuperficieRasterNativa orig = this.ProcessRasterImageNative(raster, this.setting))
             {
+                if (null == orig)
+                {
+                    throw new InvalidOperationException("Error ProcessRasterImageNative in PerfectlyISYSWrapperFenvavik");
+                }
                 //Obliga a recibir un bitmap de 32bpp
                 if (PixelFormat.Format32bppArgb != orig.PixelFormat)
                 {
@@ -397,9 +410,19 @@ namespace fenvavik.utils.Image
         public void Dispose()
         {
             // ReleaseLibrary is static, while every constructor calls the static InitLibrary.
-            // Disposing one wrapper therefore releases the library for every instance.
-            PerfectlyClearLibrary.PerfectlyClearLibraryAdaptor.ReleaseLibrary();
-            adaptor = null;
+            // The library is therefore released only when the last live wrapper is disposed.
+            lock (bloqueoLibreria)
+            {
+                if (null == adaptor)
+                {
+                    return;
+                }
+                adaptor = null;
+                if (--instanciasLibreria == 0)
+                {
+                    PerfectlyClearLibrary.PerfectlyClearLibraryAdaptor.ReleaseLibrary();
+                }
+            }
         }
 
         #endregion
