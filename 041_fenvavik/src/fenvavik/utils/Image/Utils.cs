@@ -18,13 +18,13 @@ namespace fenvavik.utils.Image
             StringBuilder sb = new StringBuilder(256);
 
             // CRLF is normalised to LF first so that both line-ending styles split the same way.
-            // Lines are drawn from the origin, not from rect.
+            // Lines are drawn from the top-left corner of rect.
             String[] lines = s.Replace(System.Environment.NewLine,"\n")
                 .Split('\n');
 
             for (int i = 0; i < lines.Length; i++)
             {
-                g.DrawString(lines[i], f, b, 0, i * fHeight);
+                g.DrawString(lines[i], f, b, rect.X, rect.Y + i * fHeight, sf);
             }
         }
 
