@@ -469,7 +469,7 @@ namespace PelbeRa
 					
 					
 					// With one part, sub0.pdf is moved to the final name. File.Move throws if that
-					// name already exists, and the catch below then fails the whole step.
+					// name already exists, so a final file left by an earlier run is deleted first.
 					if (multiFile.Length>1)
 					{
 						pdfFinal = 	O2S.Components.PDF4NET.PDFFile.PDFFile.MergeFiles(multiFile);						
@@ -486,6 +486,8 @@ namespace PelbeRa
 					}
 					else
 					{					
+							if(File.Exists(m_Config.srtPathDestino+"\\"+strNumbreOrder+"_"+m_iNumberJob+"\\"+strNumbreOrder+"_"+m_iNumberJob+"Copia Final.pdf"))
+								File.Delete(m_Config.srtPathDestino+"\\"+strNumbreOrder+"_"+m_iNumberJob+"\\"+strNumbreOrder+"_"+m_iNumberJob+"Copia Final.pdf");
 							File.Move(strDir+"\\sub0.pdf",m_Config.srtPathDestino+"\\"+strNumbreOrder+"_"+m_iNumberJob+"\\"+strNumbreOrder+"_"+m_iNumberJob+"Copia Final.pdf");
 							doPrint = true;
 							pdfOutPut =	m_Config.srtPathDestino+"\\"+strNumbreOrder+"_"+m_iNumberJob+"\\"+strNumbreOrder+"_"+m_iNumberJob+"Copia Final.pdf";
@@ -495,7 +497,7 @@ namespace PelbeRa
 					{
 						// Printing is skipped when no printer name is set or when the mode is
 						// Guardar (save only).
-						if (m_pdf2.NombreImpresora != "" && m_pdf2.TipoMetodo != Configuracion.TipoTrabajo.Guardar)
+						if (m_pdf2 != null && m_pdf2.NombreImpresora != "" && m_pdf2.TipoMetodo != Configuracion.TipoTrabajo.Guardar)
 						{
 							Imprimir(pdfOutPut,m_pdf2.NombreImpresora,this.m_iJobQuantity);
 												
@@ -613,6 +615,8 @@ namespace PelbeRa
 							{
 							bmpImagen				= m_render.BitmapRenderGdiPlus(imgRect.ImagePath,imgRect.ColorMargin,m_sheet,m_adjust, out m_sheetPDF);
 							p.Canvas.DrawImage(bmpImagen,imgRect.CoordinateX ,imgRect.CoordinateY,imgRect.Width,imgRect.Height,0,KeepAspectRatio.None,pDF2.LevelCompresion,1,pDF2.TipoCompresion);
+							bmpImagen.Dispose();
+							bmpImagen = null;
 							}
 						}
 						catch (Exception exc)
@@ -717,9 +721,8 @@ namespace PelbeRa
 				m_pathOrigen			= (string)m_dOrder.Rows[0]["IOFPath"];
 				FenvavikID				= m_dJobs.Select("JobID="+JobID)[0]["LocalProductCode"].ToString();
 
-				// The job quantity is taken from the first Jobs row, not from the row selected by
-				// JobID.
-				m_iJobQuantity			= Convert.ToInt32(m_dJobs.Rows[0]["JobQuantity"]);
+				// The job quantity is taken from the Jobs row selected by JobID.
+				m_iJobQuantity			= Convert.ToInt32(m_dJobs.Select("JobID="+JobID)[0]["JobQuantity"]);
 				m_sheet					= new fenvavik.utils.Image.Sheet();
 				clBorderColor			= System.Drawing.Color.FromArgb(Convert.ToInt32(m_dJobs.Select("JobID="+JobID)[0]["BorderColor"]));
 				m_sheet.BorderColor				= clBorderColor;
