@@ -541,9 +541,15 @@ namespace fenvavik.utils.Diagnostic
 
 		public static void Write(String tracername,Tracer tracerdata)
 		{
-			Tracer tracer=GetTracer(tracername);
-			if(tracer!=null && tracer.Write(tracerdata.TraceText,tracerdata.TraceLevel,tracerdata.TraceType,tracerdata.FileName,tracerdata.FunctionName,tracerdata.ClassName))
-				SendEvent_TracerTrace(tracername,tracer);
+			Monitor.Enter(sync);
+
+			try {
+				Tracer tracer=GetTracer(tracername);
+				if(tracer!=null && tracer.Write(tracerdata.TraceText,tracerdata.TraceLevel,tracerdata.TraceType,tracerdata.FileName,tracerdata.FunctionName,tracerdata.ClassName))
+					SendEvent_TracerTrace(tracername,tracer);
+			} finally {
+				Monitor.Exit(sync);
+			}
 		}
 		#endregion Write to the specified tracer
 
