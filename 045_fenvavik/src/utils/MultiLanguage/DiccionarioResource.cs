@@ -469,9 +469,8 @@ namespace fenvavik.utils.MultiLanguage
                 foreach (string literalId in aIDLiterals)
                 {
                     sw.WriteLine(string.Format("\t<data name={0}{1}{0}>",simb,literalId));
-                    // The text is written as-is, with no XML escaping, so a value containing "<"
-                    // or "&" produces a file this class cannot load back.
-                    sw.WriteLine(string.Format("\t\t<value>{0}</value>",dicc.Literal(literalId)));
+                    // The text is XML escaped so that values containing "<" or "&" load back.
+                    sw.WriteLine(string.Format("\t\t<value>{0}</value>",System.Security.SecurityElement.Escape(dicc.Literal(literalId))));
                     sw.WriteLine("\t</data>");
                 }
             }
@@ -603,7 +602,7 @@ namespace fenvavik.utils.MultiLanguage
                     // xml:space="preserve" must stay right after name, because LoadFile2005
                     // locates the end of the key by searching for it.
                     sw.WriteLine(string.Format("\t<data name={0}{1}{0} xml:space={0}preserve{0}>",simb, literalId));
-                    sw.WriteLine(string.Format("\t\t<value>{0}</value>", dicc.Literal(literalId)));
+                    sw.WriteLine(string.Format("\t\t<value>{0}</value>", System.Security.SecurityElement.Escape(dicc.Literal(literalId))));
                     sw.WriteLine("\t</data>");
                 }
             }
