@@ -704,7 +704,6 @@ namespace fenvavik.PluginModels.Configuracion
 			string nombre			= "";
 			string idProducto		= "";
 			object[] fila;
-			int pos					= 0;
 
 			if(cmbDiseño.SelectedIndex == -1)
 			{
@@ -730,13 +729,13 @@ namespace fenvavik.PluginModels.Configuracion
 
 			for(int i = 0;i<GridRelaciones.Selected.Rows.Count;i++)
 			{
-				// Index is used as a position in Relaciones, so grid row order and data source row
-				// order must match.
-				pos = GridRelaciones.Selected.Rows[i].Index;
+				// The bound row in Relaciones is taken from the grid row itself, so grid sorting
+				// does not change which product is edited.
+				Infragistics.Win.UltraWinDataSource.UltraDataRow dataRow = (Infragistics.Win.UltraWinDataSource.UltraDataRow) GridRelaciones.Selected.Rows[i].ListObject;
 				// Columns 2 and 3 are Diseño and Impresión, following the band order in
 				// InitializeComponent.
-				Relaciones.Rows[pos][2] = idDiseño;
-				Relaciones.Rows[pos][3] = idImpresion;
+				dataRow[2] = idDiseño;
+				dataRow[3] = idImpresion;
 			}
 			GridRelaciones.DataSource = Relaciones;
 			GridRelaciones.Update();
