@@ -1400,10 +1400,16 @@ namespace fenvavik.PluginModels.Configuracion
         /// </summary>
 		private void cmdEliminarRelacion_Click(object sender, System.EventArgs e)
 		{
+			int[] indices = new int[GridRelaciones.Selected.Rows.Count];
+			int n = 0;
 			foreach(Infragistics.Win.UltraWinGrid.UltraGridRow row in GridRelaciones.Selected.Rows)
             {
-                Relaciones.Rows.RemoveAt(row.Index);
+                indices[n++] = row.Index;
             }
+			// Removes from the highest index down so earlier removals do not shift later ones.
+			Array.Sort(indices);
+			for(int i = indices.Length - 1; i > -1; i--)
+				Relaciones.Rows.RemoveAt(indices[i]);
 		}
     #endregion Zona Relaciones
 
