@@ -24,8 +24,8 @@ namespace fenvavik.OrderManager
 			xml.Load(myXmlReader);
 
 			// The reader is already past the root after xml.Load consumed it, so the deserializer
-			// reads from where Load stopped, not from the start of the file.
-			return (fenvavik.OrderModel.Order)mySerializer.Deserialize(myXmlReader);
+			// reads the loaded document from its root instead.
+			return (fenvavik.OrderModel.Order)mySerializer.Deserialize(new XmlNodeReader(xml));
 		}
 
 		/// <summary>
@@ -378,7 +378,7 @@ namespace fenvavik.OrderManager
 								// default.
 								if(order.FrameList[j].FrameID == framesJob.FrameInternalID)
 								{
-									print.FrameID = (uint)order.FrameList[j].FrameNumber;
+									print.FrameID = (uint)(j + 1);
 									break;
 								}
 							}
