@@ -435,6 +435,8 @@ namespace fenvavik.sytaVio.MaterialNavigator
 		{
 			try
 			{
+				//Selecciona el item actual de descarga; antes del evento de inicio, del directorio y del login, para que un fallo en ellos lo marque con error
+				currentitem = item;
 				if(downloadThumbnailStart != null)
 					downloadThumbnailStart(this, new DownloadThumbnailArgs(item));
 
@@ -444,8 +446,6 @@ namespace fenvavik.sytaVio.MaterialNavigator
 				string path = Path.GetDirectoryName(item.LocalPath);
 				if(!Directory.Exists(path))
 					Directory.CreateDirectory(path);
-				//Selecciona el item actual de descarga; antes del login, para que un login fallido lo marque con error
-				currentitem = item;
 				//Login
 				Login();
 				//Obtiene el tamaño del fichero remoto
