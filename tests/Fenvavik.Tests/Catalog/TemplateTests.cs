@@ -44,6 +44,26 @@ namespace Fenvavik.Tests.Catalog
 			Assert.Equal(template, File.ReadAllBytes(Path.Combine(data, "catalogo", "Albums", "A20x20.tpl")));
 		}
 
+		// A template download on the caller's thread whose transfer fails (the FTP refuses the login): false is
+		// returned, so the sync keeps the album's TemplateDownload flag and fetches the template next time.
+		[Fact]
+		public void FailedTemplateDownloadReturnsFalse()
+		{
+			AccessDatabase bd = TestDatabase.Create();
+			Album album = new Album { IDProducto = 201, CodigoProducto = "A20x20", TemplateDownload = true };
+			new AlbumControl(bd).insertAccess(ref album, 7, true);
+			string data = CatalogServers.NewDataFolder();
+			Directory.CreateDirectory(Path.Combine(data, "catalogo", "Albums"));
+			CatalogConfig config = servers.Config();
+			config.Password = "wrong";
+			XmlCatalogManager catalog = new XmlCatalogManager(config, bd, servers.Url, servers.Url, 1, true, data);
+			bool? error = null;
+			catalog.OnDownloadTemplateEnd += delegate (bool failed, Product product) { error = failed; };
+
+			Assert.False(catalog.DownloadTemplate(album));
+			Assert.True(error);
+		}
+
 		// A template download on its own thread that the user cancels: the end is reported without error and no
 		// partial template stays behind.
 		[Fact]
