@@ -123,9 +123,9 @@ namespace Fenvavik.ImageAlbum.Comandos
                         if (!figura.EsFiguraOrtogonal())
                         {
                             float ang = figura.ObtenerAngulo();
-                            // Rotating by the negative of its own angle straightens the figure
-                            // rather than mirroring its tilt.
-                            figura.Rotar(TipoAsa.Cuerpo, -ang, true);
+                            // Rotating by minus twice its own angle leaves the figure at the
+                            // negated angle, so its tilt is mirrored too.
+                            figura.Rotar(TipoAsa.Cuerpo, -2 * ang, true);
                         }
                     }
                     return true;
@@ -144,7 +144,7 @@ namespace Fenvavik.ImageAlbum.Comandos
                         if (!figura.EsFiguraOrtogonal())
                         {
                             float ang = figura.ObtenerAngulo();
-                            figura.Rotar(TipoAsa.Cuerpo, -ang, true);
+                            figura.Rotar(TipoAsa.Cuerpo, -2 * ang, true);
                         }
                     }
                     return true;
