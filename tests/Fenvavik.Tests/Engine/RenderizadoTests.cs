@@ -49,6 +49,34 @@ namespace Fenvavik.Tests.Engine
 		}
 
 		[Fact]
+		public void AShadedFrameCastsItsShadowBesideItAndStaysOnTop()
+		{
+			CatalogoImagenes catalogo = prueba.CrearCatalogo();
+			catalogo.AgregarArchivos(new string[] { prueba.CrearFoto("sombra.png", 60, 40, Color.Red, 7) });
+			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(catalogo), true);
+			composicion.Hojas[0].ObtenerDiseño().Figuras.Buscar("f1").Estilo.Sombreado = true;
+			string salida = Path.Combine(prueba.Carpeta, "sombra");
+			Directory.CreateDirectory(salida);
+			ParametrosTrabajoRenderizado parametros = new ParametrosTrabajoRenderizado(composicion, salida, "S", 1, "Png");
+			parametros.DpiSalida = 50;
+
+			HojaRenderizada[] hojas = new TareaRenderizadoAlbum(new TrabajoRenderizadoAlbum(prueba.Traza, parametros))
+				.Ejecutar(new RenderizadorAlbumPng(), new ParametrosRenderizado(prueba.Traza));
+
+			using (Bitmap hoja = new Bitmap(hojas[0].Ubicacion))
+			{
+				// The shadow is the frame (50,10)-(150,90) mm moved 1.5 mm right and down: a grey
+				// strip right of the frame and below it; the photo covers the rest.
+				Color derecha = hoja.GetPixel(297, 98);
+				Color abajo = hoja.GetPixel(197, 179);
+				Assert.True(derecha.R < 220 && derecha.R == derecha.G && derecha.G == derecha.B, "right of the frame " + derecha);
+				Assert.True(abajo.R < 220 && abajo.R == abajo.G && abajo.G == abajo.B, "below the frame " + abajo);
+				Assert.Equal(Color.Red.ToArgb(), hoja.GetPixel(197, 98).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), hoja.GetPixel(302, 98).ToArgb());
+			}
+		}
+
+		[Fact]
 		public void TheTextOfATextFrameIsDrawnInsideItsBox()
 		{
 			ComposicionAlbum composicion = prueba.Componer(prueba.AbrirAlbum(prueba.CrearCatalogo()), false);
