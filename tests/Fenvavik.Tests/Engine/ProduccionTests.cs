@@ -146,5 +146,24 @@ namespace Fenvavik.Tests.Engine
 				Assert.Equal(new object[] { "No Such Font Family" }, new ArrayList((ICollection)contexto.ListaFaltantes).ToArray());
 			}
 		}
+
+		[Fact]
+		public void APreFlightRunGetsACodecsFolderEndingInABackslashAsGiven()
+		{
+			// A stand-in for the PreFlight program that writes down its arguments and ends Ok.
+			string carpeta = Path.Combine(prueba.Carpeta, "preflight");
+			Directory.CreateDirectory(carpeta);
+			string programa = Path.Combine(carpeta, ProcesoPreFlight.NombreEjecutable);
+			string argumentos = Path.Combine(carpeta, "args.txt");
+			File.WriteAllText(programa, "#!/bin/sh\nfor a in \"$@\"; do echo \"$a\"; done > '" + argumentos + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x \"" + programa + "\"").WaitForExit();
+			string spool = Path.Combine(carpeta, "a.prn");
+
+			bool esOk;
+			new ProcesoPreFlight(prueba.Traza, programa, @"C:\Codecs\").Ejecutar("en", "error", spool, out esOk);
+
+			Assert.True(esOk);
+			Assert.Contains(@"codecs=C:\Codecs\", File.ReadAllLines(argumentos));
+		}
 	}
 }
