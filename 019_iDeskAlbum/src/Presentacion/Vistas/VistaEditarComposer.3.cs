@@ -82,7 +82,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			UltraToolbarsManager tbm = this.ObtenerToolbarsManager();
 			
 			bool existePagina = ExistePaginaSeleccionada;
-			// Paste and cut also need an unlocked design. Copy, delete, select all, undo and redo
+			// Paste, cut and delete also need an unlocked design. Copy, select all, undo and redo
 			// only need a selected page.
 			bool editarComposicion = existePagina && !EsDiseñoBloqueado;
 			
@@ -132,7 +132,7 @@ namespace iDeskAlbum.Presentacion.Vistas
 			
 			// Habilitar comando suprimir
 			
-			habilitar = existePagina && editorComposicion.EsComandoHabilitado(IdComando.EDITAR_ELIMINAR);
+			habilitar = existePagina && editarComposicion && editorComposicion.EsComandoHabilitado(IdComando.EDITAR_ELIMINAR);
 			Comandos.HabilitarComando(IdComando.EDITAR_ELIMINAR, habilitar);
 			
 			// Habilitar comando cortar
