@@ -196,6 +196,23 @@ namespace Fenvavik.Tests.Albums
 			prueba.Dispose();
 		}
 
+		// A character a file name cannot hold, typed in the project's name, is left out, and the customer's next
+		// keys go on where the caret was.
+		[Fact]
+		public void TypingGoesOnAtTheCaretAfterACharacterIsLeftOutOfTheProjectName()
+		{
+			using (iDeskAlbum.Presentacion.Dialogos.DlgGuardarNombre dialogo = new iDeskAlbum.Presentacion.Dialogos.DlgGuardarNombre())
+			{
+				TextBox nombre = (TextBox)typeof(iDeskAlbum.Presentacion.Dialogos.DlgGuardarNombre).GetField("txtProjectName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialogo);
+				dialogo.CreateControl();
+				dialogo.ProjectNameText = "Viaje";
+				nombre.SelectionStart = 5;
+				nombre.SelectedText = "/";
+				nombre.SelectedText = " 2020";
+				Assert.Equal("Viaje 2020", dialogo.ProjectNameText);
+			}
+		}
+
 		[Fact]
 		public void ARedEyeRegionStaysWithTheSavedAlbumAndGoesInItsSpool()
 		{
