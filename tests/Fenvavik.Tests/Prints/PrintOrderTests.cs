@@ -79,6 +79,24 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void PlusAndMinusOnThePrintAddAndTakeOneCopy()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				screen.AddPhotos(screen.Photo("a.jpg", 1800, 1200));
+				PrintElementToolbarCtrl toolbar = PrintsScreen.Toolbar(screen.Elements[0]);
+
+				PrintsScreen.Invoke(toolbar.imaxAñadir, "OnClick", System.EventArgs.Empty);
+				Assert.Equal(2, screen.Elements[0].Copias);
+				Assert.Equal("2", screen.Label("LabelCopiasJob"));
+
+				PrintsScreen.Invoke(toolbar.imaxQuitar, "OnClick", System.EventArgs.Empty);
+				Assert.Equal(1, screen.Elements[0].Copias);
+				Assert.Equal("1", screen.Label("LabelCopiasJob"));
+			}
+		}
+
+		[Fact]
 		public void PaperChosenMovesThePrintsOfTheSizeToIt()
 		{
 			using (PrintsScreen screen = new PrintsScreen())
