@@ -46,6 +46,31 @@ namespace Fenvavik.Tests.Build
 		}
 
 		[Fact]
+		public void CopiesLayoutKeepsItsSlotsInsideTheBleed()
+		{
+			Layout layout = new Layout();
+			layout.LayoutName = "Copias 10x15";
+			layout.TipoLayOut = TypeLayout.Copias;
+			LayoutPage page = new LayoutPage();
+			page.LayoutPageVerticalOrintacion = true;
+			page.LayoutPageWidth = 100;
+			page.LayoutPageHeight = 150;
+			page.LayoutSangria = new SizeF(5, 5);
+			layout.AddLayoutPage(page);
+
+			Layout made = new LayoutControler().MakeLayout(layout, new[] { "a.jpg" }, new Size(37, 57), 1);
+
+			// 90 x 140 inside the bleed: 2 columns of 37 and 2 rows of 57
+			LayoutPage first = (LayoutPage)made.LayoutPages[0];
+			Assert.Equal(4, first.LayoutImageRectangles.Count);
+			foreach (ImageRectangle frame in first.LayoutImageRectangles)
+			{
+				Assert.InRange(frame.CoordinateX2, 42f, 95f);
+				Assert.InRange(frame.CoordinateY2, 62f, 145f);
+			}
+		}
+
+		[Fact]
 		public void SavedLayoutLoadsBackWithItsPagesAndFrames()
 		{
 			string file = Path.GetTempFileName();
