@@ -119,6 +119,17 @@ namespace Infragistics.Win.UltraWinGrid
 		internal DataGridViewRow GridRow { get; private set; }
 		public CellsCollection Cells { get; private set; }
 		public int Index { get { return GridRow.Index; } }
+		/// <summary>The item of the bound list this row shows: an UltraDataSource's UltraDataRow, else the list's own item.</summary>
+		public object ListObject
+		{
+			get
+			{
+				System.Data.DataRowView view = GridRow.DataBoundItem as System.Data.DataRowView;
+				if (view != null && Grid.DataSource is Infragistics.Win.UltraWinDataSource.UltraDataSource)
+					return new Infragistics.Win.UltraWinDataSource.UltraDataRow(view.Row);
+				return GridRow.DataBoundItem;
+			}
+		}
 		public UltraGridBand Band { get { return Grid.DisplayLayout.Bands[0]; } }
 		public bool Selected { get { return GridRow.Selected; } set { GridRow.Selected = value; } }
 		public bool Hidden { get { return !GridRow.Visible; } set { Grid.SetRowVisible(GridRow, !value); } }
