@@ -183,6 +183,40 @@ namespace Fenvavik.Tests.Plugin
 			}
 		}
 
+		[Fact]
+		public void EachRelatedProductKeepsItsOwnRelation()
+		{
+			// a second product, listed after the first though its id sorts before it; the first keeps
+			// the relation Configure gives it while the second is related in the grid's new order
+			db.DoCommand("INSERT INTO PRPRODUCTS (iWorkType, WorkType, CodigoProducto, Nombre, Descripcion, Width, Height) VALUES (1, 'PRINT', 'P09X13', 'Copia 9x13', '', 90, 130)");
+			Configure();
+
+			WithModal<FomrConfig2>(() => new ModelPDF().Config(db), form =>
+			{
+				Call(form, "bNuevaImpresión_Click");
+				Control setting = Field<Control>(form, "controlProductPDFModel21");
+				Field<TextBox>(setting, "txtNombre").Text = "PDF 9x13";
+				Field<TextBox>(setting, "txtRutaDestino").Text = Path.Combine(dir, "out");
+				Field<ComboBox>(setting, "cmbTipoImpresion").SelectedIndex = 2;
+				Call(form, "bNuevaImpresión_Click");
+				Field<ComboBox>(form, "cmbDiseño").SelectedItem = "Copias A4";
+				Field<ComboBox>(form, "cmbImpresiones").SelectedItem = "PDF 9x13";
+
+				Infragistics.Win.UltraWinGrid.UltraGrid grid = Field<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "GridRelaciones");
+				grid.Selected.Rows.Clear();
+				grid.Rows.First(r => (string)r.Cells[0].Value == "P09X13").Selected = true;
+				Call(form, "ubNuevaRelacion_Click");
+				Call(form, "bAceptar_Click");
+			});
+
+			FomrConfig2 read = new FomrConfig2();
+			string design = null, print = null;
+			Assert.True(read.ObtenerRelacion("P09X13", ref design, ref print));
+			Assert.Equal("PDF 9x13", print);
+			Assert.True(read.ObtenerRelacion(Product, ref design, ref print));
+			Assert.Equal("PDF", print);
+		}
+
 		[Theory]
 		[InlineData(null, null, "No se encontro configuracion para el producto P10X15")]
 		[InlineData("", "PDF", "El producto P10X15 no tiene relacionado ningún diseño")]
