@@ -27,8 +27,8 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
         /// </summary>
         private string zipFilePath = "";
         /// <summary>
-        /// Set only by CancelOrder under the sync lock. Once true, every later CheckCancelled call
-        /// reports a cancel; it is never reset in this class.
+        /// Set by CancelOrder under the sync lock. Once true, every later CheckCancelled call
+        /// reports a cancel, until PrepareToSend clears it for the next order.
         /// </summary>
         private bool cancelorder = false;
         private bool cancancelorder = true;
@@ -56,6 +56,8 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 this.laboratory = laboratory;
                 this.orderData = orderData;
                 this.startsending = false;
+                lock (sync)
+                    this.cancelorder = false;
                 // TickCount is in milliseconds and can wrap. The difference is only used to pad
                 // the wait up to 4000 ms.
                 int timeini = Environment.TickCount;
