@@ -119,6 +119,21 @@ namespace Fenvavik.Tests.Checkout
 			return Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n).ToArray();
 		}
 
+		// The order's amount with home delivery, without dynamic costs (as shipped): the weight or country
+		// surcharge is added to the delivery method's cost.
+		[Fact]
+		public void HomeDeliveryAddsTheSurchargeToTheDeliveryCost()
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				Order order = new Order { PickOrSend = "SEND", DeliveryMethod = new DeliveryMethod { DeliveryCost = 4.5, DeliveryExtraCost = 1.5 }, JobList = new[] { new Job { JobPriceAmount = 10 } } };
+
+				h.Flow.ActualizaOrderPriceAmount(order, false, true);
+
+				Assert.Equal(16, order.OrderPriceAmount, 2);
+			}
+		}
+
 		// SendOrder (SendToFolder): the order is copied to the program's output folder with its iof and ended.
 		[Fact]
 		public void SavingToFolderCopiesTheOrderToTheOutputFolder()
