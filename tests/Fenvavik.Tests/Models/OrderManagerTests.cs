@@ -63,6 +63,27 @@ namespace Fenvavik.Tests.Models
 		}
 
 		[Fact]
+		public void SaveIOF3AfterPurgueNamesEachPrintsFrameByItsNumberInTheFile()
+		{
+			// only b.jpg (frame number 2) keeps a print, so purgue leaves it as the file's first frame
+			Order order = NewOrder();
+			order.JobList[0].FramesJobList = new FramesJob[] { order.JobList[0].FramesJobList[0] };
+			OrderManager.purgue(ref order);
+			string file = Path.GetTempFileName();
+			try
+			{
+				OrderManager.saveIOF3(file, order, "iDesk", "1.0.0.0");
+				fenvavik.utils.IOF3.IOF3 iof = OrderManager.loadIOF3(file, null, false);
+
+				fenvavik.utils.IOF.Frame frame = (fenvavik.utils.IOF.Frame)Assert.Single(iof.OrderData.FrameList);
+				Assert.Equal("b.jpg", frame.ImageID);
+				fenvavik.utils.IOF.Job job = (fenvavik.utils.IOF.Job)iof.OrderData.JobList[0];
+				Assert.Equal(frame.Number, ((fenvavik.utils.IOF.Print)Assert.Single(job.PrintList)).FrameID);
+			}
+			finally { File.Delete(file); }
+		}
+
+		[Fact]
 		public void Purgue2EmptiesJobAndFrameListsAndLeavesNullListsNull()
 		{
 			Order order = OrderManager.purgue2(NewOrder());
