@@ -26,8 +26,8 @@ namespace iDeskBurn.Burning
 		private int actualCD;
 		private int CDsToBurn;
 		private int DVDsToBurn;
-		private long CDSize = (long)681984000;
-		private long DVDSize = (long)4700000000;
+		private long CDSize = 681984000;
+		private long DVDSize = 4700000000;
 		private string PathImagen;
 		private string CDName;
 		private BurnOptionsNew bo;

@@ -843,7 +843,7 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 case (int)fenvavik.ODBDManager.Status.enumStatus.TPAY_EN_ESPERA:
                 case (int)fenvavik.ODBDManager.Status.enumStatus.TPAY_NOT:
                 case (int)fenvavik.ODBDManager.Status.enumStatus.TPAY_CONFIRM:
-                case (int)60000: // cesta
+                case 60000: // cesta
                     return false;
 
                 default:

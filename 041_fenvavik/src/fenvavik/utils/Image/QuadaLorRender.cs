@@ -45,7 +45,7 @@ namespace fenvavik.utils.Image
 
         // Used for testing if image ratio and paper ratio are the same
         // if inside this limits they are considered to be equals
-        private const double ratioEqualOffset =(double)0.005;
+        private const double ratioEqualOffset =0.005;
 
         private ImageProcessing improc = null;
 
