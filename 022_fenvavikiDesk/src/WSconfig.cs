@@ -17,7 +17,7 @@ namespace fenvavik.iDesk
         /// <summary>
         /// In milliseconds: 60000 ms is 60 seconds. No lower or upper bound is enforced on set.
         /// </summary>
-        private int wsTimeOut = 60000;  //default = 1 minute
+        private int wsTimeOut = Common.Constants.iDeskConstants.IDESK_WS_DEFAULT_TIMEOUT;  //default = 1 minute
 	
 		public WSconfig()
 		{

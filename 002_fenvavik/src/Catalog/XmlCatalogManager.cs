@@ -269,7 +269,7 @@ namespace fenvavik.Catalog
 		#endregion
 		#region Timeout 
 
-		int wsTimeout = 60000;
+		int wsTimeout = pTimeoutDefault;
 		
 		public int WSTimeOut
 		{
