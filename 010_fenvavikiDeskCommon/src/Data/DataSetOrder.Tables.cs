@@ -1,6 +1,6 @@
 // The tables of DataSetOrder whose designer halves the commit lacks (customer, frames, jobs, frame-jobs, delivery,
 // billing, payment method, pick point, recipient, retail), written plainly with the columns OrderCheckerForm fills and
-// the set's relations use, and the row-change event arguments the delegates in DataSetOrder.3.Designer.cs name.
+// the set's relations use, and the row-change event arguments the delegates in DataSetOrder.ODPAYMENTDATA.Designer.cs name.
 using System;
 using System.Collections;
 using System.Data;

@@ -13,7 +13,7 @@ using Xunit;
 namespace Fenvavik.Tests.Albums
 {
 	/// <summary>
-	/// iDesk's album editor as WorkFlowNew sets it up (WorkFlowNew.7 LoadAlbum, WorkFlowNew.11
+	/// iDesk's album editor as WorkFlowNew sets it up (WorkFlowNew.Views LoadAlbum, WorkFlowNew.Editors
 	/// OpenAlbumEditor): the controller built with the appearance and localization, the order,
 	/// album product, catalogue and folders set, then run(); the host follows its states.
 	/// </summary>

@@ -326,7 +326,7 @@ namespace Fenvavik.Tests.Albums
 			Assert.True(Esperar(delegate { return marco.TieneImagen; }, 5000));
 		}
 
-		/// <summary>The gift editor started as iDesk starts it (WorkFlowNew.7 LoadGift, WorkFlowNew.11) with the template at plantilla.</summary>
+		/// <summary>The gift editor started as iDesk starts it (WorkFlowNew.Views LoadGift, WorkFlowNew.Editors) with the template at plantilla.</summary>
 		private iDeskGiftControler IniciarRegalo(string plantilla, List<iDeskGiftState> estados)
 		{
 			iDeskGiftAppearance apariencia = new iDeskGiftAppearance();

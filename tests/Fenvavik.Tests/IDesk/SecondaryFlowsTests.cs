@@ -69,7 +69,7 @@ namespace Fenvavik.Tests.IDesk
 		[Fact]
 		public void TheSavedAlbumsListTheWorkFoldersAlbumsAndContinuingOneOpensItsEditor()
 		{
-			// where the album editor saves it: the order's folder of the work folder (WorkFlowNew.12)
+			// where the album editor saves it: the order's folder of the work folder (WorkFlowNew.Catalog)
 			string saved = Path.Combine(iDeskConstants.GetWorkFolderPath(), "TEST_ORDER", "TEST_SAVED_ALBUM");
 			Directory.CreateDirectory(saved);
 			fenvavik.utils.ConfigManager.Save(Path.Combine(saved, "album.xml"), new Album { Nombre = "Album 20x20", CodigoProducto = "A20X20" });
