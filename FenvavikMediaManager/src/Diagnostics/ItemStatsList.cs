@@ -1,5 +1,5 @@
 using System.Collections;
-using System; using Fenvavik.MediaManager;
+using System;
 
 namespace Fenvavik.MediaManager.Diagnostics
 {
@@ -10,7 +10,7 @@ namespace Fenvavik.MediaManager.Diagnostics
     {
         /// <summary>
         /// Add and the indexer setter reject nulls. The collection constructor and AddRange copy
-        /// elements as given, and the indexer getter casts each element to MediaItem.
+        /// elements as given, and the indexer getter casts each element to ItemStats.
         /// </summary>
         private readonly ArrayList _items;
 
@@ -53,7 +53,7 @@ namespace Fenvavik.MediaManager.Diagnostics
         /// </summary>
         /// <param name="item">A <see cref="MediaItemStats"/> to add.</param>
         /// <exception cref="ArgumentNullException">item is a null reference (Nothing in Visual Basic).</exception>
-        public void Add(MediaItem item)
+        public void Add(ItemStats item)
         {
             if (item == null)
             {
@@ -103,12 +103,12 @@ namespace Fenvavik.MediaManager.Diagnostics
         /// </summary>
         /// <param name="index">The index of the element to locate.</param>
         /// <returns>A <see cref="MediaItemStats"/> that represents the specified item in the list.</returns>
-        public MediaItem this[int index]
+        public ItemStats this[int index]
         {
             get
             {
                 // An index outside 0 to Count - 1 throws ArgumentOutOfRangeException.
-                return (MediaItem)_items[index];
+                return (ItemStats)_items[index];
             }
             set
             {

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Fenvavik.MediaManager;
+using Fenvavik.MediaManager.Diagnostics;
 using Fenvavik.MediaManager.Scanning;
 using Xunit;
 
@@ -96,6 +97,18 @@ namespace Fenvavik.Tests.Services
 			catalog.CommitSelection(new MediaItemRange(ids[1], ids[2]));
 
 			Assert.Equal(new[] { ids[1], ids[2] }, catalog.GetSelectedItems().Cast<MediaItem>().Select(i => i.Id).ToArray());
+			catalog.ShutdownCatalog();
+		}
+
+		[Fact]
+		public void StatisticsOfAScannedCatalogAreReadByIndex()
+		{
+			MediaCatalog catalog = server.Session.OpenCatalog(Path.Combine(server.Folder, "catStats"));
+			MediaItem[] scanned = server.Scan(catalog, server.MakeImages("stats", 2));
+
+			ItemStatsList stats = catalog.GetStatistics().ItemStats;
+
+			Assert.Equal(scanned.Select(i => i.Uid).OrderBy(u => u), Enumerable.Range(0, stats.Count).Select(i => stats[i].Uid).OrderBy(u => u));
 			catalog.ShutdownCatalog();
 		}
 	}
