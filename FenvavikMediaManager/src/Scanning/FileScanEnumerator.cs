@@ -35,8 +35,9 @@ namespace Fenvavik.MediaManager.Scanning
 		public void Dispose()
 		{
 			// The results enumerator drops its items and calls End; later MoveNext or Current
-			// calls throw ObjectDisposedException.
+			// calls throw ObjectDisposedException. The scanner is no longer marked running.
 			_getResEnum.Dispose();
+			_args.Scanner.EndEnumerable();
 		}
 
 		#endregion

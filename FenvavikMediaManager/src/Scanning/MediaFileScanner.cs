@@ -128,7 +128,7 @@ namespace Fenvavik.MediaManager.Scanning
 		public FileScanEnumerable GetEnumerable(MediaCatalog catalog, ScanSettings settings, string sourcePath)
 		{
 			// An enumerable run is marked as running too, and RunScan never clears that flag here.
-			// How IsRunning gets cleared then depends on the enumerator.
+			// The enumerator clears it when it is disposed.
 			BatchData batchData = new BatchData(string.Empty, 0);
 			return GetEnumerable(catalog, settings, sourcePath, batchData);
 		}
@@ -164,6 +164,14 @@ namespace Fenvavik.MediaManager.Scanning
 		{
 			_isRunning = true;
 			_stopRequested = false;
+		}
+
+		/// <summary>
+		/// Ends an enumerable run, so a new scan can start.
+		/// </summary>
+		internal void EndEnumerable()
+		{
+			_isRunning = false;
 		}
 
 		private static void ValidateSettings(ScanSettings settings, string sourcePath)

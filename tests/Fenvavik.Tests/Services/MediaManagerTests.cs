@@ -111,5 +111,20 @@ namespace Fenvavik.Tests.Services
 			Assert.Equal(scanned.Select(i => i.Uid).OrderBy(u => u), Enumerable.Range(0, stats.Count).Select(i => stats[i].Uid).OrderBy(u => u));
 			catalog.ShutdownCatalog();
 		}
+
+		[Fact]
+		public void ScannerScansAgainAfterAnEnumeratedScan()
+		{
+			MediaCatalog catalog = server.Session.OpenCatalog(Path.Combine(server.Folder, "catAgain"));
+			string images = server.MakeImages("again", 2);
+			ScanSettings settings = new ScanSettings().MatchFiles.OfTypeImage().MatchFolders.All();
+			MediaFileScanner scanner = new MediaFileScanner();
+
+			scanner.GetEnumerable(catalog, settings, images).ToArray();
+			scanner.GetEnumerable(catalog, settings, images).ToArray();
+
+			Assert.False(scanner.IsRunning);
+			catalog.ShutdownCatalog();
+		}
 	}
 }
