@@ -417,8 +417,8 @@ namespace fenvavik.EmbeddedNavigator
             {
                 // When the size is not fixed, the browser fills the client area from its location,
                 // minus the right and bottom separations.
-                viewSize = new Size((this.view.ClientRectangle.Width - this.view.WebBrowser.Location.Y) - this.mAppearance.NavigatorRightSeparation,
-                                    (this.view.ClientRectangle.Height - this.view.WebBrowser.Location.X) - this.mAppearance.NavigatorBottomSeparation);
+                viewSize = new Size((this.view.ClientRectangle.Width - this.view.WebBrowser.Location.X) - this.mAppearance.NavigatorRightSeparation,
+                                    (this.view.ClientRectangle.Height - this.view.WebBrowser.Location.Y) - this.mAppearance.NavigatorBottomSeparation);
             }
             this.view.WebBrowser.Size = viewSize;
             #endregion//NavigatorSection

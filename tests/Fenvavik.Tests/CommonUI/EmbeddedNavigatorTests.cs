@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using fenvavik.EmbeddedNavigator;
@@ -42,6 +43,17 @@ namespace Fenvavik.Tests.CommonUI
 			Assert.Equal(new Uri(page).AbsoluteUri, loadedUrl);
 			Assert.Contains("Promoción de verano", loadedHtml);
 			Assert.False(error);
+		}
+
+		[Fact]
+		public void SizesTheBrowserFromItsOwnLocation()
+		{
+			EmbeddedNavigatorAppearanceNew appearance = (EmbeddedNavigatorAppearanceNew)UiTestHelper.LoadAppearance(@"Config/Promo/PromoConfig.xml", typeof(EmbeddedNavigatorAppearanceNew));
+			appearance.NavigatorLocation = new Point(20, 40);
+			EmbeddedNavigatorControlerNew navigator = new EmbeddedNavigatorControlerNew(UiTestHelper.DataFolder, null, appearance);
+			EmbeddedNavigatorUserControlNew view = (EmbeddedNavigatorUserControlNew)navigator.Control;
+
+			Assert.Equal(view.ClientRectangle.Height - 40 - appearance.NavigatorBottomSeparation, view.WebBrowser.Height);
 		}
 	}
 }
