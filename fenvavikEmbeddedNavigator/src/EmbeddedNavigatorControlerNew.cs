@@ -427,22 +427,22 @@ namespace fenvavik.EmbeddedNavigator
             this.view.pnlUserInfo.PathToImagesFolder = System.IO.Path.Combine(this.imagesBasePath,mAppearance.PanelInfoImages);
             #region Botones
             int x = 0;
-            if ((mAppearance.Button1Anchors & AnchorStyles.Bottom) == AnchorStyles.Bottom)
+            if ((mAppearance.Button1Anchors & AnchorStyles.Right) == AnchorStyles.Right)
             {
                 x = (this.view.ClientRectangle.Width - this.view.button1.Width) - this.mAppearance.Button1HorizontalSeparation;
             }
             else
             {
-                x = this.mAppearance.Button1VerticalSeparation;
+                x = this.mAppearance.Button1HorizontalSeparation;
             }
             int y = 0;
-            if ((mAppearance.Button1Anchors & AnchorStyles.Right) == AnchorStyles.Right)
+            if ((mAppearance.Button1Anchors & AnchorStyles.Bottom) == AnchorStyles.Bottom)
             {
                 y = (this.view.ClientRectangle.Height - this.view.button1.Height) - this.mAppearance.Button1VerticalSeparation;
             }
             else
             {
-                y = this.mAppearance.Button1HorizontalSeparation;
+                y = this.mAppearance.Button1VerticalSeparation;
             }
 
             this.view.button1.Visible = this.mAppearance.Button1Vivible;

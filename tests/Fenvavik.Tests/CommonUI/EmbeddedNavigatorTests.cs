@@ -55,5 +55,18 @@ namespace Fenvavik.Tests.CommonUI
 
 			Assert.Equal(view.ClientRectangle.Height - 40 - appearance.NavigatorBottomSeparation, view.WebBrowser.Height);
 		}
+
+		[Fact]
+		public void PlacesTheNextButtonByItsOwnAnchors()
+		{
+			EmbeddedNavigatorAppearanceNew appearance = (EmbeddedNavigatorAppearanceNew)UiTestHelper.LoadAppearance(@"Config/Promo/PromoConfig.xml", typeof(EmbeddedNavigatorAppearanceNew));
+			appearance.Button1Anchors = AnchorStyles.Right;
+			appearance.Button1HorizontalSeparation = 10;
+			appearance.Button1VerticalSeparation = 20;
+			EmbeddedNavigatorControlerNew navigator = new EmbeddedNavigatorControlerNew(UiTestHelper.DataFolder, null, appearance);
+			EmbeddedNavigatorUserControlNew view = (EmbeddedNavigatorUserControlNew)navigator.Control;
+
+			Assert.Equal(new Point(view.ClientRectangle.Width - view.button1.Width - 10, 20), view.button1.Location);
+		}
 	}
 }
