@@ -548,15 +548,16 @@ namespace fenvavik.EmbeddedNavigator
                     this.browserTimeOut = true;
 
                     // With stopIfTimeout false, the page keeps loading after the timeout, but its
-                    // DocumentComplete is ignored because browserTimeOut is now true.
+                    // DocumentComplete is ignored because browserTimeOut is now true. The stop and
+                    // the error event are posted to the view's UI thread, which owns the browser.
                     if (this.stopIfTimeout)
                     {
-                        this.view.WebBrowser.Stop();
+                        this.view.BeginInvoke(new MethodInvoker(this.view.WebBrowser.Stop));
                     }                    
 
                     if (this.documentPromoError != null)
                     {
-                        this.documentPromoError();
+                        this.view.BeginInvoke(this.documentPromoError);
                     }
                 }
             }

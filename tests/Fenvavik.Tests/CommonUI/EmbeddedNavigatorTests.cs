@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using fenvavik.EmbeddedNavigator;
 using Xunit;
@@ -67,6 +69,36 @@ namespace Fenvavik.Tests.CommonUI
 			EmbeddedNavigatorUserControlNew view = (EmbeddedNavigatorUserControlNew)navigator.Control;
 
 			Assert.Equal(new Point(view.ClientRectangle.Width - view.button1.Width - 10, 20), view.button1.Location);
+		}
+
+		[Fact]
+		public void ReportsAPageNotLoadedInTimeOnTheUiThread()
+		{
+			// A server that takes the connection and never answers.
+			TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+			server.Start();
+			EmbeddedNavigatorAppearanceNew appearance = (EmbeddedNavigatorAppearanceNew)UiTestHelper.LoadAppearance(@"Config/Promo/PromoConfig.xml", typeof(EmbeddedNavigatorAppearanceNew));
+			EmbeddedNavigatorControlerNew navigator = new EmbeddedNavigatorControlerNew(UiTestHelper.DataFolder, null, appearance, 300);
+			bool? onUiThread = null;
+			navigator.documentPromoError += delegate { onUiThread = !navigator.Control.InvokeRequired; };
+			using (Form form = new Form())
+			{
+				form.Controls.Add(navigator.Control);
+				form.Show();
+				navigator.Url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/promo.html";
+				Assert.True(navigator.Load());
+				DateTime until = DateTime.Now.AddSeconds(10);
+				while (onUiThread == null && DateTime.Now < until)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(20);
+				}
+				navigator.Hide();
+			}
+			server.Stop();
+
+			Assert.True(navigator.BrowserTimeOut);
+			Assert.Equal(true, onUiThread);
 		}
 	}
 }
