@@ -125,7 +125,7 @@ namespace fenvavik.Kiosk
 
         private bool connectionOK = true;
 
-        private KioskDownloadCatalogLocalization locale;
+        private KioskDownloadCatalogLocalization locale = new KioskDownloadCatalogLocalization();
         private DownloadCatalogKioskAppearance appearance;
         private string imagesBasePath;
         private bool showLog = false;
@@ -167,8 +167,8 @@ namespace fenvavik.Kiosk
                                         DownloadCatalogKioskAppearance appearance, 
                                         string imagesBasePath):this()
         {
-            // Only this constructor sets the manager, locale, appearance and image path. Load and
-            // the worker use all of them.
+            // Only this constructor sets the manager, appearance and image path, and puts the given
+            // locale in place of the default texts. Load and the worker use all of them.
             this.kioskManager = kioskDownloadManager;
 
             this.locale = locale;
