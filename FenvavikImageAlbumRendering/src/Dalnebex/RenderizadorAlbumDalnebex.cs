@@ -404,6 +404,10 @@ namespace Fenvavik.ImageAlbum.Rendering.Dalnebex
 
 			paramTrabajo.Composicion.ContarHojasUtilizadas( out minSheets, out maxSheets, out pageCount );
 
+			ProductoDalnebex productoDalnebex;
+			if ( catalogoProductosDalnebex.ObtenerProducto( minSheets, tamSheet, out productoDalnebex ) )
+				return productoDalnebex;
+
 			Traza.RegistrarErrorF( AmbitoTraza.RenderizadorAlbum
 													, "Cannot find a compatible Dalnebex Photo Book product as follows:");
 
@@ -413,7 +417,7 @@ namespace Fenvavik.ImageAlbum.Rendering.Dalnebex
 
 			Producto producto = paramTrabajo.Producto;
 			SizeF tamCower = paramTrabajo.TamañoTapaMm;
-			ProductoDalnebex productoDalnebex = new ProductoDalnebex( producto.CodigoProducto
+			productoDalnebex = new ProductoDalnebex( producto.CodigoProducto
 															, producto.Descripcion
 															, producto.CodigoProducto
 															, maxSheets
