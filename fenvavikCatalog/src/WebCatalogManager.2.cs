@@ -416,9 +416,9 @@ namespace fenvavik.Catalog
 
         /// <summary>
         /// Sets the cancel flag so the download's catch skips its own cleanup and end event. It
-        /// waits at most 500 ms for the thread, then closes the dealer FTP connection to break a
-        /// blocking transfer. It deletes the partial file and reports the end without error. Any
-        /// exception, including a never-started thread, is swallowed.
+        /// waits at most 500 ms for the thread, then closes the dealer and manufacturer FTP
+        /// connections to break a blocking transfer. It deletes the partial file and reports the
+        /// end without error. Any exception, including a never-started thread, is swallowed.
         /// </summary>
         public void CancelProgress()
         {
@@ -427,6 +427,7 @@ namespace fenvavik.Catalog
                 this.bCancelDownload = true;
                 this.thDownloadTemplate.Join(500);
                 this.ftpDealer.close();
+                this.ftpManufacturer.close();
 
                 try
                 {

@@ -544,7 +544,7 @@ namespace fenvavik.Catalog
         }
 
         //Intentos fallidos al descargar la plantilla (puede no existir)
-        private void DownloadTemplateFromFTP()
+        private void DownloadTemplateFromFTP(FTP.FTPFactory ftp)
         {
             string pLocalFile = sDataFolder + "catalogo" + strPathToDownload;
 
@@ -554,13 +554,13 @@ namespace fenvavik.Catalog
                 this.bCancelDownload=false;
                 this.iDownloadProgress = 0;
 
-                ftpDealer.login();
+                ftp.login();
 
-                ftpDealer.setSocketTimeOut(5000);
+                ftp.setSocketTimeOut(5000);
 
                 //Obtiene el tamaño del fichero a descargar
-                this.iDownloadFileSize = ftpDealer.getFileSize(strPathToDownload);
-                ftpDealer.download(strPathToDownload, pLocalFile);
+                this.iDownloadFileSize = ftp.getFileSize(strPathToDownload);
+                ftp.download(strPathToDownload, pLocalFile);
 
                 //Evento de descarga finalizada
                 if (downloadTemplateEndHandler != null) downloadTemplateEndHandler.Invoke(false,oProduct);
@@ -586,7 +586,7 @@ namespace fenvavik.Catalog
             }
             finally
             {
-                ftpDealer.close();
+                ftp.close();
             }
         }
 
@@ -1795,18 +1795,15 @@ namespace fenvavik.Catalog
                     catch { }
 
                     //Descarga el fichero o comienza la descarga del mismo
+                    FTP.FTPFactory ftp = manufacturerproduct ? ftpManufacturer : ftpDealer;
                     if (cfg.DownloadTemplates)
                     {
-                        if (!manufacturerproduct)
-                            DownloadTemplateFromFTP();
+                        DownloadTemplateFromFTP(ftp);
                     }
                     else
                     {
-                        if (!manufacturerproduct)
-                        {
-                            thDownloadTemplate = new Thread(new ThreadStart(DownloadTemplateFromFTP));
-                            thDownloadTemplate.Start();
-                        }
+                        thDownloadTemplate = new Thread(delegate() { DownloadTemplateFromFTP(ftp); });
+                        thDownloadTemplate.Start();
                     }
                     return true;
                 }
@@ -1832,6 +1829,7 @@ namespace fenvavik.Catalog
                 bCancelDownload = true;
                 thDownloadTemplate.Join(500);
                 this.ftpDealer.close();
+                this.ftpManufacturer.close();
 
 
                 try

@@ -90,5 +90,25 @@ namespace Fenvavik.Tests.Catalog
 				Assert.DoesNotContain(true, ends);
 			Assert.NotEmpty(ends);
 		}
+
+		// A manufacturer's album: its template comes from the FTP the web service names for that product (one
+		// that cannot be reached here), not from the dealer's, and the end of the download is reported.
+		[Fact]
+		public void ManufacturerTemplateIsFetchedFromTheManufacturerFtp()
+		{
+			servers.FtpFile("Albums/A20x20.tpl", new byte[1000]);
+			AccessDatabase bd = TestDatabase.Create();
+			Album album = new Album { IDProducto = 201, CodigoProducto = "A20x20", TemplateDownload = true };
+			new AlbumControl(bd).insertAccessManufacturerProduct(ref album, 7, true);
+			string data = CatalogServers.NewDataFolder();
+			Directory.CreateDirectory(Path.Combine(data, "catalogo", "Albums"));
+			WebCatalogManager catalog = new WebCatalogManager(servers.Config(), bd, servers.Url, servers.Url, 1, true, data + "/");
+			bool? error = null;
+			catalog.OnDownloadTemplateEnd += delegate (bool failed, Product product) { error = failed; };
+
+			Assert.True(catalog.DownloadTemplate(album));
+			Assert.True(error);
+			Assert.False(File.Exists(Path.Combine(data, "catalogo", "Albums", "A20x20.tpl")));
+		}
 	}
 }
