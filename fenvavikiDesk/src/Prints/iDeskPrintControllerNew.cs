@@ -3777,8 +3777,7 @@ namespace fenvavik.iDesk
 
         /// <summary>
         /// Returns true with rasterimage left null when there are no edit commands, so the caller
-        /// loads the original. A command failure also returns true with a null image, which the
-        /// caller then reports as a failure.
+        /// loads the original. A command failure returns false with the message set.
         /// </summary>
         private bool RenderPrintComands(PrintElementCtrl element, ref string message, ref IRasterImage rasterimage)
         {
@@ -3814,7 +3813,7 @@ namespace fenvavik.iDesk
                     if (resultbitmap != null)
                         resultbitmap.Dispose();
                 }
-
+                return false;
             }
             return true;
         }

@@ -154,6 +154,26 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void APrintWhoseEditsFailIsNotConfirmedWithTheUneditedPhoto()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				int confirmed = 0;
+				screen.Control.ButtonRight1 += delegate { confirmed++; };
+				screen.AnswerModals(DialogResult.OK);
+				screen.AddPhotos(screen.Photo("a.jpg", 1800, 1200));
+				// a crop marked outside the picture: the edit cannot be made
+				screen.Elements[0].EditCommands = new System.Collections.ArrayList { new fenvavik.utils.Image.ImageEdit.Crop(new System.Drawing.Rectangle(30, 30, 5, 5), 20, 10) };
+
+				((Button)screen.Control.Control.Controls.Find("btnRight1", true)[0]).PerformClick();
+
+				Assert.Equal(0, confirmed);
+				Assert.True(screen.Elements[0].RenderError);
+				Assert.False(System.IO.File.Exists(System.IO.Path.ChangeExtension(screen.Elements[0].idi.FilePath, ".jpg")));
+			}
+		}
+
+		[Fact]
 		public void APortraitPhotoIsWrittenFittingThePrintsLongSide()
 		{
 			using (PrintsScreen screen = new PrintsScreen())
