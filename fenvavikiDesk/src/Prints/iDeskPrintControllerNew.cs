@@ -2540,7 +2540,7 @@ namespace fenvavik.iDesk
                             {
                                 if (fr.ImageID == element.idi.Name)
                                 {
-                                    indexframe = fr.FrameNumber;
+                                    indexframe = fr.FrameNumber - 1;
                                     break;
                                 }
                             }

@@ -174,6 +174,23 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void APhotoAlreadyInTheOrderIsPrintedFromItsOwnFrame()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				screen.AnswerModals(DialogResult.OK);
+				screen.AddPhotos(screen.Photo("a.jpg", 1800, 1200));
+				screen.Control.Order.FrameList = new[] { new fenvavik.OrderModel.Frame { FrameID = 1, FrameNumber = 1, ImageID = screen.Elements[0].idi.Name, ImageName = "a.jpg" } };
+				screen.Control.Order.NumberOfFrames = 1;
+
+				((Button)screen.Control.Control.Controls.Find("btnRight1", true)[0]).PerformClick();
+
+				Assert.Equal(1, screen.Control.Order.FrameList.Length);
+				Assert.Equal(1UL, screen.Control.Order.JobList.Single().FramesJobList.Single().FrameInternalID);
+			}
+		}
+
+		[Fact]
 		public void APortraitPhotoIsWrittenFittingThePrintsLongSide()
 		{
 			using (PrintsScreen screen = new PrintsScreen())
