@@ -155,7 +155,8 @@ namespace fenvavik.iDesk
 
 			if (this.element.EditCommands != null)
 			{
-				this.initialEditCommands.AddRange(this.element.EditCommands);
+				foreach (EditCommand ec in this.element.EditCommands)
+					this.initialEditCommands.Add(ec is ManualAdjust ? new ManualAdjust(((ManualAdjust)ec).Value, ((ManualAdjust)ec).Comando) : ec);
 
 				this.imageEditor.AddCommands(this.element.EditCommands);
 			}
@@ -448,8 +449,9 @@ namespace fenvavik.iDesk
 		}
 
 		/// <summary>
-		/// The element takes the editor's own command list. The baseline is refreshed so that
-		/// HasChanges is false right after saving.
+		/// The element takes the editor's own command list. The baseline is refreshed, with copies
+		/// of the adjusts that the sliders change in place, so that HasChanges is false right after
+		/// saving.
 		/// </summary>
 		private void SaveImage()
 		{
@@ -459,7 +461,8 @@ namespace fenvavik.iDesk
 			if (this.element.EditCommands != null)
 			{
 				this.initialEditCommands.Clear();
-				this.initialEditCommands.AddRange(this.element.EditCommands);
+				foreach (EditCommand ec in this.element.EditCommands)
+					this.initialEditCommands.Add(ec is ManualAdjust ? new ManualAdjust(((ManualAdjust)ec).Value, ((ManualAdjust)ec).Comando) : ec);
 			}
 
 			if (ctrlImageView.Image != null)

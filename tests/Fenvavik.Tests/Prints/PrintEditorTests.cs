@@ -146,6 +146,26 @@ namespace Fenvavik.Tests.Prints
 			}
 		}
 
+		[Fact]
+		public void IntensityChangedAfterASaveReachesThePrint()
+		{
+			PrintElementCtrl print = Open(1800, 1200);
+			Press("cmdAjusteManual");
+			editor.view.cmdIntensidad.Value = 100;
+			Press("cmdGuardar");
+
+			// the saved adjust is changed in place, then the editor is closed
+			editor.view.cmdIntensidad.Value = -100;
+			Press("cmdCerrar");
+
+			using (Bitmap shown = Shown(print))
+			{
+				// the red half, a tenth closer to its grey
+				Color red = shown.GetPixel(shown.Width / 4, shown.Height / 2);
+				Assert.True(red.R < 245 && red.G > 3, red.ToString());
+			}
+		}
+
 		public void Dispose()
 		{
 			form.Dispose();
