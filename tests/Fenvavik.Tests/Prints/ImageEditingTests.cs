@@ -63,6 +63,23 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void IntensityCommandSpreadsTheTonesLikeContrast()
+		{
+			using (Bitmap grey = new Bitmap(10, 10))
+			{
+				using (Graphics g = Graphics.FromImage(grey))
+					g.Clear(Color.FromArgb(100, 100, 100));
+				using (RasterImage image = new RasterImage(grey))
+				{
+					new fenvavik.utils.Image.Editing.ChangeIntensityCommand(200).Process(image);
+
+					using (Bitmap b = (Bitmap)image.ConvertToGdiPlusImage())
+						Assert.Equal(Color.FromArgb(94, 94, 94).ToArgb(), b.GetPixel(5, 5).ToArgb());
+				}
+			}
+		}
+
+		[Fact]
 		public void WatermarkCoversThePictureInsideItsMargin()
 		{
 			string photo = Path.Combine(dir, "black.png"), marked = Path.Combine(dir, "marked.png");

@@ -33,7 +33,7 @@ namespace fenvavik.utils.Image.Editing
 
 		public override void Process(IRasterImage im)
 		{
-			ImProc.SaturateImage(val, im);
+			ImProc.ChangeContrast(val, im);
 		}
 
 		public override string ToString()
