@@ -50,8 +50,7 @@ namespace fenvavik.Windows.Forms.VisualObjects
 		{ 
 			set 
 			{
-				// The value passed in is not used; the font size is set to 12.
-				fontsize = 12;
+				fontsize = value;
 				// Repainting rebuilds the font from fontsize at the next paint, which makes the
 				// change visible.
 				if (this.Parent != null) this.Parent.Invalidate();

@@ -1,0 +1,40 @@
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Reflection;
+using System.Windows.Forms;
+using fenvavik.CommonControls;
+using fenvavik.Windows.Forms.VisualObjects;
+using Xunit;
+
+namespace Fenvavik.Tests.Framework
+{
+	public class VisualObjectsTests
+	{
+		static Bitmap Paint(VOBase vo, Control parent)
+		{
+			Bitmap shot = new Bitmap(parent.Width, parent.Height);
+			using (Graphics g = Graphics.FromImage(shot))
+			{
+				g.Clear(Color.White);
+				vo.Paint(new PaintEventArgs(g, new Rectangle(Point.Empty, shot.Size)));
+			}
+			return shot;
+		}
+
+		[Fact]
+		public void TextIsDrawnAtTheFontSizeSet()
+		{
+			using (Panel parent = new Panel { Size = new Size(400, 200) })
+			{
+				VOString text = new VOString { Parent = parent };
+				text.UserText = "Hg";
+				text.FontSize = 12;
+				Paint(text, parent).Dispose();
+				float small = text.UserRect.Height;
+				text.FontSize = 36;
+				Paint(text, parent).Dispose();
+				Assert.True(text.UserRect.Height > small * 2, small + " -> " + text.UserRect.Height);
+			}
+		}
+	}
+}
