@@ -40,7 +40,7 @@ namespace fenvavik.Windows.Forms.VisualObjects
 
 		// font
 		private Font fontTextNormal;
-		private int fontsize;
+		private int fontsize = 12;
 		#endregion
 		
 		#region Properties

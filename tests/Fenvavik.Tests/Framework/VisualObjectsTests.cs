@@ -36,5 +36,17 @@ namespace Fenvavik.Tests.Framework
 				Assert.True(text.UserRect.Height > small * 2, small + " -> " + text.UserRect.Height);
 			}
 		}
+
+		[Fact]
+		public void TextIsDrawnWithoutAFontSizeSet()
+		{
+			using (Panel parent = new Panel { Size = new Size(400, 200) })
+			{
+				VOString text = new VOString { Parent = parent };
+				text.UserText = "Hg";
+				Paint(text, parent).Dispose();
+				Assert.True(text.UserRect.Height > 0);
+			}
+		}
 	}
 }
