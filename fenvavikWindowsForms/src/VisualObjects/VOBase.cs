@@ -273,7 +273,7 @@ namespace fenvavik.Windows.Forms.VisualObjects {
 		}
 		public virtual byte ColorIndex {
 			set {
-				colorNormal		 = System.Drawing.Color.Red;
+				colorNormal		 = System.Drawing.Color.FromKnownColor((System.Drawing.KnownColor)value);
 				brushNormal		 = new SolidBrush(colorNormal);
 				penNormal = new Pen(brushNormal, penWidthNormal);
 				if (this.Parent!=null)

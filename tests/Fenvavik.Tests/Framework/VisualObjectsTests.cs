@@ -48,5 +48,18 @@ namespace Fenvavik.Tests.Framework
 				Assert.True(text.UserRect.Height > 0);
 			}
 		}
+
+		[Fact]
+		public void ColorIndexSetsTheOutlineColour()
+		{
+			using (Panel parent = new Panel { Size = new Size(100, 100) })
+			{
+				VORectangle rect = new VORectangle(10, 10, 50, 50, 1f, 0f, 0f) { Parent = parent };
+				rect.ColorIndex = (byte)KnownColor.Blue;
+				rect.Activate();
+				using (Bitmap shot = Paint(rect, parent))
+					Assert.Equal(Color.Blue.ToArgb(), shot.GetPixel(10, 30).ToArgb());
+			}
+		}
 	}
 }
