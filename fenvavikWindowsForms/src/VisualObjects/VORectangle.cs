@@ -107,19 +107,18 @@ namespace fenvavik.Windows.Forms.VisualObjects
 			{
 				float ratio = (left - right != 0) ? (Math.Abs(top - bottom) / Math.Abs(left - right)) : 0;
 				dy = dx * ratio;
-
-				if (bottom + dy - top < MinEditSize.Height)
-				{
-					return;
-				}
-				if (bottom + dy < 0)
-				{
-					return;
-				}
-				if (bottom + dy > rcBounds.Height)
-				{
-					return;
-				}
+			}
+			if (bottom + dy - top < MinEditSize.Height)
+			{
+				return;
+			}
+			if (bottom + dy < 0)
+			{
+				return;
+			}
+			if (bottom + dy > rcBounds.Height)
+			{
+				return;
 			}
 			// The width checks run after the height checks and before any edge is written, so a
 			// step that breaks either axis changes neither.

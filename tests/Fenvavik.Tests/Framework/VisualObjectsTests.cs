@@ -61,5 +61,18 @@ namespace Fenvavik.Tests.Framework
 					Assert.Equal(Color.Blue.ToArgb(), shot.GetPixel(10, 30).ToArgb());
 			}
 		}
+
+		[Fact]
+		public void ResizeKeepsTheHeightAtLeastTheMinimum()
+		{
+			using (Panel parent = new Panel { Size = new Size(400, 300) })
+			{
+				// 200 x 20 with the default 16 x 16 minimum: a step of -10 would leave it 10 high
+				VORectangle rect = new VORectangle(10, 10, 200, 20, 1f, 0f, 0f) { Parent = parent };
+				rect.Activate();
+				rect.Resize(-10);
+				Assert.Equal(new RectangleF(10, 10, 200, 20), rect.UserRect);
+			}
+		}
 	}
 }
