@@ -553,11 +553,11 @@ namespace fenvavik.CommonControls
                 // Unlike the vertical mode, the fractional part of the step is discarded here.
                 // Percent only accumulates across calls while inc stays 0.
                 incpercent = 0;
-                padsrc = inc * pixel1;
+                padsrc = inc;
             }
             else //usando StepMode en IncPixels directamente
             {
-                padsrc = incpixel * pixel1;
+                padsrc = incpixel;
             }
 
             //Siguiente linea a animar

@@ -74,5 +74,35 @@ namespace Fenvavik.Tests.Framework
 				Assert.Equal(new RectangleF(10, 10, 200, 20), rect.UserRect);
 			}
 		}
+
+		static Bitmap Animate(AnimateType type, int width, int height, int steps)
+		{
+			using (AnimatedPictureBox box = new AnimatedPictureBox())
+			{
+				box.AnimateType = type;
+				box.StepMode = AnimateStepMode.Pixel;
+				box.IncrementPixel = 1;
+				box.BackgroundType = AnimateBkType.FillWithColor;
+				Bitmap photo = new Bitmap(width, height, PixelFormat.Format24bppRgb);
+				using (Graphics g = Graphics.FromImage(photo))
+					g.Clear(Color.Blue);
+				box.Image = photo;
+				BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+				typeof(AnimatedPictureBox).GetMethod("InitializeAnimation", flags).Invoke(box, null);
+				MethodInfo step = typeof(AnimatedPictureBox).GetMethod("AnimateImage", flags);
+				for (int i = 0; i < steps && !(bool)step.Invoke(box, null); i++) { }
+				return new Bitmap((Bitmap)typeof(AnimatedPictureBox).GetField("bitmap", flags).GetValue(box));
+			}
+		}
+
+		[Fact]
+		public void HorizontalStepRevealsTheRowsAsked()
+		{
+			using (Bitmap shown = Animate(AnimateType.Horizontal, 4, 40, 1))
+			{
+				Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(0, 0).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), shown.GetPixel(0, 1).ToArgb());
+			}
+		}
 	}
 }
