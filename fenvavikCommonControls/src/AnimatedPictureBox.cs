@@ -747,9 +747,11 @@ namespace fenvavik.CommonControls
                             *(target + (z + 3)) = byte.MaxValue;
                         }
 
-                        end = x + pixel1 >= (bSrc.Width * pixel1) || cancelanimation == true;
-                        if (end)
+                        // The last column of a row ends the animation only on the last row, so
+                        // a tall image goes on until its lower rows are drawn too.
+                        if (x + pixel1 >= (bSrc.Width * pixel1) || cancelanimation == true)
                         {
+                            end = y + 1 >= bSrc.Height || cancelanimation == true;
                             break;
                         }
                     }

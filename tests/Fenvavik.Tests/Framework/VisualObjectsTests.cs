@@ -96,6 +96,13 @@ namespace Fenvavik.Tests.Framework
 		}
 
 		[Fact]
+		public void LeftTopAnimationOfATallImageDrawsItsLowerRows()
+		{
+			using (Bitmap shown = Animate(AnimateType.LeftTop, 4, 40, 100))
+				Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(0, 39).ToArgb());
+		}
+
+		[Fact]
 		public void HorizontalStepRevealsTheRowsAsked()
 		{
 			using (Bitmap shown = Animate(AnimateType.Horizontal, 4, 40, 1))
