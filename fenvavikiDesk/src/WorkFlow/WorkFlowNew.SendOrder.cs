@@ -71,12 +71,22 @@ namespace fenvavik.iDesk
 
                             string strCDFolderOrderToCopy = Path.Combine(iDeskConstants.GetSendCDFolderPath(), myOrder.DealerOrderNumber);
 
-                            CopyOrderToOutput(myOrder, DestinationPath, strCDFolderOrderToCopy);
+                            bool copied = CopyOrderToOutput(myOrder, DestinationPath, strCDFolderOrderToCopy);
                             // Cerramos ventana de progreso
                             oMessageBoxProgressBar.Progress = 100;
                             oMessageBoxProgressBar.CloseProgress();
                             oMessageBoxProgressBar.CloseProgress2();
 
+                            // An order not copied whole is not burnt: the order stays loaded, as
+                            // when the burn fails.
+                            if (!copied)
+                            {
+                                oMessageBoxControl.ShowMessage(myForm,
+                                    this.translator.Literal("MSGNoBurnOrder"),
+                                    MessageType.OkDefault,
+                                    this.translator.Literal("accept"));
+                                return;
+                            }
 
                             // Solo si se copia correctamente las imáges a la carpeta de trabajo del iDesk (iDeskConstants.GetSendCDFolderPath())
                             // y se continua con el proceso de quemado del CD, es cuando se informa de los cambios que se realizan sobre el pedido
@@ -300,7 +310,20 @@ namespace fenvavik.iDesk
 
                     Application.DoEvents();
 
-                    CopyOrderToOutput(myOrder, DestinationPath, Path.Combine(iDeskConstants.GetSendFolderFolderPath(), myOrder.DealerOrderNumber));
+                    // En caso de error
+                    if (!CopyOrderToOutput(myOrder, DestinationPath, Path.Combine(iDeskConstants.GetSendFolderFolderPath(), myOrder.DealerOrderNumber)))
+                    {
+                        oMessageBoxProgressBar.Progress = 100;
+                        oMessageBoxProgressBar.CloseProgress();
+                        oMessageBoxProgressBar.CloseProgress2();
+
+                        oMessageBoxControl.ShowMessage(myForm,
+                            this.translator.Literal("SendToFolder_Error"),
+                            MessageType.OkDefault,
+                            translator.Literal("accept"));
+
+                        return;
+                    }
 
                     // Guardamos en IOFPath la carpeta de trabajo del iDeskConstants.GetSendFolderFolderPath() para que cuando cargues el pedido
                     // en Cart sea igual que cargar otro online.

@@ -237,6 +237,45 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 	
+		// SendOrder (BurnCD to a CD, or SendToFolder) of an order whose folder lacks one of its pictures: the copy
+		// fails, so nothing is burnt and the order is not ended; the user is told, as when the burn fails.
+		[Theory]
+		[InlineData(enumSendMethods.BurnCD, "MSGNoBurnOrder")]
+		[InlineData(enumSendMethods.SendToFolder, "SendToFolder_Error")]
+		public void AnOrderThatCannotBeCopiedWholeIsNeitherBurntNorEnded(enumSendMethods method, string message)
+		{
+			using (WorkFlowHarness h = new WorkFlowHarness())
+			{
+				bool burnShown = false;
+				h.AnswerAlso = form =>
+				{
+					BurnOptionsNew options = form as BurnOptionsNew;
+					if (options != null && !burnShown)
+					{
+						burnShown = true;
+						options.btnBurn.PerformClick();
+					}
+					return options == null && form != h.Get<Form>("myForm");
+				};
+				h.Get<Config>("oConfig").SendMethod = method;
+				Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+				File.Delete(Path.Combine(order.IOFPath, "photo1.jpg"));
+				iDeskOrderOutputNew screen = OutputScreen(h, order);
+
+				// Save to CD; or the output screen's SaveFolderClick, once its folder dialog has a folder
+				if (method == enumSendMethods.BurnCD)
+					screen.btnSaveToCD.PerformClick();
+				else
+					h.Call("OnViewOrderOutput_ButtonSaveFolderClick", screen, EventArgs.Empty);
+				h.Leftovers.Add(Path.Combine(iDeskConstants.GetSendCDFolderPath(), order.DealerOrderNumber));
+				h.Leftovers.Add(Path.Combine(iDeskConstants.GetSendFolderFolderPath(), order.DealerOrderNumber));
+
+				Assert.False(burnShown);
+				Assert.Same(order, h.Get<Order>("myOrder"));
+				Assert.Contains("MessageBoxViewNew: " + h.Literal(message), h.Dialogs);
+			}
+		}
+
 		// SendFTPClick: the order is marked paid and waiting, the send manager (started as StartIDesk starts
 		// it) uploads it to the lab's FTP server, file by file or packed, and marks it sent.
 		[Theory]
