@@ -29,11 +29,9 @@ namespace fenvavik.OrderLabManager
 					p.StartInfo.RedirectStandardOutput = true;
 					//start the process
 					p.Start();
-					// Output is read only after exit, so a large listing can fill the pipe and
-					// stall.
-					p.WaitForExit();
 					//read the console output of the proccess					
 					string output = p.StandardOutput.ReadToEnd();
+					p.WaitForExit();
 
 					// Captures the digits following "pid:".
 					string pat = @"(?<=\s+pid:\s+)\b(\d+)\b(?=\s+)";

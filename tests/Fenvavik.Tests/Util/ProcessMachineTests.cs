@@ -1,5 +1,9 @@
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
 using System.Threading;
 using fenvavik;
+using fenvavik.OrderLabManager;
 using Xunit;
 
 namespace Fenvavik.Tests.Util
@@ -32,6 +36,30 @@ namespace Fenvavik.Tests.Util
 			Assert.Equal(passes, process.Passes);
 			Assert.Equal(passes, process.PassesAtFinalize);
 			Assert.Equal(1, process.Finalized);
+		}
+
+		// handle.exe (beside the program) lists more processes than a pipe holds: every pid is read and the call returns
+		[Fact]
+		public void FileCheckReadsAListingLargerThanThePipe()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "handle-" + System.Guid.NewGuid().ToString("N")), current = System.Environment.CurrentDirectory;
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "handle.exe"), "#!/bin/sh\nfor i in $(seq 1 3000); do echo \"iDesk.exe pid: $i type: File photo.jpg\"; done\n");
+			Process.Start("chmod", "+x " + Path.Combine(folder, "handle.exe")).WaitForExit();
+			System.Environment.CurrentDirectory = folder;
+			try
+			{
+				ArrayList pids = null;
+				Thread call = new Thread(() => pids = FileCheck.WhoHasThisFileOpen("photo.jpg")) { IsBackground = true };
+				call.Start();
+				Assert.True(call.Join(30000));
+				Assert.Equal(3000, pids.Count);
+			}
+			finally
+			{
+				System.Environment.CurrentDirectory = current;
+				Directory.Delete(folder, true);
+			}
 		}
 	}
 }
