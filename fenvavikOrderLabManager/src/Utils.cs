@@ -25,8 +25,8 @@ namespace fenvavik.OrderLabManager
         #region HardwareStatus
 
         /// <summary>
-        /// Maps a remote job-manager status code to an OlmStatus value returned as int; codes
-        /// outside 0-4 give -1, so callers must treat -1 as "no mapping".
+        /// Maps a remote job-manager status code to an OlmStatus value returned as int; the
+        /// unknown code 4 and codes outside 0-4 give -1, so callers must treat -1 as "no mapping".
         /// </summary>
         public static int GetRMStatus(int status)
         {
@@ -41,10 +41,10 @@ namespace fenvavik.OrderLabManager
                     return (int)OlmStatus.OLMSTATUS_STOPPED; //Stopped
                 case 3: //RestJobManagerStatus.REMJOBMANAGERSTATUS_OPERATIONAL_UNSYNCHRONIZED
                     return (int)OlmStatus.OLMSTATUS_UNSYNCHRONIZED; //Unsynchronized
-                // An unknown remote status is reported as synchronized, same as operational, so
-                // the two cannot be told apart after mapping.
+                // An unknown remote status has no OlmStatus of its own: it maps to -1, never to
+                // synchronized.
                 case 4: //RestJobManagerStatus.REMJOBMANAGERSTATUS_UNKNOWN
-                    return (int)OlmStatus.OLMSTATUS_SYNCHRONIZED;
+                    return -1;
                 default:
                     return -1;
             }       

@@ -4,6 +4,7 @@ using System.IO;
 using System.Threading;
 using fenvavik;
 using fenvavik.OrderLabManager;
+using fenvavik.OrderLabManager.Common;
 using Xunit;
 
 namespace Fenvavik.Tests.Util
@@ -60,6 +61,12 @@ namespace Fenvavik.Tests.Util
 				System.Environment.CurrentDirectory = current;
 				Directory.Delete(folder, true);
 			}
+		}
+
+		[Fact]
+		public void AnUnknownRemoteJobManagerStateIsNotSynchronized()
+		{
+			Assert.NotEqual((int)OlmStatus.OLMSTATUS_SYNCHRONIZED, Utils.GetRMStatus(4));
 		}
 	}
 }
