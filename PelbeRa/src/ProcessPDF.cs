@@ -740,7 +740,8 @@ namespace PelbeRa
 					
 					for(int i=0; i< arrDataRow.Length; i++)
 					{
-						dr				= this.m_dFrame.Rows[i];
+						// The picture is the one this job's own frame row names.
+						dr				= arrDataRow[i];
 						aReturn			= new string[4];
 						iCopias			= int.Parse(arrDataRow[i]["PrintsRequested"].ToString());
 						strAjuste		= (String)arrDataRow[i]["ProductAdjust"];

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -215,6 +216,39 @@ namespace Fenvavik.Tests.Plugin
 			Assert.Equal("PDF 9x13", print);
 			Assert.True(read.ObtenerRelacion(Product, ref design, ref print));
 			Assert.Equal("PDF", print);
+		}
+
+		// An order handed over as a DataSet, its two jobs' frames in one Frame_Job (and Frames the same rows): the
+		// second job's sheet shows its own photo (the fifth), not the order's first
+		[Fact]
+		public void TheSecondJobOfAnOrderIsMadeOfItsOwnPhoto()
+		{
+			Configure();
+			DataSet order = new DataSet();
+			order.Tables.Add("OrderData").Columns.AddRange(new[] { new DataColumn("DealerOrderNumber"), new DataColumn("IOFPath") });
+			order.Tables["OrderData"].Rows.Add("12-000001", Path.Combine(dir, "order"));
+			DataTable jobs = order.Tables.Add("Jobs");
+			jobs.Columns.Add("JobID", typeof(int));
+			foreach (string column in new[] { "JobNumber", "LocalProductCode", "JobQuantity", "BorderColor", "BorderWidth", "PrintWidth", "PrintHeight" })
+				jobs.Columns.Add(column);
+			for (int j = 1; j <= 2; j++)
+				jobs.Rows.Add(j, j, Product, 1, Color.White.ToArgb(), 0, 100, 150);
+			DataTable frames = order.Tables.Add("Frame_Job");
+			frames.Columns.Add("JobInternalID", typeof(int));
+			foreach (string column in new[] { "PrintsRequested", "ProductAdjust", "ImageID", "ImageName" })
+				frames.Columns.Add(column);
+			for (int i = 1; i <= 5; i++)
+				frames.Rows.Add(i < 5 ? 1 : 2, 1, "BESTFIT", "photo" + i + ".jpg", "photo" + i + ".jpg");
+			DataTable sameRows = frames.Copy();
+			sameRows.TableName = "Frames";
+			order.Tables.Add(sameRows);
+			string message = "";
+
+			Assert.True(new ModelPDF().ProcessOrder(2, ref message, order) == 0, message);
+
+			using (PdfDocument doc = PdfReader.Open(Path.Combine(dir, "out", "12-000001_2", "12-000001_2Copia Final.pdf"), PdfDocumentOpenMode.Import))
+			using (Bitmap image = new Bitmap(new MemoryStream(Images(doc.Pages[0]).Single().Stream.Value)))
+				Assert.InRange(image.GetPixel(image.Width / 2, image.Height / 2).R, 180, 220);
 		}
 
 		[Theory]
