@@ -347,11 +347,6 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 if (!(System.IO.Directory.GetFiles(strDir, "*.xml").Length == 1))
                     return;
 
-                // The status is set to 11, the same value the loop searches for. An order whose
-                // folder holds exactly one XML file keeps matching on every pass, about every ten
-                // seconds.
-                SetOrderStatus(ref myOrderToSend, 11);
-
                 ftp.setRemotePath(".");
                 ftp.login();
                 ftp.chdir(".");
@@ -364,6 +359,10 @@ namespace fenvavik.iDesk.iDeskSendOrderManager
                 ftp.chdir("./" + myDirInfo.Name);
                 System.Diagnostics.Trace.WriteLine("Directorio FTP creado: " + myDirInfo.Name);
                 ftp.close();
+
+                // Once sent, the order leaves status 11, which the loop searches for; a failed
+                // send keeps it there and is tried again on the next pass.
+                SetOrderStatus(ref myOrderToSend, (int)fenvavik.ODBDManager.Status.enumStatus.SENDED);
             }
             catch (Exception ex)
             {
