@@ -566,6 +566,7 @@ namespace fenvavik.Catalog
 					}
 					catch (Exception Ex)
 					{
+						bd.RollbackTransaction();
 						throw Ex;
 					}
 				}
@@ -791,6 +792,7 @@ namespace fenvavik.Catalog
 					}
 					catch (Exception Ex)
 					{
+						bd.RollbackTransaction();
 						throw (Ex);
 					}
 				}
@@ -1006,6 +1008,7 @@ namespace fenvavik.Catalog
 					}
 					catch (Exception Ex)
 					{
+						bd.RollbackTransaction();
 						throw (Ex);
 					}
 				}
@@ -1129,6 +1132,7 @@ namespace fenvavik.Catalog
 					}
 					catch (Exception Ex)
 					{
+						bd.RollbackTransaction();
 						throw (Ex);
 					}
 				}

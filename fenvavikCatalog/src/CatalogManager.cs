@@ -585,6 +585,7 @@ namespace fenvavik.Catalog
 								oComposicion = null;
 							}
 							catch(Exception ex){
+								bd.RollbackTransaction();
 								throw ex;
 							}
 							
@@ -810,6 +811,7 @@ namespace fenvavik.Catalog
 							oGiftn = null;
 						}
 						catch(Exception ex){
+							bd.RollbackTransaction();
 							throw ex;
 						}
 							
@@ -1013,6 +1015,7 @@ namespace fenvavik.Catalog
 								oPrinttn = null;
 							}
 							catch(Exception ex){
+								bd.RollbackTransaction();
 								throw ex;
 							}
 
@@ -1138,6 +1141,7 @@ namespace fenvavik.Catalog
 							oAlbumn = listAlbum[i];
 						}
 						catch(Exception ex){
+							bd.RollbackTransaction();
 							throw ex;
 						}
 						
