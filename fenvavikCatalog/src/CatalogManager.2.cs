@@ -510,10 +510,9 @@ namespace fenvavik.Catalog
 			DateTime DateCatalog=DateTime.MinValue;
 
 			#region Borro lo no existente
-			// A stored product counts as present only when its code is in the catalogue and its
-			// Remoto is not "LOCAL". A product that is not present, or any product when
-			// DeleteRemoteProducts is set, is deleted. Any error here is swallowed and the sync
-			// continues.
+			// A stored product whose Remoto is "LOCAL" is always kept. Any other one is deleted
+			// when its code is not in the catalogue, or always when DeleteRemoteProducts is set.
+			// Any error here is swallowed and the sync continues.
 			try
 			{
 				prod=objControl.findAllCompositions();
@@ -530,7 +529,7 @@ namespace fenvavik.Catalog
 								break;
 							}
 						}
-						if(!bExiste || (bExiste && cfg.DeleteRemoteProducts))
+						if(prod[i].Remoto!="LOCAL" && (!bExiste || (bExiste && cfg.DeleteRemoteProducts)))
 							objControl.delete(prod[i].IDProducto,true);
 						bExiste=false;
 					}
@@ -761,7 +760,7 @@ namespace fenvavik.Catalog
 								break;
 							}
 						}
-						if(!bExiste || (bExiste && cfg.DeleteRemoteProducts))
+						if(prod[i].Remoto!="LOCAL" && (!bExiste || (bExiste && cfg.DeleteRemoteProducts)))
 							objControl.delete(prod[i].IDProducto,true);
 						bExiste=false;
 					}
@@ -977,7 +976,7 @@ namespace fenvavik.Catalog
 								break;
 							}
 						}
-						if(!bExiste || (bExiste && cfg.DeleteRemoteProducts))
+						if(prod[i].Remoto!="LOCAL" && (!bExiste || (bExiste && cfg.DeleteRemoteProducts)))
 							objControl.delete(prod[i].IDProducto,true);
 
 						bExiste=false;
@@ -1100,7 +1099,7 @@ namespace fenvavik.Catalog
 								break;
 							}
 						}
-						if(!bExiste || (bExiste && cfg.DeleteRemoteProducts))
+						if(prod[i].Remoto!="LOCAL" && (!bExiste || (bExiste && cfg.DeleteRemoteProducts)))
 							objControl.delete(prod[i].IDProducto,true);
 						bExiste=false;
 					}

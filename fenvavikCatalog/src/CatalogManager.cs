@@ -528,10 +528,9 @@ namespace fenvavik.Catalog
 
             
 			#region - Elimina los productos que estén en bd y no esten online
-			// A stored composition is kept only when its code appears in the catalog and its
-			// Remoto is not "LOCAL". Everything else is deleted. With DeleteRemoteProducts set,
-			// every stored composition is deleted. Any exception, including a null
-			// listCompositions, silently ends this pass.
+			// A stored composition whose Remoto is "LOCAL" is always kept. Any other one is
+			// deleted when its code is not in the catalog, or always with DeleteRemoteProducts
+			// set. Any exception, including a null listCompositions, silently ends this pass.
 			try
 			{
                 oComposiciones = cc.findAllCompositions();
@@ -549,7 +548,7 @@ namespace fenvavik.Catalog
 								}
 							}
 						}
-						if(!bRemota || (bRemota && cfg.DeleteRemoteProducts)){
+						if(oComposiciones[i].Remoto != "LOCAL" && (!bRemota || (bRemota && cfg.DeleteRemoteProducts))){
 							cc.delete(oComposiciones[i].IDProducto, true);	
 						}
 						bRemota = false;
@@ -780,7 +779,7 @@ namespace fenvavik.Catalog
 								}
 							}
 						}
-						if(!bRemota || (bRemota && cfg.DeleteRemoteProducts)){
+						if(oGift[i].Remoto != "LOCAL" && (!bRemota || (bRemota && cfg.DeleteRemoteProducts))){
 							cc.delete(oGift[i].IDProducto, true);	
 						}
 						bRemota = false;
@@ -984,7 +983,7 @@ namespace fenvavik.Catalog
 								}
 							}
 						}
-						if(!bRemota || (bRemota && cfg.DeleteRemoteProducts)){
+						if(oPrint[i].Remoto != "LOCAL" && (!bRemota || (bRemota && cfg.DeleteRemoteProducts))){
 							prc.delete(oPrint[i].IDProducto, true);	
 						}
 						bRemota = false;
@@ -1105,7 +1104,7 @@ namespace fenvavik.Catalog
 								}
 							}
 						}
-						if(!bRemota || (bRemota && cfg.DeleteRemoteProducts)){
+						if(oAlbum[i].Remoto != "LOCAL" && (!bRemota || (bRemota && cfg.DeleteRemoteProducts))){
 							prc.delete(oAlbum[i].IDProducto, true);	
 						}
 						bRemota = false;
