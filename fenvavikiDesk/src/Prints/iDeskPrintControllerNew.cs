@@ -1326,7 +1326,7 @@ namespace fenvavik.iDesk
             IDeskWaitForm.StartDelay = startDelay;
             IDeskWaitForm.OpacityDelta = opacityDelta;
             // Result 0 is the list of controls that were created; result 1 holds the names of
-            // images rejected for quality.
+            // images rejected for quality or that could not be catalogued.
             ArrayList correctimages = (ArrayList)IDeskWaitForm.GetResults(0);
             ArrayList invalidimage = (ArrayList)IDeskWaitForm.GetResults(1);
 
@@ -3446,8 +3446,9 @@ namespace fenvavik.iDesk
 
         /// <summary>
         /// Runs on the wait-form thread. Each image that passes quality becomes a PrintElementCtrl.
-        /// It is catalogued and added to the tables, then to the panel through AddDroppedItem. The
-        /// results are always published and the layout always resumed.
+        /// It is catalogued and added to the tables, then to the panel through AddDroppedItem; an
+        /// image that cannot be catalogued is listed with the rejected ones. The results are always
+        /// published and the layout always resumed.
         /// </summary>
         private void RunDropItems()
 		{
@@ -3507,6 +3508,12 @@ namespace fenvavik.iDesk
 
                     string path = ces.idi.OriginalFilePath;
                     InfoPicture ipict = ConstructSinglePrintCatalog(ref path, ces.idi.Id,ces.idi.Id, false);
+                    if (ipict == null)
+                    {
+                        selectedPictures.Remove(ima.Id);
+                        invalidimage.Add(ima.Name);
+                        continue;
+                    }
                     ces.idi.OriginalFilePath = path;
                     ces.idi.Name = Path.GetFileName(ipict.Screen);
                     ces.idi.OriginalName = Path.GetFileName(ipict.OriginalPath);

@@ -50,6 +50,25 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void APhotoThatCannotBeTakenIsListedAndTheOthersStillAdded()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				screen.AnswerModals(DialogResult.OK);
+				screen.Control.Paths = new[] { screen.Photo("a.jpg", 1800, 1200), screen.Photo("b.jpg", 1800, 1200), screen.Photo("c.jpg", 1800, 1200) };
+				Fenvavik.Tests.IDesk.OfflineIDesk.Pump(() => ((iDeskPrintControlNew)screen.Control.Control).ctrlSelectPicturesViewer.GetAllFiles().All(p => p.Bitmap != null));
+				// b.jpg is shown in the list but gone from the disk (the card was taken out) when all are added
+				System.IO.File.Delete(System.IO.Path.Combine(screen.Folder, "b.jpg"));
+
+				PrintsScreen.Invoke(screen.Control, "OnButtonAddAll_Click", screen.Control, System.EventArgs.Empty);
+				screen.AddPhotos(screen.Photo("d.jpg", 1800, 1200));
+
+				Assert.Equal(new[] { "a.jpg", "c.jpg", "d.jpg" }, screen.Elements.Select(e => e.idi.OriginalName));
+				Assert.Contains(screen.Modals, m => m.Controls.Find("lblMessage", true).Any(l => l.Text.Contains("b.jpg")));
+			}
+		}
+
+		[Fact]
 		public void CopiesPerPhotoAndForAllArePricedPerSizeAndInTotal()
 		{
 			using (PrintsScreen screen = new PrintsScreen())
