@@ -1950,8 +1950,9 @@ namespace fenvavik.iDesk
 
         /// <summary>
         /// For bracket-billed products, warns when the requested count is not a multiple of the
-        /// first bracket's upper bound. For example, with PriceTo 10 and 23 copies, the message
-        /// shows 30. Choosing cancel aborts the confirmation. Jobs with StatusID 5 are skipped.
+        /// first bracket's upper bound (a zero bound, counted as 1, never warns). For example, with
+        /// PriceTo 10 and 23 copies, the message shows 30. Choosing cancel aborts the confirmation.
+        /// Jobs with StatusID 5 are skipped.
         /// </summary>
         private bool WarnUserPrintPrices()
         {
@@ -1968,7 +1969,7 @@ namespace fenvavik.iDesk
                         Price pr = (Price) precio[0];
                         if (pr != null && pr.BillingMode == enumBilling.Ranges)
                         {
-                            if (pr != null && job.PrintsRequested % pr.PriceTo != 0)
+                            if (pr != null && pr.PriceTo != 0 && job.PrintsRequested % pr.PriceTo != 0)
                             {
                                 int multiplo = (int) (job.PrintsRequested/pr.PriceTo) + 1;
                                 if (
@@ -2080,7 +2081,7 @@ namespace fenvavik.iDesk
                 maxRange = rango[0].PriceTo;
                 if (numCopias > maxRange)
                 {
-                    return Double.Parse(rango[0].PriceValue) * Math.Ceiling((double)(numCopias) / (double)(maxRange));
+                    return Double.Parse(rango[0].PriceValue) * Math.Ceiling((double)(numCopias) / (double)(maxRange == 0 ? 1 : maxRange));
                 }
                 else
                 {

@@ -173,6 +173,25 @@ namespace Fenvavik.Tests.Prints
 		}
 
 		[Fact]
+		public void ABracketWithNoUpperBoundIsConfirmedAndPricedPerCopy()
+		{
+			using (PrintsScreen screen = new PrintsScreen())
+			{
+				// 10x15 billed in brackets, the first (and only) one with 0 as its upper bound
+				PrintsScreen.Field<System.Collections.Hashtable>(screen.Control, "prices")["P10x15"] = new[] { new fenvavik.ProductModel.Price { PriceFrom = 1, PriceTo = 0, PriceValue = "0.30", PriceNumericalValue = 0.30m, BillingMode = fenvavik.ProductModel.enumBilling.Ranges } };
+				int confirmed = 0;
+				screen.Control.ButtonRight1 += delegate { confirmed++; };
+				screen.AnswerModals(DialogResult.OK);
+				screen.AddPhotos(screen.Photo("a.jpg", 1800, 1200), screen.Photo("b.jpg", 1800, 1200));
+
+				((Button)screen.Control.Control.Controls.Find("btnRight1", true)[0]).PerformClick();
+
+				Assert.Equal(1, confirmed);
+				Assert.Equal(0.60, screen.Control.Order.JobList.Single().JobPriceAmount, 6);
+			}
+		}
+
+		[Fact]
 		public void APrintWhoseEditsFailIsNotConfirmedWithTheUneditedPhoto()
 		{
 			using (PrintsScreen screen = new PrintsScreen())
