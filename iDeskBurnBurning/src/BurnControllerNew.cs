@@ -523,6 +523,29 @@ namespace iDeskBurn.Burning
 			return result;
 		}
 
+		/// <summary>
+		/// Runs on the dialog's thread, without waiting (the cancel button waits for the worker),
+		/// what the worker or the burner's events (raised on the burner's thread) change on the
+		/// dialog; with the dialog's window gone it runs at once.
+		/// </summary>
+		private void OnDialog(MethodInvoker action)
+		{
+			if (bo.IsHandleCreated && bo.InvokeRequired)
+			{
+				try { bo.BeginInvoke(action); } catch (InvalidOperationException) { }
+			}
+			else
+				action();
+		}
+
+		/// <summary>As OnDialog, for a message whose answer the caller waits for.</summary>
+		private DialogResult AskOnDialog(Func<DialogResult> ask)
+		{
+			if (bo.IsHandleCreated && bo.InvokeRequired)
+				return (DialogResult)bo.Invoke(ask);
+			return ask();
+		}
+
 		private void StartBurningThread()
 		{
 			compilationDate = DateTime.Now;
@@ -542,8 +565,8 @@ namespace iDeskBurn.Burning
 			ChangeModeBurning();
 
 			cancelTotal = false;
-			// Burning runs off the UI thread so the dialog keeps pumping messages; the worker
-			// touches bo controls directly.
+			// Burning runs off the UI thread so the dialog keeps pumping messages; what the
+			// worker changes or shows on bo goes to bo's thread (OnDialog, AskOnDialog).
 			runBurn = new Thread(new ThreadStart(this.DoBurn));
 			runBurn.Priority = ThreadPriority.AboveNormal;
 			runBurn.Start();
@@ -628,22 +651,22 @@ namespace iDeskBurn.Burning
 		private void DoBurn2()
 		{
 			bool backupOk = false;
-			bo.btnCancel.Enabled = true;
+			OnDialog(delegate { bo.btnCancel.Enabled = true; });
 
-			bo.grabandoCD.Text = String.Format(LocaleBurning, bo.CDDVD.SelectedItem.ToString(), 1, 1);
+			OnDialog(delegate { bo.grabandoCD.Text = String.Format(LocaleBurning, bo.CDDVD.SelectedItem.ToString(), 1, 1); });
 			WaitControllerNew wc = new WaitControllerNew(burner, mediaType, bo, multi);
 			wc.Locales = Locales;
 			// StartWait returning false means the user gave up waiting for a blank disc.
 			if (!wc.StartWait())
 			{
 				this.lastState = BurnStates.CancelledByUser;
-				bo.Close();
+				OnDialog(bo.Close);
 				return;
 			}
 			// The drive letter is read before burning because the tray is ejected and reloaded
 			// before checking.
 			string path = burner.GetActivateUnit().Letter; //save the drive to check after burning
-			bo.progresoGrabacion.Text = LocaleBurnProgress;
+			OnDialog(delegate { bo.progresoGrabacion.Text = LocaleBurnProgress; });
 			try
 			{
 				burner.Lock();
@@ -659,21 +682,20 @@ namespace iDeskBurn.Burning
 			}
 			catch (System.Exception e)
 			{
-				MessageBox.Show(bo, e.Message);
+				OnDialog(delegate { MessageBox.Show(bo, e.Message); bo.Close(); });
 				lastState = BurnStates.ErrorBurning;
-				bo.Close();
 				return;
 			}
 			if (cancelTotal)
 			{
-				bo.Close();
+				OnDialog(bo.Close);
 				return;
 			}
 			backupOk = true;
-			bo.btnCancel.Enabled = false;
+			OnDialog(delegate { bo.btnCancel.Enabled = false; });
 			if (checkData)
 			{
-				this.bo.Update();
+				OnDialog(bo.Update);
 				// The tray is cycled so the drive remounts the new disc before its contents are
 				// read back.
 				burner.OpenCDROM();
@@ -681,11 +703,11 @@ namespace iDeskBurn.Burning
 				burner.CloseCDROM();
 				System.Threading.Thread.Sleep(3000);
 
-				this.bo.grabandoCD.Text = LocaleChecking;
+				OnDialog(delegate { this.bo.grabandoCD.Text = LocaleChecking; });
 				backupOk = this.CheckData(this.PathImagen, path);
 				if (backupOk)
 				{
-					this.bo.grabandoCD.Text = LocaleCorrectFiles;
+					OnDialog(delegate { this.bo.grabandoCD.Text = LocaleCorrectFiles; });
 					System.Threading.Thread.Sleep(500);
 				}
 			}
@@ -694,16 +716,16 @@ namespace iDeskBurn.Burning
 			{
 				if (backupOk)
 				{
-					this.bo.grabandoCD.Text = LocaleDeletingFiles;
+					OnDialog(delegate { this.bo.grabandoCD.Text = LocaleDeletingFiles; });
 					System.IO.Directory.Delete(this.PathImagen, true);
 				}
 			}
 			if (backupOk)
 			{
 				result = DialogResult.OK;
-				MessageBox.Show(bo, LocaleBurnOK);
+				AskOnDialog(delegate { return MessageBox.Show(bo, LocaleBurnOK); });
 			}
-			bo.Close();
+			OnDialog(bo.Close);
 		}
 
 		private void DoBurn()
@@ -718,22 +740,22 @@ namespace iDeskBurn.Burning
 
 			for (int i = 0; i < compilations.Count; ++i)
 			{
-				bo.btnCancel.Enabled = true;
+				OnDialog(delegate { bo.btnCancel.Enabled = true; });
 				Compilation comp = (Compilation)compilations[i];
 				this.actualCD = i + 1;
-				bo.grabandoCD.Text = LocaleCreatingCompilation;
+				OnDialog(delegate { bo.grabandoCD.Text = LocaleCreatingCompilation; });
 				isoName = CreaCompilacion(comp);
-				bo.grabandoCD.Text = String.Format(LocaleBurning, bo.CDDVD.SelectedItem.ToString(), this.actualCD, this.CDsToBurn);
+				OnDialog(delegate { bo.grabandoCD.Text = String.Format(LocaleBurning, bo.CDDVD.SelectedItem.ToString(), this.actualCD, this.CDsToBurn); });
 				WaitControllerNew wc = new WaitControllerNew(burner, mediaType, bo, multi);
 				wc.Locales = Locales;
 				if (!wc.StartWait())
 				{
 					this.lastState = BurnStates.CancelledByUser;
-					this.ChangeModeSelect();
+					OnDialog(this.ChangeModeSelect);
 					return;
 				}
 				string path = burner.GetActivateUnit().Letter; //save the drive to check after burning
-				bo.progresoGrabacion.Text = LocaleBurnProgress;
+				OnDialog(delegate { bo.progresoGrabacion.Text = LocaleBurnProgress; });
 				try
 				{
 					burner.Lock();
@@ -752,26 +774,25 @@ namespace iDeskBurn.Burning
 				}
 				catch (System.Exception e)
 				{
-					MessageBox.Show(bo, e.Message);
+					OnDialog(delegate { MessageBox.Show(bo, e.Message); bo.Close(); });
 					lastState = BurnStates.ErrorBurning;
-					bo.Close();
 					return;
 				}
 				if (cancelTotal)
 				{
-					bo.Close();
+					OnDialog(bo.Close);
 					return;
 				}
 				// The compilation is reset before checking so the next iteration starts empty;
 				// CreaCompilacion resets it again anyway.
 				burner.Compilacion.NewCompilation();
 				backupOk = true;
-				bo.btnCancel.Enabled = false;
+				OnDialog(delegate { bo.btnCancel.Enabled = false; });
 				if (checkData)
 				{
-					this.bo.Update();
+					OnDialog(bo.Update);
 					//Compare stored folder sizes with the burned ones
-					this.bo.grabandoCD.Text = LocaleChecking;
+					OnDialog(delegate { this.bo.grabandoCD.Text = LocaleChecking; });
 					burner.OpenCDROM();
 					System.Threading.Thread.Sleep(1000);
 					burner.CloseCDROM();
@@ -785,7 +806,7 @@ namespace iDeskBurn.Burning
 						isReady = this.IsMediaReady();
 						if (!isReady)
 						{
-							if (System.Windows.Forms.MessageBox.Show(bo, LocaleErrorWhileCheck, "", MessageBoxButtons.RetryCancel, MessageBoxIcon.Information) == DialogResult.Retry)
+							if (AskOnDialog(delegate { return System.Windows.Forms.MessageBox.Show(bo, LocaleErrorWhileCheck, "", MessageBoxButtons.RetryCancel, MessageBoxIcon.Information); }) == DialogResult.Retry)
 							{
 								System.Threading.Thread.Sleep(2000);
 								demandCheck = true;
@@ -820,7 +841,7 @@ namespace iDeskBurn.Burning
 						while (attempts <= 3);
 						if (!backupOk)
 						{
-							if (System.Windows.Forms.MessageBox.Show(bo, LocaleErrorWhileBurning + "\r\n" + LocaleErrorWhileBurning2 + "\r\n" + LocaleErrorWhileBurning3, "", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question) == DialogResult.Retry)
+							if (AskOnDialog(delegate { return System.Windows.Forms.MessageBox.Show(bo, LocaleErrorWhileBurning + "\r\n" + LocaleErrorWhileBurning2 + "\r\n" + LocaleErrorWhileBurning3, "", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question); }) == DialogResult.Retry)
 							{
 								// i-- followed by continue repeats the same compilation, asking
 								// for a new blank disc; backupOk is set to true again at the start
@@ -831,7 +852,7 @@ namespace iDeskBurn.Burning
 						}
 						else
 						{
-							this.bo.grabandoCD.Text = LocaleCorrectFiles;
+							OnDialog(delegate { this.bo.grabandoCD.Text = LocaleCorrectFiles; });
 							System.Threading.Thread.Sleep(500);
 						}
 					}
@@ -843,7 +864,7 @@ namespace iDeskBurn.Burning
 				{
 					if (backupOk)
 					{
-						this.bo.grabandoCD.Text = LocaleDeletingFiles;
+						OnDialog(delegate { this.bo.grabandoCD.Text = LocaleDeletingFiles; });
 						this.DeleteAfterBurn(comp);
 					}
 				}
@@ -854,9 +875,9 @@ namespace iDeskBurn.Burning
 			if (backupOk)
 			{
 				result = DialogResult.OK;
-				MessageBox.Show(bo, LocaleBurnOK);
+				AskOnDialog(delegate { return MessageBox.Show(bo, LocaleBurnOK); });
 			}
-			bo.Close();
+			OnDialog(bo.Close);
 		}
 
 		public bool IsMediaReady()
@@ -945,7 +966,7 @@ namespace iDeskBurn.Burning
 			{
 				System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(path);
 				System.IO.DirectoryInfo[] diArr = di.GetDirectories();
-				bo.progresoGrabacion.Text = LocaleCheckingProgress;
+				OnDialog(delegate { bo.progresoGrabacion.Text = LocaleCheckingProgress; });
 				// Check if the Folders have the correct size
 				int i = comp.StartFolderArrayIndex;
 				int j = comp.EndFolderArrayIndex;
@@ -963,7 +984,8 @@ namespace iDeskBurn.Burning
 						cont++;
 						// The percentage is computed against the number of folders found on the
 						// disc, not the size of the compilation.
-						bo.progresoGrabacion.Value = (int)((double)cont / (double)diArr.Length * 100);
+						int percent = (int)((double)cont / (double)diArr.Length * 100);
+						OnDialog(delegate { bo.progresoGrabacion.Value = percent; });
 						if (f.Size != size) return false;
 					}
 				}
@@ -983,14 +1005,15 @@ namespace iDeskBurn.Burning
 			// Example: the last compilation [3..6] with 6 folders gives min(6,5)-3+1 = 3 folders
 			// to delete, which keeps the percentage below 100.
 			double total = Math.Min(j, carpetas.Count - 1) - i + 1;
-			this.bo.progresoGrabacion.Text = LocaleDeletedProgress;
+			OnDialog(delegate { this.bo.progresoGrabacion.Text = LocaleDeletedProgress; });
 			for (int k = i; k <= j; ++k)
 			{
 				if (k < carpetas.Count)
 				{
 					Folder f = (Folder)carpetas[k];
 					cont++;
-					this.bo.progresoGrabacion.Value = (int)((double)cont / total * 100);
+					int percent = (int)((double)cont / total * 100);
+					OnDialog(delegate { this.bo.progresoGrabacion.Value = percent; });
 					try
 					{
 						System.IO.Directory.Delete(f.Path, true);
@@ -1005,12 +1028,12 @@ namespace iDeskBurn.Burning
 
 		void burner_FinalizeDisc(object sender, EventArgs e)
 		{
-			bo.grabandoCD.Text = LocaleFinalize;
+			OnDialog(delegate { bo.grabandoCD.Text = LocaleFinalize; });
 		}
 
 		void burner_Progress(object sender, ProgressEventArgs pe)
 		{
-			bo.progresoGrabacion.Value = pe.ProgressPerCent;
+			OnDialog(delegate { bo.progresoGrabacion.Value = pe.ProgressPerCent; });
 			// DoEvents lets the dialog repaint while the burner raises progress events.
 			System.Windows.Forms.Application.DoEvents();
 		}
@@ -1022,11 +1045,11 @@ namespace iDeskBurn.Burning
 			if (e.Error)
 			{
 				lastState = BurnStates.ErrorBurning;
-				MessageBox.Show(bo, e.ErrorText);
+				AskOnDialog(delegate { return MessageBox.Show(bo, e.ErrorText); });
 				cancelTotal = true;
 				burner.UnLock();
 				result = DialogResult.None;
-				bo.Close();
+				OnDialog(bo.Close);
 				return;
 			}
 			else

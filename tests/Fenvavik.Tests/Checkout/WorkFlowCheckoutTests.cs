@@ -237,6 +237,51 @@ namespace Fenvavik.Tests.Checkout
 			}
 		}
 	
+		// SendOrder (BurnCD, to a CD): the burn runs on a worker thread; the message it ends with ("burnt")
+		// opens over the burn dialog on the dialog's own thread, not on the worker's.
+		[Fact]
+		public void TheBurnsEndMessageOpensOnTheBurnDialogsThread()
+		{
+			string drive = Path.Combine(Path.GetTempPath(), "cd" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", drive);
+			try
+			{
+				using (WorkFlowHarness h = new WorkFlowHarness())
+				{
+					bool burnPressed = false;
+					var boxesOffThread = new System.Collections.Generic.List<bool>();
+					h.AnswerAlso = form =>
+					{
+						BurnOptionsNew options = form as BurnOptionsNew;
+						if (options != null && !burnPressed)
+						{
+							burnPressed = true;
+							options.btnBurn.PerformClick();
+						}
+						bool box = options == null && form.GetType().Name.Contains("MessageBox");
+						// the answerer runs on the test's thread, the one the burn dialog runs on
+						if (box)
+							boxesOffThread.Add(form.InvokeRequired);
+						return box;
+					};
+					h.Get<Config>("oConfig").SendMethod = enumSendMethods.BurnCD;
+					Order order = StoredOrder(h, PaymentMethod.enumPaymentMethod.Delegacion);
+
+					OutputScreen(h, order).btnSaveToCD.PerformClick();
+					h.Leftovers.Add(Path.Combine(iDeskConstants.GetSendCDFolderPath(), order.DealerOrderNumber));
+
+					Assert.Null(h.Get<Order>("myOrder"));
+					Assert.Equal(new[] { false }, boxesOffThread.Distinct().ToArray());
+				}
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("FOXBURNER_DRIVE_FOLDER", null);
+				if (Directory.Exists(drive))
+					Directory.Delete(drive, true);
+			}
+		}
+
 		// SendOrder (BurnCD to a CD, or SendToFolder) of an order whose folder lacks one of its pictures: the copy
 		// fails, so nothing is burnt and the order is not ended; the user is told, as when the burn fails.
 		[Theory]
