@@ -396,7 +396,14 @@ namespace fenvavik.CommonControls
                 lock (syncObj)
                 {
                     // The destination is always 32bpp ARGB, so pixel2 is 4 in every animation
-                    // routine and byte 3 of each destination pixel is its alpha.
+                    // routine and byte 3 of each destination pixel is its alpha. The previous
+                    // one (left by a looping restart) is freed here; painting and MemoryCleanup
+                    // take the same lock, so none of them is using it.
+                    if (bitmap != null)
+                    {
+                        bitmap.Dispose();
+                        bitmap = null;
+                    }
                     bitmap = new Bitmap(Image.Width, Image.Height, PixelFormat.Format32bppArgb);
 
                     //El fondo se inicializa con el color inicial o con la imagen original con el alpha indicado

@@ -111,5 +111,25 @@ namespace Fenvavik.Tests.Framework
 				Assert.Equal(Color.White.ToArgb(), shown.GetPixel(0, 1).ToArgb());
 			}
 		}
+
+		[Fact]
+		public void LoopingAnimationFreesTheBitmapItReplaces()
+		{
+			using (AnimatedPictureBox box = new AnimatedPictureBox { RunMode = AnimateRunMode.Automatic, LoopAnimation = true, StepMode = AnimateStepMode.Pixel, IncrementPixel = 100 })
+			using (Bitmap photo = new Bitmap(4, 4))
+			{
+				FieldInfo field = typeof(AnimatedPictureBox).GetField("bitmap", BindingFlags.Instance | BindingFlags.NonPublic);
+				box.StartAnimation(photo);
+				Bitmap first = null, now = null;
+				for (int i = 0; i < 500 && (first == null || now == first); i++)
+				{
+					System.Threading.Thread.Sleep(10);
+					now = (Bitmap)field.GetValue(box);
+					first = first ?? now;
+				}
+				Assert.NotSame(first, now);
+				Assert.Throws<System.ArgumentException>(() => first.Width);
+			}
+		}
 	}
 }
