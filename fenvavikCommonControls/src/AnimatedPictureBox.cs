@@ -409,13 +409,13 @@ namespace fenvavik.CommonControls
                     //El fondo se inicializa con el color inicial o con la imagen original con el alpha indicado
                     if (backgroundType == AnimateBkType.FillWithColor)
                     {
-                        if (initialcolor.R == initialcolor.G && initialcolor.G == initialcolor.B)
+                        if (initialcolor.R == initialcolor.G && initialcolor.G == initialcolor.B && initialcolor.B == initialcolor.A)
                         {
                             bdDst = LockDestin();
                             // The fill is byte by byte, so the alpha byte takes the same value as
-                            // the colour channels. White (255) gives opaque white, while a grey of
-                            // 128 is also 50% transparent. Width*Height*4 equals the whole buffer
-                            // only because the destination is always 32bpp ARGB with no row
+                            // the colour channels; it is used only when the colour's own alpha is
+                            // that value too, as for opaque white. Width*Height*4 equals the whole
+                            // buffer only because the destination is always 32bpp ARGB with no row
                             // padding.
                             FillMemory(bdDst.Scan0, GetImageNumBytes(bdDst), initialcolor.R);
                             UnLockDestin(bdDst);
@@ -423,8 +423,8 @@ namespace fenvavik.CommonControls
                         else
                         {
                             bdDst = LockDestin();
-                            // A colour whose channels differ cannot be written with a single byte
-                            // value, so each pixel is written in BGRA order.
+                            // A colour whose four bytes (alpha included) differ cannot be written
+                            // with a single byte value, so each pixel is written in BGRA order.
                             FillWithColor(bdDst, initialcolor);
                             UnLockDestin(bdDst);
                         }

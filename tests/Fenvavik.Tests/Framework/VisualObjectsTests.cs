@@ -131,5 +131,18 @@ namespace Fenvavik.Tests.Framework
 				Assert.Throws<System.ArgumentException>(() => first.Width);
 			}
 		}
+
+		[Fact]
+		public void BlackInitialColourGivesAnOpaqueBlackBackground()
+		{
+			using (AnimatedPictureBox box = new AnimatedPictureBox { BackgroundType = AnimateBkType.FillWithColor, InitialColor = Color.Black })
+			{
+				box.Image = new Bitmap(4, 4);
+				BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+				typeof(AnimatedPictureBox).GetMethod("InitializeAnimation", flags).Invoke(box, null);
+				Bitmap shown = (Bitmap)typeof(AnimatedPictureBox).GetField("bitmap", flags).GetValue(box);
+				Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(0, 0).ToArgb());
+			}
+		}
 	}
 }
