@@ -318,11 +318,11 @@ namespace fenvavik.CommonControls
         }
         private void RunAnimation()
         {
-            try
+            // Each 1 ms wait on the events acts as the polling interval, and it also sets the
+            // pace of automatic mode, since there is no other sleep.
+            while (!stopThreadEvent.WaitOne(1, false))
             {
-                // Each 1 ms wait on the events acts as the polling interval, and it also sets the
-                // pace of automatic mode, since there is no other sleep.
-                while (!stopThreadEvent.WaitOne(1, false))
+                try
                 {
                     bool draw = false;
 
@@ -377,13 +377,12 @@ namespace fenvavik.CommonControls
                         BeginInvoke(new MethodInvoker(Refresh));
                     }
                 }
-            }
-            catch (Exception ex)
-            {
-                ex.ToString();
-                // Any exception leaves the loop and ends the thread, so no further animations run
-                // after it.
-                Debugger.Break();
+                catch (Exception ex)
+                {
+                    ex.ToString();
+                    // An exception ends only this pass; the thread goes on polling, so later
+                    // animations still run.
+                }
             }
         }
 
@@ -449,7 +448,6 @@ namespace fenvavik.CommonControls
             catch (Exception ex)
             {
                 ex.ToString();
-                Debugger.Break();
             }
         }
 
@@ -827,7 +825,6 @@ namespace fenvavik.CommonControls
             catch (Exception ex)
             {
                 ex.ToString();
-                Debugger.Break();
             }
             return endanimation;
         }
