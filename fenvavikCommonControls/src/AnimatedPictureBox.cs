@@ -548,7 +548,7 @@ namespace fenvavik.CommonControls
             if (stepMode == AnimateStepMode.Percent)
             {
                 //Calculamos el incremento en pixeles dado el porcentaje que nos da la app en DoAnimation
-                int inc = (int)(incpercent * bSrc.Width / 100);
+                int inc = (int)(incpercent * bSrc.Height / 100);
 
                 // Returning false leaves incpercent untouched, so in manual mode small increments
                 // keep adding up until at least one pixel is reached.

@@ -144,5 +144,24 @@ namespace Fenvavik.Tests.Framework
 				Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(0, 0).ToArgb());
 			}
 		}
+
+		[Fact]
+		public void TopToBottomPercentStepRevealsThatShareOfTheRows()
+		{
+			using (AnimatedPictureBox box = new AnimatedPictureBox { AnimateType = AnimateType.Horizontal, BackgroundType = AnimateBkType.FillWithColor })
+			{
+				Bitmap photo = new Bitmap(40, 10);
+				using (Graphics g = Graphics.FromImage(photo))
+					g.Clear(Color.Blue);
+				box.Image = photo;
+				BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+				typeof(AnimatedPictureBox).GetMethod("InitializeAnimation", flags).Invoke(box, null);
+				box.DoAnimation(50);
+				typeof(AnimatedPictureBox).GetMethod("AnimateImage", flags).Invoke(box, null);
+				Bitmap shown = (Bitmap)typeof(AnimatedPictureBox).GetField("bitmap", flags).GetValue(box);
+				Assert.Equal(Color.Blue.ToArgb(), shown.GetPixel(0, 4).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), shown.GetPixel(0, 5).ToArgb());
+			}
+		}
 	}
 }
