@@ -3512,7 +3512,7 @@ namespace fenvavik.iDesk
                     if (ipict == null)
                     {
                         selectedPictures.Remove(ima.Id);
-                        invalidimage.Add(ima.Name);
+                        invalidimage.Add(ima.Name + " (" + translator.Literal("MSGErrorLoadingImage") + ")");
                         continue;
                     }
                     ces.idi.OriginalFilePath = path;
